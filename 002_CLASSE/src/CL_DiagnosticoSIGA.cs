@@ -1,0 +1,25 @@
+using Npgsql;
+using System;
+
+namespace CLASSE
+{
+    public class CL_DiagnosticoSIGA
+    {
+        public int d_id { get; set; }
+        public int d_codigo { get; set; }
+        public string d_diagnost { get; set; }// SELECT
+        public string d_nome { get; set; }// SELECT
+        /// <summary>
+        /// Reads one diagnosis row; d_id and d_codigo become 0 on NULL.
+        /// </summary>
+        public CL_DiagnosticoSIGA(NpgsqlDataReader dr)/// SELECT
+        {
+            d_id = (int)(dr["d_id"] is DBNull ? 0 : Convert.ToInt32(dr["d_id"]));
+            d_codigo = (int)(dr["d_codigo"] is DBNull ? 0 : Convert.ToInt32(dr["d_codigo"]));
+            // Text fields are trimmed and an empty string stands for NULL.
+            d_diagnost = (string)dr["d_diagnost"].ToString().Trim();
+            d_nome = (string)dr["d_nome"].ToString().Trim();
+        }
+        public CL_DiagnosticoSIGA() { }
+    }
+}

@@ -1,0 +1,12 @@
+using BANCO;
+using CLASSE;
+
+namespace NEGOCIO
+{
+    /// <summary>
+    /// Has no members; CL_Movnf records are read through NG_Mvnf and saved through NG_Mv.
+    /// </summary>
+    public class NG_Movnf
+    {
+    }
+}
