@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using CLASSE;
+using NEGOCIO;
+
+namespace BRISATEC
+{
+    /// <summary>
+    /// The start: reads the connection settings, asks for the login, loads the company and opens
+    /// the main menu.
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            string con = LerConexao(Path.Combine(Application.StartupPath, "conexao.ini"));
+            CL_Dalbetor objDalbetor;
+            using (Frm_Login login = new Frm_Login(con))
+            {
+                if (login.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                objDalbetor = login.objDalbetor;
+            }
+
+            CL_Empresa objEmpresa = new NG_Empresa().buscaEmpresa(con);
+            Application.Run(new Frm_Menu(con, objDalbetor, objEmpresa));
+        }
+
+        /// <summary>
+        /// Builds the connection string that the screens pass around (server*port*user*password*database)
+        /// from the plain settings file: one key=value a line (servidor, porta, usuario, senha, banco).
+        /// </summary>
+        public static string LerConexao(string arquivo)
+        {
+            Dictionary<string, string> cfg = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string linha in File.ReadAllLines(arquivo))
+            {
+                int i = linha.IndexOf('=');
+                if (i > 0)
+                {
+                    cfg[linha.Substring(0, i).Trim()] = linha.Substring(i + 1).Trim();
+                }
+            }
+            return string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]);
+        }
+    }
+}
