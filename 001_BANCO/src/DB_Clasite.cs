@@ -175,7 +175,7 @@ namespace BANCO
         /// </summary>
         public static String gravaClasiteUnimake2(ncm_json myDeserializedClass)
         {
-            DB_Funcoes.DesmontaConexao("ENCRYPTED_CONNECTION_STRING_PLACEHOLDER");
+            DB_Funcoes.DesmontaConexao(SERVER + "*" + PORTA + "*" + USER + "*" + SENHA + "*" + BANCODADOS);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
             Conn.Open();
@@ -360,7 +360,7 @@ namespace BANCO
         /// </summary>
         public static String gravaClasite2(List<ncm> objListLeads)
         {
-            DB_Funcoes.DesmontaConexao("ENCRYPTED_CONNECTION_STRING_PLACEHOLDER");
+            DB_Funcoes.DesmontaConexao(SERVER + "*" + PORTA + "*" + USER + "*" + SENHA + "*" + BANCODADOS);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
             Conn.Open();

@@ -9,7 +9,7 @@ namespace BANCO
     public class DB_Dalbetor : Conexao
     {
         public static NpgsqlConnection Conn { get; set; }
-        public static string connString = "Server=db.example;Port=5432;User Id=app_user;Password=<password>;Database=app_db";
+        public static string connString { get { return montaDAO(CONEXAO); } }
 
         public static int buscaCodDalbetor(string con)
         {

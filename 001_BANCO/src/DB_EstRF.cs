@@ -8,14 +8,14 @@ using System.Windows.Forms;
 namespace BANCO
 {
     /// <summary>
-    /// Every method here uses the fixed connString. None of them takes the con argument the other
+    /// Every method here uses connString, built from the current connection settings. None of them takes the con argument the other
     /// classes use.
     /// </summary>
     public class DB_EstRF : Conexao
     {
         public static NpgsqlConnection Conn { get; set; }
 
-        public static string connString = "Server=db.example;Port=5432;User Id=app_user;Password=<password>;Database=app_db";
+        public static string connString { get { return montaDAO(CONEXAO); } }
 
         /// <summary>
         /// Runs the given SQL text as it is. Returns "OK" or the exception text. Open is outside

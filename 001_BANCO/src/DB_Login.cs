@@ -13,7 +13,7 @@ namespace BANCO
         {
         }
 
-        public static string connString = "Server=pgsql.server.example;Port=5432;User Id=app_user;Password=<DB_PASSWORD>;Database=sydaza";
+        public static string connString { get { return montaDAO(CONEXAO); } }
         public static NpgsqlConnection Conn { get; set; }
 
         public static CL_Dalbetor validaLoginDorlanex(CL_Dalbetor objDalbetor, int conexao)
@@ -24,11 +24,11 @@ namespace BANCO
                 string conString = "";
                 if (conexao == 1)
                 {
-                    conString = "Server=192.168.15.100;Port=5432;User Id=postgres;Password=<DB_PASSWORD>;Database=sydaza;";
+                    conString = montaDAO(CONEXAO);
                 }
                 else
                 {
-                    conString = "Server=192.168.15.100;Port=5432;User Id=postgres;Password=<DB_PASSWORD>;Database=" + objDalbetor.u_bd + ";";
+                    conString = "Server=" + SERVER + ";Port=" + PORTA + ";User Id=" + USER + ";Password=" + SENHA + ";Database=" + objDalbetor.u_bd + ";";
                 }
 
                 Conn = new NpgsqlConnection(conString);

@@ -7,14 +7,14 @@ using Npgsql;
 namespace BANCO
 {
     /// <summary>
-    /// Reads and writes the retnfe table of electronic-invoice return codes. It uses its own fixed
-    /// connection string, not the per-call connection used by the other classes.
+    /// Reads and writes the retnfe table of electronic-invoice return codes. It uses connString, built from
+    /// the current connection settings, not the per-call connection used by the other classes.
     /// </summary>
     public class DB_Retnfe : Conexao
     {
         public static NpgsqlConnection Conn { get; set; }
 
-        public static string connString = "Server=pgsql.db.example;Port=5432;User Id=<db-user>;Password=<db-password>;Database=<db-name>";
+        public static string connString { get { return montaDAO(CONEXAO); } }
 
         #region manutencao
         /// <summary>

@@ -14,7 +14,7 @@ namespace BANCO
     {
 
         //iniciei config com o endereço do servidor
-        public static string connString = "Server=pgsql.example;Port=5432;User Id=app_user;Password=<password>;Database=app_db"; 
+        public static string connString { get { return montaDAO(CONEXAO); } }
 
         //iniciei servidor sql
         public static NpgsqlConnection Conn { get; set; }

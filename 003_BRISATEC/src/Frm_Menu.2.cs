@@ -11,9 +11,6 @@ namespace BRISATEC
 {
     public partial class Frm_Menu : Form
     {
-        CLASSE.CL_Dalbetor objDalbetor;
-        CLASSE.CL_Empresa objEmpresa;
-        string con;
         /// <summary>
         /// Opens the screen whose key matches btn, passing the connection string and the logged-in
         /// user or company objects each screen takes. Keys are compared exactly, including case and

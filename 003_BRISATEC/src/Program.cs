@@ -35,8 +35,9 @@ namespace BRISATEC
         }
 
         /// <summary>
-        /// Builds the connection string that the screens pass around (server*port*user*password*database)
-        /// from the plain settings file: one key=value a line (servidor, porta, usuario, senha, banco).
+        /// Builds the connection string that the screens pass around (server*port*user*password*database,
+        /// encrypted with MD5Crypt) from the plain settings file: one key=value a line (servidor,
+        /// porta, usuario, senha, banco).
         /// </summary>
         public static string LerConexao(string arquivo)
         {
@@ -49,7 +50,7 @@ namespace BRISATEC
                     cfg[linha.Substring(0, i).Trim()] = linha.Substring(i + 1).Trim();
                 }
             }
-            return string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]);
+            return MD5Crypt.Criptografar(string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]));
         }
     }
 }
