@@ -48,8 +48,7 @@ CREATE TABLE IF NOT EXISTS agenciamento (
     a_imovel text,
     a_codimovel integer,
     a_clicod integer,
-    a_tipo text,
-    a_referencia text
+    a_tipo text
 );
 
 CREATE TABLE IF NOT EXISTS agenda (
@@ -256,8 +255,11 @@ CREATE TABLE IF NOT EXISTS balanca (
 
 CREATE TABLE IF NOT EXISTS bancos (
     bco_cod integer DEFAULT 0,
-    bco_nome text,
+    bco_ctacre text,
+    bco_ctadeb text,
+    bco_pgto text,
     bco_numero integer,
+    bco_nome text,
     bco_agenc text,
     bco_nagen text,
     bco_conta text,
@@ -266,8 +268,6 @@ CREATE TABLE IF NOT EXISTS bancos (
     bco_cxpost text,
     bco_cida text,
     bco_fone text,
-    bco_ctadeb text,
-    bco_ctacre text,
     bco_hisdeb integer,
     bco_hiscre integer,
     bco_ctades text,
@@ -288,14 +288,13 @@ CREATE TABLE IF NOT EXISTS bancos (
     bco_conv2 text,
     bco_nrced2 text,
     bco_tipo text,
-    bco_pgto text,
     bco_cnpj text
 );
 
 CREATE TABLE IF NOT EXISTS bandeira (
     b_id serial PRIMARY KEY,
-    b_nome text,
     b_tipo text,
+    b_nome text,
     b_taxa numeric,
     b_ctacre text,
     b_ctadeb text,
@@ -310,6 +309,18 @@ CREATE TABLE IF NOT EXISTS banner (
     b_link text,
     b_marca integer,
     b_famil integer
+);
+
+CREATE TABLE IF NOT EXISTS bateria (
+    b_id integer DEFAULT 0,
+    b_corrida integer DEFAULT 0,
+    b_bateria integer,
+    b_data date,
+    b_horai text,
+    b_horaf text,
+    b_kart integer,
+    b_particip integer DEFAULT 0,
+    b_responsavel integer
 );
 
 CREATE TABLE IF NOT EXISTS bico (
@@ -475,6 +486,17 @@ CREATE TABLE IF NOT EXISTS centro_custos (
 
 CREATE TABLE IF NOT EXISTS cheques (
     ch_cod serial PRIMARY KEY,
+    ch_hist text,
+    ch_pgto date,
+    ch_usupgt text,
+    ch_diapgt date,
+    ch_juros numeric,
+    ch_recibo integer,
+    ch_cheque integer,
+    ch_banco integer,
+    ch_agencia integer,
+    ch_conta text,
+    ch_parcela integer,
     ch_codemit integer,
     ch_emit text,
     ch_clicod integer,
@@ -484,13 +506,9 @@ CREATE TABLE IF NOT EXISTS cheques (
     ch_valor numeric,
     ch_obs text,
     ch_info text,
-    ch_hist text,
     ch_dalbetor text,
+    ch_movdig date,
     ch_sit text,
-    ch_pgto date,
-    ch_usupgt text,
-    ch_diapgt date,
-    ch_lclvct integer,
     ch_devol text,
     ch_dtdevol date,
     ch_ccusto integer,
@@ -498,15 +516,8 @@ CREATE TABLE IF NOT EXISTS cheques (
     ch_dtdevol2 date,
     ch_obsdevol text,
     ch_obsdevol2 text,
-    ch_cheque integer,
-    ch_banco integer,
-    ch_agencia integer,
-    ch_conta text,
-    ch_juros numeric,
-    ch_recibo integer,
-    ch_parcela integer,
-    ch_movdig date,
-    ch_pedidos text
+    ch_pedidos text,
+    ch_lclvct integer
 );
 
 CREATE TABLE IF NOT EXISTS cheques_pedido (
@@ -579,11 +590,18 @@ CREATE TABLE IF NOT EXISTS coml_aplicacao (
 );
 
 CREATE TABLE IF NOT EXISTS coml_marca (
-    ma_situac text,
     ma_codigo integer,
     ma_nome text,
+    ma_ativo text,
     ma_ordem integer,
-    ma_ativo text
+    ma_situac text
+);
+
+CREATE TABLE IF NOT EXISTS coml_modelo (
+    mo_codigo integer,
+    mo_nome text,
+    mo_infor text,
+    mo_marca integer
 );
 
 CREATE TABLE IF NOT EXISTS composic (
@@ -787,10 +805,6 @@ CREATE TABLE IF NOT EXISTS conctb (
 
 CREATE TABLE IF NOT EXISTS condic (
     c_cod integer,
-    c_tribut integer,
-    c_royalty text,
-    c_tipoctrl text,
-    c_ctrlvend text,
     c_nome text,
     c_cfisc text,
     c_cfiscuf text,
@@ -799,6 +813,7 @@ CREATE TABLE IF NOT EXISTS condic (
     c_dupl text,
     c_boleto text,
     c_tab integer,
+    c_tribut integer,
     c_taxa numeric,
     c_ipi text,
     c_ipidupl text,
@@ -812,8 +827,6 @@ CREATE TABLE IF NOT EXISTS condic (
     c_ctacre text,
     c_dtafixa date,
     c_bloqpraz text,
-    c_nparcela integer,
-    c_geracred text,
     c_cond1 integer,
     c_cond2 integer,
     c_cond3 integer,
@@ -837,7 +850,12 @@ CREATE TABLE IF NOT EXISTS condic (
     c_cond21 integer,
     c_cond22 integer,
     c_cond23 integer,
-    c_cond24 integer
+    c_cond24 integer,
+    c_royalty text,
+    c_tipoctrl text,
+    c_ctrlvend text,
+    c_nparcela integer,
+    c_geracred text
 );
 
 CREATE TABLE IF NOT EXISTS condominio (
@@ -1110,6 +1128,9 @@ CREATE TABLE IF NOT EXISTS dalbetor (
     u_nome text,
     u_foto text,
     u_bd text,
+    u_tpaviso text,
+    u_cgc text,
+    u_ultaces timestamp,
     u_porta integer,
     u_user text,
     u_senhadb text,
@@ -1278,7 +1299,6 @@ CREATE TABLE IF NOT EXISTS dalbetor (
     u_codfil integer,
     u_ativo text,
     u_ultacesmob timestamp,
-    u_cgc text,
     u_versao text,
     u_terminal text,
     u_diadigit date,
@@ -1286,11 +1306,9 @@ CREATE TABLE IF NOT EXISTS dalbetor (
     u_movatual date,
     u_ostrab integer,
     u_terminalmob text,
-    u_tpaviso text,
     u_aviso text,
     u_dtaviso date,
     u_codmec integer,
-    u_ultaces timestamp,
     u_tempo integer,
     u_cormenu text
 );
@@ -1305,18 +1323,18 @@ CREATE TABLE IF NOT EXISTS dctaext (
 
 CREATE TABLE IF NOT EXISTS demo_ccusto (
     d_id serial PRIMARY KEY,
+    d_sinal text,
     d_ordem integer,
-    d_nome text,
-    d_sinal text
+    d_nome text
 );
 
 CREATE TABLE IF NOT EXISTS democta (
     d_id serial PRIMARY KEY,
+    d_dconta text,
     d_cod integer DEFAULT 0,
     d_linha integer,
     d_conta text,
     d_valor numeric,
-    d_dconta text,
     d_sinal text
 );
 
@@ -1562,14 +1580,21 @@ CREATE TABLE IF NOT EXISTS duprec (
     dup_vcto date,
     dup_valor numeric,
     dup_vlpgto numeric,
-    dup_juros numeric,
-    dup_pedido integer,
-    dup_codcli integer,
-    dup_stit integer,
-    dup_pgto date,
     dup_cod bigint,
-    dup_parc integer,
+    dup_codcli integer,
+    dup_pgto date,
+    dup_filial text,
     dup_nota bigint,
+    dup_codforh integer,
+    dup_remesa integer,
+    dup_dtrem date,
+    dup_nrbco text,
+    dup_bco integer,
+    dup_gerbol date,
+    dup_parc integer,
+    dup_pedido integer,
+    dup_juros numeric,
+    dup_stit integer,
     dup_emis date,
     dup_vcomis numeric,
     dup_vlnota numeric,
@@ -1597,9 +1622,7 @@ CREATE TABLE IF NOT EXISTS duprec (
     dup_ccusto integer,
     dup_obs1 text,
     dup_vlrrec numeric,
-    dup_codforh integer,
     dup_perdido text,
-    dup_bco integer,
     dup_operc text,
     dup_vend integer,
     dup_comis numeric,
@@ -1608,10 +1631,6 @@ CREATE TABLE IF NOT EXISTS duprec (
     dup_qtdade integer,
     dup_hist4 text,
     dup_hist5 text,
-    dup_nrbco text,
-    dup_dtrem date,
-    dup_remesa integer,
-    dup_gerbol date,
     dup_obs2 text,
     dup_conta text,
     dup_bscom numeric,
@@ -1903,7 +1922,7 @@ CREATE TABLE IF NOT EXISTS empresa (
 );
 
 CREATE TABLE IF NOT EXISTS entregas (
-    e_id serial PRIMARY KEY,
+    e_id bigint,
     e_awb text,
     e_remetent text,
     e_dataenco date,
@@ -1923,10 +1942,32 @@ CREATE TABLE IF NOT EXISTS entregas (
     e_vlrcredito numeric,
     e_dataentreg date,
     e_pgtoextra text,
+    e_idrevista integer,
+    e_edicao integer,
+    e_etiqueta integer,
+    e_abril integer,
+    e_tres integer,
+    e_anotadas integer,
+    e_protocolo integer,
+    e_reclamacoes integer,
+    e_cidade text,
+    e_fatura text,
+    e_multipla text,
     e_vlrmultip numeric
 );
 
+CREATE TABLE IF NOT EXISTS equipamento (
+    e_cod integer,
+    e_nserie text,
+    e_patrimon text,
+    e_descri text,
+    e_placa text,
+    e_codmarca numeric,
+    e_codmodelo numeric
+);
+
 CREATE TABLE IF NOT EXISTS est (
+    est_id serial PRIMARY KEY,
     est_pratel numeric,
     est_qtde numeric,
     est_cod text,
@@ -1961,22 +2002,26 @@ CREATE TABLE IF NOT EXISTS est (
     est_cfisc text,
     est_categoria integer,
     est_reccpa integer,
+    est_codser text,
     est_fornec integer,
     est_for1 integer,
     est_for2 integer,
     est_for3 integer,
     est_for4 integer,
+    est_ativomkt text,
+    est_tipitem integer,
     est_tribut integer,
     est_cusinv numeric,
-    est_id integer,
-    est_ativomkt text,
+    est_dtacons date,
+    est_retorno date,
+    est_sulfix text,
+    est_marca integer,
     est_anp text,
     est_bloq text,
     est_cadast date,
     est_cdpesq text,
     est_codant text,
     est_codgen text,
-    est_codser text,
     est_comis numeric,
     est_compr numeric,
     est_ctacre text,
@@ -2026,7 +2071,6 @@ CREATE TABLE IF NOT EXISTS est (
     est_subtri text,
     est_tanque integer,
     est_tipi text,
-    est_tipitem integer,
     est_trbent integer,
     est_unest text,
     est_unmov numeric,
@@ -2061,7 +2105,6 @@ CREATE TABLE IF NOT EXISTS est (
     est_codsub text,
     est_codop1 text,
     est_codop2 text,
-    est_marca integer,
     est_modelo integer,
     est_comprovlr numeric,
     est_tribtransf integer,
@@ -2096,10 +2139,7 @@ CREATE TABLE IF NOT EXISTS est (
     est_codcnae text,
     est_codif text,
     est_empresa text,
-    est_sulfix text,
-    est_dtainc date,
-    est_dtacons date,
-    est_retorno date
+    est_dtainc date
 );
 
 CREATE TABLE IF NOT EXISTS est_adicionais (
@@ -2114,30 +2154,32 @@ CREATE TABLE IF NOT EXISTS est_tipo (
 );
 
 CREATE TABLE IF NOT EXISTS estado (
-    est_ibge text,
     est_nome text,
     est_cod text,
     est_aliq numeric,
+    est_ibge text,
     est_basest numeric,
     est_icmst numeric,
     est_ibsger numeric,
     est_ibssim numeric,
     est_ibsmei numeric,
-    est_regiao text,
-    est_vlrent numeric,
-    est_vlrsai numeric,
-    est_econt numeric,
     est_ebase numeric,
     est_ebasei numeric,
+    est_econt numeric,
     est_eimp numeric,
     est_eipi numeric,
     est_eisen numeric,
     est_eiseni numeric,
     est_eoutr numeric,
     est_eoutri numeric,
-    est_scont numeric,
+    est_pcdipi numeric,
+    est_pcdst numeric,
+    est_pcipi2 numeric,
+    est_pcst2 numeric,
+    est_regiao text,
     est_sbase numeric,
     est_sbasei numeric,
+    est_scont numeric,
     est_simp numeric,
     est_sipi numeric,
     est_sisen numeric,
@@ -2146,12 +2188,10 @@ CREATE TABLE IF NOT EXISTS estado (
     est_soutri numeric,
     est_vebst numeric,
     est_veist numeric,
+    est_vlrent numeric,
+    est_vlrsai numeric,
     est_vsbst numeric,
-    est_vsist numeric,
-    est_pcdipi numeric,
-    est_pcdst numeric,
-    est_pcipi2 numeric,
-    est_pcst2 numeric
+    est_vsist numeric
 );
 
 CREATE TABLE IF NOT EXISTS esttec (
@@ -2362,8 +2402,6 @@ CREATE TABLE IF NOT EXISTS forma_pgto (
 
 CREATE TABLE IF NOT EXISTS grupo (
     gru_cod text,
-    gru_tplct text,
-    gru_fatur text,
     gru_nome text,
     gru_cfisc text,
     gru_cfxml text,
@@ -2372,6 +2410,8 @@ CREATE TABLE IF NOT EXISTS grupo (
     gru_linicm integer,
     gru_linipi integer,
     gru_lingia integer,
+    gru_fatur text,
+    gru_tplct text,
     gru_cdcof text,
     gru_cdpis text
 );
@@ -2728,16 +2768,16 @@ CREATE TABLE IF NOT EXISTS mdfe (
 );
 
 CREATE TABLE IF NOT EXISTS mecanico (
+    mec_cod integer,
+    mec_vlrassina numeric,
+    mec_vlrensac numeric,
     mec_ostrab integer,
     mec_dtinic date,
     mec_hrinic numeric,
     mec_nrmarc integer,
-    mec_cod integer,
     mec_nome text,
     mec_cida text,
     mec_vlhora numeric,
-    mec_vlrassina numeric,
-    mec_vlrensac numeric,
     mec_dtfim date
 );
 
@@ -2779,7 +2819,7 @@ CREATE TABLE IF NOT EXISTS mov_animais (
 CREATE TABLE IF NOT EXISTS mov_creditos (
     cr_id serial PRIMARY KEY,
     cr_data date,
-    cr_clicod integer,
+    cr_clicod integer DEFAULT 0,
     cr_tipo text,
     cr_valor numeric,
     cr_histori text,
@@ -2853,6 +2893,15 @@ CREATE TABLE IF NOT EXISTS mov_proposta (
     mp_coord text
 );
 
+CREATE TABLE IF NOT EXISTS movcorrida (
+    mov_id integer DEFAULT 0,
+    mov_corrida integer DEFAULT 0,
+    mov_kart integer DEFAULT 0,
+    mov_data numeric,
+    mov_volta integer DEFAULT 0,
+    mov_inicio numeric
+);
+
 CREATE TABLE IF NOT EXISTS movduppag (
     mr_data date,
     mr_acumul text,
@@ -2904,7 +2953,8 @@ CREATE TABLE IF NOT EXISTS movduprec (
     mr_vlrcomis numeric,
     mr_movdig date,
     mr_comprvlr integer,
-    mr_lcto integer
+    mr_lcto integer,
+    mr_crid integer
 );
 
 CREATE TABLE IF NOT EXISTS movest (
@@ -3238,10 +3288,10 @@ CREATE TABLE IF NOT EXISTS movim (
     mv_duprecid integer,
     mv_duppagid integer,
     mv_nfid integer,
+    mv_movcrid integer,
     mv_movdbid integer,
     mv_caddup text,
     mv_deposito text,
-    mv_movcrid integer,
     data text
 );
 
@@ -3893,6 +3943,7 @@ CREATE TABLE IF NOT EXISTS notacanc (
 );
 
 CREATE TABLE IF NOT EXISTS notificacao (
+    n_id serial PRIMARY KEY,
     n_data date,
     n_acao text,
     n_icone text,
@@ -3998,7 +4049,9 @@ CREATE TABLE IF NOT EXISTS oserv (
     o_nota integer,
     o_serie text,
     o_cod integer DEFAULT 0,
-    o_valor numeric
+    o_valor numeric,
+    o_clicod integer,
+    o_aparelho text
 );
 
 CREATE TABLE IF NOT EXISTS oserv_fotos (
@@ -4051,6 +4104,7 @@ CREATE TABLE IF NOT EXISTS pagamento_nota (
     p_recibo integer,
     p_tipocc text,
     p_idfech integer,
+    p_movdig date,
     p_vlrtroco numeric,
     p_cforma text,
     p_valorctb numeric,
@@ -4059,8 +4113,7 @@ CREATE TABLE IF NOT EXISTS pagamento_nota (
     p_caut text,
     p_nrparc integer,
     p_idnf integer,
-    p_idtef integer,
-    p_movdig date
+    p_idtef integer
 );
 
 CREATE TABLE IF NOT EXISTS pais (
@@ -4297,22 +4350,36 @@ CREATE TABLE IF NOT EXISTS particip (
     p_fone text,
     p_celul text,
     p_cgc text,
+    p_senhaapp text,
+    p_idtray bigint,
+    p_email text,
+    p_email2 text,
+    p_iest text,
+    p_ativo text,
+    p_fantas text,
+    p_cliente text,
+    p_fornec text,
+    p_vend integer,
+    p_rota integer,
+    p_est text,
+    p_tipo text,
+    p_nidecli integer,
+    p_regiao text,
+    p_movdig date,
+    p_ramo text,
+    p_latitude text,
+    p_longitude text,
     p_ctacre text,
     p_situac text,
     p_ctaadia text,
     p_ctadeb text,
-    p_vend integer,
-    p_est text,
+    p_repres integer,
     p_ident text,
     p_orgemi text,
     p_emirg date,
     p_ctacontr text,
-    p_fantas text,
     p_ibge text,
-    p_email text,
-    p_email2 text,
     p_contat text,
-    p_iest text,
     p_imunic text,
     p_sufra text,
     p_passapor text,
@@ -4352,27 +4419,27 @@ CREATE TABLE IF NOT EXISTS particip (
     p_info1 text,
     p_info2 text,
     p_info3 text,
-    p_cliente text,
-    p_fornec text,
     p_transp text,
     p_consumid text,
-    p_ativo text,
-    p_ramo text,
-    p_nidecli integer,
     p_idecli text,
-    p_tipo text,
     p_refer1 text,
     p_refer2 text,
     p_bens1 text,
     p_bens2 text,
-    p_rota integer,
     p_lcred numeric,
     p_idenfunc text,
     p_idenval text,
     p_dtativo date,
-    p_dtatu date,
-    p_movdig date,
-    p_repres integer
+    p_dtatu date
+);
+
+CREATE TABLE IF NOT EXISTS particip_biometria (
+    pb_id serial PRIMARY KEY,
+    pb_clicod integer,
+    pb_mao text,
+    pb_dedo text,
+    pb_biometria text,
+    pb_cadastro date
 );
 
 CREATE TABLE IF NOT EXISTS particip_tipo (
@@ -5112,7 +5179,8 @@ CREATE TABLE IF NOT EXISTS requis (
     req_cod integer,
     req_oserv integer,
     req_lcto integer,
-    req_preant numeric
+    req_preant numeric,
+    req_estcod text
 );
 
 CREATE TABLE IF NOT EXISTS resumo_diario (
@@ -5215,6 +5283,13 @@ CREATE TABLE IF NOT EXISTS rota (
     r_nome text
 );
 
+CREATE TABLE IF NOT EXISTS rotacidade (
+    r_id integer DEFAULT 0,
+    r_identreg integer DEFAULT 0,
+    r_cidade text,
+    r_bairro text
+);
+
 CREATE TABLE IF NOT EXISTS safra (
     s_id serial PRIMARY KEY,
     s_descricao text
@@ -5315,6 +5390,22 @@ CREATE TABLE IF NOT EXISTS servico (
     os_serie text
 );
 
+CREATE TABLE IF NOT EXISTS sincr_entrega (
+    e_id serial PRIMARY KEY,
+    e_idapp integer,
+    e_identreg bigint,
+    e_data date,
+    e_status text,
+    e_tentat integer,
+    e_motivo text,
+    e_obs text,
+    e_recebedor text,
+    e_tpdoc text,
+    e_doc text,
+    e_tpreceb text,
+    e_foto text
+);
+
 CREATE TABLE IF NOT EXISTS sittitulo (
     s_codigo integer,
     s_descri text,
@@ -5330,6 +5421,32 @@ CREATE TABLE IF NOT EXISTS status (
     s_nome text,
     s_situac text,
     s_cor text
+);
+
+CREATE TABLE IF NOT EXISTS stribest (
+    s_cfop text,
+    s_tribut integer,
+    s_ufori text,
+    s_ufdes text,
+    s_cod integer,
+    s_cst text,
+    s_st text,
+    s_gia text,
+    s_modbc integer,
+    s_histnf integer,
+    s_aliq numeric,
+    s_base numeric,
+    s_isent numeric,
+    s_outra numeric,
+    s_basest numeric,
+    s_icmst numeric,
+    s_basestvar numeric,
+    s_icmsstvar numeric,
+    s_basestatac numeric,
+    s_icmsstatac numeric,
+    s_basedst numeric,
+    s_fcp numeric,
+    s_icmdst numeric
 );
 
 CREATE TABLE IF NOT EXISTS sugestao_compra (

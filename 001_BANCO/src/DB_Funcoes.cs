@@ -17,12 +17,19 @@ namespace BANCO
 
         /// <summary>
         /// Fills SERVER, PORTA, USER, SENHA and BANCODADOS from con, whose fields are separated by '*'
-        /// in that order (e.g. "127.0.0.1*5432*postgres*postgres*erp"). A string with fewer than
-        /// five fields leaves the settings as they were.
+        /// in that order (e.g. "127.0.0.1*5432*postgres*postgres*erp"). The screens may also pass
+        /// that text encrypted with MD5Crypt.Criptografar (the branch connections); it is then
+        /// decrypted first. A string that is neither, or has fewer than five fields, leaves the
+        /// settings as they were.
         /// </summary>
         public static void DesmontaConexao(string con)
         {
             if (con == null) return;
+            if (!con.Contains("*"))
+            {
+                try { con = MD5Crypt.Descriptografar(con); }
+                catch (Exception) { return; }
+            }
             var d = con.Split('*');
             if (d.Length < 5) return;
             SERVER = d[0].Trim();
@@ -317,37 +324,58 @@ namespace BANCO
         /// <summary>
         /// Builds an INSERT (inclui) or UPDATE of tabela from the object: every column of the
         /// table that has a property of the same name (or the one colunaPropriedade names for it)
-        /// gets that property's value; an unset date (01/01/0001) and a null go as NULL. The
-        /// UPDATE sets every such column but chave and, when chave is given, changes only the row
-        /// whose chave equals the object's. Columns without a property are left alone.
+        /// gets that property's value, converted to the column's type; an unset date (01/01/0001),
+        /// a blank text for a date or number column, and a null go as NULL. The UPDATE sets every
+        /// such column but chave and, when chave is given, changes only the row whose chave equals
+        /// the object's. An INSERT whose chave value is 0 takes the next free number (highest plus
+        /// one, or the column's default such as a serial's sequence when it has one) and returns
+        /// the key it stored. Columns without a property are left alone.
         /// </summary>
         internal static NpgsqlCommand comandoGravacao(string tabela, object obj, IDictionary<string, string> colunaPropriedade, string chave, bool inclui, NpgsqlConnection conn, NpgsqlTransaction tran)
         {
             List<string> colunas = new List<string>();
+            List<Type> tipos = new List<Type>();
             using (NpgsqlDataReader dr = new NpgsqlCommand("SELECT * FROM " + tabela + " LIMIT 0", conn, tran).ExecuteReader(System.Data.CommandBehavior.SchemaOnly))
             {
-                for (int i = 0; i < dr.FieldCount; i++) colunas.Add(dr.GetName(i));
+                for (int i = 0; i < dr.FieldCount; i++)
+                {
+                    colunas.Add(dr.GetName(i));
+                    tipos.Add(dr.GetFieldType(i));
+                }
             }
 
             NpgsqlCommand cmd = new NpgsqlCommand("", conn, tran);
             List<string> usadas = new List<string>();
-            foreach (string coluna in colunas)
+            List<string> valores = new List<string>();
+            for (int c = 0; c < colunas.Count; c++)
             {
+                string coluna = colunas[c];
                 string nome;
                 if (colunaPropriedade == null || !colunaPropriedade.TryGetValue(coluna, out nome)) nome = coluna;
                 PropertyInfo p = obj.GetType().GetProperty(nome);
                 if (p == null || !p.CanRead || p.GetIndexParameters().Length > 0) continue;
                 Type t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                if (!(t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(byte[]))) continue;
-                object valor = p.GetValue(obj, null);
-                if (valor is DateTime && (DateTime)valor == DateTime.MinValue) valor = null;
-                cmd.Parameters.AddWithValue(coluna, valor ?? DBNull.Value);
+                if (!(t.IsPrimitive || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(byte[]))) continue;
+                object valor = valorColuna(p.GetValue(obj, null), tipos[c]);
                 usadas.Add(coluna);
+                if (inclui && coluna == chave && (valor == null || Convert.ToDecimal(valor) == 0))
+                {
+                    NpgsqlCommand padrao = new NpgsqlCommand("SELECT column_default FROM information_schema.columns WHERE table_name=@tabela AND column_name=@coluna", conn, tran);
+                    padrao.Parameters.AddWithValue("tabela", tabela);
+                    padrao.Parameters.AddWithValue("coluna", coluna);
+                    object temPadrao = padrao.ExecuteScalar();
+                    if (temPadrao != null && temPadrao != DBNull.Value) usadas.Remove(coluna);
+                    else valores.Add("(SELECT COALESCE(MAX(" + chave + "), 0) + 1 FROM " + tabela + ")");
+                    continue;
+                }
+                valores.Add("@" + coluna);
+                cmd.Parameters.AddWithValue(coluna, valor ?? DBNull.Value);
             }
 
             if (inclui)
             {
-                cmd.CommandText = "INSERT INTO " + tabela + " (" + string.Join(", ", usadas) + ") VALUES (@" + string.Join(", @", usadas) + ")";
+                cmd.CommandText = "INSERT INTO " + tabela + " (" + string.Join(", ", usadas) + ") VALUES (" + string.Join(", ", valores) + ")" +
+                    (chave != null && colunas.Contains(chave) ? " RETURNING " + chave : "");
             }
             else
             {
@@ -356,6 +384,28 @@ namespace BANCO
                 cmd.CommandText = "UPDATE " + tabela + " SET " + string.Join(", ", sets) + (chave != null ? " WHERE " + chave + "=@" + chave : "");
             }
             return cmd;
+        }
+
+        /// <summary>
+        /// A property value made fit for a column of type tipo; null for an unset date, a blank
+        /// text in a date or number column, or a value that cannot be converted.
+        /// </summary>
+        private static object valorColuna(object valor, Type tipo)
+        {
+            if (valor == null) return null;
+            if (valor is DateTime && (DateTime)valor == DateTime.MinValue) return null;
+            if (tipo == null || tipo == typeof(object) || tipo.IsInstanceOfType(valor)) return valor;
+            if (valor is string && tipo != typeof(string) && ((string)valor).Trim() == "") return null;
+            if (tipo == typeof(string)) return Convert.ToString(valor);
+            if (!(valor is IConvertible)) return valor;
+            try
+            {
+                return Convert.ChangeType(valor, tipo);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
     }
 }

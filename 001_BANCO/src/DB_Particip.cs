@@ -23,7 +23,7 @@ namespace BANCO
         /// </summary>
         public static int buscaCodigoParticip(string con)
         {
-            return (int)escalar("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", null, 0, con);
+            return Convert.ToInt32(escalar("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", null, 0, con) ?? 0);
         }
 
         /// <summary>
@@ -372,8 +372,8 @@ namespace BANCO
             if ((tipoParticip ?? "").Contains("T")) tipos.Add("p_transp='S'");
             if (tipos.Count > 0) sql += " AND (" + string.Join(" OR ", tipos) + ")";
             if (p_nidecli > 0) sql += " AND p_nidecli=@p_nidecli";
-            if (regiaoI != 0) sql += " AND p_regiao>=@regiaoI";
-            if (regiaoF != 0) sql += " AND p_regiao<=@regiaoF";
+            if (regiaoI != 0) sql += " AND CAST(NULLIF(CAST(p_regiao AS text), '') AS integer)>=@regiaoI";
+            if (regiaoF != 0) sql += " AND CAST(NULLIF(CAST(p_regiao AS text), '') AS integer)<=@regiaoF";
             if (ativos == "S") sql += " AND COALESCE(p_ativo, 'S')<>'N'";
             else if (ativos == "N") sql += " AND p_ativo='N'";
             string campoData = tpData == "C" ? "p_movdig" : tpData == "A" ? "p_dtatu" : "";
@@ -421,7 +421,7 @@ namespace BANCO
         /// Amounts that weigh on the customer's credit as of data. tabela "DUPREC": tipo 1 the
         /// open amount of titles already due, tipo 2 the open amount still to fall due;
         /// "DUPRECDIAS": the open amount overdue by more than tipo days; "PEDIDO": the value of
-        /// order lines not yet invoiced; "REQUIS": the value of requisitions not yet invoiced.
+        /// order lines not yet invoiced; "REQUIS": the value of the requisitions of the customer's service orders not yet invoiced.
         /// Rounded to 2 places; 0 for anything else or on failure.
         /// </summary>
         public static double buscaCreditoDisponivel(DateTime data, int p_clicod, int tipo, string tabela, string con)
@@ -431,7 +431,7 @@ namespace BANCO
             else if (tabela == "DUPREC") sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto>=@data";
             else if (tabela == "DUPRECDIAS") sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto<@limite";
             else if (tabela == "PEDIDO") sql = "SELECT SUM((ps.ped_qtdade-ps.ped_qtrec)*ps.ped_preco) FROM pedidos ps JOIN pedido pe ON ps.ped_cod=pe.p_cod WHERE pe.p_codcli=@clicod AND ps.ped_nota=0";
-            else if (tabela == "REQUIS") sql = "SELECT SUM(req_qtdade*req_preco) FROM requis WHERE req_codcli=@clicod AND req_nota=0";
+            else if (tabela == "REQUIS") sql = "SELECT SUM(req_qtdade*req_preco) FROM requis JOIN oserv ON req_cod=o_cod WHERE o_clicod=@clicod AND req_nota=0";
             else return 0;
             object total = escalar(sql, new Dictionary<string, object> { { "clicod", p_clicod }, { "data", data.Date }, { "limite", data.Date.AddDays(-tipo) } }, 0, con);
             return total == null || total == DBNull.Value ? 0 : Math.Round(Convert.ToDouble(total), 2);

@@ -140,6 +140,43 @@ namespace BANCO
         }
 
         /// <summary>
+        /// Deletes the survey and its questions (satisfacao_pergunta) in one transaction. Returns
+        /// "OK" or the exception text.
+        /// </summary>
+        public static string excluiPesquisa(CL_SatisfacaoPesquisa objPesquisaSatisfacao, string con)
+        {
+            DB_Funcoes.DesmontaConexao(con);
+
+            CONEXAO = montaDAO(CONEXAO);
+
+            Conn = new NpgsqlConnection(CONEXAO);
+            NpgsqlTransaction tran = null;
+            try
+            {
+                Conn.Open();
+                tran = Conn.BeginTransaction();
+
+                NpgsqlCommand comm = new NpgsqlCommand(@"DELETE FROM satisfacao_pergunta WHERE pg_pesquisa=@p_id; DELETE FROM satisfacao_pesquisa WHERE p_id=@p_id", Conn, tran);
+                comm.Parameters.AddWithValue("p_id", objPesquisaSatisfacao.p_id);
+                comm.ExecuteNonQuery();
+
+                tran.Commit();
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                if (tran != null) try { tran.Rollback(); } catch (Exception) { }
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == ConnectionState.Open)
+                    Conn.Close();
+            }
+        }
+
+        /// <summary>
         /// On success returns "OK" immediately followed by the new id, e.g. "OK42", so callers
         /// strip the first two characters to get p_id. Any other return value is an error message.
         /// </summary>

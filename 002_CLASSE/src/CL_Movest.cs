@@ -411,6 +411,18 @@ namespace CLASSE {
         }
 
         /// <summary>
+        /// The form the order screens call, without an insurance share: the same conversion with
+        /// vlrSeguro 0.
+        /// </summary>
+        public void convertePedido(CL_Est objEst, CL_Clasite objClasite, CL_Tribut objTribut, CL_Stribest objStribest,
+            CL_Pedidos objPedidos, CL_Pedido objPedido, CL_Movnf objMovnf, CL_Condic objCondic, CL_Particip objParticip,
+            CL_Empresa objEmpresa, string dalbetor, double vlrfrete, double vlrDesp, string freteTributado)
+        {
+            convertePedido(objEst, objClasite, objTribut, objStribest, objPedidos, objPedido, objMovnf, objCondic, objParticip,
+                objEmpresa, dalbetor, vlrfrete, vlrDesp, 0, freteTributado);
+        }
+
+        /// <summary>
         /// Fills this line from one sales order item, using only the item's pending quantity.
         /// ped_qtpend feeds the quantity and gross value, and every per-item amount on the order
         /// (discount, IPI, FCP-ST, FCP) is scaled by ped_qtpend / ped_qtdade. The steps depend on

@@ -6,7 +6,7 @@ namespace NEGOCIO
     /// <summary>
     /// Has no members; CL_Movnf records are read through NG_Mvnf and saved through NG_Mv.
     /// </summary>
-    public class NG_Movnf
+    public partial class NG_Movnf
     {
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using Boleto.Net;
-using Boleto.Net.Bancos.BancoCaixa;
 using RestSharp;
 using Newtonsoft.Json;
 using System.Net.Http;

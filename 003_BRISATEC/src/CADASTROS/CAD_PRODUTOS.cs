@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using CLASSE;
 using NEGOCIO;
 using FontAwesome.Sharp;
-using BRISATEC.FISCAL;
 using BarcodeLib;
 using BRISATEC.PESQUISAS;
 

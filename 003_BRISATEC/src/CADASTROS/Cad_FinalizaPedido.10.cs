@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using RestSharp;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using ClassesGenericas;
 using NEGOCIO;
 
 namespace BRISATEC.CADASTROS

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using NEGOCIO;
 using NumericBox;
-using BRISATEC.CLASSES;
 using WinFormAnimation;
 
 #endregion

@@ -1,12 +1,6 @@
-using BANCO.Entidades;
 using CLASSE;
 using BRISATEC;
-using BRISATEC.CLASSE;
-using BRISATEC.Nfe;
 using BRISATEC.Properties;
-using BRISATEC.Utilidades;
-using BRISATEC.Utilidades.Enumeradores;
-using BRISATEC.Utilidades.ModeladorDeDocumento;
 using FontAwesome.Sharp;
 using NEGOCIO;
 using Newtonsoft.Json;

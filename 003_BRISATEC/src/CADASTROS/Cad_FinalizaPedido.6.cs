@@ -1,6 +1,5 @@
 using CLASSE;
 using CLASSE.Filiais;
-using BRISATEC.CONFIG;
 using BRISATEC.TELA_RELATORIO;
 using ExcelDataReader;
 using NEGOCIO;

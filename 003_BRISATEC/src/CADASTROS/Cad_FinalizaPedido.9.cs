@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ClassOrcamento;
 using NEGOCIO;
-using BRISATEC.DOCFISCAL;
-using BRISATEC.NEGOCIO;
 using RJCodeUI;
 
 

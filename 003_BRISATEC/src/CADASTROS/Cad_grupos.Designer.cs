@@ -1096,7 +1096,7 @@ namespace BRISATEC.CADASTROS
             this.txtDebpisvda.Name = "txtDebpisvda";
             this.txtDebpisvda.Size = new System.Drawing.Size(94, 20);
             this.txtDebpisvda.TabIndex = 128;
-            this.txtDebpisvda.Leave += new System.EventHandler(this.txtDebpisvda_Leave);
+            this.txtDebpisvda.Leave += new System.EventHandler(this.txtissqn_Leave);
             this.txtDescipicpa.Location = new System.Drawing.Point(255, 174);
             this.txtDescipicpa.MaxLength = 60;
             this.txtDescipicpa.Name = "txtDescipicpa";
@@ -1107,7 +1107,7 @@ namespace BRISATEC.CADASTROS
             this.txtCreipicpa.Name = "txtCreipicpa";
             this.txtCreipicpa.Size = new System.Drawing.Size(94, 20);
             this.txtCreipicpa.TabIndex = 124;
-            this.txtCreipicpa.Leave += new System.EventHandler(this.txtCreipicpa_Leave);
+            this.txtCreipicpa.Leave += new System.EventHandler(this.txtipicpa_Leave);
             this.txtDeshisipicpa.Location = new System.Drawing.Point(625, 154);
             this.txtDeshisipicpa.MaxLength = 60;
             this.txtDeshisipicpa.Name = "txtDeshisipicpa";
@@ -1130,7 +1130,7 @@ namespace BRISATEC.CADASTROS
             this.txtDebipicpa.Name = "txtDebipicpa";
             this.txtDebipicpa.Size = new System.Drawing.Size(94, 20);
             this.txtDebipicpa.TabIndex = 120;
-            this.txtDebipicpa.Leave += new System.EventHandler(this.txtDebipicpa_Leave);
+            this.txtDebipicpa.Leave += new System.EventHandler(this.txtipivda_Leave);
             this.txtDescicmvda.Location = new System.Drawing.Point(255, 249);
             this.txtDescicmvda.MaxLength = 60;
             this.txtDescicmvda.Name = "txtDescicmvda";
@@ -1152,7 +1152,7 @@ namespace BRISATEC.CADASTROS
             this.txtCrecofcpa.Name = "txtCrecofcpa";
             this.txtCrecofcpa.Size = new System.Drawing.Size(94, 20);
             this.txtCrecofcpa.TabIndex = 114;
-            this.txtCrecofcpa.Leave += new System.EventHandler(this.txtCrecofcpa_Leave);
+            this.txtCrecofcpa.Leave += new System.EventHandler(this.txtcofvdd_Leave);
             this.txtDeshiscofcpa.Location = new System.Drawing.Point(625, 114);
             this.txtDeshiscofcpa.MaxLength = 60;
             this.txtDeshiscofcpa.Name = "txtDeshiscofcpa";
@@ -1175,7 +1175,7 @@ namespace BRISATEC.CADASTROS
             this.txtDebcofcpa.Name = "txtDebcofcpa";
             this.txtDebcofcpa.Size = new System.Drawing.Size(94, 20);
             this.txtDebcofcpa.TabIndex = 110;
-            this.txtDebcofcpa.Leave += new System.EventHandler(this.txtDebcofcpa_Leave);
+            this.txtDebcofcpa.Leave += new System.EventHandler(this.txtcofvda_Leave);
             this.txtDeshisicmvda.Location = new System.Drawing.Point(625, 229);
             this.txtDeshisicmvda.MaxLength = 60;
             this.txtDeshisicmvda.Name = "txtDeshisicmvda";
@@ -1198,7 +1198,7 @@ namespace BRISATEC.CADASTROS
             this.txtDebicmvda.Name = "txtDebicmvda";
             this.txtDebicmvda.Size = new System.Drawing.Size(94, 20);
             this.txtDebicmvda.TabIndex = 106;
-            this.txtDebicmvda.Leave += new System.EventHandler(this.txtDebicmvda_Leave);
+            this.txtDebicmvda.Leave += new System.EventHandler(this.txtpiscpa_Leave);
             this.txtDescpiscpa.Location = new System.Drawing.Point(255, 94);
             this.txtDescpiscpa.MaxLength = 60;
             this.txtDescpiscpa.Name = "txtDescpiscpa";
@@ -1209,7 +1209,7 @@ namespace BRISATEC.CADASTROS
             this.txtCrepiscpa.Name = "txtCrepiscpa";
             this.txtCrepiscpa.Size = new System.Drawing.Size(94, 20);
             this.txtCrepiscpa.TabIndex = 104;
-            this.txtCrepiscpa.Leave += new System.EventHandler(this.txtCrepiscpa_Leave);
+            this.txtCrepiscpa.Leave += new System.EventHandler(this.txtpisvdd_Leave);
             this.txtDeshispiscpa.Location = new System.Drawing.Point(625, 74);
             this.txtDeshispiscpa.MaxLength = 60;
             this.txtDeshispiscpa.Name = "txtDeshispiscpa";
@@ -1232,7 +1232,7 @@ namespace BRISATEC.CADASTROS
             this.txtDebpiscpa.Name = "txtDebpiscpa";
             this.txtDebpiscpa.Size = new System.Drawing.Size(94, 20);
             this.txtDebpiscpa.TabIndex = 100;
-            this.txtDebpiscpa.Leave += new System.EventHandler(this.txtDebpiscpa_Leave);
+            this.txtDebpiscpa.Leave += new System.EventHandler(this.txtpisvda_Leave);
             this.txtDescicmcpa.Location = new System.Drawing.Point(255, 54);
             this.txtDescicmcpa.MaxLength = 60;
             this.txtDescicmcpa.Name = "txtDescicmcpa";
@@ -1243,7 +1243,7 @@ namespace BRISATEC.CADASTROS
             this.txtCreicmcpa.Name = "txtCreicmcpa";
             this.txtCreicmcpa.Size = new System.Drawing.Size(94, 20);
             this.txtCreicmcpa.TabIndex = 96;
-            this.txtCreicmcpa.Leave += new System.EventHandler(this.txtCreicmcpa_Leave);
+            this.txtCreicmcpa.Leave += new System.EventHandler(this.txticmcpa_Leave);
             this.txtDeshisicmcpa.Location = new System.Drawing.Point(625, 34);
             this.txtDeshisicmcpa.MaxLength = 60;
             this.txtDeshisicmcpa.Name = "txtDeshisicmcpa";
@@ -1266,7 +1266,7 @@ namespace BRISATEC.CADASTROS
             this.txtDebicmcpa.Name = "txtDebicmcpa";
             this.txtDebicmcpa.Size = new System.Drawing.Size(94, 20);
             this.txtDebicmcpa.TabIndex = 92;
-            this.txtDebicmcpa.Leave += new System.EventHandler(this.txtDebicmcpa_Leave);
+            this.txtDebicmcpa.Leave += new System.EventHandler(this.txticmvda_Leave);
             this.label17.AutoSize = true;
             this.label17.Location = new System.Drawing.Point(67, 272);
             this.label17.Name = "label17";

@@ -11,11 +11,6 @@ namespace BRISATEC.TELA_RELATORIO
     public partial class Frm_ExibeRelatorio : Form
     {
         /// <summary>
-        /// Never assigned in this class, so every call that takes it (company lookup, error log,
-        /// composition-sheet lookup) gets null unless set elsewhere in the partial class.
-        /// </summary>
-        string con;
-        /// <summary>
         /// Customer registration sheet. Loads the company itself instead of taking it as an
         /// argument, and shows nothing when that lookup returns null. The four lists feed the
         /// purchase-authorisation, commercial, bank and extra-address tables, and each must match

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SerializarXml.ModelSerialization;
 using CLASSE;
-using UniNfeRetorno;
 using NEGOCIO;
 using ExcelDataReader;
 

@@ -21,7 +21,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
         private CL_Particip objFornec;
         private CL_Dalbetor objDalbetor;
         private long duplicata;
-        private static CL_Movest objMovest;
+        private CL_Movest objMovest;
         private string con;
         private int index;
         private string caminho = "";
@@ -527,7 +527,6 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
         }
 
         /// <summary>
-        /// objMovest is static, so every open instance of this form shares the item being edited.
         /// The new CL_Movest is replaced at once by the list element. Edits made through objMovest
         /// therefore change the element inside objListMovest.
         /// </summary>

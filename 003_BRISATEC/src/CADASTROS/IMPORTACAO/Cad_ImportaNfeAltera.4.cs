@@ -12,7 +12,6 @@ using System.Net.Sockets;
 using ExcelDataReader;
 
 using DPUruNet;
-using BRISATEC.CADASTROS.VENDA;
 
 namespace BRISATEC.CADASTROS.IMPORTACAO
 {
