@@ -4051,7 +4051,13 @@ CREATE TABLE IF NOT EXISTS oserv (
     o_cod integer DEFAULT 0,
     o_valor numeric,
     o_clicod integer,
-    o_aparelho text
+    o_aparelho text,
+    o_emis date,
+    o_codend integer,
+    o_vend integer,
+    o_condic integer,
+    o_serv text,
+    o_obs text
 );
 
 CREATE TABLE IF NOT EXISTS oserv_fotos (
@@ -5180,7 +5186,12 @@ CREATE TABLE IF NOT EXISTS requis (
     req_oserv integer,
     req_lcto integer,
     req_preant numeric,
-    req_estcod text
+    req_estcod text,
+    req_estnome text,
+    req_qtfat numeric,
+    req_desc numeric,
+    req_vldesc numeric,
+    req_tribut integer
 );
 
 CREATE TABLE IF NOT EXISTS resumo_diario (
@@ -5689,6 +5700,7 @@ CREATE TABLE IF NOT EXISTS tpserv (
 
 CREATE TABLE IF NOT EXISTS tribut (
     tri_cod integer,
+    tri_nome text,
     tri_cfisc text,
     tri_basei numeric,
     tri_bssimp numeric,
@@ -5714,7 +5726,6 @@ CREATE TABLE IF NOT EXISTS tribut (
     tri_issqn text,
     tri_mdecf text,
     tri_noecf numeric,
-    tri_nome text,
     tri_nsecf text,
     tri_obs1 text,
     tri_obs2 text,
@@ -5846,3 +5857,10 @@ WHERE NOT EXISTS (SELECT 1 FROM empresa);
 INSERT INTO timporta SELECT WHERE NOT EXISTS (SELECT 1 FROM timporta);
 
 INSERT INTO parametros SELECT WHERE NOT EXISTS (SELECT 1 FROM parametros);
+
+-- ---------------------------------------------------------------- financeiro (helper "financeiro")
+-- The company's accounting record (SELECT * FROM empctb): the payables and receivables entry,
+-- order-closing and invoice screens read it with NG_Empctb.buscaEmpctb and stop without it.
+INSERT INTO empctb (emp_codigo, emp_nome, emp_anoarq, emp_arquiv, emp_anoant, emp_arqant)
+SELECT 1, 'EMPRESA', EXTRACT(YEAR FROM current_date)::int, 1, EXTRACT(YEAR FROM current_date)::int - 1, 1
+WHERE NOT EXISTS (SELECT 1 FROM empctb);

@@ -145,5 +145,54 @@ namespace BANCO
                 if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
             }
         }
+
+        /// <summary>
+        /// Receivables trial balance per customer of the code range (financeiro): debits
+        /// (mr_acumul other than "C") and credits of the period in mr_debito / mr_credito, and in
+        /// mr_valor the balance at dataF (everything up to dataF, debits minus credits). A customer
+        /// with all three at zero is kept only when zerada is "S". Null when the query fails.
+        /// </summary>
+        public static List<CL_Movduprec> balanceteAuxiliar(DateTime dataI, DateTime dataF, int clicodI, int clicodF, string zerada, string con)
+        {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT mr_codcli, MAX(mr_cliente) AS mr_cliente, " +
+                "SUM(CASE WHEN mr_acumul <> 'C' AND mr_data >= @dataI AND mr_data <= @dataF THEN mr_valor ELSE 0 END) AS debito, " +
+                "SUM(CASE WHEN mr_acumul = 'C' AND mr_data >= @dataI AND mr_data <= @dataF THEN mr_valor ELSE 0 END) AS credito, " +
+                "SUM(CASE WHEN mr_data <= @dataF THEN (CASE WHEN mr_acumul = 'C' THEN -mr_valor ELSE mr_valor END) ELSE 0 END) AS saldo " +
+                "FROM movduprec WHERE mr_codcli >= @clicodI AND mr_codcli <= @clicodF GROUP BY mr_codcli ORDER BY mr_codcli", Conn);
+            cmd.Parameters.AddWithValue("dataI", dataI);
+            cmd.Parameters.AddWithValue("dataF", dataF);
+            cmd.Parameters.AddWithValue("clicodI", clicodI);
+            cmd.Parameters.AddWithValue("clicodF", clicodF);
+            List<CL_Movduprec> list = new List<CL_Movduprec>();
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                while (dr.Read())
+                {
+                    CL_Movduprec m = new CL_Movduprec();
+                    m.mr_codcli = dr["mr_codcli"] is DBNull ? 0 : Convert.ToInt32(dr["mr_codcli"]);
+                    m.mr_cliente = dr["mr_cliente"].ToString().Trim();
+                    m.mr_debito = Math.Round(dr["debito"] is DBNull ? 0 : Convert.ToDouble(dr["debito"]), 2);
+                    m.mr_credito = Math.Round(dr["credito"] is DBNull ? 0 : Convert.ToDouble(dr["credito"]), 2);
+                    m.mr_valor = Math.Round(dr["saldo"] is DBNull ? 0 : Convert.ToDouble(dr["saldo"]), 2);
+                    if (zerada == "S" || m.mr_debito != 0 || m.mr_credito != 0 || m.mr_valor != 0)
+                        list.Add(m);
+                }
+                return list;
+            }
+            catch (Exception erro)
+            {
+                DB_Funcoes.gravaErro(erro.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+            }
+        }
     }
 }

@@ -1329,7 +1329,7 @@ namespace BANCO
                     if (objPedidos.ped_qtdade > 0)
                     {
                         NpgsqlCommand cmd = new NpgsqlCommand(SQLString, Conn, trans);
-                        cmd.Parameters.AddWithValue("@data", DateTime.Now.ToShortDateString());
+                        cmd.Parameters.AddWithValue("@data", DateTime.Today);
                         cmd.Parameters.AddWithValue("ped_qtdade", objPedidos.ped_qtdade);
                         cmd.Parameters.AddWithValue("ped_cod", objPedidos.ped_cod);
                         cmd.Parameters.AddWithValue("est_cod", objPedidos.est_cod);

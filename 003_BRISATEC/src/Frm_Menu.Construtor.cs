@@ -313,13 +313,19 @@ namespace BRISATEC
         }
 
         /// <summary>
-        /// Keeps the certificate panel at the bottom left and the agenda at the top right, at the
-        /// distances the designer gives them in its 1117 x 324 layout.
+        /// Keeps the agenda and the certificate panel inside the window when it gets smaller than
+        /// the designer's layout; they are moved only when they would be cut off.
         /// </summary>
         private void Frm_Menu_SizeChanged(object sender, EventArgs e)
         {
-            gbCertificado.Top = ClientSize.Height - 139;
-            gbAgenda.Left = ClientSize.Width - 318;
+            if (gbAgenda.Right > ClientSize.Width)
+            {
+                gbAgenda.Left = Math.Max(0, ClientSize.Width - gbAgenda.Width);
+            }
+            if (gbCertificado.Bottom > ClientSize.Height - toolStrip2.Height)
+            {
+                gbCertificado.Top = Math.Max(0, ClientSize.Height - toolStrip2.Height - gbCertificado.Height);
+            }
         }
 
         private void lnkPend_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

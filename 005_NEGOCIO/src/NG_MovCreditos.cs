@@ -57,6 +57,14 @@ namespace NEGOCIO
         }
 
         /// <summary>
+        /// The form the credit screens call, without the "only open balance" filter.
+        /// </summary>
+        public List<CL_MovCreditos> listar(int p_clicod, int formaPgto, string tipo, int pedido, string obs, DateTime dataI, DateTime dataF, string cgc, string con)
+        {
+            return listar(p_clicod, formaPgto, tipo, pedido, obs, dataI, dataF, cgc, "N", con);
+        }
+
+        /// <summary>
         /// Returns a double, unlike the debit balance lookup, which returns object.
         /// </summary>
         public static double buscaSaldo(int p_clicod, DateTime dataF, string con)

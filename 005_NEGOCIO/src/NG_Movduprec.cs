@@ -24,5 +24,10 @@ namespace NEGOCIO
         {
             return DB_Movduprec.getComissao(dataI, dataF, repI, repF, con);
         }
+
+        public List<CL_Movduprec> balanceteAuxiliar(DateTime dataI, DateTime dataF, int clicodI, int clicodF, string zerada, string con)
+        {
+            return DB_Movduprec.balanceteAuxiliar(dataI, dataF, clicodI, clicodF, zerada, con);
+        }
     }
 }

@@ -36,10 +36,10 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void PesqProdutos_lists_the_product_typed_by_code()
+        public void PesqProdutos_lists_products_whose_name_contains_the_text()
         {
             exec("INSERT INTO est (est_cod, est_nome) VALUES (@p0, @p1)", marca, "PRODUTO " + marca);
-            var lista = new NG_Est().listar(marca, "1", "T", 0, 0, "est_cod", "N", con);
+            var lista = new NG_Est().listar(marca.ToLower(), "1", "T", 0, 0, "est_cod", "N", con);
             Assert.Contains(lista, e => e.est_cod == marca);
         }
 
@@ -61,11 +61,11 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void PesqVendedor_lists_the_salespeople()
+        public void PesqVendedor_lists_salespeople_whose_name_contains_the_text()
         {
             int cod = Convert.ToInt32(exec("SELECT COALESCE(MAX(con_cod), 0) + 1 FROM convenio"));
             exec("INSERT INTO convenio (con_cod, con_nome, con_comis) VALUES (@p0, @p1, 0)", cod, "VENDEDOR " + marca);
-            Assert.Contains(new NG_Convenio().listar("", con), v => v.con_cod == cod && v.con_nome == "VENDEDOR " + marca);
+            Assert.Contains(new NG_Convenio().listar(marca.ToLower(), con), v => v.con_cod == cod && v.con_nome == "VENDEDOR " + marca);
         }
 
         [Fact]

@@ -1101,6 +1101,7 @@ namespace BRISATEC.CADASTROS
             this.btnFinalizarPedido.TabIndex = 143;
             this.btnFinalizarPedido.Text = "Finalizar pedido";
             this.btnFinalizarPedido.UseVisualStyleBackColor = true;
+            this.btnFinalizarPedido.Click += new System.EventHandler(this.btnFinalizarPedido_Click);
             this.btnVoltar.Location = new System.Drawing.Point(266, 870);
             this.btnVoltar.Name = "btnVoltar";
             this.btnVoltar.Size = new System.Drawing.Size(110, 23);

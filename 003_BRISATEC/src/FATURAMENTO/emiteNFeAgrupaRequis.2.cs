@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using BRISATEC.CLASSE;
-using BRISATEC.NEGOCIO;
+using CLASSE;
+using NEGOCIO;
 
 namespace BRISATEC.FATURAMENTO
 {

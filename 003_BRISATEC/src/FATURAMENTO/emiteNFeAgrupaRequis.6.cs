@@ -112,14 +112,5 @@ namespace BRISATEC.FATURAMENTO
         {
             verificaDuplicata();
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

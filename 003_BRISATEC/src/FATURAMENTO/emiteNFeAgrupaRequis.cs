@@ -31,7 +31,6 @@ namespace BRISATEC.FATURAMENTO
         private List<CL_Bancos> objListBanco;
         private List<CL_Oserv> objListOserv;
 
-        private IContainer components;
         private Button btnPesquisar;
         private Label label2;
         private Label label1;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CLASSES;
+using CLASSE;
 using BRISATEC.ComprasCanc;
 using FontAwesome.Sharp;
 using NEGOCIO;

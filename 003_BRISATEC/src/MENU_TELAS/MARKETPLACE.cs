@@ -5,13 +5,6 @@ using CLASSE;
 
 namespace BRISATEC.MARKETPLACE
 {
-    /// <summary>Stand-in for the "Categorias" screen.</summary>
-    public class Frm_CategoriaMarketplace : Form
-    {
-        string con;
-        public Frm_CategoriaMarketplace(string con) { this.con = con; Text = "Categorias"; }
-    }
-
     /// <summary>Stand-in for the "Produtos Canais" screen.</summary>
     public class Frm_ProdutosCanais : Form
     {

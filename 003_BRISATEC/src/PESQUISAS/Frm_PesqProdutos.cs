@@ -6,9 +6,9 @@ using NEGOCIO;
 namespace BRISATEC.PESQUISAS
 {
     /// <summary>
-    /// Product search: the typed code or name lists products through NG_Est.listar, as the
-    /// screens that look a typed product up do. A double-click or OK puts the row in est; closing
-    /// without a pick leaves it null.
+    /// Product search: the typed text lists the products whose name contains it (NG_Est.listar
+    /// campo "1", as the screens that look a typed product up call it). A double-click or OK puts
+    /// the row in est; closing without a pick leaves it null.
     /// </summary>
     public class Frm_PesqProdutos : Form
     {

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using CLASSE;
 using NEGOCIO;
@@ -7,9 +6,9 @@ using NEGOCIO;
 namespace BRISATEC.PESQUISAS
 {
     /// <summary>
-    /// Salesperson search. It opens listing NG_Convenio.listar("") (the salespeople, as the order
-    /// screens list them) and the typed text narrows it to code or name containing it. A
-    /// double-click or OK puts the row in convenio; closing without a pick leaves it null.
+    /// Salesperson search. It opens listing every salesperson and the typed text lists those whose
+    /// name contains it (NG_Convenio.listar). A double-click or OK puts the row in convenio;
+    /// closing without a pick leaves it null.
     /// </summary>
     public class Frm_PesqVendedor : Form
     {
@@ -51,16 +50,10 @@ namespace BRISATEC.PESQUISAS
         {
             try
             {
-                var lista = new NG_Convenio().listar("", con);
+                var lista = new NG_Convenio().listar(txtPesquisa.Text.Trim(), con);
                 if (lista == null)
-                {
                     MessageBox.Show("Erro ao listar os vendedores", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    gvVendedor.DataSource = null;
-                    return;
-                }
-                string texto = txtPesquisa.Text.Trim().ToUpper();
-                gvVendedor.DataSource = texto == "" ? lista
-                    : lista.Where(v => v.con_cod.ToString() == texto || (v.con_nome ?? "").ToUpper().Contains(texto)).ToList();
+                gvVendedor.DataSource = lista;
             }
             catch (Exception erro)
             {

@@ -99,20 +99,20 @@ namespace BRISATEC.TELA_RELATORIO {
                     rptvRelatorio.LocalReport.DisplayName = "OS: " + objServico.os_cod;
 
                     //ATUALIZA PARAMETROS DO REPORT
-                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter9 = new Microsoft.Reporting.WinForms.ReportParameter("emp_ende", objEmpresa.emp_ende + "," + objEmpresa.emp_nr + " - " + objEmpresa.emp_bairro);
-                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter10 = new Microsoft.Reporting.WinForms.ReportParameter("emp_cgc", objEmpresa.emp_cgc);
+                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter46 = new Microsoft.Reporting.WinForms.ReportParameter("emp_ende", objEmpresa.emp_ende + "," + objEmpresa.emp_nr + " - " + objEmpresa.emp_bairro);
+                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter47 = new Microsoft.Reporting.WinForms.ReportParameter("emp_cgc", objEmpresa.emp_cgc);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter11 = new Microsoft.Reporting.WinForms.ReportParameter("emp_ie", objEmpresa.emp_iscest);
-                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter1 = new Microsoft.Reporting.WinForms.ReportParameter("os_cod", objServico.os_cod.ToString());
-                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter2 = new Microsoft.Reporting.WinForms.ReportParameter("os_emis", objServico.os_emis.ToString());
+                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter42 = new Microsoft.Reporting.WinForms.ReportParameter("os_cod", objServico.os_cod.ToString());
+                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter43 = new Microsoft.Reporting.WinForms.ReportParameter("os_emis", objServico.os_emis.ToString());
                     // This branch reads Particip and veiculo without null checks; a service order
                     // lacking either throws here and is reported through the catch block.
-                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter3 = new Microsoft.Reporting.WinForms.ReportParameter("os_pcgc", objServico.Particip.p_cgc);
+                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter44 = new Microsoft.Reporting.WinForms.ReportParameter("os_pcgc", objServico.Particip.p_cgc);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter4 = new Microsoft.Reporting.WinForms.ReportParameter("os_pbairro", objServico.Particip.p_bairro);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter5 = new Microsoft.Reporting.WinForms.ReportParameter("os_pcep", objServico.Particip.p_cep);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter6 = new Microsoft.Reporting.WinForms.ReportParameter("os_pcida", objServico.Particip.p_cida);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter12 = new Microsoft.Reporting.WinForms.ReportParameter("os_pemail", objServico.Particip.p_email);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter7 = new Microsoft.Reporting.WinForms.ReportParameter("os_aro", objServico.os_aro);
-                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter8 = new Microsoft.Reporting.WinForms.ReportParameter("os_marca", objServico.veiculo.ve_marca);
+                    Microsoft.Reporting.WinForms.ReportParameter objReportParameter45 = new Microsoft.Reporting.WinForms.ReportParameter("os_marca", objServico.veiculo.ve_marca);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter13 = new Microsoft.Reporting.WinForms.ReportParameter("os_renavam", objServico.veiculo.ve_renavam);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter14 = new Microsoft.Reporting.WinForms.ReportParameter("os_chassi", objServico.veiculo.ve_chassi);
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter15 = new Microsoft.Reporting.WinForms.ReportParameter("os_pneu", objServico.os_pneu);
@@ -145,17 +145,17 @@ namespace BRISATEC.TELA_RELATORIO {
                     Microsoft.Reporting.WinForms.ReportParameter objReportParameter41 = new Microsoft.Reporting.WinForms.ReportParameter("os_desvio", objServico.os_desvio.ToString());
                     //------------------------------
 
-                    rptvRelatorio.LocalReport.SetParameters(objReportParameter9);
-                    rptvRelatorio.LocalReport.SetParameters(objReportParameter10);
+                    rptvRelatorio.LocalReport.SetParameters(objReportParameter46);
+                    rptvRelatorio.LocalReport.SetParameters(objReportParameter47);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter11);
-                    rptvRelatorio.LocalReport.SetParameters(objReportParameter1);
-                    rptvRelatorio.LocalReport.SetParameters(objReportParameter2);
-                    rptvRelatorio.LocalReport.SetParameters(objReportParameter3);
+                    rptvRelatorio.LocalReport.SetParameters(objReportParameter42);
+                    rptvRelatorio.LocalReport.SetParameters(objReportParameter43);
+                    rptvRelatorio.LocalReport.SetParameters(objReportParameter44);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter4);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter5);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter6);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter7);
-                    rptvRelatorio.LocalReport.SetParameters(objReportParameter8);
+                    rptvRelatorio.LocalReport.SetParameters(objReportParameter45);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter13);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter14);
                     rptvRelatorio.LocalReport.SetParameters(objReportParameter15);

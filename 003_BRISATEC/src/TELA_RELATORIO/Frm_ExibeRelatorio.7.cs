@@ -300,8 +300,8 @@ namespace BRISATEC.TELA_RELATORIO
 
                         // "periodo" is set only for "MV", so only that layout may declare it as a
                         // required parameter.
-                        ReportParameter p5 = new ReportParameter("periodo", periodo);
-                        rptvRelatorio.LocalReport.SetParameters(p5);
+                        ReportParameter p7 = new ReportParameter("periodo", periodo);
+                        rptvRelatorio.LocalReport.SetParameters(p7);
                     }
                     else if (tipo == "VP")
                     {

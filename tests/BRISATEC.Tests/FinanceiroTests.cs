@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CLASSE;
+using NEGOCIO;
+using Npgsql;
+using Xunit;
+
+namespace BRISATEC.Tests
+{
+    /// <summary>
+    /// The calls that the FINANCEIRO, CONSULTAS and SALDO_CREDOR screens make to save and list
+    /// titles, cheques, cards and credits, against the test database brisatec_test loaded from
+    /// 001_BANCO/sql/schema.sql.
+    /// </summary>
+    public class FinanceiroTests
+    {
+        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
+        static readonly Random rnd = new Random();
+
+        public FinanceiroTests()
+        {
+            // The screens type and show dates day first, as the program runs in pt-BR.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+        }
+
+        static object exec(string sql, params object[] valores)
+        {
+            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
+            {
+                conn.Open();
+                var cmd = new NpgsqlCommand(sql, conn);
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static int novoParticip(string tipo)
+        {
+            return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc, p_iest, p_cliente, p_fornec) VALUES (@p0, '', '', @p1, @p2) RETURNING p_cod",
+                "FIN " + Guid.NewGuid().ToString("N").Substring(0, 8), tipo == "C" ? "S" : "N", tipo == "F" ? "S" : "N"));
+        }
+
+        static long novoCodigo() { return 700000000L + rnd.Next(1, 99999999); }
+
+        [Fact]
+        public void DigCtasPagar_saves_a_payable_title_that_is_then_found_by_code_instalment_and_supplier()
+        {
+            int fornec = novoParticip("F");
+            long cod = novoCodigo();
+            var dup = new CL_Duppag { dup_cod = cod, dup_parc = 1, dup_codfor = fornec, dup_valor = 250.40, dup_emis = "01/03/2024", dup_vcto = "31/03/2024" };
+            Assert.NotNull(NG_Duppag.gravaDuppag(0, new List<CL_Duppag> { dup }, "", con));
+
+            CL_Duppag lido = new NG_Duppag().buscaDuppag(cod, 1, fornec, con);
+            Assert.NotNull(lido);
+            Assert.Equal(250.40, lido.dup_valor, 2);
+        }
+
+        [Fact]
+        public void ManCtasPagar_changes_the_value_of_a_saved_title()
+        {
+            int fornec = novoParticip("F");
+            long cod = novoCodigo();
+            var dup = new CL_Duppag { dup_cod = cod, dup_parc = 1, dup_codfor = fornec, dup_valor = 100, dup_emis = "01/03/2024", dup_vcto = "31/03/2024" };
+            NG_Duppag.gravaDuppag(0, new List<CL_Duppag> { dup }, "", con);
+            CL_Duppag lido = new NG_Duppag().buscaDuppag(cod, 1, fornec, con);
+
+            lido.dup_valor = 180;
+            lido.dup_hist = "ALTERADO";
+            Assert.NotNull(NG_Duppag.gravaDuppag(1, new List<CL_Duppag> { lido }, "", con));
+            Assert.Equal(180, new NG_Duppag().buscaDuppag(cod, 1, fornec, con).dup_valor, 2);
+        }
+
+        [Fact]
+        public void DigCtasReceber_saves_the_instalments_of_a_receivable_title()
+        {
+            int cli = novoParticip("C");
+            long cod = novoCodigo();
+            var lista = new List<CL_Duprec>();
+            for (int parc = 1; parc <= 2; parc++)
+                lista.Add(new CL_Duprec { dup_cod = cod, dup_parc = parc, dup_codcli = cli, dup_valor = 50 * parc, dup_emis = new DateTime(2024, 3, 1), dup_vcto = new DateTime(2024, 3, 1).AddMonths(parc), dup_dalbetor = "teste" });
+            Assert.Equal("OK", NG_Duprec.gravaDuprec(lista, "", 0, con));
+
+            Assert.Equal(100, new NG_Duprec().buscaTitulo(cod, 2, cli, con).dup_valor, 2);
+            Assert.Null(new NG_Duprec().buscaTitulo(cod, 3, cli, con));
+        }
+
+        [Fact]
+        public void EncerraPedido_stores_the_closing_date_of_the_order()
+        {
+            int cli = novoParticip("C");
+            int pedido = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_data, p_total, p_nota) VALUES (@p0, @p1, 120, 0) RETURNING p_cod", cli, new DateTime(2024, 3, 5)));
+            CL_Pedido objPedido = new NG_Pedido().buscaPedido(pedido, "", con);
+            Assert.NotNull(objPedido);
+
+            objPedido.p_encer = new DateTime(2024, 3, 6).ToShortDateString();
+            objPedido.p_bloqfi = "N";
+            objPedido.p_dalbetor = "teste";
+            var ph = new CL_PartHistorico { h_particip = cli, h_data = DateTime.Now, h_descri = "Pedido encerrado", h_tipo = "PED. ENCERRADO: " + pedido, h_dalbetor = "teste" };
+            Assert.Equal("OK", NG_Pedido.gravaPedido(objPedido, ph, "", con));
+
+            Assert.Equal(new DateTime(2024, 3, 6), Convert.ToDateTime(exec("SELECT p_encer FROM pedido WHERE p_cod=@p0", pedido)));
+        }
+
+        [Fact]
+        public void EncerraPedido_baixa_adds_the_delivered_quantity_to_the_item()
+        {
+            string est = "FIN" + rnd.Next(100000, 999999);
+            int pedido = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_data, p_total) VALUES (0, now(), 0) RETURNING p_cod"));
+            exec("INSERT INTO pedidos (ped_cod, est_cod, est_ngrupo, est_nsgrup, ped_qtdade, ped_qtrec, ped_qtpend) VALUES (@p0, @p1, 1, 1, 5, 0, 5)", pedido, est);
+
+            var baixa = new CL_Pedidos { ped_cod = pedido, est_cod = est, est_ngrupo = 1, est_nsgrup = 1, ped_qtdade = 2 };
+            Assert.Equal("OK", NG_Pedidos.atualizaExporta(new List<CL_Pedidos> { baixa }, con));
+
+            Assert.Equal(2, Convert.ToDouble(exec("SELECT ped_qtrec FROM pedidos WHERE ped_cod=@p0", pedido)), 3);
+            Assert.Equal(3, Convert.ToDouble(exec("SELECT ped_qtpend FROM pedidos WHERE ped_cod=@p0", pedido)), 3);
+        }
+
+        [Fact]
+        public void CadCheques_saves_the_cheque_linked_to_its_order()
+        {
+            int cli = novoParticip("C");
+            int pedido = rnd.Next(800000, 900000);
+            var ch = new CL_Cheque
+            {
+                ch_cheque = 123, ch_banco = 1, ch_agencia = 10, ch_conta = "55-1", ch_clicod = cli, ch_emis = DateTime.Today,
+                ch_vcto = DateTime.Today.AddDays(30), ch_valor = 75, ch_dalbetor = "teste", ch_pedidos = pedido.ToString(),
+                chequepedidos = new List<CL_ChequePedido> { new CL_ChequePedido { cp_pedido = pedido, cp_valor = 75 } }
+            };
+            string ret = NG_Cheque.gravaCheque(ch, 0, con);
+            Assert.StartsWith("OK", ret);
+            int id = Convert.ToInt32(ret.Substring(2));
+            Assert.Equal(75, Convert.ToDouble(exec("SELECT cp_valor FROM cheques_pedido WHERE cp_cheque=@p0 AND cp_pedido=@p1", id, pedido)), 2);
+        }
+
+        [Fact]
+        public void CadCheques_refuses_a_cheque_without_agency()
+        {
+            var ch = new CL_Cheque { ch_banco = 1, ch_conta = "1", ch_clicod = 1, ch_emis = DateTime.Today, ch_vcto = DateTime.Today, ch_valor = 1 };
+            Assert.Equal("Preencher Agência", NG_Cheque.gravaCheque(ch, 0, con));
+        }
+
+        [Fact]
+        public void CadCartao_writes_one_row_per_instalment_under_a_new_card_code()
+        {
+            int codigo = NG_Cartao.buscaCod(con);
+            Assert.True(codigo > 0);
+            var c = new CL_Cartao
+            {
+                c_codigo = codigo, c_nparcelas = 3, c_valortotal = 90, c_valorparc = 30, c_pedido = 1, c_clicod = 1, c_transac = "CREDITO",
+                c_emis = DateTime.Today, c_vcto = DateTime.Today.AddDays(30).ToShortDateString(), c_dalbetor = "teste"
+            };
+            Assert.Equal("OK", NG_Cartao.gravaCartao(c, 0, con));
+            Assert.Equal(3L, Convert.ToInt64(exec("SELECT COUNT(*) FROM cartao WHERE c_codigo=@p0", codigo)));
+            Assert.Equal(codigo + 1, NG_Cartao.buscaCod(con));
+        }
+
+        [Fact]
+        public void FichaCredorCliente_lists_the_credits_and_uses_with_the_balance()
+        {
+            int cli = novoParticip("C");
+            exec("INSERT INTO mov_creditos (cr_data, cr_clicod, cr_tipo, cr_valor, cr_histori) VALUES ('2024-03-01', @p0, 'C', 100, 'DEPOSITO')", cli);
+            exec("INSERT INTO mov_creditos (cr_data, cr_clicod, cr_tipo, cr_valor, cr_histori) VALUES ('2024-03-10', @p0, 'D', 30, 'ABATER DIVIDA')", cli);
+
+            var lista = new NG_MovCreditos().listar(cli, 0, "", 0, "", DateTime.MinValue, DateTime.MinValue, "", con);
+            Assert.Equal(new[] { "C", "D" }, lista.Select(m => m.cr_tipo).ToArray());
+            Assert.Equal(70, NG_MovCreditos.buscaSaldo(cli, DateTime.MinValue, con), 2);
+            Assert.Equal(100, NG_MovCreditos.buscaSaldo(cli, new DateTime(2024, 3, 5), con), 2);
+            // RelApropriacaoDivida lists only the uses whose history holds "ABATER".
+            Assert.Single(new NG_MovCreditos().listar(cli, 0, "", 0, "ABATER", DateTime.MinValue, DateTime.MinValue, "", con));
+        }
+
+        [Fact]
+        public void BalanceteAux_sums_the_period_debits_and_credits_of_each_customer()
+        {
+            int cli = novoParticip("C");
+            exec("INSERT INTO movduprec (mr_data, mr_acumul, mr_valor, mr_codcli, mr_cliente) VALUES ('2024-02-20', 'D', 200, @p0, 'X')", cli);
+            exec("INSERT INTO movduprec (mr_data, mr_acumul, mr_valor, mr_codcli, mr_cliente) VALUES ('2024-03-02', 'D', 50, @p0, 'X')", cli);
+            exec("INSERT INTO movduprec (mr_data, mr_acumul, mr_valor, mr_codcli, mr_cliente) VALUES ('2024-03-15', 'C', 120, @p0, 'X')", cli);
+
+            var linha = new NG_Movduprec().balanceteAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), cli, cli, "N", con).Single();
+            Assert.Equal(50, linha.mr_debito, 2);
+            Assert.Equal(120, linha.mr_credito, 2);
+            Assert.Equal(130, linha.mr_valor, 2);
+
+            int vazio = novoParticip("C");
+            exec("INSERT INTO movduprec (mr_data, mr_acumul, mr_valor, mr_codcli, mr_cliente) VALUES ('2024-03-02', 'D', 0, @p0, 'Y')", vazio);
+            Assert.Empty(new NG_Movduprec().balanceteAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), vazio, vazio, "N", con));
+            Assert.Single(new NG_Movduprec().balanceteAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), vazio, vazio, "S", con));
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using CLASSE;
+using NEGOCIO;
+using Npgsql;
+using Xunit;
+
+namespace BRISATEC.Tests
+{
+    /// <summary>
+    /// What the report screens (TELA_RELATORIO, RELATORIOS) load before they hand the data to the
+    /// report viewer, against the test database brisatec_test loaded from 001_BANCO/sql/schema.sql.
+    /// </summary>
+    public class RelatoriosTests
+    {
+        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
+        static readonly string marca = "R" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+
+        static object exec(string sql, params object[] valores)
+        {
+            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
+            {
+                conn.Open();
+                var cmd = new NpgsqlCommand(sql, conn);
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        // Frm_HistoricoCtb: the standard accounting histories, ordered by code.
+        [Fact]
+        public void HistoricoCtb_lists_the_standard_histories_in_code_order()
+        {
+            int cod = Convert.ToInt32(exec("SELECT COALESCE(MAX(his_cod), 0) + 1 FROM hist"));
+            exec("INSERT INTO hist (his_cod, his_nome1) VALUES (@p0, @p1)", cod, "PAGTO " + marca);
+            var lista = new NG_Hist().listar(con);
+            Assert.Contains(lista, h => h.his_cod == cod && h.his_nome1 == "PAGTO " + marca);
+            Assert.Equal(lista.Select(h => h.his_cod).OrderBy(c => c), lista.Select(h => h.his_cod));
+        }
+
+        // Frm_DespesaViagem: the trip typed by number with its salesperson's name, then its expenses,
+        // whose sum becomes the trip total that the report prints.
+        [Fact]
+        public void DespesaViagem_loads_the_trip_and_only_its_expenses()
+        {
+            int viagem = Convert.ToInt32(exec("SELECT COALESCE(MAX(d_viagem), 0) + 1 FROM desp_viagem"));
+            int vend = Convert.ToInt32(exec("SELECT COALESCE(MAX(con_cod), 0) + 1 FROM convenio"));
+            exec("INSERT INTO convenio (con_cod, con_nome) VALUES (@p0, @p1)", vend, "VEND " + marca);
+            exec("INSERT INTO desp_viagem (d_lcto, d_viagem, d_vend, d_tipo) VALUES (@p0, @p0, @p1, 'V')", viagem, vend);
+            exec("INSERT INTO despesa_viagem (de_viagem, de_descri, de_valor, de_data) VALUES (@p0, 'PEDAGIO', 10.5, CURRENT_DATE), (@p0, 'ALMOCO', 4.5, CURRENT_DATE), (@p1, 'OUTRA', 99, CURRENT_DATE)", viagem, viagem + 1000000);
+
+            CL_DespViagem objDespViagem = new NG_DespViagem().buscaViagem(viagem, con);
+            Assert.Equal("VEND " + marca, objDespViagem.d_nomeven);
+
+            var despesas = new NG_DespesaViagem().listar(viagem, 0, 0, 0, Convert.ToDateTime("01/01/0001"), Convert.ToDateTime("01/01/0001"), "T", con);
+            Assert.Equal(new[] { "ALMOCO", "PEDAGIO" }, despesas.Select(d => d.de_descri).OrderBy(d => d).ToArray());
+            Assert.Equal(15.0, despesas.Sum(z => z.de_valor), 6);
+        }
+
+        [Fact]
+        public void DespesaViagem_unknown_trip_gives_null()
+        {
+            Assert.Null(new NG_DespViagem().buscaViagem(-7, con));
+        }
+    }
+}
