@@ -1922,7 +1922,7 @@ CREATE TABLE IF NOT EXISTS empresa (
 );
 
 CREATE TABLE IF NOT EXISTS entregas (
-    e_id bigint,
+    e_id bigserial PRIMARY KEY,
     e_awb text,
     e_remetent text,
     e_dataenco date,
@@ -5405,7 +5405,7 @@ CREATE TABLE IF NOT EXISTS sincr_entrega (
     e_id serial PRIMARY KEY,
     e_idapp integer,
     e_identreg bigint,
-    e_data date,
+    e_data timestamp,
     e_status text,
     e_tentat integer,
     e_motivo text,

@@ -375,7 +375,7 @@ namespace BANCO
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
-                    return leSincr(dr);
+                    return new CL_SincrEntrega(dr);
                 }
                 return null;
             }
@@ -441,85 +441,6 @@ namespace BANCO
         }
 
         /// <summary>
-        /// A delivery row with its courier (mecanico) and recipient (particip) columns.
-        /// </summary>
-        static CL_Entrega leEntrega(NpgsqlDataReader dr)
-        {
-            CL_Entrega e = new CL_Entrega();
-            e.e_id = inteiro(dr["e_id"]);
-            e.e_awb = dr["e_awb"].ToString().Trim();
-            e.e_remetent = dr["e_remetent"].ToString().Trim();
-            e.e_dataenco = dataLida(dr["e_dataenco"]);
-            e.e_datastat = dataLida(dr["e_datastat"]);
-            e.e_dataentreg = dataLida(dr["e_dataentreg"]);
-            e.e_recebido = dataLida(dr["e_recebido"]);
-            e.e_rota = dr["e_rota"].ToString().Trim();
-            e.e_qtdvol = inteiro(dr["e_qtdvol"]);
-            e.e_peso = numero(dr["e_peso"]);
-            e.e_status = dr["e_status"].ToString().Trim();
-            e.e_diasprev = inteiro(dr["e_diasprev"]);
-            e.e_clicod = inteiro(dr["e_clicod"]);
-            e.e_situac = dr["e_situac"].ToString().Trim();
-            e.e_modelo = dr["e_modelo"].ToString().Trim();
-            e.E_idEntregador = inteiro(dr["e_identreg"]);
-            e.e_vlrpago = numero(dr["e_vlrpago"]);
-            e.e_vlrreceb = numero(dr["e_vlrreceb"]);
-            e.e_vlrcredito = numero(dr["e_vlrcredito"]);
-            e.e_vlrmultip = numero(dr["e_vlrmultip"]);
-            e.e_multipla = dr["e_multipla"].ToString().Trim();
-            e.e_fatura = dr["e_fatura"].ToString().Trim();
-            e.e_pgtoextra = dr["e_pgtoextra"].ToString().Trim();
-            e.e_idrevista = inteiro(dr["e_idrevista"]);
-            e.e_edicao = inteiro(dr["e_edicao"]);
-            e.e_etiqueta = inteiro(dr["e_etiqueta"]);
-            e.e_abril = inteiro(dr["e_abril"]);
-            e.e_tres = inteiro(dr["e_tres"]);
-            e.e_anotadas = inteiro(dr["e_anotadas"]);
-            e.e_protocolo = inteiro(dr["e_protocolo"]);
-            e.e_reclamacoes = inteiro(dr["e_reclamacoes"]);
-            e.e_cidade = dr["e_cidade"].ToString().Trim();
-            e.entregador = new CL_Mecanico(dr);
-            e.e_vlrassina = e.entregador.mec_vlrassina;
-            e.e_vlrensac = e.entregador.mec_vlrensac;
-            e.particip = new CL_Particip(dr);
-            e.e_clinome = e.particip.p_nome;
-            e.e_cgc = e.particip.p_cgc;
-            e.e_cliende = e.particip.p_ende;
-            e.e_clicompl = e.particip.p_comend;
-            e.e_clibairro = e.particip.p_bairro;
-            e.e_clicida = e.particip.p_cida;
-            e.e_cliest = e.particip.p_est;
-            e.e_clicep = e.particip.p_cep;
-            e.e_clifone1 = e.particip.p_fone;
-            e.e_clifone2 = e.particip.p_celul;
-            return e;
-        }
-
-        static CL_SincrEntrega leSincr(NpgsqlDataReader dr)
-        {
-            return new CL_SincrEntrega
-            {
-                e_id = inteiro(dr["e_id"]),
-                e_idapp = inteiro(dr["e_idapp"]),
-                e_identreg = dr["e_identreg"] is DBNull ? 0 : Convert.ToInt64(dr["e_identreg"]),
-                e_data = dataLida(dr["e_data"]),
-                e_status = dr["e_status"].ToString().Trim(),
-                e_tentat = inteiro(dr["e_tentat"]),
-                e_motivo = dr["e_motivo"].ToString().Trim(),
-                e_obs = dr["e_obs"].ToString().Trim(),
-                e_recebedor = dr["e_recebedor"].ToString().Trim(),
-                e_tpdoc = dr["e_tpdoc"].ToString().Trim(),
-                e_doc = dr["e_doc"].ToString().Trim(),
-                e_tpreceb = dr["e_tpreceb"].ToString().Trim(),
-                e_foto = dr["e_foto"].ToString().Trim()
-            };
-        }
-
-        static int inteiro(object valor) { return valor is DBNull ? 0 : Convert.ToInt32(valor); }
-        static double numero(object valor) { return valor is DBNull ? 0 : Convert.ToDouble(valor); }
-        static DateTime dataLida(object valor) { return valor is DBNull ? DateTime.MinValue : Convert.ToDateTime(valor); }
-
-        /// <summary>
         /// A date left at its default (01/01/0001) is stored as NULL.
         /// </summary>
         static object data(DateTime valor)
@@ -565,7 +486,7 @@ namespace BANCO
                 Conn.Open();
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
-                    list.Add(leEntrega(dr));
+                    list.Add(new CL_Entrega(dr));
                 return list;
             }
             catch (Exception ex)

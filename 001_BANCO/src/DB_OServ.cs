@@ -46,22 +46,7 @@ namespace BANCO
                 Conn.Open();
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
-                    list.Add(new CL_Oserv
-                    {
-                        o_cod = dr["o_cod"] is DBNull ? 0 : Convert.ToInt32(dr["o_cod"]),
-                        o_emis = dr["o_emis"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["o_emis"]),
-                        o_clicod = dr["o_clicod"] is DBNull ? 0 : Convert.ToInt32(dr["o_clicod"]),
-                        o_codend = dr["o_codend"] is DBNull ? 0 : Convert.ToInt32(dr["o_codend"]),
-                        o_vend = dr["o_vend"] is DBNull ? 0 : Convert.ToInt32(dr["o_vend"]),
-                        o_condic = dr["o_condic"] is DBNull ? 0 : Convert.ToInt32(dr["o_condic"]),
-                        o_valor = dr["o_valor"] is DBNull ? 0 : Convert.ToDouble(dr["o_valor"]),
-                        o_aparelho = dr["o_aparelho"].ToString().Trim(),
-                        o_serv = dr["o_serv"].ToString().Trim(),
-                        o_obs = dr["o_obs"].ToString().Trim(),
-                        o_nota = dr["o_nota"] is DBNull ? 0 : Convert.ToInt32(dr["o_nota"]),
-                        o_serienf = dr["o_serie"].ToString().Trim(),
-                        particip = new CL_Particip(dr)
-                    });
+                    list.Add(new CL_Oserv(dr));
                 return list;
             }
             catch (Exception ex)

@@ -36,26 +36,7 @@ namespace BANCO
                 Conn.Open();
                 NpgsqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
-                    {
-                    CL_Requis r = new CL_Requis
-                    {
-                        req_cod = dr["req_cod"] is DBNull ? 0 : Convert.ToInt32(dr["req_cod"]),
-                        req_lcto = dr["req_lcto"] is DBNull ? 0 : Convert.ToInt32(dr["req_lcto"]),
-                        req_oserv = dr["req_oserv"] is DBNull ? 0 : Convert.ToInt32(dr["req_oserv"]),
-                        req_estcod = dr["req_estcod"].ToString().Trim(),
-                        req_estnome = dr["req_estnome"].ToString().Trim(),
-                        req_qtdade = dr["req_qtdade"] is DBNull ? 0 : Convert.ToDouble(dr["req_qtdade"]),
-                        req_qtfat = dr["req_qtfat"] is DBNull ? 0 : Convert.ToDouble(dr["req_qtfat"]),
-                        req_preco = dr["req_preco"] is DBNull ? 0 : Convert.ToDouble(dr["req_preco"]),
-                        req_desc = dr["req_desc"] is DBNull ? 0 : Convert.ToDouble(dr["req_desc"]),
-                        req_vldesc = dr["req_vldesc"] is DBNull ? 0 : Convert.ToDouble(dr["req_vldesc"]),
-                        req_tribut = dr["req_tribut"] is DBNull ? 0 : Convert.ToInt32(dr["req_tribut"])
-                    };
-                    // Still to bill: what was requested less what was already invoiced.
-                    r.req_qtpend = r.req_qtdade - r.req_qtfat;
-                    r.req_total = Math.Round(r.req_qtdade * r.req_preco - r.req_vldesc, 2);
-                    list.Add(r);
-                }
+                    list.Add(new CL_Requis(dr));
                 return list;
             }
             catch (Exception ex)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using ExcelDataReader;
+using Npgsql;
 
 namespace CLASSE
 {
@@ -68,6 +69,61 @@ namespace CLASSE
 
         public CL_Entrega()
         {
+        }
+
+        /// <summary>
+        /// Reads an entregas row joined with its courier (mecanico, on e_identreg) and recipient
+        /// (particip, on e_clicod): numbers NULL become 0 and dates NULL 01/01/0001. The courier's
+        /// subscription rates and the recipient's name and address are copied into the e_ fields.
+        /// </summary>
+        public CL_Entrega(NpgsqlDataReader dr)
+        {
+            e_id = dr["e_id"] is DBNull ? 0 : Convert.ToInt32(dr["e_id"]);
+            e_awb = dr["e_awb"].ToString().Trim();
+            e_remetent = dr["e_remetent"].ToString().Trim();
+            e_dataenco = dr["e_dataenco"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["e_dataenco"]);
+            e_datastat = dr["e_datastat"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["e_datastat"]);
+            e_dataentreg = dr["e_dataentreg"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["e_dataentreg"]);
+            e_recebido = dr["e_recebido"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["e_recebido"]);
+            e_rota = dr["e_rota"].ToString().Trim();
+            e_qtdvol = dr["e_qtdvol"] is DBNull ? 0 : Convert.ToInt32(dr["e_qtdvol"]);
+            e_peso = dr["e_peso"] is DBNull ? 0 : Convert.ToDouble(dr["e_peso"]);
+            e_status = dr["e_status"].ToString().Trim();
+            e_diasprev = dr["e_diasprev"] is DBNull ? 0 : Convert.ToInt32(dr["e_diasprev"]);
+            e_clicod = dr["e_clicod"] is DBNull ? 0 : Convert.ToInt32(dr["e_clicod"]);
+            e_situac = dr["e_situac"].ToString().Trim();
+            e_modelo = dr["e_modelo"].ToString().Trim();
+            E_idEntregador = dr["e_identreg"] is DBNull ? 0 : Convert.ToInt32(dr["e_identreg"]);
+            e_vlrpago = dr["e_vlrpago"] is DBNull ? 0 : Convert.ToDouble(dr["e_vlrpago"]);
+            e_vlrreceb = dr["e_vlrreceb"] is DBNull ? 0 : Convert.ToDouble(dr["e_vlrreceb"]);
+            e_vlrcredito = dr["e_vlrcredito"] is DBNull ? 0 : Convert.ToDouble(dr["e_vlrcredito"]);
+            e_vlrmultip = dr["e_vlrmultip"] is DBNull ? 0 : Convert.ToDouble(dr["e_vlrmultip"]);
+            e_multipla = dr["e_multipla"].ToString().Trim();
+            e_fatura = dr["e_fatura"].ToString().Trim();
+            e_pgtoextra = dr["e_pgtoextra"].ToString().Trim();
+            e_idrevista = dr["e_idrevista"] is DBNull ? 0 : Convert.ToInt32(dr["e_idrevista"]);
+            e_edicao = dr["e_edicao"] is DBNull ? 0 : Convert.ToInt32(dr["e_edicao"]);
+            e_etiqueta = dr["e_etiqueta"] is DBNull ? 0 : Convert.ToInt32(dr["e_etiqueta"]);
+            e_abril = dr["e_abril"] is DBNull ? 0 : Convert.ToInt32(dr["e_abril"]);
+            e_tres = dr["e_tres"] is DBNull ? 0 : Convert.ToInt32(dr["e_tres"]);
+            e_anotadas = dr["e_anotadas"] is DBNull ? 0 : Convert.ToInt32(dr["e_anotadas"]);
+            e_protocolo = dr["e_protocolo"] is DBNull ? 0 : Convert.ToInt32(dr["e_protocolo"]);
+            e_reclamacoes = dr["e_reclamacoes"] is DBNull ? 0 : Convert.ToInt32(dr["e_reclamacoes"]);
+            e_cidade = dr["e_cidade"].ToString().Trim();
+            entregador = new CL_Mecanico(dr);
+            e_vlrassina = entregador.mec_vlrassina;
+            e_vlrensac = entregador.mec_vlrensac;
+            particip = new CL_Particip(dr);
+            e_clinome = particip.p_nome;
+            e_cgc = particip.p_cgc;
+            e_cliende = particip.p_ende;
+            e_clicompl = particip.p_comend;
+            e_clibairro = particip.p_bairro;
+            e_clicida = particip.p_cida;
+            e_cliest = particip.p_est;
+            e_clicep = particip.p_cep;
+            e_clifone1 = particip.p_fone;
+            e_clifone2 = particip.p_celul;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Npgsql;
 
 namespace CLASSE
 {
@@ -44,6 +45,27 @@ namespace CLASSE
 
         public CL_Oserv()
         {
+        }
+
+        /// <summary>
+        /// Reads an oserv row joined with its customer (particip, on o_clicod). The invoice series
+        /// is the o_serie column.
+        /// </summary>
+        public CL_Oserv(NpgsqlDataReader dr)
+        {
+            o_cod = dr["o_cod"] is DBNull ? 0 : Convert.ToInt32(dr["o_cod"]);
+            o_emis = dr["o_emis"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["o_emis"]);
+            o_clicod = dr["o_clicod"] is DBNull ? 0 : Convert.ToInt32(dr["o_clicod"]);
+            o_codend = dr["o_codend"] is DBNull ? 0 : Convert.ToInt32(dr["o_codend"]);
+            o_vend = dr["o_vend"] is DBNull ? 0 : Convert.ToInt32(dr["o_vend"]);
+            o_condic = dr["o_condic"] is DBNull ? 0 : Convert.ToInt32(dr["o_condic"]);
+            o_valor = dr["o_valor"] is DBNull ? 0 : Convert.ToDouble(dr["o_valor"]);
+            o_aparelho = dr["o_aparelho"].ToString().Trim();
+            o_serv = dr["o_serv"].ToString().Trim();
+            o_obs = dr["o_obs"].ToString().Trim();
+            o_nota = dr["o_nota"] is DBNull ? 0 : Convert.ToInt32(dr["o_nota"]);
+            o_serienf = dr["o_serie"].ToString().Trim();
+            particip = new CL_Particip(dr);
         }
     }
 }

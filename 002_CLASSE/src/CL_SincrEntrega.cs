@@ -1,4 +1,5 @@
 using System;
+using Npgsql;
 
 namespace CLASSE
 {
@@ -25,6 +26,26 @@ namespace CLASSE
 
         public CL_SincrEntrega()
         {
+        }
+
+        /// <summary>
+        /// Reads a sincr_entrega row (an event already recorded); NULL numbers become 0.
+        /// </summary>
+        public CL_SincrEntrega(NpgsqlDataReader dr)
+        {
+            e_id = dr["e_id"] is DBNull ? 0 : Convert.ToInt32(dr["e_id"]);
+            e_idapp = dr["e_idapp"] is DBNull ? 0 : Convert.ToInt32(dr["e_idapp"]);
+            e_identreg = dr["e_identreg"] is DBNull ? 0 : Convert.ToInt64(dr["e_identreg"]);
+            e_data = dr["e_data"] is DBNull ? DateTime.MinValue : Convert.ToDateTime(dr["e_data"]);
+            e_status = dr["e_status"].ToString().Trim();
+            e_tentat = dr["e_tentat"] is DBNull ? 0 : Convert.ToInt32(dr["e_tentat"]);
+            e_motivo = dr["e_motivo"].ToString().Trim();
+            e_obs = dr["e_obs"].ToString().Trim();
+            e_recebedor = dr["e_recebedor"].ToString().Trim();
+            e_tpdoc = dr["e_tpdoc"].ToString().Trim();
+            e_doc = dr["e_doc"].ToString().Trim();
+            e_tpreceb = dr["e_tpreceb"].ToString().Trim();
+            e_foto = dr["e_foto"].ToString().Trim();
         }
     }
 }

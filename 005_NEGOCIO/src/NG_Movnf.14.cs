@@ -2629,5 +2629,25 @@ namespace NEGOCIO
             }
             return retorno;
         }
+
+        // The screens' form of notaeletronica: the note's participant, payment condition, items
+        // and instalments come as arguments; the writer comes back, or null when the sections
+        // could not be written.
+        public static XmlTextWriter notaeletronica310(CL_Movnf objMovnf, List<CL_Movest> objListMovest, CL_Particip objParticip, CL_Empresa objEmpresa, CL_Condic objCondic, List<CL_Duprec> objListDuprec, List<CL_FormaPgto> objListPgto, XmlTextWriter xmlNota, string tipooperacao, string consfinal, string obs, string con, double troco)
+        {
+            objMovnf.particip = objParticip;
+            objMovnf.condic = objCondic;
+            objMovnf.movest = objListMovest;
+            objMovnf.duprec = objListDuprec;
+            return notaeletronica(objMovnf, objEmpresa, objListPgto, xmlNota, tipooperacao, consfinal, obs, con, troco) ? xmlNota : null;
+        }
+
+        // Complementary notes (condition model "NC") have no XML model here: the user is told and
+        // no writer comes back, so the caller drops the note.
+        public static XmlTextWriter nfe_complementar()
+        {
+            MessageBox.Show("Modelo de XML de NF-e complementar não disponível", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return null;
+        }
     }
 }

@@ -40,6 +40,7 @@ namespace Hiro.Classes
         public double LitrosAbastecidos { get; set; }
         public double ValorPorLitro { get; set; }
         public double ValorAbastecido { get; set; }
+        public string Status { get; set; }
         public EStatusConfirmacaoLeitura StatusConfirmacaoLeitura { get; set; }
     }
 

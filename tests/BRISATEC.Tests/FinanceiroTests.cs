@@ -188,5 +188,26 @@ namespace BRISATEC.Tests
             Assert.Empty(new NG_Movduprec().balanceteAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), vazio, vazio, "N", con));
             Assert.Single(new NG_Movduprec().balanceteAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), vazio, vazio, "S", con));
         }
+
+        [Fact]
+        public void PgtoFornecedorFinal_pays_only_the_marked_titles_with_the_interest_spread_by_value()
+        {
+            int fornec = novoParticip("F");
+            long cod = novoCodigo();
+            var novos = new List<CL_Duppag>();
+            for (int parc = 1; parc <= 2; parc++)
+                novos.Add(new CL_Duppag { dup_cod = cod, dup_parc = parc, dup_codfor = fornec, dup_valor = 100 * parc, dup_emis = "01/03/2024", dup_vcto = "31/03/2024" });
+            NG_Duppag.gravaDuppag(0, novos, "", con);
+            var lista = new List<CL_Duppag> { new NG_Duppag().buscaDuppag(cod, 1, fornec, con), new NG_Duppag().buscaDuppag(cod, 2, fornec, con) };
+            lista[0].dup_pagar = true;
+            lista[0].dup_vlpgto = lista[0].dup_saldo;
+            CL_Empresa emp = new NG_Empresa().buscaEmpresa(con);
+            emp.emp_intcon = "N";
+
+            Assert.NotNull(NG_Duppag.pagarFornec(emp, new CL_Dalbetor { u_email = "teste" }, lista, con, new DateTime(2024, 4, 2), "PGTO TESTE", new CL_Bancos { bco_cod = 1 }, 5, 100, null));
+
+            Assert.Equal(105, new NG_Duppag().buscaDuppag(cod, 1, fornec, con).dup_vlpgto, 2);
+            Assert.Equal(0, new NG_Duppag().buscaDuppag(cod, 2, fornec, con).dup_vlpgto, 2);
+        }
     }
 }

@@ -94,7 +94,7 @@ namespace BRISATEC.LOGISTICA
                 }
                 // Sorting by courier id puts rows still at 0, meaning no courier, at the top of
                 // the grid.
-                objListEntrega = objListEntrega.OrderBy(x => x.GetType().GetProperty("e_idEntregador").GetValue(x, null)).ToList();
+                objListEntrega = objListEntrega.OrderBy(x => x.GetType().GetProperty("E_idEntregador").GetValue(x, null)).ToList();
                 gvEntrega.DataSource = objListEntrega;
             }
             catch (Exception ex)

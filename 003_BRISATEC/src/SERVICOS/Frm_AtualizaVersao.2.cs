@@ -5,6 +5,9 @@ namespace BRISATEC.SERVICOS
     /// </summary>
     public partial class Frm_AtualizaVersao : System.Windows.Forms.Form
     {
+        /// <summary>Database user of the connection, filled by DesmontaConexao.</summary>
+        string USER;
+
         /// <summary>
         /// Desmonta e descriptografa string de conexão
         /// </summary>

@@ -89,5 +89,21 @@ namespace BRISATEC.SERVICOS
                 return;
             }
         }
+
+        /// <summary>
+        /// Runs the update scripts this form holds, in order, stopping at the first failure, and
+        /// closes the form.
+        /// </summary>
+        private void btnAtualizar_Click(object sender, EventArgs e)
+        {
+            btnAtualizar.Enabled = false;
+            atualizaVersao(codmunrs(), versao, "cadmun", "codmun_rs");
+            if (atualizou) atualizaVersao(racas(), versao, "racas", "r_nome");
+            if (atualizou)
+            {
+                MessageBox.Show("Versão atualizada.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            Close();
+        }
     }
 }
