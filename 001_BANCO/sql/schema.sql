@@ -5864,3 +5864,17 @@ INSERT INTO parametros SELECT WHERE NOT EXISTS (SELECT 1 FROM parametros);
 INSERT INTO empctb (emp_codigo, emp_nome, emp_anoarq, emp_arquiv, emp_anoant, emp_arqant)
 SELECT 1, 'EMPRESA', EXTRACT(YEAR FROM current_date)::int, 1, EXTRACT(YEAR FROM current_date)::int - 1, 1
 WHERE NOT EXISTS (SELECT 1 FROM empctb);
+
+-- ---------------------------------------------------------------- logistica (helper "logistica")
+-- Kart lap readings: DB_Bateria writes mov_data/mov_inicio as timestamps and reads their
+-- differences as intervals (lap and total times).
+DO $$ BEGIN
+    IF (SELECT data_type FROM information_schema.columns WHERE table_name='movcorrida' AND column_name='mov_data') = 'numeric' THEN
+        ALTER TABLE movcorrida ALTER COLUMN mov_data TYPE timestamp USING NULL, ALTER COLUMN mov_inicio TYPE timestamp USING NULL;
+    END IF;
+END $$;
+
+-- ---------------------------------------------------------------- cadastros (helper "cadastros")
+-- Payment forms: DB_FormaPgto's INSERT leaves f_codigo out, so the database numbers them.
+CREATE SEQUENCE IF NOT EXISTS forma_pgto_f_codigo_seq OWNED BY forma_pgto.f_codigo;
+ALTER TABLE forma_pgto ALTER COLUMN f_codigo SET DEFAULT nextval('forma_pgto_f_codigo_seq');

@@ -16,6 +16,10 @@ namespace BRISATEC
         [STAThread]
         static void Main()
         {
+            // The screens read and write dates and numbers in the Brazilian format.
+            System.Globalization.CultureInfo ptBR = new System.Globalization.CultureInfo("pt-BR");
+            System.Threading.Thread.CurrentThread.CurrentCulture = ptBR;
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = ptBR;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 

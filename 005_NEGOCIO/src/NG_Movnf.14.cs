@@ -2633,7 +2633,7 @@ namespace NEGOCIO
         // The screens' form of notaeletronica: the note's participant, payment condition, items
         // and instalments come as arguments; the writer comes back, or null when the sections
         // could not be written.
-        public static XmlTextWriter notaeletronica310(CL_Movnf objMovnf, List<CL_Movest> objListMovest, CL_Particip objParticip, CL_Empresa objEmpresa, CL_Condic objCondic, List<CL_Duprec> objListDuprec, List<CL_FormaPgto> objListPgto, XmlTextWriter xmlNota, string tipooperacao, string consfinal, string obs, string con, double troco)
+        public static XmlTextWriter notaeletronica310(CL_Movnf objMovnf, List<CL_Movest> objListMovest, CL_Particip objParticip, CL_Empresa objEmpresa, CL_Condic objCondic, List<CL_Duprec> objListDuprec, List<CL_FormaPgto> objListPgto, XmlTextWriter xmlNota, string tipooperacao, string consfinal, string obs, string con, double troco = 0)
         {
             objMovnf.particip = objParticip;
             objMovnf.condic = objCondic;

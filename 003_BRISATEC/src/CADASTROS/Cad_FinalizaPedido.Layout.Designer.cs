@@ -224,7 +224,6 @@ namespace BRISATEC.CADASTROS
             this.txtTransp.Name = "txtTransp";
             this.txtTransp.Size = new System.Drawing.Size(140, 20);
             this.txtTransp.TabIndex = 0;
-            this.txtTransp.ReadOnly = true;
             this.txtTransp.Leave += new System.EventHandler(this.txtTransp_Leave);
             this.btnPesquisa.Location = new System.Drawing.Point(266, 6);
             this.btnPesquisa.Name = "btnPesquisa";

@@ -671,7 +671,7 @@ namespace BRISATEC.CADASTROS
             this.rdbResidencial.Text = "Residencial";
             this.rdbResidencial.AutoSize = true;
             this.rdbResidencial.UseVisualStyleBackColor = true;
-            this.rdbComercial.Location = new System.Drawing.Point(266, 6);
+            this.rdbComercial.Location = new System.Drawing.Point(131, 6);
             this.rdbComercial.Name = "rdbComercial";
             this.rdbComercial.Size = new System.Drawing.Size(110, 17);
             this.rdbComercial.TabIndex = 19;
@@ -777,7 +777,7 @@ namespace BRISATEC.CADASTROS
             this.rdbProprio.Text = "Capital próprio";
             this.rdbProprio.AutoSize = true;
             this.rdbProprio.UseVisualStyleBackColor = true;
-            this.rdbFinan.Location = new System.Drawing.Point(266, 6);
+            this.rdbFinan.Location = new System.Drawing.Point(131, 6);
             this.rdbFinan.Name = "rdbFinan";
             this.rdbFinan.Size = new System.Drawing.Size(110, 17);
             this.rdbFinan.TabIndex = 35;
@@ -859,7 +859,7 @@ namespace BRISATEC.CADASTROS
             this.rdbVisita.Text = "Por visita";
             this.rdbVisita.AutoSize = true;
             this.rdbVisita.UseVisualStyleBackColor = true;
-            this.rdbMensal.Location = new System.Drawing.Point(266, 6);
+            this.rdbMensal.Location = new System.Drawing.Point(131, 6);
             this.rdbMensal.Name = "rdbMensal";
             this.rdbMensal.Size = new System.Drawing.Size(110, 17);
             this.rdbMensal.TabIndex = 47;

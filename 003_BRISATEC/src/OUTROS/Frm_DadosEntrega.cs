@@ -28,8 +28,8 @@ namespace BRISATEC.OUTROS
                 if (p != null)
                 {
                     txtNome.Text = p.p_nome;
-                    txtEndereco.Text = (p.p_ende + " " + p.p_nume).Trim();
-                    txtBairro.Text = p.p_bair;
+                    txtEndereco.Text = (p.p_ende + " " + p.p_nr).Trim();
+                    txtBairro.Text = p.p_bairro;
                     txtCidade.Text = (p.p_cida + " - " + p.p_est).Trim(' ', '-');
                     txtFone.Text = p.p_fone;
                 }

@@ -23,7 +23,8 @@ namespace BRISATEC.OUTROS
         CL_Pedido objPedido;
         List<CL_Pedidos> objListPedidos;
         string tipooperacao, moddoc, tipo, consfinal, notaEmpresa, obs;
-        CL_FechamentoCaixa objFechamento;
+        // The cash-register closing the payments belong to; none is open on this screen.
+        CL_FechamentoCaixa objFechamento = null;
         CL_Dalbetor objDalbetor;
         CL_Empctb objEmpctb;
         List<CL_FormaPgto> objListFormasPgto;
@@ -40,7 +41,7 @@ namespace BRISATEC.OUTROS
         public static string nota;
         public static CL_RespostaPagSeguro objRespostaPagSeguro;
 
-        public Frm_FinalizaFormaPgto(CL_Movnf objMovnf, List<CL_Movest> objListMovest, List<CL_Duprec> objListDuprec, CL_Particip objParticip, CL_Condic objCondic, CL_Empresa objEmpresa, CL_Pedido objPedido, List<CL_Pedidos> objListPedidos, string tipooperacao, string moddoc, string tipo, string consfinal, string notaEmpresa, string obs, CL_FechamentoCaixa objFechamento, CL_Dalbetor objDalbetor, string con)
+        public Frm_FinalizaFormaPgto(CL_Movnf objMovnf, List<CL_Movest> objListMovest, List<CL_Duprec> objListDuprec, CL_Particip objParticip, CL_Condic objCondic, CL_Empresa objEmpresa, CL_Pedido objPedido, List<CL_Pedidos> objListPedidos, string tipooperacao, string moddoc, string tipo, string consfinal, string notaEmpresa, string obs, List<CL_Naovenda> objListNaoVenda, CL_Dalbetor objDalbetor, string con)
         {
             InitializeComponent();
             this.objMovnf = objMovnf;
@@ -57,7 +58,7 @@ namespace BRISATEC.OUTROS
             this.consfinal = consfinal;
             this.notaEmpresa = notaEmpresa;
             this.obs = obs ?? "";
-            this.objFechamento = objFechamento;
+            this.objListNaoVenda = objListNaoVenda;
             this.objDalbetor = objDalbetor;
             this.con = con;
             try

@@ -45,7 +45,6 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.con = con;
             this.tipo = tipo;
             this.objDalbetor = objDalbetor;
-            Text += tipo == 1 ? " - Entrada" : " - Saída";
             try
             {
                 objEmpresa = new NG_Empresa().buscaEmpresa(con);

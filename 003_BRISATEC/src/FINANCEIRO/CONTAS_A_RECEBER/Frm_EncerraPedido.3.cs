@@ -764,6 +764,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                                             movimComp3.mv_usuario = objDalbetor.u_codigo;
                                             movimComp3.mv_movdig = DateTime.Now;
 
+                                            gravaMov = "S";
                                             gravaLcto = NG_Movim.gravaLcto(movimComp2, movimComp3, objDalbetor.u_email, 0, con);
                                             if (gravaLcto != "OK")
                                             {

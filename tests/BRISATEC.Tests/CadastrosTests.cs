@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using CLASSE;
+using NEGOCIO;
+using Npgsql;
+using SerializarXml.ModelSerialization;
+using Xunit;
+
+namespace BRISATEC.Tests
+{
+    /// <summary>
+    /// The saves and lookups that the register screens (CADASTROS, CADASTROS/IMPORTACAO) and their
+    /// dialogs run, against the test database brisatec_test loaded from 001_BANCO/sql/schema.sql.
+    /// </summary>
+    public class CadastrosTests
+    {
+        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
+        static readonly string marca = "C" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpper();
+        static readonly int numero = new Random().Next(100000, 900000);
+
+        static object exec(string sql, params object[] valores)
+        {
+            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
+            {
+                conn.Open();
+                var cmd = new NpgsqlCommand(sql, conn);
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static int novoParticip(string nome, string cgc)
+        {
+            return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_fantas, p_cgc) VALUES (@p0, '', @p1) RETURNING p_cod", nome, cgc));
+        }
+
+        [Fact]
+        public void CadArma_saves_a_weapon_for_a_customer_and_requires_the_customer()
+        {
+            int cliente = novoParticip("ATIRADOR " + marca, "");
+            var arma = new CL_Arma { a_registro = marca, a_clicod = cliente, a_marca = "TAURUS" };
+            Assert.Equal("OK", NG_Arma.gravaArma(arma, 0, con));
+            Assert.Equal(cliente, new NG_Arma().buscaArma(marca, con).a_clicod);
+            Assert.Equal("PREENCHER CLIENTE", NG_Arma.gravaArma(new CL_Arma { a_registro = marca + "X" }, 0, con));
+        }
+
+        [Fact]
+        public void CadBandeiras_saves_a_card_brand_under_the_next_code()
+        {
+            int codigo = NG_Bandeira.buscaCod(con);
+            Assert.Equal("OK", NG_Bandeira.gravaBandeira(new CL_Bandeira { b_id = codigo, b_nome = marca, b_taxa = 2.5 }, 0, con));
+            Assert.Equal(marca, new NG_Bandeira().buscaBandeira(codigo, con).b_nome);
+        }
+
+        [Fact]
+        public void CadCFOP_saves_a_cfop_with_its_entry_cfop_and_requires_the_code()
+        {
+            string cfop = "9." + numero.ToString().Substring(0, 3);
+            var grupo = new CL_Grupo { gru_cod = cfop, gru_nome = "CFOP " + marca, gru_cfisc = cfop, gru_cfxml = "1102" };
+            Assert.Equal("OK", NG_Grupo.gravaGrupo(grupo, 0, con));
+            Assert.Equal("1102", new NG_Grupo().buscaGrupo(cfop, con).gru_cfxml);
+            Assert.Equal("Preencher Código", NG_Grupo.gravaGrupo(new CL_Grupo { gru_cod = "" }, 0, con));
+        }
+
+        [Fact]
+        public void CadCategoria_saves_a_category_under_the_next_code()
+        {
+            int codigo = NG_Categoria.buscaCod(con);
+            Assert.Equal("OK", NG_Categoria.gravaCategoria(new CL_Categoria { c_id = codigo, c_nome = marca }, 0, con));
+            Assert.Equal(marca, new NG_Categoria().buscaCategoria(codigo, con).c_nome);
+        }
+
+        [Fact]
+        public void CadCentrodecustos_saves_a_cost_centre_and_refuses_code_zero()
+        {
+            int codigo = NG_Centrocustos.buscaCod(con);
+            Assert.Equal("OK", NG_Centrocustos.gravaCentrocustos(new CL_Centrocustos { c_id = codigo, c_nome = marca, c_despesa = "S" }, 0, con));
+            Assert.Equal(marca, new NG_Centrocustos().buscaCentocustos(codigo, con).c_nome);
+            Assert.Equal("PREENCHER CÓDIGO", NG_Centrocustos.gravaCentrocustos(new CL_Centrocustos { c_id = 0, c_nome = marca }, 0, con));
+        }
+
+        [Fact]
+        public void CadFormPgto_saves_a_payment_form_numbered_by_the_database()
+        {
+            Assert.True(NG_FormaPgto.buscaCod(con) > 0);
+            Assert.Equal("OK", NG_FormaPgto.gravaFormaPgto(new CL_FormaPgto { f_descri = marca, f_tipo = "D", f_tpag = "01" }, 0, con));
+            int codigo = Convert.ToInt32(exec("SELECT f_codigo FROM forma_pgto WHERE f_descri=@p0", marca));
+            Assert.True(codigo > 0);
+            Assert.Equal(marca, new NG_FormaPgto().buscaFormaPgto(codigo, con).f_descri);
+        }
+
+        [Fact]
+        public void CadItemServico_saves_a_service_list_item()
+        {
+            string codigo = numero.ToString().Substring(0, 2) + "." + numero.ToString().Substring(2, 2);
+            exec("DELETE FROM tab_codser WHERE cs_cod=@p0", codigo);
+            Assert.Equal("OK", NG_CodServ.gravaCodServ(new CL_CodServ { cs_cod = codigo, cs_descri = marca }, 0, con));
+            Assert.Equal(marca, new NG_CodServ().buscaCodServ(codigo, con).cs_descri);
+        }
+
+        [Fact]
+        public void CadParceiro_saves_a_partner_under_the_next_code()
+        {
+            int codigo = NG_Parceiro.buscaCod(con);
+            Assert.Equal("OK", NG_Parceiro.gravaParceiro(new CL_Parceiro { p_id = codigo, p_nome = marca, p_ativo = "S" }, 0, con));
+            Assert.Equal(marca, new NG_Parceiro().buscaParceiro(codigo, con).p_nome);
+        }
+
+        [Fact]
+        public void CadGrupos_saves_a_group_then_its_first_subgroup_with_the_next_subgroup_code()
+        {
+            int grupo = NG_Composic.buscaCod(con);
+            Assert.Equal("OK", NG_Composic.cadComposic(new CL_Composic { com_cod = grupo, com_codf = 0, com_nome = "GRUPO " + marca, com_tipo = "S", com_situac = "I" }, con));
+            int subgrupo = NG_Composic.buscaCodf(grupo, con);
+            Assert.True(subgrupo > 0);
+            Assert.Equal("OK", NG_Composic.cadComposic(new CL_Composic { com_cod = grupo, com_codf = subgrupo, com_nome = "GRUPO " + marca, com_famil = "SUB " + marca, com_tipo = "N", com_situac = "I" }, con));
+            Assert.Equal("SUB " + marca, new NG_Composic().buscaComposicf(grupo, subgrupo, con).com_famil);
+            Assert.Contains(new NG_Composic().ListarComposic("GRUPO " + marca, "1", con), c => c.com_codf == subgrupo);
+        }
+
+        [Fact]
+        public void CadProdutos_saves_a_product_and_finds_it_by_code()
+        {
+            var est = new CL_Est { est_cod = marca, est_nome = "PRODUTO " + marca, est_unid = "UN", est_pcven = 12.5, est_situac = "I", est_cadast = DateTime.Now };
+            Assert.Equal("OK", NG_Est.cadEst(est, "", con));
+            CL_Est lido = new NG_Est().buscaProd(marca, con);
+            Assert.Equal("PRODUTO " + marca, lido.est_nome);
+            Assert.Equal(12.5, lido.est_pcven);
+        }
+
+        [Fact]
+        public void CadProjeto_saves_a_project_under_the_next_code_with_customer_and_responsible()
+        {
+            int cliente = novoParticip("CLIENTE " + marca, "");
+            int resp = Convert.ToInt32(exec("INSERT INTO convenio (con_cod, con_nome) VALUES ((SELECT COALESCE(MAX(con_cod), 0) + 1 FROM convenio), @p0) RETURNING con_cod", "ENG " + marca));
+            int codigo = NG_Projeto.buscaCodigo(con);
+            var projeto = new CL_Projeto { prj_cod = codigo, prj_nome = "OBRA " + marca, prj_clicod = cliente, prj_resptec = resp, prj_tpproj = "R", prj_area = 120.5, prj_dtorc = new DateTime(2024, 5, 10) };
+            Assert.Equal("OK", NG_Projeto.gravaProjeto(projeto, 0, con));
+            CL_Projeto lido = new NG_Projeto().buscaProjeto(codigo, con);
+            Assert.Equal("OBRA " + marca, lido.prj_nome);
+            Assert.Equal(cliente, lido.particip.p_clicod);
+            Assert.Equal(codigo + 1, NG_Projeto.buscaCodigo(con));
+        }
+
+        [Fact]
+        public void CadNCM_registers_a_missing_ncm_and_refuses_an_empty_code()
+        {
+            string ncm = numero.ToString() + "99";
+            Assert.Equal("OK", NG_Clasite.gravaClasite(new CL_Clasite { cf_codigo = ncm, cf_descri = marca, cf_aliqpis = 1.65 }, 0, con));
+            Assert.Equal(marca, new NG_Clasite().buscaClasite(ncm, con).cf_descri);
+            Assert.Equal("PREENCHER NCM", NG_Clasite.gravaClasite(new CL_Clasite { cf_codigo = "" }, 0, con));
+        }
+
+        [Fact]
+        public void PesqTribut_lists_the_tax_rules_whose_name_contains_the_text()
+        {
+            int codigo = Convert.ToInt32(exec("SELECT COALESCE(MAX(tri_cod), 0) + 1 FROM tribut"));
+            exec("INSERT INTO tribut (tri_cod, tri_nome) VALUES (@p0, @p1)", codigo, "REVENDA " + marca);
+            var lista = new NG_Tribut().listar(marca.ToLower(), con);
+            Assert.Equal(new[] { codigo }, lista.Select(t => t.tri_cod).ToArray());
+        }
+
+        [Fact]
+        public void DigFrete_records_the_freight_bill_as_a_payable_to_the_carrier()
+        {
+            int transp = novoParticip("TRANSP " + marca, "");
+            var frete = new CL_Duppag { dup_cod = numero, dup_parc = 1, dup_codfor = transp, dup_emis = "10/05/2024", dup_vcto = "10/06/2024", dup_valor = 45.9, dup_hist = "FRETE CONHECIMENTO " + numero };
+            Assert.NotNull(NG_Duppag.gravaDuppag(0, new List<CL_Duppag> { frete }, "", con));
+            var lista = new NG_Duppag().buscaDuppag(numero, transp, "TITULO", "", con);
+            Assert.Equal(45.9, lista.Single().dup_valor);
+        }
+
+        static NFeProc leXml()
+        {
+            // Same reading as Cad_ImportaNFe.leXml: the NF-e namespace is the serializer's default.
+            var serializer = new XmlSerializer(typeof(NFeProc), "http://www.portalfiscal.inf.br/nfe");
+            using (var leitor = new StringReader(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nfe_importacao.xml"))))
+                return (NFeProc)serializer.Deserialize(leitor);
+        }
+
+        [Fact]
+        public void ImportaNFe_reads_the_suppliers_xml_into_header_items_taxes_and_instalments()
+        {
+            NFeProc nfe = leXml();
+            var inf = nfe.NotaFiscalEletronica.InformacoesNFe;
+            Assert.Equal(1234, inf.Identificacao.nNF);
+            Assert.Equal("11222333000181", inf.Emitente.CNPJ);
+            Assert.Equal("SP", inf.Emitente.Endereco.UF);
+            Assert.Equal(new[] { 1, 2 }, inf.Produtos.Select(d => d.nItem).ToArray());
+            Assert.Equal("5102", inf.Produtos[0].Produto.CFOP);
+            Assert.Equal(10, inf.Produtos[0].Produto.qCom);
+            Assert.Equal(4.5, inf.Produtos[0].imposto.icms.icms00.vICMS);
+            Assert.Equal(1.25, inf.Produtos[0].imposto.ipi.ipiTrib.vIPI);
+            Assert.Null(inf.Produtos[1].imposto.icms.icms00);
+            Assert.Equal("60", inf.Produtos[1].imposto.icms.icms60.CST);
+            Assert.Equal("L2024", inf.Produtos[1].Produto.rastro.nLote);
+            Assert.Equal(36.25, inf.total.icmsTot.vNF);
+            Assert.Equal("1234", inf.Duplicatas.fatura.nFat);
+            Assert.Equal(new DateTime(2024, 7, 10), inf.Duplicatas.prazos[1].dVenc);
+            Assert.Equal(36.25, inf.Duplicatas.prazos.Sum(d => d.vDup), 2);
+            Assert.Equal(100, nfe.protNFe.infProt.cStat);
+        }
+
+        [Fact]
+        public void ImportaNFe_finds_the_supplier_by_the_formatted_cnpj_of_the_xml()
+        {
+            string cnpj = numero.ToString().PadLeft(8, '0') + "000181";
+            string formatado = Convert.ToUInt64(cnpj).ToString(@"00\.000\.000\/0000\-00");
+            int fornecedor = novoParticip("FORNECEDOR " + marca, formatado);
+            Assert.Equal(fornecedor, NG_Particip.verificaParticip(formatado, con));
+            Assert.Equal(0, NG_Particip.verificaParticip("00.000.000/0000-00", con));
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CLASSE;
+using NEGOCIO;
+using Npgsql;
+using Xunit;
+
+namespace BRISATEC.Tests
+{
+    /// <summary>
+    /// The calls that the billing screens (FATURAMENTO, OUTROS) and their dialogs make to load
+    /// orders and service orders, save the note and look notes up, against the test database
+    /// brisatec_test loaded from 001_BANCO/sql/schema.sql.
+    /// </summary>
+    public class FaturamentoTests
+    {
+        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
+        static readonly Random rnd = new Random();
+
+        public FaturamentoTests()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+        }
+
+        static object exec(string sql, params object[] valores)
+        {
+            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
+            {
+                conn.Open();
+                var cmd = new NpgsqlCommand(sql, conn);
+                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static int novoCliente()
+        {
+            return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc, p_iest, p_est, p_cliente) VALUES (@p0, '', '', 'SP', 'S') RETURNING p_cod",
+                "FAT " + Guid.NewGuid().ToString("N").Substring(0, 8)));
+        }
+
+        static int novoPedido(int cli, long nota)
+        {
+            int ped = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_total, p_nota, p_data) VALUES (@p0, 150, @p1, CURRENT_DATE) RETURNING p_cod", cli, nota));
+            exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_qtrec, ped_qtpend, ped_preco) VALUES (@p0, 'FAT1', 3, 0, 3, 50)", ped);
+            return ped;
+        }
+
+        [Fact]
+        public void emite_NFePedido_loads_the_order_and_its_items_to_bill()
+        {
+            int cli = novoCliente();
+            int ped = novoPedido(cli, 0);
+            CL_Pedido pedido = new NG_Pedido().buscaPedido(ped, "", con);
+            Assert.NotNull(pedido);
+            Assert.Equal(cli, pedido.p_codcli);
+            List<CL_Pedidos> itens = new NG_Pedidos().buscaPedidos(ped, con);
+            Assert.Single(itens);
+            Assert.Equal(3, itens[0].ped_qtpend, 3);
+        }
+
+        [Fact]
+        public void emite_NFeAgrupaPedido_lists_only_the_participants_orders_not_yet_invoiced()
+        {
+            int cli = novoCliente();
+            int aberto = novoPedido(cli, 0);
+            int faturado = novoPedido(cli, 4711);
+            var lista = new NG_Pedido().listar(0, cli, 0, "E", "", 0, DateTime.MinValue, DateTime.MinValue, "TODOS", "", 0, 0, 0, "", 0, 0, "", 0, 0, con);
+            Assert.Contains(lista, p => p.p_cod == aberto);
+            Assert.DoesNotContain(lista, p => p.p_cod == faturado);
+        }
+
+        [Fact]
+        public void emiteNFeAgrupaRequis_bills_parts_or_services_of_a_service_order_by_the_billing_type()
+        {
+            int os = rnd.Next(800000, 899999);
+            string peca = "FATP" + os, servico = "FATS" + os;
+            exec("INSERT INTO est (est_cod, est_nome, est_tipitem) VALUES (@p0, 'PECA', 0)", peca);
+            exec("INSERT INTO est (est_cod, est_nome, est_tipitem) VALUES (@p0, 'MAO DE OBRA', 9)", servico);
+            exec("INSERT INTO requis (req_oserv, req_lcto, req_estcod, req_estnome, req_qtdade, req_qtfat, req_preco) VALUES (@p0, 1, @p1, 'PECA', 2, 0, 10)", os, peca);
+            exec("INSERT INTO requis (req_oserv, req_lcto, req_estcod, req_estnome, req_qtdade, req_qtfat, req_preco) VALUES (@p0, 2, @p1, 'MAO DE OBRA', 1, 0, 80)", os, servico);
+
+            // Types 1 to 4 and "C" bill the parts (NF-e); 5 and 6 the services (NFS-e).
+            var pecas = new NG_Requis().buscaRequis(os, "OS", "1", con);
+            var servicos = new NG_Requis().buscaRequis(os, "OS", "5", con);
+            Assert.Equal(new[] { peca }, pecas.Select(r => r.req_estcod).ToArray());
+            Assert.Equal(new[] { servico }, servicos.Select(r => r.req_estcod).ToArray());
+            Assert.Equal(20, pecas[0].req_total, 2);
+        }
+
+        [Fact]
+        public void FinalizaFormaPgto_saves_the_note_with_its_items_instalments_and_payments()
+        {
+            int cli = novoCliente();
+            long nota = rnd.Next(100000000, 199999999);
+            var nf = new CL_Movnf
+            {
+                nf_nota = nota, nf_serie = "1", nf_moddoc = "55", nf_tipo = 2, nf_clicod = cli, nf_clnome = "CLIENTE",
+                nf_data = DateTime.Today, nf_emissao = DateTime.Today, nf_totiten = 150, nf_totnota = 150, nf_empresa = "S", nf_dupl = nota
+            };
+            var itens = new List<CL_Movest> { new CL_Movest { est_cod = "FAT1", est_nome = "ITEM", mov_qtdade = 3, mov_valor = 50, mov_valor1 = 150, mov_vbruto = 150, mov_nfisc = nota, mov_serie = "1", mov_tipo = 2, mov_fornec = cli, mov_data = DateTime.Today } };
+            var dupl = new List<CL_Duprec>
+            {
+                new CL_Duprec { dup_cod = nota, dup_parc = 1, dup_codcli = cli, dup_nota = nota, dup_valor = 75, dup_vcto = DateTime.Today.AddDays(30), dup_emis = DateTime.Today },
+                new CL_Duprec { dup_cod = nota, dup_parc = 2, dup_codcli = cli, dup_nota = nota, dup_valor = 75, dup_vcto = DateTime.Today.AddDays(60), dup_emis = DateTime.Today }
+            };
+            var pgto = new List<CL_FormaPgto> { new CL_FormaPgto { f_codigo = 1, f_descri = "DINHEIRO", f_vlrtot = 150, f_codsefaz = 1 } };
+
+            string r = NG_Movnf.gravaNF(nf, itens, dupl, null, pgto, "", null, null, null, con);
+            Assert.Equal("OK", r);
+            Assert.Equal(150m, Convert.ToDecimal(exec("SELECT nf_totnota FROM movnf WHERE nf_nota=@p0 AND nf_clicod=@p1", nota, cli)));
+            Assert.Equal(1L, Convert.ToInt64(exec("SELECT COUNT(*) FROM movest WHERE mov_nfisc=@p0 AND mov_fornec=@p1", nota, cli)));
+            Assert.Equal(150m, Convert.ToDecimal(exec("SELECT SUM(dup_valor) FROM duprec WHERE dup_cod=@p0", nota)));
+        }
+
+        [Fact]
+        public void Frm_NotaRef_offers_only_authorised_notes_of_the_participant()
+        {
+            int cli = novoCliente();
+            long autorizada = rnd.Next(200000000, 299999999), semProtocolo = autorizada + 1;
+            exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_nrproto, nf_empresa, nf_tipo) VALUES (@p0, '1', '55', @p1, CURRENT_DATE, '135240000000001', 'S', 2)", autorizada, cli);
+            exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_empresa, nf_tipo) VALUES (@p0, '1', '55', @p1, CURRENT_DATE, 'S', 2)", semProtocolo, cli);
+            var lista = new NG_Movnf().buscarNotasReferenciar(cli, DateTime.Today.AddDays(-1), DateTime.Today, "55", "S", con);
+            Assert.Equal(new[] { autorizada }, lista.Select(n => n.nf_nota).ToArray());
+        }
+
+        [Fact]
+        public void Frm_PesqNotasPorNumero_finds_the_entry_notes_with_the_number()
+        {
+            int cli = novoCliente();
+            long nota = rnd.Next(300000000, 399999999);
+            exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_tipo) VALUES (@p0, '1', '55', @p1, CURRENT_DATE, 1)", nota, cli);
+            exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_tipo) VALUES (@p0, '1', '55', @p1, CURRENT_DATE, 2)", nota, cli);
+            var lista = new NG_Movnf().buscarListaNotas(nota, 0, "", "CE", DateTime.MinValue, DateTime.MinValue, "", 0, "", 0, 0, "", "", "", "", 0, "", "", "", 0, 0, con);
+            Assert.Single(lista);
+            Assert.Equal(1, lista[0].nf_tipo);
+        }
+
+        [Fact]
+        public void emite_NFeSaida_lists_the_pre_notes()
+        {
+            long nota = rnd.Next(400000000, 499999999);
+            exec("INSERT INTO mvnf (nf_nota, nf_serie, nf_data) VALUES (@p0, '000', CURRENT_DATE)", nota);
+            Assert.Contains(new NG_Mvnf().listar(con), n => n.nf_nota == nota);
+        }
+
+        [Fact]
+        public void emite_NFeTransp_settles_the_titles_chosen_for_the_note()
+        {
+            int cli = novoCliente();
+            long cod = rnd.Next(500000000, 599999999);
+            var dup = new CL_Duprec { dup_cod = cod, dup_parc = 1, dup_codcli = cli, dup_valor = 90, dup_vcto = DateTime.Today, dup_emis = DateTime.Today };
+            Assert.Equal("OK", NG_Duprec.gravaDuprec(new List<CL_Duprec> { dup }, "", 0, con));
+            Assert.Contains(new NG_Duprec().listaDuprec("A", "", cli, DateTime.MinValue, DateTime.MinValue, false, false, 0, 0, con), d => d.dup_cod == cod);
+
+            var titulo = new NG_Duprec().listaDuprec("A", "", cli, DateTime.MinValue, DateTime.MinValue, false, false, 0, 0, con).First(d => d.dup_cod == cod);
+            titulo.dup_vlpgto = titulo.dup_valor;
+            titulo.dup_pgto = DateTime.Today.ToShortDateString();
+            Assert.Equal("OK", NG_Duprec.gravaDuprec(new List<CL_Duprec> { titulo }, "", 1, con));
+            Assert.DoesNotContain(new NG_Duprec().listaDuprec("A", "", cli, DateTime.MinValue, DateTime.MinValue, false, false, 0, 0, con), d => d.dup_cod == cod);
+        }
+
+        [Fact]
+        public void Frm_PesqMovTef_lists_the_card_transactions_of_the_day_not_yet_validated()
+        {
+            long doc = rnd.Next(600000000, 699999999);
+            exec("INSERT INTO movtef (t_data, t_doc, t_autorizado, t_validado, t_vlrpago) VALUES (CURRENT_DATE, @p0, '0', 'N', 42)", doc);
+            exec("INSERT INTO movtef (t_data, t_doc, t_autorizado, t_validado, t_vlrpago) VALUES (CURRENT_DATE, @p0, '0', 'S', 42)", doc + 1);
+            var lista = new NG_Movtef().listar(DateTime.Today, DateTime.Today, "N", con);
+            Assert.Contains(lista, t => t.t_doc == doc);
+            Assert.DoesNotContain(lista, t => t.t_doc == doc + 1);
+        }
+
+        [Fact]
+        public void Frm_InutilizaNF_writes_the_request_to_void_one_number()
+        {
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nfe" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            System.IO.Directory.CreateDirectory(pasta);
+            var empresa = new CL_Empresa { emp_ibge = "3550308", emp_cgc = "12.345.678/0001-95", emp_pstnfe = pasta, emp_tipnfe = "H" };
+            string chave = NG_Movnf.inutilizaNF(empresa, "55", "001", 123, "", con);
+            Assert.Equal(41, chave.Length);
+            string arquivo = System.IO.Directory.GetFiles(pasta, "*", System.IO.SearchOption.AllDirectories).Concat(System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(pasta), System.IO.Path.GetFileName(pasta) + "*"))
+                .First(f => f.EndsWith(chave + "-ped-inu.xml"));
+            var xml = System.Xml.Linq.XDocument.Load(arquivo);
+            System.Xml.Linq.XNamespace ns = "http://www.portalfiscal.inf.br/nfe";
+            Assert.Equal("123", xml.Descendants(ns + "nNFIni").Single().Value);
+            Assert.Equal("1", xml.Descendants(ns + "serie").Single().Value);
+            Assert.Equal("2", xml.Descendants(ns + "tpAmb").Single().Value);
+        }
+    }
+}
