@@ -4444,7 +4444,7 @@ CREATE TABLE IF NOT EXISTS particip_biometria (
     pb_clicod integer,
     pb_mao text,
     pb_dedo text,
-    pb_biometria text,
+    pb_biometria bytea,
     pb_cadastro date
 );
 
@@ -5878,3 +5878,20 @@ END $$;
 -- Payment forms: DB_FormaPgto's INSERT leaves f_codigo out, so the database numbers them.
 CREATE SEQUENCE IF NOT EXISTS forma_pgto_f_codigo_seq OWNED BY forma_pgto.f_codigo;
 ALTER TABLE forma_pgto ALTER COLUMN f_codigo SET DEFAULT nextval('forma_pgto_f_codigo_seq');
+
+-- ---------------------------------------------------------------- faturamento (helper "faturamento")
+-- Orders: DB_Pedido.listar lists "p_id > 0", so every order gets its own p_id.
+CREATE SEQUENCE IF NOT EXISTS pedido_p_id_seq OWNED BY pedido.p_id;
+ALTER TABLE pedido ALTER COLUMN p_id SET DEFAULT nextval('pedido_p_id_seq');
+-- Notes: DB_Movnf.gravaNF writes the batch number and the cancellation status as text.
+ALTER TABLE movnf ALTER COLUMN nf_nrlote TYPE text, ALTER COLUMN nf_statcan TYPE text;
+
+-- banco: insurance claims (DB_Sinistro)
+CREATE TABLE IF NOT EXISTS sinistro (
+    si_codigo integer PRIMARY KEY,
+    si_proposta integer,
+    si_numero text,
+    si_data date,
+    si_perda numeric,
+    si_situac text
+);

@@ -15,7 +15,9 @@ namespace BRISATEC.Tests
     /// </summary>
     public class FaturamentoTests
     {
-        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
+        // The database can be pointed elsewhere for a local run (BRISATEC_TEST_DB).
+        static readonly string banco = Environment.GetEnvironmentVariable("BRISATEC_TEST_DB") ?? "brisatec_test";
+        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*" + banco);
         static readonly Random rnd = new Random();
 
         public FaturamentoTests()
@@ -25,7 +27,7 @@ namespace BRISATEC.Tests
 
         static object exec(string sql, params object[] valores)
         {
-            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
+            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=" + banco))
             {
                 conn.Open();
                 var cmd = new NpgsqlCommand(sql, conn);
@@ -132,7 +134,7 @@ namespace BRISATEC.Tests
             long nota = rnd.Next(300000000, 399999999);
             exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_tipo) VALUES (@p0, '1', '55', @p1, CURRENT_DATE, 1)", nota, cli);
             exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_tipo) VALUES (@p0, '1', '55', @p1, CURRENT_DATE, 2)", nota, cli);
-            var lista = new NG_Movnf().buscarListaNotas(nota, 0, "", "CE", DateTime.MinValue, DateTime.MinValue, "", 0, "", 0, 0, "", "", "", "", 0, "", "", "", 0, 0, con);
+            var lista = new NG_Movnf().buscarListaNotas(nota, 0, "", "CE", DateTime.MinValue, DateTime.MinValue, "T", 0, "nf_data", 0, 0, "TODOS", "", "", "", 0, "", "", "", 0, 0, con);
             Assert.Single(lista);
             Assert.Equal(1, lista[0].nf_tipo);
         }
@@ -176,7 +178,7 @@ namespace BRISATEC.Tests
         public void Frm_InutilizaNF_writes_the_request_to_void_one_number()
         {
             string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nfe" + Guid.NewGuid().ToString("N").Substring(0, 6));
-            System.IO.Directory.CreateDirectory(pasta);
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(pasta, "teste"));
             var empresa = new CL_Empresa { emp_ibge = "3550308", emp_cgc = "12.345.678/0001-95", emp_pstnfe = pasta, emp_tipnfe = "H" };
             string chave = NG_Movnf.inutilizaNF(empresa, "55", "001", 123, "", con);
             Assert.Equal(41, chave.Length);
@@ -187,6 +189,37 @@ namespace BRISATEC.Tests
             Assert.Equal("123", xml.Descendants(ns + "nNFIni").Single().Value);
             Assert.Equal("1", xml.Descendants(ns + "serie").Single().Value);
             Assert.Equal("2", xml.Descendants(ns + "tpAmb").Single().Value);
+        }
+
+        [Fact]
+        public void Frm_ValidaNFceNaoAutorizada_lists_the_NFCe_of_the_period_without_protocol()
+        {
+            int cli = novoCliente();
+            long pendente = rnd.Next(700000000, 799999999), autorizada = pendente + 1;
+            exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_empresa, nf_tipo) VALUES (@p0, '2', '65', @p1, CURRENT_DATE, 'S', 2)", pendente, cli);
+            exec("INSERT INTO movnf (nf_nota, nf_serie, nf_moddoc, nf_clicod, nf_data, nf_empresa, nf_tipo, nf_nrproto) VALUES (@p0, '2', '65', @p1, CURRENT_DATE, 'S', 2, '1')", autorizada, cli);
+            var lista = new NG_Movnf().buscaNFCeNaoAutorizadas(DateTime.Today, DateTime.Today, con);
+            Assert.Contains(lista, n => n.nf_nota == pendente);
+            Assert.DoesNotContain(lista, n => n.nf_nota == autorizada);
+        }
+
+        [Fact]
+        public void Frm_ManifestacaoDest_records_the_acknowledgement_of_a_received_note()
+        {
+            int id = NG_ManifestoNf.gravaManifesto(new CL_ManisfestoNf { m_nota = 123, m_serie = "1", m_fornec = novoCliente(), m_emissao = DateTime.Today, m_chavenf = "35" + new string('1', 42), m_motivo = "210210", m_justific = "", m_protocol = "" }, con);
+            Assert.True(id > 0);
+            Assert.Equal("210210", exec("SELECT m_motivo FROM manifesto_nf WHERE m_id=@p0", id).ToString().Trim());
+        }
+
+        [Fact]
+        public void Frm_DigLote_offers_each_batch_with_its_balance()
+        {
+            string est = "FATL" + rnd.Next(100000, 999999);
+            exec("INSERT INTO ctrl_lote (l_estcod, l_nrlote, l_tipo, l_qtdade, l_fabric, l_validade) VALUES (@p0, 'L1', 1, 10, '2024-01-01', '2025-01-01')", est);
+            exec("INSERT INTO ctrl_lote (l_estcod, l_nrlote, l_tipo, l_qtdade, l_fabric, l_validade) VALUES (@p0, 'L1', 2, 4, '2024-01-01', '2025-01-01')", est);
+            var lotes = new NG_Lote().buscaSaldoLote(est, con);
+            Assert.Single(lotes);
+            Assert.Equal(6, lotes[0].l_saldo, 3);
         }
     }
 }

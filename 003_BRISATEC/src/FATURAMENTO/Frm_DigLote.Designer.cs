@@ -19,7 +19,7 @@ namespace BRISATEC.OUTROS
             this.col_gvLotes_l_nrlote = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_gvLotes_l_fabric = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_gvLotes_l_validade = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.col_gvLotes_l_qtdade = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_gvLotes_l_saldo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.txtProduto = new System.Windows.Forms.TextBox();
             this.txtNrLote = new System.Windows.Forms.TextBox();
             this.txtFabricacao = new System.Windows.Forms.MaskedTextBox();
@@ -64,7 +64,7 @@ namespace BRISATEC.OUTROS
             this.gvLotes.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gvLotes.ReadOnly = true;
             this.gvLotes.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.gvLotes.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.col_gvLotes_l_nrlote, this.col_gvLotes_l_fabric, this.col_gvLotes_l_validade, this.col_gvLotes_l_qtdade });
+            this.gvLotes.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.col_gvLotes_l_nrlote, this.col_gvLotes_l_fabric, this.col_gvLotes_l_validade, this.col_gvLotes_l_saldo });
             this.col_gvLotes_l_nrlote.DataPropertyName = "l_nrlote";
             this.col_gvLotes_l_nrlote.HeaderText = "Lote";
             this.col_gvLotes_l_nrlote.Name = "col_gvLotes_l_nrlote";
@@ -77,10 +77,10 @@ namespace BRISATEC.OUTROS
             this.col_gvLotes_l_validade.HeaderText = "Validade";
             this.col_gvLotes_l_validade.Name = "col_gvLotes_l_validade";
             this.col_gvLotes_l_validade.Width = 90;
-            this.col_gvLotes_l_qtdade.DataPropertyName = "l_qtdade";
-            this.col_gvLotes_l_qtdade.HeaderText = "Saldo";
-            this.col_gvLotes_l_qtdade.Name = "col_gvLotes_l_qtdade";
-            this.col_gvLotes_l_qtdade.Width = 90;
+            this.col_gvLotes_l_saldo.DataPropertyName = "l_saldo";
+            this.col_gvLotes_l_saldo.HeaderText = "Saldo";
+            this.col_gvLotes_l_saldo.Name = "col_gvLotes_l_saldo";
+            this.col_gvLotes_l_saldo.Width = 90;
             this.gvLotes.CellDoubleClick += this.gvLotes_CellDoubleClick;
             // btnConfirma
             this.btnConfirma.Location = new System.Drawing.Point(8, 228);
@@ -151,6 +151,6 @@ namespace BRISATEC.OUTROS
         private System.Windows.Forms.DataGridViewTextBoxColumn col_gvLotes_l_nrlote;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_gvLotes_l_fabric;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_gvLotes_l_validade;
-        private System.Windows.Forms.DataGridViewTextBoxColumn col_gvLotes_l_qtdade;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_gvLotes_l_saldo;
     }
 }

@@ -24,7 +24,7 @@ namespace BRISATEC.PESQUISAS
             txtNota.Text = nota.ToString();
             try
             {
-                objListNotas = new NG_Movnf().buscarListaNotas(nota, 0, "", tiponf, DateTime.MinValue, DateTime.MinValue, "", 0, "", 0, 0, "", "", "", "", 0, "", "", "", 0, 0, con);
+                objListNotas = new NG_Movnf().buscarListaNotas(nota, 0, "", tiponf, DateTime.MinValue, DateTime.MinValue, "T", 0, "nf_data", 0, 0, "TODOS", "", "", "", 0, "", "", "", 0, 0, con);
                 gvNotas.DataSource = objListNotas;
             }
             catch (Exception ex)
