@@ -8,6 +8,7 @@ using NEGOCIO;
 using Npgsql;
 using SerializarXml.ModelSerialization;
 using Xunit;
+using static BRISATEC.Tests.TestDb;
 
 namespace BRISATEC.Tests
 {
@@ -17,20 +18,8 @@ namespace BRISATEC.Tests
     /// </summary>
     public class CadastrosTests
     {
-        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
         static readonly string marca = "C" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpper();
         static readonly int numero = new Random().Next(100000, 900000);
-
-        static object exec(string sql, params object[] valores)
-        {
-            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
-            {
-                conn.Open();
-                var cmd = new NpgsqlCommand(sql, conn);
-                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         static int novoParticip(string nome, string cgc)
         {

@@ -5,6 +5,7 @@ using CLASSE;
 using NEGOCIO;
 using Npgsql;
 using Xunit;
+using static BRISATEC.Tests.TestDb;
 
 namespace BRISATEC.Tests
 {
@@ -15,25 +16,11 @@ namespace BRISATEC.Tests
     /// </summary>
     public class FaturamentoTests
     {
-        // The database can be pointed elsewhere for a local run (BRISATEC_TEST_DB).
-        static readonly string banco = Environment.GetEnvironmentVariable("BRISATEC_TEST_DB") ?? "brisatec_test";
-        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*" + banco);
         static readonly Random rnd = new Random();
 
         public FaturamentoTests()
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
-        }
-
-        static object exec(string sql, params object[] valores)
-        {
-            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=" + banco))
-            {
-                conn.Open();
-                var cmd = new NpgsqlCommand(sql, conn);
-                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
-                return cmd.ExecuteScalar();
-            }
         }
 
         static int novoCliente()

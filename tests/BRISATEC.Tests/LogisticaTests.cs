@@ -7,6 +7,7 @@ using CLASSE.Plug4Market;
 using NEGOCIO;
 using Npgsql;
 using Xunit;
+using static BRISATEC.Tests.TestDb;
 
 namespace BRISATEC.Tests
 {
@@ -18,7 +19,6 @@ namespace BRISATEC.Tests
     /// </summary>
     public class LogisticaTests
     {
-        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
         static readonly string marca = "L" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
         static readonly Random rnd = new Random();
 
@@ -26,17 +26,6 @@ namespace BRISATEC.Tests
         {
             // The screens type and show dates day first, as the program runs in pt-BR.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
-        }
-
-        static object exec(string sql, params object[] valores)
-        {
-            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
-            {
-                conn.Open();
-                var cmd = new NpgsqlCommand(sql, conn);
-                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
-                return cmd.ExecuteScalar();
-            }
         }
 
         static int novoEntregador()

@@ -4,6 +4,7 @@ using CLASSE;
 using NEGOCIO;
 using Npgsql;
 using Xunit;
+using static BRISATEC.Tests.TestDb;
 
 namespace BRISATEC.Tests
 {
@@ -13,19 +14,7 @@ namespace BRISATEC.Tests
     /// </summary>
     public class RelatoriosTests
     {
-        static readonly string con = MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*brisatec_test");
         static readonly string marca = "R" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
-
-        static object exec(string sql, params object[] valores)
-        {
-            using (var conn = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=brisatec_test"))
-            {
-                conn.Open();
-                var cmd = new NpgsqlCommand(sql, conn);
-                for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         // Frm_HistoricoCtb: the standard accounting histories, ordered by code.
         [Fact]

@@ -83,7 +83,7 @@ namespace BRISATEC.FATURAMENTO
             this.txtTotComis = new NumericBox.NumericBox();
             this.txtTotNota = new NumericBox.NumericBox();
             this.btnFinalizar = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.TextBox();
+            this.button3 = new System.Windows.Forms.Button();
             this.lbl_txtNf = new System.Windows.Forms.Label();
             this.lbl_txtEmis = new System.Windows.Forms.Label();
             this.lbl_cmbIndicador = new System.Windows.Forms.Label();
@@ -133,7 +133,6 @@ namespace BRISATEC.FATURAMENTO
             this.lbl_txtTotfcp = new System.Windows.Forms.Label();
             this.lbl_txtTotComis = new System.Windows.Forms.Label();
             this.lbl_txtTotNota = new System.Windows.Forms.Label();
-            this.lbl_button3 = new System.Windows.Forms.Label();
             this.tabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.tabPageEntrega.SuspendLayout();
@@ -594,10 +593,12 @@ namespace BRISATEC.FATURAMENTO
             this.btnFinalizar.UseVisualStyleBackColor = true;
             this.btnFinalizar.Click += new System.EventHandler(this.btnFinalizar_Click);
             // button3
-            this.button3.Location = new System.Drawing.Point(562, 149);
+            this.button3.Location = new System.Drawing.Point(344, 181);
             this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(150, 20);
+            this.button3.Size = new System.Drawing.Size(100, 28);
             this.button3.TabIndex = 60;
+            this.button3.Text = "Sair";
+            this.button3.UseVisualStyleBackColor = true;
             this.button3.Click += new System.EventHandler(this.button3_Click);
             this.lbl_txtNf.AutoSize = true;
             this.lbl_txtNf.Location = new System.Drawing.Point(8, 11);
@@ -795,10 +796,6 @@ namespace BRISATEC.FATURAMENTO
             this.lbl_txtTotNota.Location = new System.Drawing.Point(230, 152);
             this.lbl_txtTotNota.Name = "lbl_txtTotNota";
             this.lbl_txtTotNota.Text = "Total nota";
-            this.lbl_button3.AutoSize = true;
-            this.lbl_button3.Location = new System.Drawing.Point(452, 152);
-            this.lbl_button3.Name = "lbl_button3";
-            this.lbl_button3.Text = "Sair";
             this.tabControl1.TabPages.Add(this.tabPage1);
             this.tabControl1.TabPages.Add(this.tabPageEntrega);
             this.tabControl1.TabPages.Add(this.tabPage2);
@@ -912,7 +909,6 @@ namespace BRISATEC.FATURAMENTO
             this.Controls.Add(this.lbl_txtTotNota);
             this.Controls.Add(this.btnFinalizar);
             this.Controls.Add(this.button3);
-            this.Controls.Add(this.lbl_button3);
             // form
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -997,7 +993,7 @@ namespace BRISATEC.FATURAMENTO
         private NumericBox.NumericBox txtTotComis;
         private NumericBox.NumericBox txtTotNota;
         private System.Windows.Forms.Button btnFinalizar;
-        private System.Windows.Forms.TextBox button3;
+        private System.Windows.Forms.Button button3;
         private System.Windows.Forms.Label lbl_txtNf;
         private System.Windows.Forms.Label lbl_txtEmis;
         private System.Windows.Forms.Label lbl_cmbIndicador;
@@ -1047,7 +1043,6 @@ namespace BRISATEC.FATURAMENTO
         private System.Windows.Forms.Label lbl_txtTotfcp;
         private System.Windows.Forms.Label lbl_txtTotComis;
         private System.Windows.Forms.Label lbl_txtTotNota;
-        private System.Windows.Forms.Label lbl_button3;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_gvMovest_est_cod;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_gvMovest_est_nome;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_gvMovest_mov_qtdade;

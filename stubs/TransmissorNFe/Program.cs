@@ -1,0 +1,251 @@
+// Stand-in for the NF-e transmitter program and SEFAZ behind it. The screens write each request
+// into the company's NF-e folder (empresa.emp_pstnfe) and wait for the answer files there
+// (NEGOCIO.NG_Movnf.buscaRetornoAValidar, buscaRetornoStatusServico). This program watches that
+// folder and answers from the XML it receives:
+//   avalidar\<name>.xml     -> retorno\<name>-ret.xml (a well-formed NF-e, voiding or cancelling
+//                              request) or retorno\<key>-nfe.err
+//   envio\<key>-nfe.xml     -> enviadas\autorizados\<yyyyMM>\<key>-procnfe.xml with a protocol
+//                              number and retorno\<key>-num-lot.xml, or retorno\<key>-pro-rec.xml
+//                              with the rejection (bad check digit of the key: 253; a key already
+//                              authorised: 204)
+//   envio\<key>-ped-inu.xml -> enviadas\autorizados\<yyyyMM>\<key>-procInutNFe.xml, retorno\<key>-inu.xml
+//   envio\<key>-env-canc.xml-> enviadas\autorizados\<yyyyMM>\<key>_110111_01-procEventoNFe.xml,
+//                              retorno\<key>-ret-env-canc.xml (135), or 218 for a key never authorised
+//   envio\<id>-ped-sta.xml  -> retorno\<id>-sta.xml (107, service running)
+// Usage: mono TransmissorNFe.exe <folder>   (the folder set in empresa.emp_pstnfe; the screens run
+// with MONO_IOMAP=all so their backslash paths land in its sub-folders).
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace TransmissorNFe
+{
+    public static class Program
+    {
+        static readonly XNamespace nfe = "http://www.portalfiscal.inf.br/nfe";
+
+        public static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("uso: TransmissorNFe <pasta>");
+                return 1;
+            }
+            var t = new Transmissor(args[0]);
+            Console.WriteLine("Transmissor NF-e (local) em " + t.Pasta);
+            while (true)
+            {
+                t.Processa();
+                Thread.Sleep(500);
+            }
+        }
+
+        public class Transmissor
+        {
+            public string Pasta { get; private set; }
+
+            public Transmissor(string pasta)
+            {
+                Pasta = Path.GetFullPath(pasta);
+                foreach (string d in new[] { "teste", "avalidar", "envio", "retorno", Path.Combine("enviadas", "autorizados") })
+                    Directory.CreateDirectory(Path.Combine(Pasta, d));
+            }
+
+            string Dir(params string[] p) { return Path.Combine(new[] { Pasta }.Concat(p).ToArray()); }
+
+            // Answers every request waiting in avalidar and envio.
+            public void Processa()
+            {
+                foreach (string f in Directory.GetFiles(Dir("avalidar"), "*.xml"))
+                    Responde(f, Valida);
+                foreach (string f in Directory.GetFiles(Dir("envio")))
+                {
+                    string n = Path.GetFileName(f);
+                    if (n.EndsWith("-ped-sta.xml")) Responde(f, Status);
+                    else if (n.EndsWith("-ped-inu.xml")) Responde(f, Inutiliza);
+                    else if (n.EndsWith("-env-canc.xml")) Responde(f, Cancela);
+                    else if (n.EndsWith("-nfe.xml")) Responde(f, Autoriza);
+                }
+            }
+
+            static void Responde(string arquivo, Action<string, XDocument> acao)
+            {
+                // A file copied in moments ago may still be incomplete; it is taken next round.
+                if ((DateTime.Now - File.GetLastWriteTime(arquivo)).TotalMilliseconds < 800) return;
+                XDocument xml = null;
+                try { xml = XDocument.Load(arquivo); }
+                catch (Exception ex) when (ex is System.Xml.XmlException || ex is IOException)
+                {
+                    if (ex is IOException) return; // still being written; next round
+                }
+                acao(arquivo, xml);
+                File.Delete(arquivo);
+            }
+
+            static string Chave(string arquivo, string sufixo)
+            {
+                string n = Path.GetFileName(arquivo);
+                return n.Substring(0, n.Length - sufixo.Length);
+            }
+
+            void Escreve(string caminho, XElement raiz)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(caminho));
+                new XDocument(new XDeclaration("1.0", "utf-8", null), raiz).Save(caminho);
+            }
+
+            // The validation step: a well-formed request with the parts its kind needs is
+            // answered "<name>-ret.xml"; anything else gets the error file the screens read.
+            void Valida(string arquivo, XDocument xml)
+            {
+                string nome = Path.GetFileNameWithoutExtension(arquivo);
+                bool ok = xml != null;
+                if (ok && nome.EndsWith("-nfe"))
+                {
+                    XElement inf = xml.Descendants(nfe + "infNFe").FirstOrDefault();
+                    ok = inf != null && inf.Element(nfe + "ide") != null && inf.Element(nfe + "emit") != null && inf.Elements(nfe + "det").Any();
+                }
+                else if (ok && nome.EndsWith("-ped-inu"))
+                    ok = xml.Descendants(nfe + "infInut").Any();
+                else if (ok && nome.EndsWith("-env-canc"))
+                    ok = xml.Descendants(nfe + "infEvento").Any();
+                if (!ok)
+                {
+                    string err = nome.EndsWith("-nfe") ? nome + ".err" : nome.Replace("-ped-inu", "-inu").Replace("-env-canc", "-canc") + ".err";
+                    File.WriteAllText(Dir("retorno", err), "Rejeição: XML mal formado ou incompleto");
+                    return;
+                }
+                Escreve(Dir("retorno", nome + "-ret.xml"), new XElement("retValidar", new XElement("cStat", 1), new XElement("xMotivo", "XML validado")));
+            }
+
+            // The 44-digit key's last digit is the modulo 11 check digit of the first 43.
+            public static bool DigitoValido(string chave)
+            {
+                if (chave == null || chave.Length != 44 || !chave.All(char.IsDigit)) return false;
+                int soma = 0, peso = 2;
+                for (int i = 42; i >= 0; i--)
+                {
+                    soma += (chave[i] - '0') * peso;
+                    peso = peso == 9 ? 2 : peso + 1;
+                }
+                int dv = 11 - soma % 11;
+                if (dv >= 10) dv = 0;
+                return dv == chave[43] - '0';
+            }
+
+            static string AnoMes(XDocument xml)
+            {
+                XElement dh = xml == null ? null : xml.Descendants().FirstOrDefault(e => e.Name.LocalName == "dhEmi" || e.Name.LocalName == "dEmi");
+                DateTime d;
+                return dh != null && DateTime.TryParse(dh.Value.Length >= 10 ? dh.Value.Substring(0, 10) : dh.Value, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d)
+                    ? d.ToString("yyyyMM") : DateTime.Now.ToString("yyyyMM");
+            }
+
+            // Protocol numbers: a counter kept in the folder, after the state code and year.
+            string Protocolo(string cuf)
+            {
+                string arq = Dir("protocolo.txt");
+                long n = File.Exists(arq) ? long.Parse(File.ReadAllText(arq).Trim()) + 1 : 1;
+                File.WriteAllText(arq, n.ToString());
+                return (cuf.Length == 2 ? cuf : "35") + DateTime.Now.ToString("yy") + n.ToString("00000000000");
+            }
+
+            string Autorizada(string chave)
+            {
+                return Directory.GetFiles(Dir("enviadas", "autorizados"), chave + "-procnfe.xml", SearchOption.AllDirectories).FirstOrDefault();
+            }
+
+            void Autoriza(string arquivo, XDocument xml)
+            {
+                string chave = Chave(arquivo, "-nfe.xml");
+                XElement inf = xml == null ? null : xml.Descendants(nfe + "infNFe").FirstOrDefault();
+                string id = inf == null ? null : (string)inf.Attribute("Id");
+                if (inf == null)
+                {
+                    File.WriteAllText(Dir("retorno", chave + "-nfe.err"), "Rejeição: XML mal formado");
+                    return;
+                }
+                int cStat = 100;
+                string xMotivo = "Autorizado o uso da NF-e";
+                if (id != "NFe" + chave || !DigitoValido(chave))
+                {
+                    cStat = 253;
+                    xMotivo = "Rejeição: Digito Verificador da chave de acesso composta inválida";
+                }
+                else if (Autorizada(chave) != null)
+                {
+                    cStat = 204;
+                    xMotivo = "Rejeição: Duplicidade de NF-e";
+                }
+                string tpAmb = (string)inf.Descendants(nfe + "tpAmb").FirstOrDefault() ?? "2";
+                string dh = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+                if (cStat != 100)
+                {
+                    Escreve(Dir("retorno", chave + "-pro-rec.xml"), new XElement(nfe + "retConsReciNFe",
+                        new XElement(nfe + "tpAmb", tpAmb), new XElement(nfe + "cStat", 104), new XElement(nfe + "xMotivo", "Lote processado"),
+                        new XElement(nfe + "protNFe", new XElement(nfe + "infProt", new XElement(nfe + "chNFe", chave), new XElement(nfe + "dhRecbto", dh),
+                            new XElement(nfe + "cStat", cStat), new XElement(nfe + "xMotivo", xMotivo)))));
+                    return;
+                }
+                string nProt = Protocolo(chave.Substring(0, 2));
+                XElement proc = new XElement(nfe + "nfeProc", new XAttribute("versao", "4.00"), xml.Root,
+                    new XElement(nfe + "protNFe", new XAttribute("versao", "4.00"), new XElement(nfe + "infProt",
+                        new XElement(nfe + "tpAmb", tpAmb), new XElement(nfe + "verAplic", "LOCAL"), new XElement(nfe + "chNFe", chave),
+                        new XElement(nfe + "dhRecbto", dh), new XElement(nfe + "nProt", nProt), new XElement(nfe + "cStat", cStat), new XElement(nfe + "xMotivo", xMotivo))));
+                Escreve(Dir("enviadas", "autorizados", AnoMes(xml), chave + "-procnfe.xml"), proc);
+                Escreve(Dir("retorno", chave + "-num-lot.xml"), new XElement("DadosLoteNfe", new XElement("NumeroLoteGerado", nProt.Substring(nProt.Length - 9))));
+            }
+
+            void Inutiliza(string arquivo, XDocument xml)
+            {
+                string chave = Chave(arquivo, "-ped-inu.xml");
+                XElement inf = xml == null ? null : xml.Descendants(nfe + "infInut").FirstOrDefault();
+                if (inf == null)
+                {
+                    File.WriteAllText(Dir("retorno", chave + "-inu.err"), "Rejeição: pedido de inutilização mal formado");
+                    return;
+                }
+                string dh = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+                XElement ret = new XElement(nfe + "retInutNFe", new XAttribute("versao", "4.00"), new XElement(nfe + "infInut",
+                    new XElement(nfe + "tpAmb", (string)inf.Element(nfe + "tpAmb")), new XElement(nfe + "cStat", 102), new XElement(nfe + "xMotivo", "Inutilização de número homologado"),
+                    new XElement(nfe + "nNFIni", (string)inf.Element(nfe + "nNFIni")), new XElement(nfe + "nNFFin", (string)inf.Element(nfe + "nNFFin")),
+                    new XElement(nfe + "dhRecbto", dh), new XElement(nfe + "nProt", Protocolo((string)inf.Element(nfe + "cUF") ?? ""))));
+                Escreve(Dir("enviadas", "autorizados", DateTime.Now.ToString("yyyyMM"), chave + "-procInutNFe.xml"),
+                    new XElement(nfe + "ProcInutNFe", new XAttribute("versao", "4.00"), xml.Root, ret));
+                Escreve(Dir("retorno", chave + "-inu.xml"), new XElement(ret));
+            }
+
+            void Cancela(string arquivo, XDocument xml)
+            {
+                string chave = Chave(arquivo, "-env-canc.xml");
+                string dh = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+                string nota = Autorizada(chave);
+                if (xml == null || nota == null)
+                {
+                    Escreve(Dir("retorno", chave + "-ret-env-canc.xml"), new XElement(nfe + "retEnvEvento", new XElement(nfe + "cStat", 128),
+                        new XElement(nfe + "retEvento", new XElement(nfe + "infEvento", new XElement(nfe + "cStat", 218),
+                            new XElement(nfe + "xMotivo", "Rejeição: NF-e não consta na base de dados da SEFAZ"), new XElement(nfe + "chNFe", chave)))));
+                    return;
+                }
+                XElement ret = new XElement(nfe + "retEvento", new XAttribute("versao", "1.00"), new XElement(nfe + "infEvento",
+                    new XElement(nfe + "cStat", 135), new XElement(nfe + "xMotivo", "Evento registrado e vinculado a NF-e"), new XElement(nfe + "chNFe", chave),
+                    new XElement(nfe + "tpEvento", "110111"), new XElement(nfe + "dhRegEvento", dh), new XElement(nfe + "nProt", Protocolo(chave.Substring(0, 2)))));
+                XElement evento = xml.Descendants(nfe + "evento").FirstOrDefault() ?? xml.Root;
+                Escreve(Dir("enviadas", "autorizados", Path.GetFileName(Path.GetDirectoryName(nota)), chave + "_110111_01-procEventoNFe.xml"),
+                    new XElement(nfe + "procEventoNFe", new XAttribute("versao", "1.00"), evento, ret));
+                Escreve(Dir("retorno", chave + "-ret-env-canc.xml"), new XElement(nfe + "retEnvEvento", new XElement(nfe + "cStat", 128), new XElement(ret)));
+            }
+
+            void Status(string arquivo, XDocument xml)
+            {
+                string id = Chave(arquivo, "-ped-sta.xml");
+                Escreve(Dir("retorno", id + "-sta.xml"), new XElement(nfe + "retConsStatServ", new XAttribute("versao", "4.00"),
+                    new XElement(nfe + "tpAmb", xml == null ? "2" : (string)xml.Descendants(nfe + "tpAmb").FirstOrDefault() ?? "2"),
+                    new XElement(nfe + "cStat", 107), new XElement(nfe + "xMotivo", "Serviço em Operação"),
+                    new XElement(nfe + "dhRecbto", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"))));
+            }
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CLASSE;
+using NEGOCIO;
+using Xunit;
+using static BRISATEC.Tests.TestDb;
+
+namespace BRISATEC.Tests
+{
+    /// <summary>
+    /// The NG_ classes of 005_NEGOCIO written for it to compile, through the calls the screens
+    /// make, and the bank slip that NG_Duprec.geraBoleto issues through NBoleto and the BoletoNet
+    /// replacement.
+    /// </summary>
+    public class NegocioTests
+    {
+        static readonly string marca = "N" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+        static readonly Random rnd = new Random();
+
+        static int novoParticip()
+        {
+            return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
+        }
+
+        // emite_NFePedido / NG_Movnf: the ICMS rule of the product's tax situation for the states
+        // of the operation, with the CFOP's row.
+        [Fact]
+        public void Stribest_gives_the_rule_for_the_states_of_the_operation_with_its_cfop()
+        {
+            int trib = Convert.ToInt32(exec("INSERT INTO tribut (tri_cod, tri_nome) VALUES ((SELECT COALESCE(MAX(tri_cod), 0) + 1 FROM tribut), @p0) RETURNING tri_cod", "TRIB " + marca));
+            exec("INSERT INTO grupo (gru_cod, gru_nome) VALUES (@p0, @p1)", "6" + marca, "VENDA INTERESTADUAL " + marca);
+            exec("INSERT INTO stribest (s_tribut, s_ufori, s_ufdes, s_cfop, s_cst, s_aliq) VALUES (@p0, 'SP', 'MG', @p1, '00', 12)", trib, "6." + marca);
+
+            CL_Stribest regra = new NG_Stribest().buscaStribest(trib, "SP", "MG", con);
+            Assert.Equal(12, regra.s_aliq, 2);
+            Assert.Equal("VENDA INTERESTADUAL " + marca, regra.grupo.gru_nome);
+            Assert.Null(new NG_Stribest().buscaStribest(trib, "MG", "SP", con));
+        }
+
+        // emite_NFePedido: the delivery addresses offered for the participant, and the one chosen.
+        [Fact]
+        public void Partcomplende_lists_only_the_participants_addresses_and_finds_one_by_code()
+        {
+            int cli = novoParticip(), outro = novoParticip();
+            int cod = Convert.ToInt32(exec("INSERT INTO part_compl (pc_codigo, pc_codpart, pc_nome, pc_cida) VALUES ((SELECT COALESCE(MAX(pc_codigo), 0) + 1 FROM part_compl), @p0, 'DEPOSITO', 'CAMPINAS') RETURNING pc_codigo", cli));
+            exec("INSERT INTO part_compl (pc_codigo, pc_codpart, pc_nome) VALUES ((SELECT COALESCE(MAX(pc_codigo), 0) + 1 FROM part_compl), @p0, 'OUTRO')", outro);
+
+            Assert.Equal(new[] { cod }, new NG_Partcomplende().buscaComplendes(cli, con).Select(p => p.pc_codigo).ToArray());
+            Assert.Equal("CAMPINAS", new NG_Partcomplende().buscaPartComplende(cod, con).pc_cida);
+        }
+
+        // The logistics screens list every courier (tipo 0) or only those paid per subscription delivery (tipo 1).
+        [Fact]
+        public void Mecanico_tipo_1_lists_only_couriers_paid_per_subscription_delivery()
+        {
+            int pago = 700000 + rnd.Next(1, 99999), outro = pago + 100000;
+            exec("INSERT INTO mecanico (mec_cod, mec_nome, mec_vlrassina, mec_vlrensac) VALUES (@p0, @p1, 1.5, 0), (@p2, @p1, 0, 0)", pago, "ENTREGADOR " + marca, outro);
+
+            Assert.Contains(new NG_Mecanico().listar(con, 1), m => m.mec_cod == pago);
+            Assert.DoesNotContain(new NG_Mecanico().listar(con, 1), m => m.mec_cod == outro);
+            Assert.Contains(new NG_Mecanico().listar(con, 0), m => m.mec_cod == outro);
+        }
+
+        // Cad_ImportaNFeAltera: the unit of the supplier's XML, as typed there, is looked up in the register.
+        [Fact]
+        public void Unmed_finds_the_unit_whatever_its_case_and_spaces()
+        {
+            string unid = marca.Substring(0, 6);
+            exec("INSERT INTO unmedida (u_unid, u_nome, u_multip) VALUES (@p0, 'CAIXA', 12)", unid);
+            CL_Unmed lida = new NG_Unmed().buscaUnmed(" " + unid.ToLower() + " ", con);
+            Assert.Equal(12, lida.u_multip, 3);
+        }
+
+        // emiteNFeAgrupaRequis lists the participant's service orders, newest first (invoiced ones
+        // too: the screen asks before billing one again); emite_NFePedido loads one by its code.
+        [Fact]
+        public void OServ_lists_the_participants_orders_newest_first_and_finds_one_by_code()
+        {
+            int cli = novoParticip();
+            int antiga = Convert.ToInt32(exec("INSERT INTO oserv (o_cod, o_clicod, o_nota, o_aparelho) VALUES ((SELECT COALESCE(MAX(o_cod), 0) + 1 FROM oserv), @p0, 0, 'TV') RETURNING o_cod", cli));
+            int faturada = Convert.ToInt32(exec("INSERT INTO oserv (o_cod, o_clicod, o_nota, o_aparelho) VALUES ((SELECT COALESCE(MAX(o_cod), 0) + 1 FROM oserv), @p0, 321, 'RADIO') RETURNING o_cod", cli));
+
+            Assert.Equal(new[] { faturada, antiga }, new NG_OServ().listar("", con, "", "T", cli, "0").Select(o => o.o_cod).ToArray());
+            CL_Oserv os = new NG_OServ().listar(antiga.ToString(), con, "", "T", 0, "").Single();
+            Assert.Equal(cli, os.o_clicod);
+        }
+
+        // Frm_GeraBoleto / Frm_FaturaPedidoTerc: NG_Duprec.geraBoleto hands the ticked titles to
+        // NBoleto (called here directly: geraBoleto shows a message box on failure), which numbers
+        // each slip after the company's counter and writes it out. Agency, account, wallet and
+        // nosso número are those of Itaú's layout example (DAC 8).
+        [Fact]
+        public void GeraBoleto_Itau_numbers_the_slips_after_the_company_counter_with_the_FEBRABAN_line()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "boletos" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            var emp = new CL_Empresa { emp_nome = "EMPRESA", emp_cgc = "00.000.000/0000-00", emp_dupl = 12345677 };
+            var banco = new CL_Bancos { bco_numero = 341, bco_agenc = "0057", bco_conta = "12345-7", bco_posto = "110" };
+            var titulos = new List<CL_Duprec>
+            {
+                new CL_Duprec { dup_cod = 5001, dup_parc = 1, dup_valor = 150.75, dup_vcto = new DateTime(2024, 3, 10), dup_receber = true },
+                new CL_Duprec { dup_cod = 5001, dup_parc = 2, dup_valor = 10, dup_vcto = new DateTime(2025, 2, 22), dup_receber = true },
+                new CL_Duprec { dup_cod = 5001, dup_parc = 3, dup_valor = 10, dup_vcto = new DateTime(2025, 3, 22), dup_receber = false }
+            };
+
+            using (var nBoleto = new NBoleto { CodigoBanco = 341 })
+                nBoleto.ShowDialog(emp, titulos, banco, pasta, "N", con);
+
+            Assert.Equal(new[] { "110123456788", "110123456796", null }, titulos.Select(d => d.dup_nrbco).ToArray());
+            Assert.Equal(12345679, emp.emp_dupl);
+            string boleto = File.ReadAllText(Path.Combine(pasta, "Boleto_5001_1.html"));
+            Assert.Contains("34191.10121 34567.880058 71234.570001 7 96510000015075", boleto);
+            Assert.Contains("34197965100000150751101234567880057123457000", boleto);
+            // From 22/02/2025 the due-date factor starts again at 1000.
+            Assert.Contains(" 10000000001000", File.ReadAllText(Path.Combine(pasta, "Boleto_5001_2.html")));
+            Assert.False(File.Exists(Path.Combine(pasta, "Boleto_5001_3.html")));
+        }
+    }
+}
