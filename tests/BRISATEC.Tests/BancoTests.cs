@@ -167,7 +167,7 @@ namespace BRISATEC.Tests
                     while (dr.Read()) existentes.Add(dr.GetString(0));
             }
 
-            Assert.True(tabelas.Count > 150, "tables found: " + tabelas.Count);
+            Assert.True(tabelas.Count > 150 && colunas.Count > 1000, "tables, columns found: " + tabelas.Count + ", " + colunas.Count);
             Assert.Empty(tabelas.Where(t => !existentes.Contains(t.Key)).Select(t => t.Key + " (" + t.Value + ")"));
             Assert.Empty(colunas.Where(c => !existentes.Contains(c.Key)).Select(c => c.Key + " (" + c.Value + ")"));
         }
