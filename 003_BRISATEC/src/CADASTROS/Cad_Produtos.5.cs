@@ -568,7 +568,7 @@ namespace BRISATEC.CADASTROS
 
         private void btnModelo_Click(object sender, EventArgs e)
         {
-            var frm = new Frm_PesqLista<CL_ComlModelo>("Pesquisa de Modelos", t => new NG_ComlModelo().listar(t, "1", con), "Código", "mo_codigo", "Nome", "mo_nome", "Marca", "mo_marcaNome");
+            var frm = new Frm_PesqLista<CL_ComlModelo>("Pesquisa de Modelos", t => new NG_ComlModelo().listar(t, "", con), "Código", "mo_codigo", "Nome", "mo_nome", "Marca", "mo_marcaNome");
             frm.ShowDialog();
             if (frm.selecionado != null)
             {
