@@ -5895,3 +5895,24 @@ CREATE TABLE IF NOT EXISTS sinistro (
     si_perda numeric,
     si_situac text
 );
+
+-- ---------------------------------------------------------------- rc-fin (helper "rc-fin")
+-- The company's receivable and payable title counters start at 1 (order closing and the title
+-- entry screens take their next title number from them).
+UPDATE empresa SET emp_dupl = 1 WHERE emp_dupl IS NULL OR emp_dupl = 0;
+UPDATE empresa SET emp_duplpg = 1 WHERE emp_duplpg IS NULL OR emp_duplpg = 0;
+
+-- ---------------------------------------------------------------- rc-fat (run-check, invoicing)
+-- The states with their IBGE codes: the NF-e header (NG_Movnf cabecnfe310 through
+-- DB_Funcoes.buscaCodigoEstado) reads cUF from here and stops without the emitter's state.
+INSERT INTO estado (est_nome, est_cod, est_ibge)
+SELECT v.n, v.c, v.i FROM (VALUES ('RONDONIA','RO','11'),('ACRE','AC','12'),('AMAZONAS','AM','13'),('RORAIMA','RR','14'),
+ ('PARA','PA','15'),('AMAPA','AP','16'),('TOCANTINS','TO','17'),('MARANHAO','MA','21'),('PIAUI','PI','22'),('CEARA','CE','23'),
+ ('RIO GRANDE DO NORTE','RN','24'),('PARAIBA','PB','25'),('PERNAMBUCO','PE','26'),('ALAGOAS','AL','27'),('SERGIPE','SE','28'),
+ ('BAHIA','BA','29'),('MINAS GERAIS','MG','31'),('ESPIRITO SANTO','ES','32'),('RIO DE JANEIRO','RJ','33'),('SAO PAULO','SP','35'),
+ ('PARANA','PR','41'),('SANTA CATARINA','SC','42'),('RIO GRANDE DO SUL','RS','43'),('MATO GROSSO DO SUL','MS','50'),
+ ('MATO GROSSO','MT','51'),('GOIAS','GO','52'),('DISTRITO FEDERAL','DF','53')) AS v(n, c, i)
+WHERE NOT EXISTS (SELECT 1 FROM estado);
+-- Brazil in the country table (code 1058): the NF-e recipient block (cPais/xPais) looks the
+-- participant's p_pais up here and stops without it.
+INSERT INTO pais (p_nome, p_codigo) SELECT 'BRASIL', '1058' WHERE NOT EXISTS (SELECT 1 FROM pais WHERE p_codigo='1058');

@@ -349,7 +349,7 @@ namespace BANCO
         }
 
         /// <summary>
-        /// Inserts every installment of the list, then sql, in one transaction. "OK" or the
+        /// Inserts every installment of the list with its ledger debit, then sql, in one transaction. "OK" or the
         /// exception text.
         /// </summary>
         public static string cadDuprec(List<CL_Duprec> objListDuprec, string sql, string con)
@@ -360,6 +360,11 @@ namespace BANCO
                 {
                     if (item.dup_movdig == DateTime.MinValue) item.dup_movdig = DateTime.Now;
                     gravaTitulo(item, true, conn, tran);
+                    // The title's value enters the customer's ledger as a debit, as DB_Pedido does.
+                    gravaMovimentos(new List<CL_Movduprec> { new CL_Movduprec { mr_duplic = item.dup_cod, mr_parc = item.dup_parc, mr_data = item.dup_emis,
+                        mr_tipo = 1, mr_codcli = item.dup_codcli, mr_cliente = item.dup_nome, mr_bco = item.dup_bco, mr_stit = item.dup_stit, mr_vend = item.dup_vend,
+                        mr_nomeven = item.dup_nomven, mr_comis = item.dup_comis, mr_valor = item.dup_valor, mr_hist1 = "Valor do titulo", mr_acumul = "D",
+                        mr_dalbetor = item.dup_dalbetor } }, 0, conn, tran);
                 }
                 executaSql(sql, conn, tran);
                 return "OK";

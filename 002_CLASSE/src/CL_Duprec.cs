@@ -251,6 +251,8 @@ namespace CLASSE
             dup.dup_codcli = codcli;
             dup.dup_codend = codend;
             dup.dup_pedido = pedido;
+            // The order is also named in the form the credit appropriation reads ("Pedido: n").
+            if (pedido > 0) dup.dup_pedidos = "Pedido: " + pedido;
             dup.dup_vend = vend;
             dup.dup_vlnota = vlnota;
             dup.dup_dalbetor = usuario;

@@ -94,7 +94,10 @@ namespace NEGOCIO
                 boleto.Sacado.Endereco.UF = cobranca ? p.p_estcob : p.p_est;
 
                 string html = new BoletoBancario { CodigoBanco = CodigoBanco, Boleto = boleto }.MontaHtml();
-                string arquivo = Path.Combine(caminho ?? "", "Boleto_" + dup.dup_cod + "_" + dup.dup_parc + ".html");
+                // The caller names the folder with Windows separators; it is made here with the running system's.
+                string pasta = (caminho ?? "").Replace('\\', Path.DirectorySeparatorChar);
+                if (pasta != "") Directory.CreateDirectory(pasta);
+                string arquivo = Path.Combine(pasta, "Boleto_" + dup.dup_cod + "_" + dup.dup_parc + ".html");
                 File.WriteAllText(arquivo, html);
                 linhas.Add(new { Titulo = dup.dup_cod, Parcela = dup.dup_parc, Pagador = p.p_nome, Vencimento = dup.dup_vcto.ToShortDateString(),
                     Valor = dup.dup_valor.ToString("N2"), NossoNumero = dup.dup_nrbco, LinhaDigitavel = boleto.CodigoBarra.LinhaDigitavel, Arquivo = arquivo });

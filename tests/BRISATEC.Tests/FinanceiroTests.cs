@@ -75,6 +75,26 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void A_saved_receivable_title_enters_the_customer_ledger_as_a_debit_of_its_value()
+        {
+            // The receivables balance and ledger reports read movduprec, not duprec.
+            int cli = novoParticip("C");
+            long cod = novoCodigo();
+            var dup = new CL_Duprec { dup_cod = cod, dup_parc = 1, dup_codcli = cli, dup_valor = 80, dup_emis = new DateTime(2024, 3, 1), dup_vcto = new DateTime(2024, 4, 1), dup_dalbetor = "teste" };
+            Assert.Equal("OK", NG_Duprec.gravaDuprec(new List<CL_Duprec> { dup }, "", 0, con));
+
+            Assert.Equal("D", exec("SELECT mr_acumul FROM movduprec WHERE mr_duplic=@p0 AND mr_parc=1 AND mr_codcli=@p1", cod, cli));
+            Assert.Equal(80m, Convert.ToDecimal(exec("SELECT SUM(mr_valor) FROM movduprec WHERE mr_duplic=@p0 AND mr_codcli=@p1", cod, cli)));
+        }
+
+        [Fact]
+        public void A_title_made_for_an_order_names_the_order_as_the_credit_appropriation_reads_it()
+        {
+            var lista = CL_Duprec.criaDuprec(null, "15/01/2027", 40, 5, 0, 1, "15/12/2026", 10, 0, 901, 1, 0, "teste", 0, 0, "", null, 0, "");
+            Assert.Equal("Pedido: 901", lista[0].dup_pedidos);
+        }
+
+        [Fact]
         public void EncerraPedido_stores_the_closing_date_of_the_order()
         {
             int cli = novoParticip("C");

@@ -294,7 +294,7 @@ namespace BRISATEC.CADASTROS
                 objEst.est_codfab = txtCodFab.Text.Trim();
                 objEst.est_cobs = Convert.ToInt32(txtCObsFisc.Text.Replace(".", ""));
                 objEst.est_royalt = Convert.ToDouble(txtRoyalty.Text);
-                objEst.est_tribcf = Convert.ToInt32(txttributcf.Text.Replace(".", ""));
+                objEst.est_tribcf = txttributcf.Text == "" ? 0 : Convert.ToInt32(txttributcf.Text.Replace(".", ""));
                 objEst.est_basestpauta = Convert.ToDouble(txtBaseSTPauta.Text);
                 objEst.est_multiplo = Convert.ToInt32(txtMultiplo.Text.Replace(".", ""));
                 // A CEST made only of mask dots is stored as empty.

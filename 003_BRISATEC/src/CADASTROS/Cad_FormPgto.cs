@@ -131,7 +131,7 @@ namespace BRISATEC.CADASTROS
                 objFormaPgto.f_tpag = txtVlr.Text;
                 // Stores only the first letter of the chosen item ("CARTÃO" gives "C"), the same
                 // letter setDados maps back to an index.
-                objFormaPgto.f_frmvlr = cmbFormaVlr.SelectedItem == null ? "" : cmbFormaVlr.SelectedItem.ToString().Substring(0, 1);
+                objFormaPgto.f_frmvlr = cmbFormaVlr.SelectedIndex <= 0 ? "" : cmbFormaVlr.SelectedItem.ToString().Substring(0, 1);
                 objFormaPgto.f_codsefaz = Convert.ToInt32(cmbFormaPgto.SelectedValue);
                 // These four fields are trimmed before saving; the description, types and accounts
                 // are saved as typed.

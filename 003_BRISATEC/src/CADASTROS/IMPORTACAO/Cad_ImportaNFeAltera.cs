@@ -628,6 +628,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                 
                 btnNaoImportar.Enabled = false;
                 btnAbandona.Enabled = true;
+                btnAltera.Enabled = true;
                 btnConfirma.Enabled = false;
                 tabProd.Enabled = true;
                 btnPesq.Enabled = true;
