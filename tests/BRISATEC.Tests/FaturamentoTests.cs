@@ -208,5 +208,14 @@ namespace BRISATEC.Tests
             Assert.Single(lotes);
             Assert.Equal(6, lotes[0].l_saldo, 3);
         }
+
+        // The NF-e header (NG_Movnf.cabecnfe310) stops without the emitter's state code and the
+        // recipient's country, both reference rows of the schema.
+        [Fact]
+        public void NFe_header_finds_state_code_and_country()
+        {
+            Assert.Equal(35, NG_Funcoes.buscaCodigoEstado("SP", con));
+            Assert.Equal("BRASIL", new NG_Pais().buscaPais("1058", con).p_nome.Trim());
+        }
     }
 }
