@@ -197,6 +197,7 @@ namespace BRISATEC.CADASTROS
             objPedido.p_forhomol = inteiro(txtFornecHomol);
             objPedido.p_pedint = inteiro(txtPedInter);
             objPedido.p_vlrop = numero(txtVlrOp);
+            objPedido.p_total = totalPedido + objPedido.p_entrad;
         }
     }
 }
