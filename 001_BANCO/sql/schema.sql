@@ -5916,3 +5916,6 @@ WHERE NOT EXISTS (SELECT 1 FROM estado);
 -- Brazil in the country table (code 1058): the NF-e recipient block (cPais/xPais) looks the
 -- participant's p_pais up here and stops without it.
 INSERT INTO pais (p_nome, p_codigo) SELECT 'BRASIL', '1058' WHERE NOT EXISTS (SELECT 1 FROM pais WHERE p_codigo='1058');
+
+-- rc-fat2: the NF-e access key takes the company's emission type (1 = normal).
+UPDATE empresa SET emp_eminfe = '1' WHERE emp_eminfe IS NULL;

@@ -2516,7 +2516,7 @@ namespace BANCO
                 //tabela movnf
                 if (objMovnf != null)
                 {                    
-                    command.Parameters.AddWithValue("nf_dps", objMovnf.nf_dps);
+                    command.Parameters.AddWithValue("nf_dps", objMovnf.nf_dps ?? "");
                     command.Parameters.AddWithValue("nf_dupl", objMovnf.nf_dupl);
                     command.Parameters.AddWithValue("mv_nfid", objMovnf.nf_id);
                     command.Parameters.AddWithValue("nf_data", objMovnf.nf_data);
