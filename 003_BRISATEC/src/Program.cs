@@ -41,7 +41,7 @@ namespace BRISATEC
         /// <summary>
         /// Builds the connection string that the screens pass around (server*port*user*password*database,
         /// encrypted with MD5Crypt) from the plain settings file: one key=value a line (servidor,
-        /// porta, usuario, senha, banco).
+        /// porta, usuario, senha, banco); an optional umov= line points NG_Umov at the delivery app's API.
         /// </summary>
         public static string LerConexao(string arquivo)
         {
@@ -54,6 +54,8 @@ namespace BRISATEC
                     cfg[linha.Substring(0, i).Trim()] = linha.Substring(i + 1).Trim();
                 }
             }
+            string umov;
+            if (cfg.TryGetValue("umov", out umov)) NG_Umov.URL = umov;
             return MD5Crypt.Criptografar(string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]));
         }
     }

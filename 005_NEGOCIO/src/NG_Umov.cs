@@ -17,7 +17,10 @@ namespace NEGOCIO
     /// </summary>
     public class NG_Umov
     {
-        const string URL = "https://api.umov.me/CenterWeb/api/";
+        /// <summary>
+        /// The API's address up to the token; conexao.ini's umov= key replaces it at the start.
+        /// </summary>
+        public static string URL = "https://api.umov.me/CenterWeb/api/";
 
         /// <summary>
         /// Creates an entity (serviceLocal, schedule, item...) in the app from a "data=..." form.

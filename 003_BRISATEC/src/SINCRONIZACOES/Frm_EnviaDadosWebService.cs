@@ -142,9 +142,9 @@ namespace BRISATEC.SINCRONIZACOES
                             {
 
                                 string confere = NG_Hubsell.verificaProduto(objEst, objEmpresa, grade, con);
-                                // Any result other than "continua", including "ERRO", ends the
-                                // whole product loop. The closing message is still shown.
-                                if (confere == "ERRO" || confere != "continua")
+                                // "ERRO" ends the whole product loop; "OK" and "continua" go on
+                                // to the next product. The closing message is still shown.
+                                if (confere == "ERRO")
                                 {
                                     break;
                                 }

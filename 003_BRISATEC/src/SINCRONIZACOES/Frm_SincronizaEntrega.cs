@@ -212,7 +212,7 @@ namespace BRISATEC.SINCRONIZACOES
                 WebResponse responseC = null;
                 foreach (int idhis in objRetornoHistorico)
                 {
-                    requestC = WebRequest.Create("https://api.umov.me/CenterWeb/api/" + objEmpresa.emp_token + "/activityHistoryHierarchical/" + idhis + ".xml");
+                    requestC = WebRequest.Create(NEGOCIO.NG_Umov.URL + objEmpresa.emp_token + "/activityHistoryHierarchical/" + idhis + ".xml");
                     requestC.Credentials = CredentialCache.DefaultCredentials;
                     responseC = requestC.GetResponse();
                     // GetResponse throws a WebException for error statuses, and that lands in the
@@ -597,7 +597,7 @@ namespace BRISATEC.SINCRONIZACOES
                 WebResponse responseC = null;
                 foreach (int idu in objRetornoEntrega)
                 {
-                    requestC = WebRequest.Create("https://api.umov.me/CenterWeb/api/" + objEmpresa.emp_token + "/activityHistory.xml?schedule.alternativeIdentifier=" + idu);
+                    requestC = WebRequest.Create(NEGOCIO.NG_Umov.URL + objEmpresa.emp_token + "/activityHistory.xml?schedule.alternativeIdentifier=" + idu);
                     requestC.Credentials = CredentialCache.DefaultCredentials;
                     responseC = requestC.GetResponse();
                     if (((HttpWebResponse)responseC).StatusDescription == "OK")
@@ -662,7 +662,7 @@ namespace BRISATEC.SINCRONIZACOES
                 foreach (int id in objRetornoData)
                 {
 
-                    requestC = WebRequest.Create("https://api.umov.me/CenterWeb/api/" + objEmpresa.emp_token + "/schedule/" + id + ".xml");
+                    requestC = WebRequest.Create(NEGOCIO.NG_Umov.URL + objEmpresa.emp_token + "/schedule/" + id + ".xml");
                     requestC.Credentials = CredentialCache.DefaultCredentials;
                     responseC = requestC.GetResponse();
                     if (((HttpWebResponse)responseC).StatusDescription == "OK")
@@ -731,7 +731,7 @@ namespace BRISATEC.SINCRONIZACOES
                 {
                     // Month and day are not zero-padded, so March 5th goes out with -3-5 at the
                     // end of the date.
-                    WebRequest requestC = WebRequest.Create("https://api.umov.me/CenterWeb/api/" + objEmpresa.emp_token + "/schedule.xml?initialDate=" + dataI.Year + "-" + dataI.Month + "-" + dataI.Day + "&finalDate=" + dataF.Year + "-" + dataF.Month + "-" + dataF.Day + "&paging.page=" + i);
+                    WebRequest requestC = WebRequest.Create(NEGOCIO.NG_Umov.URL + objEmpresa.emp_token + "/schedule.xml?initialDate=" + dataI.Year + "-" + dataI.Month + "-" + dataI.Day + "&finalDate=" + dataF.Year + "-" + dataF.Month + "-" + dataF.Day + "&paging.page=" + i);
                     requestC.Credentials = CredentialCache.DefaultCredentials;
                     WebResponse responseC = requestC.GetResponse();
                     if (((HttpWebResponse)responseC).StatusDescription == "OK")
