@@ -1883,7 +1883,7 @@ namespace BANCO
             Conexao.CONEXAO = Conexao.montaDAO(Conexao.CONEXAO);
             Conn = new NpgsqlConnection(Conexao.CONEXAO);
 
-            NpgsqlCommand command = new NpgsqlCommand("SELECT * FROM movnf WHERE nf_chavenf=@nf_chavenf", Conn);
+            NpgsqlCommand command = new NpgsqlCommand("SELECT * FROM movnf LEFT JOIN particip ON nf_clicod=p_cod WHERE nf_chavenf=@nf_chavenf", Conn);
             command.Parameters.AddWithValue("nf_chavenf", chavecte);
 
             try
@@ -2612,7 +2612,7 @@ namespace BANCO
 
                     NpgsqlCommand command = new NpgsqlCommand(sql, Conn, tran);
                     command.Parameters.AddWithValue("tipo", objMovnf.nf_tipo);
-                    command.Parameters.AddWithValue("data", objMovnf.nf_data);
+                    command.Parameters.AddWithValue("data", objMovnf.nf_data.Date); // dup_emis and mr_data are dates
                     command.Parameters.AddWithValue("nf_dupl", objMovnf.nf_dupl);
                     command.Parameters.AddWithValue("nota", objMovnf.nf_nota);
                     command.Parameters.AddWithValue("serie", objMovnf.nf_serie);

@@ -20,11 +20,11 @@ namespace BANCO
         /// <summary>
         /// Returns the orders whose status is 'AGUARDANDO FATURAMENTO', newest p_id first, with
         /// their branch columns. Returns an empty list when none match and null when the query
-        /// fails, so callers must check for null. The connection comes from connString; con is not
-        /// read here.
+        /// fails, so callers must check for null. con names the database holding the orders.
         /// </summary>
         public static List<CL_PedidoTerc> listar(string con)
         {
+            DB_Funcoes.DesmontaConexao(con);
             Conn = new NpgsqlConnection(connString);
             string Sql;
             List<CL_PedidoTerc> listaObjCL_PedidoTerc = new List<CL_PedidoTerc>();

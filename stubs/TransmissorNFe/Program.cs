@@ -11,6 +11,8 @@
 //   envio\<key>-ped-inu.xml -> enviadas\autorizados\<yyyyMM>\<key>-procInutNFe.xml, retorno\<key>-inu.xml
 //   envio\<key>-env-canc.xml-> enviadas\autorizados\<yyyyMM>\<key>_110111_01-procEventoNFe.xml,
 //                              retorno\<key>-ret-env-canc.xml (135), or 218 for a key never authorised
+//   envio\<key>-env-cce.xml -> enviadas\autorizados\<yyyyMM>\<key>_<nn>-procEventoNFe.xml (correction
+//                              letter nn), retorno\<key>-ret-env-cce.xml (135), or 218 for a key never authorised
 //   envio\<id>-ped-sta.xml  -> retorno\<id>-sta.xml (107, service running)
 // Usage: mono TransmissorNFe.exe <folder>   (the folder set in empresa.emp_pstnfe; the screens run
 // with MONO_IOMAP=all so their backslash paths land in its sub-folders).
@@ -66,6 +68,7 @@ namespace TransmissorNFe
                     if (n.EndsWith("-ped-sta.xml")) Responde(f, Status);
                     else if (n.EndsWith("-ped-inu.xml")) Responde(f, Inutiliza);
                     else if (n.EndsWith("-env-canc.xml")) Responde(f, Cancela);
+                    else if (n.EndsWith("-env-cce.xml")) Responde(f, Corrige);
                     else if (n.EndsWith("-nfe.xml")) Responde(f, Autoriza);
                 }
             }
@@ -236,6 +239,23 @@ namespace TransmissorNFe
                 Escreve(Dir("enviadas", "autorizados", Path.GetFileName(Path.GetDirectoryName(nota)), chave + "_110111_01-procEventoNFe.xml"),
                     new XElement(nfe + "procEventoNFe", new XAttribute("versao", "1.00"), evento, ret));
                 Escreve(Dir("retorno", chave + "-ret-env-canc.xml"), new XElement(nfe + "retEnvEvento", new XElement(nfe + "cStat", 128), new XElement(ret)));
+            }
+
+            // A correction letter for an authorised note is registered under its sequence number.
+            void Corrige(string arquivo, XDocument xml)
+            {
+                string chave = Chave(arquivo, "-env-cce.xml");
+                XElement seq = xml == null ? null : xml.Descendants(nfe + "nSeqEvento").FirstOrDefault();
+                int n = seq == null ? 1 : int.Parse(seq.Value);
+                bool ok = Autorizada(chave) != null && xml.Descendants(nfe + "xCorrecao").Any();
+                XElement ret = new XElement(nfe + "retEvento", new XAttribute("versao", "1.00"), new XElement(nfe + "infEvento",
+                    new XElement(nfe + "cStat", ok ? 135 : 218), new XElement(nfe + "xMotivo", ok ? "Evento registrado e vinculado a NF-e" : "Rejeição: NF-e não consta na base de dados da SEFAZ"),
+                    new XElement(nfe + "chNFe", chave), new XElement(nfe + "tpEvento", "110110"), new XElement(nfe + "nSeqEvento", n),
+                    new XElement(nfe + "dhRegEvento", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz")), ok ? new XElement(nfe + "nProt", Protocolo(chave.Substring(0, 2))) : null));
+                if (ok)
+                    Escreve(Dir("enviadas", "autorizados", DateTime.Now.ToString("yyyyMM"), chave + "_" + n.ToString("00") + "-procEventoNFe.xml"),
+                        new XElement(nfe + "procEventoNFe", new XAttribute("versao", "1.00"), xml.Descendants(nfe + "evento").FirstOrDefault() ?? xml.Root, ret));
+                Escreve(Dir("retorno", chave + "-ret-env-cce.xml"), new XElement(nfe + "retEnvEvento", new XElement(nfe + "cStat", 128), new XElement(ret)));
             }
 
             void Status(string arquivo, XDocument xml)

@@ -34,7 +34,7 @@ namespace BRISATEC.FATURAMENTO
         CL_Empresa objEmpresaApp;
         CL_Dalbetor objDalbetorApp;
         CL_Dalbetor objDalbetor;
-        private string ftpUrl = "ftp://203.0.113.10/";
+        private string ftpUrl;
         private string usuario = "FTP_USUARIO";
         private string senha = "FTP_SENHA";
         #endregion
@@ -54,6 +54,8 @@ namespace BRISATEC.FATURAMENTO
                     this.timer1.Enabled = true;
                     this.objDalbetorApp = objDalbetorApp;
                     this.conApp = conApp;
+                    // The PDF goes to the FTP server on the host of the program's connection setting.
+                    this.ftpUrl = "ftp://" + MD5Crypt.Descriptografar(conApp).Split('*')[0] + "/";
                 }
                 else
                 {
@@ -1154,7 +1156,7 @@ namespace BRISATEC.FATURAMENTO
                                                         atualizaStatus("NF-e Cancelada", pt);
                                                         enviaPDF(caminhoCanc, movnf, objEmpresa, snn, snn2, objPedido, pt.p_tipo, 0);
 
-                                                        nota = nota + "UPDATE pedido SET p_chavenf=@chavenf WHERE p_cod=@p_cod";
+                                                        nota = nota + "UPDATE pedido SET p_chavenf='@chavenf' WHERE p_cod=@p_cod";
                                                         nota = nota.Replace("@chavenf", movnf.nf_chavenf + "-canc-001").Replace("@p_cod", objPedido.p_cod.ToString());
                                                         NG_Funcoes.att(nota, this.con);
                                                     }
@@ -1386,7 +1388,7 @@ namespace BRISATEC.FATURAMENTO
             try
             {
                 SmtpClient mySmtpClient = new SmtpClient();
-                mySmtpClient.Host = "smtp.empresa.example";
+                mySmtpClient.Host = new Uri(ftpUrl).Host; // the host of the connection setting, as the FTP
                 mySmtpClient.Port = 587;
                 mySmtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
                 mySmtpClient.UseDefaultCredentials = true;
