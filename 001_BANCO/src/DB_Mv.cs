@@ -125,10 +125,9 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("nf_trespec", objMovnf.nf_trespec);
                 cmd.Parameters.AddWithValue("nf_trmarca", objMovnf.nf_trmarca);
                 cmd.Parameters.AddWithValue("nf_clicod", objMovnf.nf_clicod);
-                // A zero value is sent as null, and any other value is sent as its decimal text,
-                // for example 15 becomes "15". The column therefore never receives a literal 0
+                // A zero value is sent as null. The column therefore never receives a literal 0
                 // from this method.
-                cmd.Parameters.AddWithValue("nf_vend", objMovnf.nf_vend == 0 ? null : objMovnf.nf_vend.ToString());
+                cmd.Parameters.AddWithValue("nf_vend", objMovnf.nf_vend == 0 ? (object)DBNull.Value : objMovnf.nf_vend);
                 cmd.Parameters.AddWithValue("nf_dupl", objMovnf.nf_dupl);
                 cmd.Parameters.AddWithValue("nf_tipo", objMovnf.nf_tipo);
                 cmd.Parameters.AddWithValue("nf_emitida", objMovnf.nf_emitida);
@@ -163,19 +162,16 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("nf_cgc", objMovnf.nf_cgc);
                 cmd.Parameters.AddWithValue("nf_iest", objMovnf.nf_iest);
                 cmd.Parameters.AddWithValue("nf_funru", objMovnf.nf_funru);
-                // Same rule as the other zero checks: 0 is sent as null and any other number as
-                // its text.
-                cmd.Parameters.AddWithValue("nf_condic", objMovnf.nf_condic == 0 ? null : objMovnf.nf_condic.ToString());
-                // Same rule as the other zero checks: 0 is sent as null and any other number as
-                // its text.
-                cmd.Parameters.AddWithValue("nf_pedido", objMovnf.nf_pedido == 0 ? null : objMovnf.nf_pedido.ToString());
+                // Same rule as the other zero checks: 0 is sent as null.
+                cmd.Parameters.AddWithValue("nf_condic", objMovnf.nf_condic == 0 ? (object)DBNull.Value : objMovnf.nf_condic);
+                // Same rule as the other zero checks: 0 is sent as null.
+                cmd.Parameters.AddWithValue("nf_pedido", objMovnf.nf_pedido == 0 ? (object)DBNull.Value : objMovnf.nf_pedido);
                 cmd.Parameters.AddWithValue("nf_lctoctb", objMovnf.nf_lctoctb);
                 cmd.Parameters.AddWithValue("nf_lclvct", objMovnf.nf_lclvct);
                 cmd.Parameters.AddWithValue("nf_dalbetor", objMovnf.nf_dalbetor);
-                // This stamps the header with the machine's current date in its short,
-                // culture-dependent text form, not a value taken from the input object. The format
-                // therefore follows the regional settings of the computer running the tool.
-                cmd.Parameters.AddWithValue("nf_movdig", DateTime.Now.ToShortDateString());
+                // This stamps the header with the machine's current date, not a value taken from
+                // the input object.
+                cmd.Parameters.AddWithValue("nf_movdig", DateTime.Now.Date);
                 cmd.Parameters.AddWithValue("nf_totpis", objMovnf.nf_totpis);
                 cmd.Parameters.AddWithValue("nf_totcof", objMovnf.nf_totcof);
                 cmd.Parameters.AddWithValue("nf_totissq", objMovnf.nf_totissq);
@@ -276,9 +272,8 @@ namespace BANCO
                             cmd.Parameters.AddWithValue("mov_nfisc", objMovest.mov_nfisc);
                             cmd.Parameters.AddWithValue("mov_ccusto", objMovest.mov_ccusto);
                             cmd.Parameters.AddWithValue("mov_serie", objMovest.mov_serie);
-                            // Same rule as the header's zero checks: a zero value is sent as null,
-                            // and any other value as its text.
-                            cmd.Parameters.AddWithValue("mov_vend", objMovest.mov_vend == 0 ? null : objMovest.mov_vend.ToString());
+                            // Same rule as the header's zero checks: a zero value is sent as null.
+                            cmd.Parameters.AddWithValue("mov_vend", objMovest.mov_vend == 0 ? (object)DBNull.Value : objMovest.mov_vend);
                             cmd.Parameters.AddWithValue("mov_comis", objMovest.mov_comis);
                             cmd.Parameters.AddWithValue("mov_frete", objMovest.mov_frete);
                             cmd.Parameters.AddWithValue("mov_dficm", objMovest.mov_dficm);
@@ -360,13 +355,12 @@ namespace BANCO
                             cmd.Parameters.AddWithValue("mov_acesso", objMovest.mov_acesso);
                             cmd.Parameters.AddWithValue("mov_modbc", objMovest.mov_modbc);
                             cmd.Parameters.AddWithValue("mov_di", objMovest.mov_di);
-                            // An empty string is sent as null. A null value is passed through as
-                            // it stands.
-                            cmd.Parameters.AddWithValue("mov_dtdi", objMovest.mov_dtdi == "" ? null : objMovest.mov_dtdi);
+                            // An empty or missing string is sent as null.
+                            cmd.Parameters.AddWithValue("mov_dtdi", string.IsNullOrEmpty(objMovest.mov_dtdi) ? (object)DBNull.Value : objMovest.mov_dtdi);
                             cmd.Parameters.AddWithValue("mov_locdes", objMovest.mov_locdes);
                             cmd.Parameters.AddWithValue("mov_ufdes", objMovest.mov_ufdes);
                             // An empty string is sent as null, the same as the field above.
-                            cmd.Parameters.AddWithValue("mov_dtdes", objMovest.mov_dtdes == "" ? null : objMovest.mov_dtdes);
+                            cmd.Parameters.AddWithValue("mov_dtdes", string.IsNullOrEmpty(objMovest.mov_dtdes) ? (object)DBNull.Value : objMovest.mov_dtdes);
                             cmd.Parameters.AddWithValue("mov_codfab", objMovest.mov_codfab);
                             cmd.Parameters.AddWithValue("mov_adicao", objMovest.mov_adicao);
                             cmd.Parameters.AddWithValue("mov_efdcof", objMovest.mov_efdcof);

@@ -135,6 +135,18 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void emite_NFeTransp_stores_a_pre_note_that_the_sale_screen_reads_back_by_its_id()
+        {
+            int cli = novoCliente();
+            var nf = new CL_Movnf { nf_nota = 1, nf_serie = "000", nf_moddoc = "55", nf_tipo = 2, nf_clicod = cli, nf_condic = 1, nf_data = DateTime.Today, nf_emissao = DateTime.Today, nf_totnota = 150 };
+            var itens = new List<CL_Movest> { new CL_Movest { est_cod = "FAT1", mov_qtdade = 3, mov_valor = 50, mov_valor1 = 150, mov_nfisc = 1, mov_serie = "000", mov_data = DateTime.Today, mov_tipo = 2 } };
+            Assert.Equal("OK", NG_Mv.gravaPreNota(nf, itens, con));
+            var pre = new NG_Mvnf().listar(con).Last(n => n.nf_clicod == cli);
+            Assert.Equal(150, NG_Mvnf.buscaNf(pre.nf_id, con).nf_totnota);
+            Assert.Equal(3, new NG_Mvnf().buscaProdutos(pre.nf_id, con).Single().mov_qtdade);
+        }
+
+        [Fact]
         public void emite_NFeTransp_settles_the_titles_chosen_for_the_note()
         {
             int cli = novoCliente();

@@ -7,7 +7,7 @@ using NEGOCIO;
 
 namespace BRISATEC.FATURAMENTO
 {
-    // Lists the pre-notes (mvnf) and hands back the chosen note number in nota (0 for none).
+    // Lists the pre-notes (mvnf) and hands back the chosen pre-note's id (nf_id) in nota (0 for none).
     public partial class Frm_PesqPreNota : Form
     {
         string con;
@@ -35,7 +35,7 @@ namespace BRISATEC.FATURAMENTO
         {
             if (e.RowIndex >= 0 && objListNotas != null)
             {
-                nota = Convert.ToInt32(objListNotas.ElementAt(e.RowIndex).nf_nota);
+                nota = Convert.ToInt32(objListNotas.ElementAt(e.RowIndex).nf_id);
                 Close();
             }
         }

@@ -50,6 +50,36 @@ namespace BRISATEC.FATURAMENTO
             gravaProduto();
         }
 
+        // The item's taxation: the code in txtTribut gives the rule and, by the states the goods
+        // leave and reach, its state parameter (rate, CFOP) that gravaProduto reads. The item can
+        // be confirmed once both are found.
+        private void txtTribut_Leave(object sender, EventArgs e)
+        {
+            try
+            {
+                objTribut = null;
+                objStribest = null;
+                int trib = Convert.ToInt32("0" + txtTribut.Text.Replace(".", "").Trim());
+                if (objEst != null && objParticip != null && trib > 0)
+                {
+                    objTribut = new NG_Tribut().buscaTribut(trib, con);
+                    if (objTribut != null)
+                        objStribest = tipo == 2 ? new NG_Stribest().buscaStribest(objTribut.tri_cod, objEmpresa.emp_est, objParticip.p_est, con)
+                            : new NG_Stribest().buscaStribest(objTribut.tri_cod, objParticip.p_est, objEmpresa.emp_est, con);
+                    if (objStribest == null)
+                        MessageBox.Show("Não foi possível localizar o parâmetro para o estado. Tributação: " + trib, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    else
+                        txtIcms.Text = objStribest.s_aliq.ToString();
+                }
+                btnConfirma.Enabled = objStribest != null;
+            }
+            catch (Exception ex)
+            {
+                NG_Funcoes.gravaErro(ex.ToString(), con);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         private void btnPesqProd_Click(object sender, EventArgs e)
         {
             Frm_PesqProdutos pesq = new Frm_PesqProdutos();
@@ -147,6 +177,7 @@ namespace BRISATEC.FATURAMENTO
                     else
                         objNf.nf_totiten += m.mov_valor1;
                     objNf.nf_baseicm += m.mov_base;
+                    objNf.nf_baseicmefet += m.mov_baseefet;
                     objNf.nf_toticm += m.mov_imp;
                     objNf.nf_subtri += m.mov_subtri;
                     objNf.nf_icmsub += m.mov_icmsub;

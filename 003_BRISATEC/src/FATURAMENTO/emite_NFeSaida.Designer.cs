@@ -278,6 +278,7 @@ namespace BRISATEC.FATURAMENTO
             this.txtTribut.Name = "txtTribut";
             this.txtTribut.Size = new System.Drawing.Size(150, 20);
             this.txtTribut.TabIndex = 18;
+            this.txtTribut.Leave += new System.EventHandler(this.txtTribut_Leave);
             // txtSt
             this.txtSt.Location = new System.Drawing.Point(612, 36);
             this.txtSt.Name = "txtSt";
@@ -312,6 +313,7 @@ namespace BRISATEC.FATURAMENTO
             this.txtVendProd.Name = "txtVendProd";
             this.txtVendProd.Size = new System.Drawing.Size(150, 20);
             this.txtVendProd.TabIndex = 24;
+            this.txtVendProd.Text = "0";
             // txtComis
             this.txtComis.Location = new System.Drawing.Point(390, 92);
             this.txtComis.Name = "txtComis";

@@ -168,6 +168,7 @@ namespace BRISATEC.FATURAMENTO
             this.txtCodTransp.TabIndex = 0;
             this.txtCodTransp.NoDigitsAfterDecimalSymbol = 0;
             this.txtCodTransp.Text = "0";
+            this.txtCodTransp.Leave += new System.EventHandler(this.txtCodTransp_Leave);
             // btnPesqTransp
             this.btnPesqTransp.Location = new System.Drawing.Point(230, 8);
             this.btnPesqTransp.Name = "btnPesqTransp";

@@ -9,7 +9,7 @@ namespace BRISATEC.FATURAMENTO
 {
     // The steps of the transport screen that no other piece holds: the screen's data go into the
     // note (getDadosMovnf), the note is checked and handed to the payment and issue step
-    // (validaNfe), and the instalment rounding (somaCents).
+    // (validaNfe) or, for a pre-note, stored, and the instalment rounding (somaCents).
     public partial class emite_NFeTransp : Form
     {
         static double numero(string s)
@@ -69,6 +69,7 @@ namespace BRISATEC.FATURAMENTO
             objMovnf.nf_linha10 = txtLinha10.Text.Trim();
             objMovnf.nf_linha11 = txtLinha11.Text.Trim();
             objMovnf.nf_linha12 = txtLinha12.Text.Trim();
+            objMovnf.nf_linha13 = objMovnf.nf_linha13 ?? "";
             objMovnf.nf_entrada = numero(txtEntrada.Text);
             if (objMovnf.condic != null && objMovnf.condic.c_dupl == "S")
                 objMovnf.nf_dupl = (long)numero(txtDuplicata.Text.Replace(".", ""));
@@ -159,6 +160,22 @@ namespace BRISATEC.FATURAMENTO
                 }
                 rateiaDespesas();
 
+                // A pre-note (PV) is only stored, header and items, to be issued later from the
+                // sale screen's pre-note button.
+                if (tipooperacao == "PV")
+                {
+                    string r = NG_Mv.gravaPreNota(objMovnf, objListMovest, con);
+                    if (r == "OK")
+                    {
+                        MessageBox.Show("Pré-nota gravada", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        ret = "OK";
+                        Close();
+                    }
+                    else
+                        MessageBox.Show("Não foi possível gravar a pré-nota: " + r, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
                 objListDuprec = null;
                 if (objMovnf.condic.c_dupl == "S")
                 {
@@ -213,6 +230,36 @@ namespace BRISATEC.FATURAMENTO
                     parciais += numero(v[i].Text);
                 double total = objMovnf.nf_totnota + numero(txtVlrFrete.Text) + numero(txtVlrSeguro.Text) + numero(txtDespAces.Text) - numero(txtEntrada.Text);
                 txtParcela.Text = Math.Round(numero(txtParcela.Text) + total - parciais, 2).ToString();
+            }
+            catch (Exception ex)
+            {
+                NG_Funcoes.gravaErro(ex.ToString(), con);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        // The carrier by its participant code: its name, address and documents fill the carrier
+        // fields (the note's XML reads the carrier by nf_trcod).
+        private void txtCodTransp_Leave(object sender, EventArgs e)
+        {
+            try
+            {
+                int cod = (int)numero(txtCodTransp.Text.Replace(".", ""));
+                if (cod == 0)
+                    return;
+                CL_Particip t = new NG_Particip().buscaParticip(cod.ToString(), con);
+                if (t == null || t.p_transp != "S")
+                {
+                    MessageBox.Show("Participante não identificado como transportadora", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    txtCodTransp.Focus();
+                    return;
+                }
+                txtTransp.Text = t.p_nome;
+                txtEndeTransp.Text = t.p_ende;
+                txtCidaTransp.Text = t.p_cida;
+                txtUfTransp.Text = t.p_est;
+                txtCgcTransp.Text = t.p_cgc;
+                txtIeTransp.Text = t.p_iest;
             }
             catch (Exception ex)
             {

@@ -1956,6 +1956,7 @@ namespace BRISATEC.OUTROS
                                 // atualizar o número da nota na tabela empresa, pois caso tenha problema na integração com a SEFAZ a sequência da NF é perdida é necessário incrementar manualmente
                                 strerror = "UPDATE empresa SET " + notaEmpresa + "= " + (objMovnf.nf_nota + 1) + ";";
                             }
+                            int idPreNota = objMovnf.nf_id; // the pre-note's id (tipo "PV"), before the note's own id replaces it
                             objMovnf.nf_id = NG_Movnf.buscaIdNf(objMovnf, con);
                             if (objMovnf.nf_id > 0) {
                                 con1 = "set datestyle to 'DMY'; UPDATE movim SET mv_nfid=@nf_id WHERE mv_nota=@nf_nota AND mv_serie='@nf_serie' AND mv_data='@nf_data' AND mv_lclvct=@nf_lclvct;";
@@ -2038,7 +2039,7 @@ namespace BRISATEC.OUTROS
                                         }
                                         else if (tipo == "PV") {
                                             Edupl = "DELETE FROM mvnf WHERE nf_id=@id; DELETE FROM mv WHERE mov_nfid=@id";
-                                            Edupl = Edupl.Replace("@id", objMovnf.nf_id.ToString());
+                                            Edupl = Edupl.Replace("@id", idPreNota.ToString());
                                             e = NG_Funcoes.att(Edupl, con);
                                             if (e != "OK")
                                             {
