@@ -664,6 +664,7 @@ namespace BRISATEC.FATURAMENTO
                 objMovnf.nf_indpres = "1";
                 objMovnf.nf_tpdigit = objEmpresa.emp_tpdigi;
                 objMovnf.particip = objParticip;
+                objMovnf.nf_obs1 = objMovnf.nf_obs2 = objMovnf.nf_obs3 = objMovnf.nf_obs4 = objMovnf.nf_obs5 = objMovnf.nf_linha1 = objMovnf.nf_linha2 = objMovnf.nf_linha3 = objMovnf.nf_linha4 = objMovnf.nf_linha5 = objMovnf.nf_linha6 = objMovnf.nf_linha7 = objMovnf.nf_linha8 = objMovnf.nf_linha9 = objMovnf.nf_linha10 = objMovnf.nf_linha11 = objMovnf.nf_linha12 = objMovnf.nf_linha13 = ""; // notaeletronica trims these
 
                 //pedidos e obs
                 int ativo = 0;
