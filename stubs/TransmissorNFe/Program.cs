@@ -14,10 +14,26 @@
 //   envio\<key>-env-cce.xml -> enviadas\autorizados\<yyyyMM>\<key>_<nn>-procEventoNFe.xml (correction
 //                              letter nn), retorno\<key>-ret-env-cce.xml (135), or 218 for a key never authorised
 //   envio\<id>-ped-sta.xml  -> retorno\<id>-sta.xml (107, service running)
-// Usage: mono TransmissorNFe.exe <folder>   (the folder set in empresa.emp_pstnfe; the screens run
-// with MONO_IOMAP=all so their backslash paths land in its sub-folders).
+// and, for the service note (NFS-e), the city hall behind it, in <folder>\<CNPJ>\nfse
+// (NEGOCIO.NG_Movnf.buscaRetornoAValidarNFSe reads the answers):
+//   avalidar\<name>.xml              -> retorno\<name>-ret.xml, cStat 1 (validated) or 2 with xMotivo
+//                                       (a batch without a complete RPS, a query without protocol/RPS);
+//                                       a new <n>-env-loterps.xml drops the old answers named <n>
+//   envio\<n>-env-loterps.xml        -> retorno\<n>-ret-loterps.xml with the batch's Protocolo, kept in
+//                                       nfse\prefeitura\<protocol>-lote.xml; or ListaMensagemRetorno
+//                                       (no RPS, or the batch's CNPJ is not the folder's)
+//   envio\<n>-ped-loterps.xml        -> retorno\<n>-loterps.xml: the batch of that Protocolo with each
+//   envio\<n>-ped-sitnfserps.xml        RPS turned into an NFS-e (InfNfse Numero from a counter,
+//                                       CodigoVerificacao, DataEmissao), kept in prefeitura\<protocol>-nfse.xml;
+//                                       or a message (unknown protocol, RPS already converted);
+//                                       by RPS number/series: retorno\<n>-sitnfserps.xml
+// Usage: mono TransmissorNFe.exe <folder> [<CNPJ digits>...]   (the folder set in empresa.emp_pstnfe;
+// for each CNPJ given it makes <CNPJ>\nfse\{teste,avalidar,envio,retorno,autorizados}, as the real
+// transmitter does for the companies it serves; the screens run with MONO_IOMAP=all so their
+// backslash paths land in its sub-folders).
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
@@ -35,7 +51,7 @@ namespace TransmissorNFe
                 Console.Error.WriteLine("uso: TransmissorNFe <pasta>");
                 return 1;
             }
-            var t = new Transmissor(args[0]);
+            var t = new Transmissor(args[0], args.Skip(1).ToArray());
             Console.WriteLine("Transmissor NF-e (local) em " + t.Pasta);
             while (true)
             {
@@ -48,11 +64,14 @@ namespace TransmissorNFe
         {
             public string Pasta { get; private set; }
 
-            public Transmissor(string pasta)
+            public Transmissor(string pasta, params string[] cnpjs)
             {
                 Pasta = Path.GetFullPath(pasta);
                 foreach (string d in new[] { "teste", "avalidar", "envio", "retorno", Path.Combine("enviadas", "autorizados") })
                     Directory.CreateDirectory(Path.Combine(Pasta, d));
+                foreach (string c in cnpjs)
+                    foreach (string d in new[] { "teste", "avalidar", "envio", "retorno", "autorizados", "prefeitura" })
+                        Directory.CreateDirectory(Dir(c, "nfse", d));
             }
 
             string Dir(params string[] p) { return Path.Combine(new[] { Pasta }.Concat(p).ToArray()); }
@@ -70,6 +89,16 @@ namespace TransmissorNFe
                     else if (n.EndsWith("-env-canc.xml")) Responde(f, Cancela);
                     else if (n.EndsWith("-env-cce.xml")) Responde(f, Corrige);
                     else if (n.EndsWith("-nfe.xml")) Responde(f, Autoriza);
+                }
+                foreach (string d in Directory.GetDirectories(Pasta).Select(d => Path.Combine(d, "nfse")).Where(d => Directory.Exists(Path.Combine(d, "envio"))))
+                {
+                    foreach (string f in Directory.GetFiles(Path.Combine(d, "avalidar"), "*.xml"))
+                        Responde(f, ValidaNfse);
+                    foreach (string f in Directory.GetFiles(Path.Combine(d, "envio"), "*.xml"))
+                    {
+                        if (f.EndsWith("-env-loterps.xml")) Responde(f, RecebeLote);
+                        else if (f.EndsWith("-ped-loterps.xml") || f.EndsWith("-ped-sitnfserps.xml")) Responde(f, ConsultaNfse);
+                    }
                 }
             }
 
@@ -149,10 +178,15 @@ namespace TransmissorNFe
             // Protocol numbers: a counter kept in the folder, after the state code and year.
             string Protocolo(string cuf)
             {
-                string arq = Dir("protocolo.txt");
+                long n = Proximo(Dir("protocolo.txt"));
+                return (cuf.Length == 2 ? cuf : "35") + DateTime.Now.ToString("yy") + n.ToString("00000000000");
+            }
+
+            static long Proximo(string arq)
+            {
                 long n = File.Exists(arq) ? long.Parse(File.ReadAllText(arq).Trim()) + 1 : 1;
                 File.WriteAllText(arq, n.ToString());
-                return (cuf.Length == 2 ? cuf : "35") + DateTime.Now.ToString("yy") + n.ToString("00000000000");
+                return n;
             }
 
             string Autorizada(string chave)
@@ -265,6 +299,128 @@ namespace TransmissorNFe
                     new XElement(nfe + "tpAmb", xml == null ? "2" : (string)xml.Descendants(nfe + "tpAmb").FirstOrDefault() ?? "2"),
                     new XElement(nfe + "cStat", 107), new XElement(nfe + "xMotivo", "Serviço em Operação"),
                     new XElement(nfe + "dhRecbto", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"))));
+            }
+
+            // NFS-e: element names are read without regard to the layout's namespace; answers
+            // are written in the request's namespace, unprefixed, as the screens read them.
+            static IEnumerable<XElement> Elems(XContainer x, string nome) { return x.Descendants().Where(e => e.Name.LocalName == nome); }
+            static string Valor(XContainer x, string nome) { return Elems(x, nome).Select(e => e.Value.Trim()).FirstOrDefault() ?? ""; }
+            static string PastaNfse(string arquivo) { return Path.GetDirectoryName(Path.GetDirectoryName(arquivo)); }
+
+            static XElement Mensagem(XNamespace ns, string codigo, string mensagem, string correcao)
+            {
+                return new XElement(ns + "ListaMensagemRetorno", new XElement(ns + "MensagemRetorno",
+                    new XElement(ns + "Codigo", codigo), new XElement(ns + "Mensagem", mensagem), new XElement(ns + "Correcao", correcao)));
+            }
+
+            // An RPS needs its number and a positive service value.
+            static bool RpsCompleto(XElement rps)
+            {
+                decimal v;
+                return Valor(rps, "Numero") != "" && decimal.TryParse(Valor(rps, "ValorServicos"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out v) && v > 0;
+            }
+
+            void ValidaNfse(string arquivo, XDocument xml)
+            {
+                string nome = Path.GetFileNameWithoutExtension(arquivo);
+                string erro = xml == null ? "XML mal formado" : null;
+                if (erro == null && nome.EndsWith("-env-loterps") && (!Elems(xml, "LoteRps").Any() || !Elems(xml, "InfRps").Any() || !Elems(xml, "InfRps").All(RpsCompleto)))
+                    erro = "Lote sem RPS completo (IdentificacaoRps/Numero e ValorServicos)";
+                else if (erro == null && nome.EndsWith("-ped-loterps") && Valor(xml, "Protocolo") == "")
+                    erro = "Protocolo do lote nao informado";
+                else if (erro == null && nome.EndsWith("-ped-sitnfserps") && Valor(xml, "Numero") == "")
+                    erro = "IdentificacaoRps nao informada";
+                // A new batch under a name already used supersedes the old answers of that name.
+                if (nome.EndsWith("-env-loterps"))
+                    foreach (string r in new[] { "-ret-loterps.xml", "-loterps.xml", "-sitnfserps.xml" })
+                        File.Delete(Path.Combine(PastaNfse(arquivo), "retorno", nome.Substring(0, nome.Length - 12) + r));
+                Escreve(Path.Combine(PastaNfse(arquivo), "retorno", nome + "-ret.xml"), new XElement("retValidar",
+                    new XElement("cStat", erro == null ? 1 : 2), new XElement("xMotivo", erro ?? "XML validado")));
+            }
+
+            // The city hall receives the batch and answers its protocol.
+            void RecebeLote(string arquivo, XDocument xml)
+            {
+                string n = PastaNfse(arquivo), pref = Path.Combine(n, "prefeitura");
+                XNamespace ns = xml == null ? XNamespace.None : xml.Root.Name.Namespace;
+                XElement lote = xml == null ? null : Elems(xml, "LoteRps").FirstOrDefault();
+                XElement resp;
+                if (lote == null || !Elems(lote, "InfRps").Any())
+                    resp = new XElement(ns + "EnviarLoteRpsResposta", Mensagem(ns, "E4", "Lote sem RPS", "Envie ao menos um RPS no lote"));
+                else if (Valor(lote, "Cnpj") != Path.GetFileName(Path.GetDirectoryName(n)))
+                    resp = new XElement(ns + "EnviarLoteRpsResposta", Mensagem(ns, "E45", "CNPJ do prestador difere do emitente do lote", "Informe o CNPJ do prestador"));
+                else
+                {
+                    Directory.CreateDirectory(pref);
+                    string prot = DateTime.Now.ToString("yyyy") + Proximo(Path.Combine(pref, "protocolo.txt")).ToString("00000000000");
+                    xml.Save(Path.Combine(pref, prot + "-lote.xml"));
+                    resp = new XElement(ns + "EnviarLoteRpsResposta", new XElement(ns + "NumeroLote", Valor(lote, "NumeroLote")),
+                        new XElement(ns + "DataRecebimento", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss")), new XElement(ns + "Protocolo", prot));
+                }
+                Escreve(Path.Combine(n, "retorno", Chave(arquivo, "-env-loterps.xml") + "-ret-loterps.xml"), resp);
+            }
+
+            static IEnumerable<XElement> Emitidas(string pref)
+            {
+                return Directory.GetFiles(pref, "*-nfse.xml").SelectMany(f => Elems(XDocument.Load(f), "CompNfse"));
+            }
+
+            static XElement Emitida(string pref, XElement idRps)
+            {
+                return Emitidas(pref).FirstOrDefault(c => { XElement id = Elems(c, "IdentificacaoRps").First(); return Valor(id, "Numero") == Valor(idRps, "Numero") && Valor(id, "Serie") == Valor(idRps, "Serie"); });
+            }
+
+            // The batch-status query (by protocol) converts each RPS of the batch into an NFS-e,
+            // once; the query by RPS answers the NFS-e that RPS became.
+            void ConsultaNfse(string arquivo, XDocument xml)
+            {
+                bool porRps = arquivo.EndsWith("-ped-sitnfserps.xml");
+                string n = PastaNfse(arquivo), pref = Path.Combine(n, "prefeitura");
+                Directory.CreateDirectory(pref);
+                XNamespace ns = xml == null ? XNamespace.None : xml.Root.Name.Namespace;
+                List<XElement> nfses = new List<XElement>();
+                XElement erro = null;
+                if (porRps)
+                {
+                    XElement id = xml == null ? null : Elems(xml, "IdentificacaoRps").FirstOrDefault();
+                    XElement c = id == null ? null : Emitida(pref, id);
+                    if (c != null) nfses.Add(c);
+                    else erro = Mensagem(ns, "E92", "RPS ainda nao convertido em NFS-e", "Consulte mais tarde ou envie o lote");
+                }
+                else
+                {
+                    string prot = xml == null ? "" : Valor(xml, "Protocolo");
+                    string arqLote = Path.Combine(pref, prot + "-lote.xml"), arqNfse = Path.Combine(pref, prot + "-nfse.xml");
+                    if (prot == "" || !File.Exists(arqLote))
+                        erro = Mensagem(ns, "E86", "Numero do protocolo de recebimento do lote inexistente", "Informe o protocolo recebido no envio");
+                    else if (File.Exists(arqNfse))
+                        nfses.AddRange(Elems(XDocument.Load(arqNfse), "CompNfse"));
+                    else
+                    {
+                        List<XElement> rpss = Elems(XDocument.Load(arqLote), "InfRps").ToList();
+                        XElement dup = rpss.Select(r => Elems(r, "IdentificacaoRps").First()).FirstOrDefault(id => Emitida(pref, id) != null);
+                        if (dup != null)
+                            erro = Mensagem(ns, "E10", "RPS " + Valor(dup, "Numero") + " serie " + Valor(dup, "Serie") + " ja informado", "Envie o RPS com outro numero");
+                        else
+                        {
+                            foreach (XElement rps in rpss)
+                            {
+                                string num = Proximo(Path.Combine(pref, "numero.txt")).ToString(), dh = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
+                                string cod;
+                                using (var md5 = System.Security.Cryptography.MD5.Create())
+                                    cod = BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(prot + num + rps.ToString()))).Replace("-", "").Substring(0, 9);
+                                nfses.Add(new XElement(ns + "CompNfse", new XElement(ns + "Nfse", new XElement(ns + "InfNfse",
+                                    new XElement(ns + "Numero", num), new XElement(ns + "CodigoVerificacao", cod), new XElement(ns + "DataEmissao", dh),
+                                    Elems(rps, "IdentificacaoRps").First(), new XElement(ns + "DataEmissaoRps", Valor(rps, "DataEmissao")),
+                                    Elems(rps, "Servico").FirstOrDefault(), Elems(rps, "Prestador").FirstOrDefault(), Elems(rps, "Tomador").FirstOrDefault()))));
+                            }
+                            new XDocument(new XElement(ns + "ListaNfse", nfses)).Save(arqNfse);
+                        }
+                    }
+                }
+                XElement resp = new XElement(ns + (porRps ? "ConsultarNfseRpsResposta" : "ConsultarLoteRpsResposta"),
+                    erro ?? (porRps ? (object)nfses : new XElement(ns + "ListaNfse", nfses)));
+                Escreve(Path.Combine(n, "retorno", Chave(arquivo, porRps ? "-ped-sitnfserps.xml" : "-ped-loterps.xml") + (porRps ? "-sitnfserps.xml" : "-loterps.xml")), resp);
             }
         }
     }
