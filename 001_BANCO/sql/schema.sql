@@ -2928,7 +2928,7 @@ CREATE TABLE IF NOT EXISTS movduppag (
     mr_movdig date,
     mr_lctctb integer,
     mr_recibo integer,
-    mr_lcto integer
+    mr_lcto serial
 );
 
 CREATE TABLE IF NOT EXISTS movduprec (

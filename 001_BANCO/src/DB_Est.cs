@@ -102,13 +102,16 @@ namespace BANCO
         /// Products of groups grupoI..grupoF and subgroups subgrupoI..subgrupoF bought (entry
         /// movements, mov_tipo 1) between dataI and dataF. est_qtdecompra holds the quantity bought
         /// and est_comprovlr that quantity at the average cost (tipCusto "M") or at the last entry
-        /// cost (any other tipCusto).
+        /// cost (any other tipCusto). An upper bound of 0 means no limit.
         /// </summary>
         public static List<CL_Est> buscaComprasPeriodo(DateTime dataI, DateTime dataF, int grupoI, int grupoF, int subgrupoI, int subgrupoF, string tipCusto, string con)
         {
             string sql = "SELECT * FROM est LEFT JOIN clasite ON est_cfisc=cf_codigo LEFT JOIN composic ON com_cod=est_ngrupo AND com_codf=est_nsgrup " +
                          "JOIN (SELECT est_cod AS c_estcod, SUM(mov_qtdade) AS c_qtde FROM movest WHERE mov_tipo=1 AND mov_data>=@dataI AND mov_data<=@dataF GROUP BY est_cod) c ON c.c_estcod=est.est_cod " +
-                         "WHERE est_ngrupo>=@grupoI AND est_ngrupo<=@grupoF AND est_nsgrup>=@subgrupoI AND est_nsgrup<=@subgrupoF ORDER BY est_ngrupo, est_nsgrup, est_nome";
+                         "WHERE est_ngrupo>=@grupoI AND est_nsgrup>=@subgrupoI";
+            if (grupoF > 0) { sql += " AND est_ngrupo<=@grupoF"; }
+            if (subgrupoF > 0) { sql += " AND est_nsgrup<=@subgrupoF"; }
+            sql += " ORDER BY est_ngrupo, est_nsgrup, est_nome";
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);

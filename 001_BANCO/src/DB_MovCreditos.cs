@@ -486,7 +486,6 @@ namespace BANCO
                         Cmd.Parameters.AddWithValue("valor", item.cr_saldoatual);
                         Cmd.Parameters.AddWithValue("cr_id", item.cr_id);
                         Cmd.ExecuteNonQuery();
-                        item.cr_saldodisp = Math.Round(item.cr_saldodisp - item.cr_saldoatual, 2);
                     }
                 }
                 transacao.Commit();
