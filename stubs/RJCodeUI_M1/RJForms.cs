@@ -39,6 +39,13 @@ namespace RJCodeUI_M1.RJForms
             Controls.Add(pnlSideMenu);
         }
 
+        /// <summary>As the kit's main window, closing it ends the program.</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            Application.Exit();
+        }
+
         /// <summary>Colour of the form's edge (the form's padding shows it).</summary>
         public Color BorderColor { get { return BackColor; } set { BackColor = value; } }
 

@@ -218,5 +218,27 @@ namespace BRISATEC.Tests
             Assert.Equal(105, new NG_Duppag().buscaDuppag(cod, 1, fornec, con).dup_vlpgto, 2);
             Assert.Equal(0, new NG_Duppag().buscaDuppag(cod, 2, fornec, con).dup_vlpgto, 2);
         }
+
+        [Fact]
+        public void RazaoAux_lists_the_payable_movements_of_the_supplier()
+        {
+            int fornec = novoParticip("F");
+            long cod = novoCodigo();
+            NG_Duppag.gravaDuppag(0, new List<CL_Duppag> { new CL_Duppag { dup_cod = cod, dup_parc = 1, dup_codfor = fornec, dup_valor = 80, dup_emis = "05/03/2024", dup_vcto = "31/03/2024" } }, "", con);
+            var razao = new NG_Movduppag().razaoAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), fornec, fornec, con);
+            Assert.Equal(80, razao.Single(m => m.mr_duplic == cod).mr_valor, 2);
+        }
+
+        [Fact]
+        public void ApropriarSaldo_baixa_lowers_only_the_stored_balance_of_the_deposit()
+        {
+            int cliente = novoParticip("C");
+            int cr_id = Convert.ToInt32(exec("INSERT INTO mov_creditos (cr_clicod, cr_valor, cr_saldodisp) VALUES (@p0, 60, 60) RETURNING cr_id", cliente));
+            var deposito = new CL_MovCreditos { cr_id = cr_id, cr_saldodisp = 60, cr_saldoatual = 15 };
+            Assert.Equal("OK", NG_MovCreditos.baixaSaldoPedidos(new List<CL_MovCreditos> { deposito }, con));
+            // the screen works out each title's share from the balance it loaded
+            Assert.Equal(60, deposito.cr_saldodisp, 2);
+            Assert.Equal(45, Convert.ToDouble(exec("SELECT cr_saldodisp FROM mov_creditos WHERE cr_id=@p0", cr_id)), 2);
+        }
     }
 }

@@ -91,17 +91,38 @@ namespace BRISATEC.SERVICOS
         }
 
         /// <summary>
-        /// Runs the update scripts this form holds, in order, stopping at the first failure, and
-        /// closes the form.
+        /// Runs the update scripts this form holds, in order, stopping at the first failure; when
+        /// all ran, stores the running version in emp_versao as Frm_Menu.verificaVersao builds it,
+        /// so the update is not offered again. Closes the form.
         /// </summary>
         private void btnAtualizar_Click(object sender, EventArgs e)
         {
             btnAtualizar.Enabled = false;
             atualizaVersao(codmunrs(), versao, "cadmun", "codmun_rs");
-            if (atualizou) atualizaVersao(racas(), versao, "racas", "r_nome");
             if (atualizou)
             {
-                MessageBox.Show("Versão atualizada.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                atualizaVersao(racas(), versao, "racas", "r_nome");
+            }
+            if (atualizou)
+            {
+                string f = "FAT " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                f = f.Substring(0, f.Length - 2);
+                // verificaVersao pads FAT 1.3.1 to FAT 1.3.9 to two digits before comparing.
+                if (f.Length == 9 && f.StartsWith("FAT 1.3.") && f != "FAT 1.3.0")
+                {
+                    f = f.Insert(8, "0");
+                }
+                CL_Empresa objEmpresa = new NEGOCIO.NG_Empresa().buscaEmpresa(con);
+                objEmpresa.emp_versao = f;
+                string grava = NEGOCIO.NG_Empresa.alteraEmpresa(objEmpresa, con);
+                if (grava == "OK")
+                {
+                    MessageBox.Show("Versão atualizada.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else
+                {
+                    MessageBox.Show("Não foi possível gravar a versão: " + f + "\nErro: " + grava, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             Close();
         }
