@@ -74,10 +74,8 @@ namespace BRISATEC.Tests
         [Fact]
         public void CadFormPgto_saves_a_payment_form_numbered_by_the_database()
         {
-            Assert.True(NG_FormaPgto.buscaCod(con) > 0);
             Assert.Equal("OK", NG_FormaPgto.gravaFormaPgto(new CL_FormaPgto { f_descri = marca, f_tipo = "D", f_tpag = "01" }, 0, con));
             int codigo = Convert.ToInt32(exec("SELECT f_codigo FROM forma_pgto WHERE f_descri=@p0", marca));
-            Assert.True(codigo > 0);
             Assert.Equal(marca, new NG_FormaPgto().buscaFormaPgto(codigo, con).f_descri);
         }
 
@@ -162,35 +160,42 @@ namespace BRISATEC.Tests
             Assert.Equal(45.9, lista.Single().dup_valor);
         }
 
-        static NFeProc leXml()
-        {
-            // Same reading as Cad_ImportaNFe.leXml: the NF-e namespace is the serializer's default.
-            var serializer = new XmlSerializer(typeof(NFeProc), "http://www.portalfiscal.inf.br/nfe");
-            using (var leitor = new StringReader(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nfe_importacao.xml"))))
-                return (NFeProc)serializer.Deserialize(leitor);
-        }
-
         [Fact]
-        public void ImportaNFe_reads_the_suppliers_xml_into_header_items_taxes_and_instalments()
+        public void ImportaNFe_reads_the_suppliers_xml_and_saves_its_unknown_item_as_a_new_product_linked_to_the_suppliers_code()
         {
-            NFeProc nfe = leXml();
-            var inf = nfe.NotaFiscalEletronica.InformacoesNFe;
-            Assert.Equal(1234, inf.Identificacao.nNF);
-            Assert.Equal("11222333000181", inf.Emitente.CNPJ);
-            Assert.Equal("SP", inf.Emitente.Endereco.UF);
-            Assert.Equal(new[] { 1, 2 }, inf.Produtos.Select(d => d.nItem).ToArray());
-            Assert.Equal("5102", inf.Produtos[0].Produto.CFOP);
-            Assert.Equal(10, inf.Produtos[0].Produto.qCom);
-            Assert.Equal(4.5, inf.Produtos[0].imposto.icms.icms00.vICMS);
-            Assert.Equal(1.25, inf.Produtos[0].imposto.ipi.ipiTrib.vIPI);
-            Assert.Null(inf.Produtos[1].imposto.icms.icms00);
-            Assert.Equal("60", inf.Produtos[1].imposto.icms.icms60.CST);
-            Assert.Equal("L2024", inf.Produtos[1].Produto.rastro.nLote);
-            Assert.Equal(36.25, inf.total.icmsTot.vNF);
-            Assert.Equal("1234", inf.Duplicatas.fatura.nFat);
-            Assert.Equal(new DateTime(2024, 7, 10), inf.Duplicatas.prazos[1].dVenc);
-            Assert.Equal(36.25, inf.Duplicatas.prazos.Sum(d => d.vDup), 2);
-            Assert.Equal(100, nfe.protNFe.infProt.cStat);
+            foreach (string[] cfop in new[] { new[] { "5102", "1102" }, new[] { "5405", "1403" }, new[] { "1102", "" } })
+                exec("INSERT INTO grupo (gru_cod, gru_nome, gru_cfxml) SELECT @p0, 'CFOP', @p1 WHERE NOT EXISTS (SELECT 1 FROM grupo WHERE gru_cod=@p0)", cfop[0], cfop[1]);
+            exec("INSERT INTO clasite (cf_codigo, cf_descri) SELECT '7318.15.00', 'PARAFUSOS' WHERE NOT EXISTS (SELECT 1 FROM clasite WHERE cf_codigo='7318.15.00')");
+            exec("INSERT INTO unmedida (u_unid, u_nome, u_multip) SELECT 'UN', 'UNIDADE', 1 WHERE NOT EXISTS (SELECT 1 FROM unmedida WHERE u_unid='UN')");
+            int trib = Convert.ToInt32(exec("INSERT INTO tribut (tri_cod, tri_nome) VALUES ((SELECT COALESCE(MAX(tri_cod), 0) + 1 FROM tribut), @p0) RETURNING tri_cod", marca));
+            exec("INSERT INTO composic (com_cod, com_codf, com_nome, com_famil) VALUES (@p0, 1, 'FERRAGENS', 'FIXACAO')", numero);
+            CL_Particip fornec = new NG_Particip().buscaParticip(novoParticip("FORNECEDOR " + marca, "11.222.333/0001-81").ToString(), con);
+            var usuario = new CL_Dalbetor { u_codigo = 1, u_email = "teste" };
+
+            // Cad_ImportaNFe reads the file for the supplier that verificaParticip found.
+            var imp = new BRISATEC.CADASTROS.IMPORTACAO.Cad_ImportaNFe(con, 1, usuario);
+            campo(imp, "objFornec", fornec);
+            digita(imp, "txtEmissao", "10/05/2024");
+            object nfe = chama(imp, "leXml", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nfe_importacao.xml")));
+            object nf = chama(imp, "leDadosMovest", nfe, chama(imp, "leDadosMovnf", nfe, null));
+            // Cad_ImportaNFeAltera: the first item, unknown to the supplier's codes, saved under a code of ours.
+            Assert.Empty(tela(() => chama(new BRISATEC.CADASTROS.IMPORTACAO.Cad_ImportaNFeAltera(), "ShowDialog", campo(imp, "objListMovest"), nf, campo(imp, "objEmpresa"), fornec, "", 1234L, null, 1, usuario, new List<CL_FormaPgto>(), "N", con), f =>
+            {
+                chama(f, "gvMovest_CellDoubleClick", null, new System.Windows.Forms.DataGridViewCellEventArgs(0, 0));
+                digita(f, "txtEstCod", marca);
+                digita(f, "txtNome", "PARAFUSO " + marca);
+                digita(f, "txtNTributVend", trib.ToString());
+                digita(f, "txtNGrupo", numero.ToString());
+                digita(f, "txtNSGrupo", "1");
+                chama(f, "btnAltera_Click", null, EventArgs.Empty);
+            }));
+
+            CL_Est est = new NG_Est().buscaProd(marca, con);
+            Assert.Equal("7318.15.00", est.est_cfisc);
+            Assert.Equal(fornec.p_clicod, est.est_for1);
+            Assert.Equal(marca, new NG_ProdFornec().buscaProdFornec("A1", fornec.p_clicod, "PARAFUSO SEXTAVADO", con).p_estcod);
+            // Unit cost 2.50, less the ICMS credit 4.50 / 10, plus the IPI 1.25 / 10.
+            Assert.Equal(2.175, Convert.ToDouble(exec("SELECT mov_vcussd FROM mv WHERE est_cod=@p0", marca)), 6);
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using BRISATEC.FATURAMENTO;
 using CLASSE;
 using NEGOCIO;
 using Xunit;
@@ -22,24 +24,27 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void Cad_NFeEntrada_saves_the_note_items_payables_and_cost_and_finds_it_by_key()
+        public void Cad_NFeEntrada_saves_the_note_items_payables_and_average_cost_and_finds_it_by_key()
         {
             int forn = novoParticip("S");
             long nota = rnd.Next(400000000, 499999999);
             string prod = "ENT" + nota, chave = "352612330001670001015500" + nota.ToString("0000000000") + "1234567890";
             exec("INSERT INTO est (est_cod, est_nome, est_qtde, est_medio, est_ngrupo, est_nsgrup) VALUES (@p0, 'ENTRADA', 30, 18, 0, 0)", prod);
-            var nf = new CL_Movnf { nf_nota = nota, nf_serie = "1", nf_moddoc = "55", nf_tipo = 1, nf_clicod = forn, nf_clnome = "ENT", nf_grupo = "1.102",
-                nf_data = DateTime.Today, nf_emissao = DateTime.Today, nf_totiten = 200, nf_totnota = 210, nf_chavenf = chave, nf_locemis = "Cad_NFeEntrada" };
-            var itens = new List<CL_Movest> { new CL_Movest { est_cod = prod, est_nome = "ENTRADA", mov_qtdade = 10, mov_vbruto = 20, mov_valor = 19.5, mov_valor1 = 210,
-                mov_vcussd = 21, mov_nfisc = nota, mov_serie = "1", mov_tipo = 1, mov_mvesto = "S", mov_fornec = forn, mov_ntoper = "1.102", mov_data = DateTime.Today } };
-            var dup = new List<CL_Duppag> { new CL_Duppag { dup_cod = nota, dup_parc = 1, dup_codfor = forn, dup_nota = nota, dup_valor = 210, dup_nota1 = nota,
-                dup_emis = DateTime.Today.ToShortDateString(), dup_vcto = DateTime.Today.AddDays(30).ToShortDateString() } };
-            // The average cost update that btnFinalizar_Click builds: (10 x 21 + 30 x 18) / 40.
-            string custo = "UPDATE est SET est_vulten=21, est_medio=18.75 WHERE est_cod='" + prod + "' AND est_ngrupo=0 AND est_nsgrup=0;";
 
-            Assert.Equal("OK", NG_Movnf.gravaNF(nf, itens, null, dup, null, custo, null, null, null, con));
+            var frm = new Cad_NFeEntrada(con, new CL_Dalbetor { u_codigo = 1, u_email = "teste" });
+            campo(frm, "objParticip", new NG_Particip().buscaParticip(forn.ToString(), con));
+            ((List<CL_Movest>)campo(frm, "objListMovest")).Add(new CL_Movest { est = new CL_Est(), est_cod = prod, est_nome = "ENTRADA", mov_qtdade = 10, mov_vbruto = 20,
+                mov_valor = 19.5, mov_valor1 = 210, mov_vcussd = 21, mov_nfisc = nota, mov_serie = "1", mov_tipo = 1, mov_mvesto = "S", mov_fornec = forn, mov_ntoper = "1.102", mov_data = DateTime.Today });
+            digita(frm, "txtNf", nota.ToString());
+            digita(frm, "txtChave", chave);
+            digita(frm, "txtDtEntrada", DateTime.Today.ToShortDateString());
+            digita(frm, "txtEmis", DateTime.Today.ToShortDateString());
+            // The instalments dialog offers one of the note total; OK takes it.
+            Assert.Empty(tela(() => chama(frm, "btnFinalizar_Click", null, EventArgs.Empty), f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()));
+
             Assert.Equal(1L, Convert.ToInt64(exec("SELECT COUNT(*) FROM movest WHERE mov_nfisc=@p0 AND mov_fornec=@p1 AND mov_tipo=1", nota, forn)));
             Assert.Equal(210m, Convert.ToDecimal(exec("SELECT SUM(dup_valor) FROM duppag WHERE dup_cod=@p0 AND dup_codfor=@p1", nota, forn)));
+            // (10 x 21 + 30 x 18) / 40
             Assert.Equal(18.75m, Convert.ToDecimal(exec("SELECT est_medio FROM est WHERE est_cod=@p0", prod)));
             // The key check of the next note typed with this key finds this one.
             Assert.Equal(nota, new NG_Movnf().buscaCte(chave, con).nf_nota);

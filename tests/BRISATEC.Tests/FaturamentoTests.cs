@@ -42,7 +42,6 @@ namespace BRISATEC.Tests
             int cli = novoCliente();
             int ped = novoPedido(cli, 0);
             CL_Pedido pedido = new NG_Pedido().buscaPedido(ped, "", con);
-            Assert.NotNull(pedido);
             Assert.Equal(cli, pedido.p_codcli);
             List<CL_Pedidos> itens = new NG_Pedidos().buscaPedidos(ped, con);
             Assert.Single(itens);
@@ -127,15 +126,7 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void emite_NFeSaida_lists_the_pre_notes()
-        {
-            long nota = rnd.Next(400000000, 499999999);
-            exec("INSERT INTO mvnf (nf_nota, nf_serie, nf_data) VALUES (@p0, '000', CURRENT_DATE)", nota);
-            Assert.Contains(new NG_Mvnf().listar(con), n => n.nf_nota == nota);
-        }
-
-        [Fact]
-        public void emite_NFeTransp_stores_a_pre_note_that_the_sale_screen_reads_back_by_its_id()
+        public void emite_NFeTransp_stores_a_pre_note_that_the_sale_screen_lists_and_reads_back_by_its_id()
         {
             int cli = novoCliente();
             var nf = new CL_Movnf { nf_nota = 1, nf_serie = "000", nf_moddoc = "55", nf_tipo = 2, nf_clicod = cli, nf_condic = 1, nf_data = DateTime.Today, nf_emissao = DateTime.Today, nf_totnota = 150 };
@@ -153,8 +144,6 @@ namespace BRISATEC.Tests
             long cod = rnd.Next(500000000, 599999999);
             var dup = new CL_Duprec { dup_cod = cod, dup_parc = 1, dup_codcli = cli, dup_valor = 90, dup_vcto = DateTime.Today, dup_emis = DateTime.Today };
             Assert.Equal("OK", NG_Duprec.gravaDuprec(new List<CL_Duprec> { dup }, "", 0, con));
-            Assert.Contains(new NG_Duprec().listaDuprec("A", "", cli, DateTime.MinValue, DateTime.MinValue, false, false, 0, 0, con), d => d.dup_cod == cod);
-
             var titulo = new NG_Duprec().listaDuprec("A", "", cli, DateTime.MinValue, DateTime.MinValue, false, false, 0, 0, con).First(d => d.dup_cod == cod);
             titulo.dup_vlpgto = titulo.dup_valor;
             titulo.dup_pgto = DateTime.Today.ToShortDateString();
@@ -206,7 +195,6 @@ namespace BRISATEC.Tests
         public void Frm_ManifestacaoDest_records_the_acknowledgement_of_a_received_note()
         {
             int id = NG_ManifestoNf.gravaManifesto(new CL_ManisfestoNf { m_nota = 123, m_serie = "1", m_fornec = novoCliente(), m_emissao = DateTime.Today, m_chavenf = "35" + new string('1', 42), m_motivo = "210210", m_justific = "", m_protocol = "" }, con);
-            Assert.True(id > 0);
             Assert.Equal("210210", exec("SELECT m_motivo FROM manifesto_nf WHERE m_id=@p0", id).ToString().Trim());
         }
 

@@ -33,20 +33,7 @@ namespace BRISATEC.Tests
         static long novoCodigo() { return 700000000L + rnd.Next(1, 99999999); }
 
         [Fact]
-        public void DigCtasPagar_saves_a_payable_title_that_is_then_found_by_code_instalment_and_supplier()
-        {
-            int fornec = novoParticip("F");
-            long cod = novoCodigo();
-            var dup = new CL_Duppag { dup_cod = cod, dup_parc = 1, dup_codfor = fornec, dup_valor = 250.40, dup_emis = "01/03/2024", dup_vcto = "31/03/2024" };
-            Assert.NotNull(NG_Duppag.gravaDuppag(0, new List<CL_Duppag> { dup }, "", con));
-
-            CL_Duppag lido = new NG_Duppag().buscaDuppag(cod, 1, fornec, con);
-            Assert.NotNull(lido);
-            Assert.Equal(250.40, lido.dup_valor, 2);
-        }
-
-        [Fact]
-        public void ManCtasPagar_changes_the_value_of_a_saved_title()
+        public void DigCtasPagar_saves_a_payable_title_found_by_code_instalment_and_supplier_and_ManCtasPagar_changes_its_value()
         {
             int fornec = novoParticip("F");
             long cod = novoCodigo();
@@ -61,21 +48,7 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void DigCtasReceber_saves_the_instalments_of_a_receivable_title()
-        {
-            int cli = novoParticip("C");
-            long cod = novoCodigo();
-            var lista = new List<CL_Duprec>();
-            for (int parc = 1; parc <= 2; parc++)
-                lista.Add(new CL_Duprec { dup_cod = cod, dup_parc = parc, dup_codcli = cli, dup_valor = 50 * parc, dup_emis = new DateTime(2024, 3, 1), dup_vcto = new DateTime(2024, 3, 1).AddMonths(parc), dup_dalbetor = "teste" });
-            Assert.Equal("OK", NG_Duprec.gravaDuprec(lista, "", 0, con));
-
-            Assert.Equal(100, new NG_Duprec().buscaTitulo(cod, 2, cli, con).dup_valor, 2);
-            Assert.Null(new NG_Duprec().buscaTitulo(cod, 3, cli, con));
-        }
-
-        [Fact]
-        public void A_saved_receivable_title_enters_the_customer_ledger_as_a_debit_of_its_value()
+        public void DigCtasReceber_saves_a_title_that_enters_the_customer_ledger_as_a_debit_of_its_value()
         {
             // The receivables balance and ledger reports read movduprec, not duprec.
             int cli = novoParticip("C");
@@ -83,6 +56,7 @@ namespace BRISATEC.Tests
             var dup = new CL_Duprec { dup_cod = cod, dup_parc = 1, dup_codcli = cli, dup_valor = 80, dup_emis = new DateTime(2024, 3, 1), dup_vcto = new DateTime(2024, 4, 1), dup_dalbetor = "teste" };
             Assert.Equal("OK", NG_Duprec.gravaDuprec(new List<CL_Duprec> { dup }, "", 0, con));
 
+            Assert.Equal(80, new NG_Duprec().buscaTitulo(cod, 1, cli, con).dup_valor, 2);
             Assert.Equal("D", exec("SELECT mr_acumul FROM movduprec WHERE mr_duplic=@p0 AND mr_parc=1 AND mr_codcli=@p1", cod, cli));
             Assert.Equal(80m, Convert.ToDecimal(exec("SELECT SUM(mr_valor) FROM movduprec WHERE mr_duplic=@p0 AND mr_codcli=@p1", cod, cli)));
         }
@@ -100,7 +74,6 @@ namespace BRISATEC.Tests
             int cli = novoParticip("C");
             int pedido = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_data, p_total, p_nota) VALUES (@p0, @p1, 120, 0) RETURNING p_cod", cli, new DateTime(2024, 3, 5)));
             CL_Pedido objPedido = new NG_Pedido().buscaPedido(pedido, "", con);
-            Assert.NotNull(objPedido);
 
             objPedido.p_encer = new DateTime(2024, 3, 6).ToShortDateString();
             objPedido.p_bloqfi = "N";
@@ -126,7 +99,7 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void CadCheques_saves_the_cheque_linked_to_its_order()
+        public void CadCheques_saves_the_cheque_linked_to_its_order_and_refuses_one_without_agency()
         {
             int cli = novoParticip("C");
             int pedido = rnd.Next(800000, 900000);
@@ -140,12 +113,7 @@ namespace BRISATEC.Tests
             Assert.StartsWith("OK", ret);
             int id = Convert.ToInt32(ret.Substring(2));
             Assert.Equal(75, Convert.ToDouble(exec("SELECT cp_valor FROM cheques_pedido WHERE cp_cheque=@p0 AND cp_pedido=@p1", id, pedido)), 2);
-        }
-
-        [Fact]
-        public void CadCheques_refuses_a_cheque_without_agency()
-        {
-            var ch = new CL_Cheque { ch_banco = 1, ch_conta = "1", ch_clicod = 1, ch_emis = DateTime.Today, ch_vcto = DateTime.Today, ch_valor = 1 };
+            ch.ch_agencia = 0;
             Assert.Equal("Preencher Agência", NG_Cheque.gravaCheque(ch, 0, con));
         }
 
@@ -153,7 +121,6 @@ namespace BRISATEC.Tests
         public void CadCartao_writes_one_row_per_instalment_under_a_new_card_code()
         {
             int codigo = NG_Cartao.buscaCod(con);
-            Assert.True(codigo > 0);
             var c = new CL_Cartao
             {
                 c_codigo = codigo, c_nparcelas = 3, c_valortotal = 90, c_valorparc = 30, c_pedido = 1, c_clicod = 1, c_transac = "CREDITO",

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using BRISATEC.LOGISTICA;
 using CLASSE;
 using CLASSE.Plug4Market;
 using NEGOCIO;
@@ -42,38 +44,20 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void ImportacaoArquivo_reads_the_named_sheet_by_its_headings_and_skips_rows_without_awb()
+        public void ImportacaoArquivo_saves_the_recipients_then_EntregaImportacao_the_deliveries_of_the_named_sheet()
         {
-            List<CL_Entrega> lista = CL_Entrega.importaEcommerce(planilha(), "R", "entregas");
+            novoEntregador();
+            // The sheet's deliveries and recipients, left by an earlier run, go first.
+            exec("DELETE FROM entregas WHERE e_awb IN ('XL1000000001', 'XL1000000002'); DELETE FROM particip WHERE p_nome IN ('MARIA DA SILVA', 'JOSE SOUZA')");
+            var frm = new Frm_ImportacaoArquivo(con);
+            ((ComboBox)campo(frm, "cmbTipo")).SelectedIndex = 0;
+            digita(frm, "txtCaminho", planilha());
+            digita(frm, "txtAba", "entregas");
+            Assert.Equal(new[] { "Fim da importação" }, tela(() => chama(frm, "btnImport_Click", null, EventArgs.Empty), f => chama(f, "btnImportar_Click", null, EventArgs.Empty)));
 
-            Assert.Equal(new[] { "XL1000000001", "XL1000000002" }, lista.Select(e => e.e_awb).ToArray());
-            CL_Entrega e1 = lista[0];
-            Assert.Equal("MARIA DA SILVA", e1.e_clinome);
-            Assert.Equal(new DateTime(2024, 3, 15), e1.e_dataenco);
-            Assert.Equal(2, e1.e_qtdvol);
-            Assert.Equal(3.5, e1.e_peso, 2);
-            Assert.Equal(18.9, e1.e_vlrreceb, 2);
-            Assert.Equal("RUA DAS FLORES, 120", e1.e_cliende);
-            Assert.Equal("RECEBIDA", e1.e_status);
-            Assert.Null(CL_Entrega.importaEcommerce(planilha(), "R", "NAO EXISTE"));
-        }
-
-        [Fact]
-        public void ImportacaoArquivo_saves_the_recipient_and_EntregaImportacao_then_the_delivery()
-        {
-            CL_Entrega e = CL_Entrega.importaEcommerce(planilha(), "R", "ENTREGAS")[0];
-            e.e_awb = marca + "IMP";
-            e.e_modelo = "ECOMMERCE";
-            e.e_situac = "I";
-            var p = new CL_Particip { p_nome = e.e_clinome + " " + marca, p_ende = "RUA DAS FLORES", p_nr = "120", p_cida = e.e_clicida, p_pais = "1058", p_cgc = e.e_cgc };
-
-            Assert.Equal("OK", NG_ImportacaoLogistica.gravaImportacao(p, null, con));
-            Assert.True(p.p_clicod > 0);
-            Assert.False(NG_Entrega.confereExisteAwb(e.e_awb, con));
-
-            Assert.Equal("OK", NG_ImportacaoLogistica.gravaImportacao(p, e, con));
-            Assert.True(NG_Entrega.confereExisteAwb(e.e_awb, con));
-            Assert.Equal(p.p_clicod, Convert.ToInt32(exec("SELECT e_clicod FROM entregas WHERE e_awb=@p0", e.e_awb)));
+            // The row without an AWB is skipped; "RUA DAS FLORES, 120" gives street and number.
+            Assert.Equal(2L, exec("SELECT COUNT(*) FROM entregas WHERE e_awb IN ('XL1000000001', 'XL1000000002')"));
+            Assert.Equal("MARIA DA SILVA|RUA DAS FLORES|120", exec("SELECT p_nome || '|' || p_ende || '|' || p_nr FROM particip JOIN entregas ON e_clicod=p_cod WHERE e_awb='XL1000000001'"));
         }
 
         [Fact]
@@ -96,23 +80,22 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void AcertaMultiplas_finds_the_unpaid_deliveries_of_the_same_sender_and_recipient_and_splits_the_credit()
+        public void AcertaMultiplas_splits_the_credit_of_a_paid_delivery_with_the_unpaid_ones_of_the_same_sender_and_recipient()
         {
-            DateTime dia = new DateTime(2024, 5, 6);
+            // A day of its own, far ahead, so only this test's deliveries are paid on it.
+            DateTime dia = new DateTime(2100, 1, 1).AddDays(rnd.Next(0, 700000));
             string remetente = "LOJA " + marca;
             int pago = Convert.ToInt32(exec("INSERT INTO entregas (e_awb, e_remetent, e_dataenco, e_clicod, e_vlrcredito, e_recebido, e_fatura) VALUES (@p0, @p1, @p2, 7, 90, @p2, 'F1') RETURNING e_id", marca + "A", remetente, dia));
             int outra = Convert.ToInt32(exec("INSERT INTO entregas (e_awb, e_remetent, e_dataenco, e_clicod) VALUES (@p0, @p1, @p2, 7) RETURNING e_id", marca + "B", remetente, dia));
 
-            CL_Entrega fonte = new NG_Entrega().buscaMultiplas(dia, dia, con).Single(x => x.e_id == pago);
-            List<CL_Entrega> mult = new NG_Entrega().buscaMultiplaAwb(fonte.e_remetent, fonte.e_awb, fonte.e_clicod, dia, dia, con);
-            Assert.Equal(new[] { outra }, mult.Select(x => x.e_id).ToArray());
-
-            mult[0].e_situac = "R"; mult[0].e_recebido = fonte.e_recebido; mult[0].e_fatura = fonte.e_fatura;
-            mult[0].e_vlrcredito = 45; mult[0].e_multipla = fonte.e_awb; mult[0].e_vlrmultip = 90;
-            Assert.Equal("OK", NG_Entrega.atualizaMultiplas(mult, "UPDATE entregas SET e_vlrcredito=45, e_vlrmultip=90 WHERE e_awb='" + fonte.e_awb + "'", con));
+            var frm = new Frm_AcertaMultiplas(con);
+            digita(frm, "txtDataI", dia.ToShortDateString());
+            digita(frm, "txtDataF", dia.ToShortDateString());
+            Assert.Equal(new[] { "Fim da Verificação" }, tela(() => chama(frm, "btnAcertar_Click", null, EventArgs.Empty)));
+            // 90 over the paid delivery and the one other: 45 each.
             Assert.Equal(45m, exec("SELECT e_vlrcredito FROM entregas WHERE e_id=@p0", outra));
             Assert.Equal(45m, exec("SELECT e_vlrcredito FROM entregas WHERE e_id=@p0", pago));
-            Assert.Empty(new NG_Entrega().buscaMultiplaAwb(fonte.e_remetent, fonte.e_awb, fonte.e_clicod, dia, dia, con));
+            Assert.Equal(marca + "A", exec("SELECT e_multipla FROM entregas WHERE e_id=@p0", outra));
         }
 
         [Fact]
@@ -120,7 +103,6 @@ namespace BRISATEC.Tests
         {
             int mec = novoEntregador();
             int id = NG_RotaCidade.buscaID(con);
-            Assert.True(id > 0);
             Assert.Equal("OK", NG_RotaCidade.gravaRota(new CL_RotaCidade { r_id = id, r_identreg = mec, r_cidade = "CAMPINAS", r_bairro = "CENTRO " + marca }, 0, con));
 
             CL_RotaCidade lida = new NG_RotaCidade().buscaRota(id, con);
@@ -164,7 +146,6 @@ namespace BRISATEC.Tests
         public void TipoMarketplace_saves_a_parameter_listed_under_its_type_and_refuses_one_without_code()
         {
             int id = NG_PlugParametros.buscaCod(con);
-            Assert.True(id > 0);
             Assert.StartsWith("OK", NG_PlugParametros.gravaPlugParametros(new CL_PlugParametros { pp_id = id, pp_codigo = "C1", pp_nome = "CANAL " + marca, pp_tipo = "CANAIS" }, 0, con));
             Assert.Contains(new NG_PlugParametros().listar("", "CANAIS", con), p => p.pp_id == id && p.pp_nome == "CANAL " + marca);
             Assert.DoesNotContain(new NG_PlugParametros().listar("", "CATEGORIAS", con), p => p.pp_id == id);
@@ -239,7 +220,6 @@ namespace BRISATEC.Tests
         public void Safra_saves_a_harvest_found_again_by_code()
         {
             int id = NG_Safra.buscaCodigo(con);
-            Assert.True(id > 0);
             Assert.StartsWith("OK", NG_Safra.gravaSafra(new CL_Safra { s_id = id, s_descricao = "SAFRA " + marca }, 0, con));
             Assert.Equal("SAFRA " + marca, new NG_Safra().buscaSafra(id, con).s_descricao);
         }

@@ -28,9 +28,9 @@ namespace BRISATEC.Tests
         }
 
         // Frm_DespesaViagem: the trip typed by number with its salesperson's name, then its expenses,
-        // whose sum becomes the trip total that the report prints.
+        // whose sum (10.5 + 4.5, not the other trip's 99) becomes the trip total that the report prints.
         [Fact]
-        public void DespesaViagem_loads_the_trip_and_only_its_expenses()
+        public void DespesaViagem_prints_the_trip_with_the_sum_of_only_its_expenses()
         {
             int viagem = Convert.ToInt32(exec("SELECT COALESCE(MAX(d_viagem), 0) + 1 FROM desp_viagem"));
             int vend = Convert.ToInt32(exec("SELECT COALESCE(MAX(con_cod), 0) + 1 FROM convenio"));
@@ -38,12 +38,12 @@ namespace BRISATEC.Tests
             exec("INSERT INTO desp_viagem (d_lcto, d_viagem, d_vend, d_tipo) VALUES (@p0, @p0, @p1, 'V')", viagem, vend);
             exec("INSERT INTO despesa_viagem (de_viagem, de_descri, de_valor, de_data) VALUES (@p0, 'PEDAGIO', 10.5, CURRENT_DATE), (@p0, 'ALMOCO', 4.5, CURRENT_DATE), (@p1, 'OUTRA', 99, CURRENT_DATE)", viagem, viagem + 1000000);
 
-            CL_DespViagem objDespViagem = new NG_DespViagem().buscaViagem(viagem, con);
-            Assert.Equal("VEND " + marca, objDespViagem.d_nomeven);
-
-            var despesas = new NG_DespesaViagem().listar(viagem, 0, 0, 0, Convert.ToDateTime("01/01/0001"), Convert.ToDateTime("01/01/0001"), "T", con);
-            Assert.Equal(new[] { "ALMOCO", "PEDAGIO" }, despesas.Select(d => d.de_descri).OrderBy(d => d).ToArray());
-            Assert.Equal(15.0, despesas.Sum(z => z.de_valor), 6);
+            var frm = new BRISATEC.RELATORIOS.Frm_DespesaViagem(con);
+            digita(frm, "txtviagem", viagem.ToString());
+            chama(frm, "txtviagem_Leave", null, EventArgs.Empty);
+            Assert.Equal("VEND " + marca, ((System.Windows.Forms.Control)campo(frm, "txtvendedor")).Text);
+            Assert.Empty(tela(() => chama(frm, "btnImprimir_Click", null, EventArgs.Empty)));
+            Assert.Equal(15.0, ((CL_DespViagem)campo(frm, "objDespViagem")).d_totdesp, 6);
         }
 
         [Fact]

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using CLASSE;
 using Npgsql;
 using Xunit;
@@ -39,6 +43,58 @@ namespace BRISATEC.Tests
                 for (int i = 0; i < valores.Length; i++) cmd.Parameters.AddWithValue("p" + i, valores[i]);
                 return cmd.ExecuteScalar();
             }
+        }
+
+        const BindingFlags membros = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Calls a screen's own (private) method or event handler, chosen by name and argument count.</summary>
+        public static object chama(object tela, string metodo, params object[] args)
+        {
+            return tela.GetType().GetMethods(membros).Single(m => m.Name == metodo && m.GetParameters().Length == args.Length).Invoke(tela, args);
+        }
+
+        /// <summary>A screen's own (private) field: one of its controls or what it holds.</summary>
+        public static object campo(object tela, string nome)
+        {
+            return tela.GetType().GetField(nome, membros).GetValue(tela);
+        }
+
+        public static void campo(object tela, string nome, object valor)
+        {
+            tela.GetType().GetField(nome, membros).SetValue(tela, valor);
+        }
+
+        /// <summary>Types texto into the screen's control named controle.</summary>
+        public static void digita(object tela, string controle, string texto)
+        {
+            ((Control)campo(tela, controle)).Text = texto;
+        }
+
+        /// <summary>
+        /// Runs acao as the user's click would; each window that opens meanwhile is handed to
+        /// responde, then closed; a message box (Mono keeps its text in msgbox_text) is closed at
+        /// once. Returns the messages shown.
+        /// </summary>
+        public static List<string> tela(Action acao, Action<Form> responde = null)
+        {
+            var mensagens = new List<string>();
+            var vistas = new List<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal && !vistas.Contains(x)).ToList())
+                {
+                    vistas.Add(f);
+                    FieldInfo texto = f.GetType().GetField("msgbox_text", membros);
+                    if (texto != null) mensagens.Add(texto.GetValue(f).ToString());
+                    else if (responde != null) responde(f);
+                    if (f.DialogResult == DialogResult.None) f.Close();
+                }
+            };
+            timer.Start();
+            try { acao(); }
+            finally { timer.Dispose(); }
+            return mensagens;
         }
     }
 }
