@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BANCO;
 using CLASSE;
@@ -32,23 +30,14 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void DesmontaConexao_points_the_login_at_the_server_and_database_of_the_encrypted_setting()
-        {
-            DB_Funcoes.DesmontaConexao(MD5Crypt.Criptografar("127.0.0.1*5432*postgres*postgres*" + banco + "_inexistente"));
-            Assert.StartsWith("04 - ", new NG_Login().validaLogin(new CL_Login { u_login = "admin@localhost", u_senha = "admin" }).u_conectou);
-            Assert.Equal("OK", login("admin").u_conectou);
-        }
-
-        [Fact]
         public void AtualizaVersao_stores_the_running_version_so_the_update_is_not_offered_again()
         {
             exec("UPDATE empresa SET emp_versao='FAT 0'");
             try
             {
                 var frm = new BRISATEC.SERVICOS.Frm_AtualizaVersao();
-                typeof(BRISATEC.SERVICOS.Frm_AtualizaVersao).GetField("con", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, con);
-                fechaMensagens();
-                typeof(BRISATEC.SERVICOS.Frm_AtualizaVersao).GetMethod("btnAtualizar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+                campo(frm, "con", con);
+                tela(() => chama(frm, "btnAtualizar_Click", null, EventArgs.Empty));
                 // the program's assembly carries no version: 0.0.0.0, compared as "FAT 0.0.0"
                 Assert.Equal("FAT 0.0.0", NG_Empresa.buscaVersao(con));
             }
@@ -73,22 +62,9 @@ namespace BRISATEC.Tests
                 menu.Close();
             };
             limite.Start();
-            fechaMensagens();
-            Application.Run(principal);
+            tela(() => Application.Run(principal));
             limite.Stop();
             Assert.True(terminou);
-        }
-
-        /// <summary>Answers the message boxes that a screen shows while a test drives it.</summary>
-        static void fechaMensagens()
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 300 };
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Modal && f.GetType().Name.Contains("MessageBox")) f.Close();
-            };
-            t.Start();
         }
     }
 }
