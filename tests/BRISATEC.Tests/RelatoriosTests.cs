@@ -51,5 +51,31 @@ namespace BRISATEC.Tests
         {
             Assert.Null(new NG_DespViagem().buscaViagem(-7, con));
         }
+
+        // Frm_RelProdutos printed without preview (its LocalReportExtensions.Print): the products list
+        // that the screen builds goes to the default printer, the PDF printer (cups-pdf, writing to
+        // ~/PDF) that .ci/run sets up, as one job whose one page is the report's picture.
+        [Fact]
+        public void RelProdutos_prints_the_products_list_without_preview()
+        {
+            string pasta = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            var antes = System.IO.Directory.Exists(pasta) ? System.IO.Directory.GetFiles(pasta) : new string[0];
+            var lista = new System.Collections.Generic.List<CL_Est> { new CL_Est { est_cod = marca, est_nome = "PARAFUSO", est_nome2 = "M6" }, new CL_Est { est_cod = marca + "2", est_nome = "PORCA", est_nome2 = "" } };
+            var frm = new BRISATEC.TELA_RELATORIO.Frm_RelProdutos();
+            typeof(BRISATEC.TELA_RELATORIO.Frm_RelProdutos).GetMethod("ShowDialog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(frm, new object[] { lista, "Todos", "", "N", con });
+            BRISATEC.TELA_RELATORIO.LocalReportExtensions.Print(((Microsoft.Reporting.WinForms.ReportViewer)frm.Controls.Find("rptvEst", true)[0]).LocalReport);
+            frm.Close();
+
+            string pdf = "";
+            for (int i = 0; i < 240 && !pdf.EndsWith("%%EOF\n"); i++)
+            {
+                System.Threading.Thread.Sleep(250);
+                var novos = System.IO.Directory.Exists(pasta) ? System.IO.Directory.GetFiles(pasta).Except(antes).ToArray() : new string[0];
+                if (novos.Length > 0) pdf = System.IO.File.ReadAllText(novos.OrderBy(System.IO.File.GetLastWriteTime).Last(), System.Text.Encoding.GetEncoding("ISO-8859-1"));
+            }
+            Assert.Equal(1, System.Text.RegularExpressions.Regex.Matches(pdf, "/Type ?/Page[^s]").Count);
+            Assert.Contains("/Subtype/Image", pdf);
+        }
     }
 }
