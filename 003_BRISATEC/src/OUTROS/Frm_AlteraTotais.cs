@@ -10,7 +10,7 @@ namespace BRISATEC.OUTROS
     /// value, IPI, freight, insurance, other expenses, discount and invoice total). OK writes them
     /// onto the invoice given; movnf is that same invoice, unchanged when the dialog is cancelled.
     /// </summary>
-    public class Frm_AlteraTotais : Form
+    public partial class Frm_AlteraTotais : Form
     {
         public CL_Movnf movnf { get; private set; }
 
@@ -20,34 +20,20 @@ namespace BRISATEC.OUTROS
             { "Valor do ICMS", "nf_toticm" }, { "Base do ICMS ST", "nf_subtri" }, { "Valor do ICMS ST", "nf_icmsub" },
             { "Valor do IPI", "nf_totipi" }, { "Frete", "nf_frete" }, { "Seguro", "nf_seguro" },
             { "Outras despesas", "nf_acesso" }, { "Desconto", "nf_totdesc" }, { "Total da nota", "nf_totnota" } };
-        readonly TextBox[] txtCampos = new TextBox[campos.GetLength(0)];
+        readonly TextBox[] txtCampos;
 
         public Frm_AlteraTotais(string con, CL_Movnf objMovnf)
         {
+            InitializeComponent();
             this.con = con;
             movnf = objMovnf;
-            Text = "Altera Totais";
-            Name = "Frm_AlteraTotais";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            int linhas = campos.GetLength(0);
-            ClientSize = new System.Drawing.Size(300, 30 * linhas + 55);
-            for (int i = 0; i < linhas; i++)
+            txtCampos = new TextBox[] { txtnf_totiten, txtnf_baseicm, txtnf_aliq, txtnf_toticm, txtnf_subtri, txtnf_icmsub,
+                txtnf_totipi, txtnf_frete, txtnf_seguro, txtnf_acesso, txtnf_totdesc, txtnf_totnota };
+            for (int i = 0; i < txtCampos.Length; i++)
             {
                 object valor = typeof(CL_Movnf).GetProperty(campos[i, 1]).GetValue(objMovnf);
-                txtCampos[i] = new TextBox { Left = 150, Top = 10 + 30 * i, Width = 140, Name = "txt" + campos[i, 1], TextAlign = HorizontalAlignment.Right,
-                    Text = Convert.ToDouble(valor).ToString("N2") };
-                Controls.Add(new Label { Text = campos[i, 0], Left = 10, Top = 13 + 30 * i, Width = 135 });
-                Controls.Add(txtCampos[i]);
+                txtCampos[i].Text = Convert.ToDouble(valor).ToString("N2");
             }
-            Button btnOk = new Button { Text = "OK", Left = 110, Top = 30 * linhas + 18, Width = 85 };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 205, Top = 30 * linhas + 18, Width = 85, DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
-            AcceptButton = btnOk;
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { btnOk, btnCancela });
         }
 
         void btnOk_Click(object sender, EventArgs e)

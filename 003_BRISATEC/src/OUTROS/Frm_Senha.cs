@@ -10,34 +10,21 @@ namespace BRISATEC.OUTROS
     /// checked by NG_Funcoes.confereSenhaGer. senha is true only after a password passes; a wrong
     /// one keeps the dialog open, and closing it leaves senha false.
     /// </summary>
-    public class Frm_Senha : Form
+    public partial class Frm_Senha : Form
     {
         public bool senha { get; private set; }
 
         readonly string con, u_gersis, u_gerest, u_gerfin, u_gerven, u_gerctb;
-        readonly TextBox txtSenha = new TextBox { Left = 10, Top = 35, Width = 260, Name = "txtSenha", UseSystemPasswordChar = true };
 
         public Frm_Senha(string con, string u_gersis, string u_gerest, string u_gerfin, string u_gerven, string u_gerctb)
         {
+            InitializeComponent();
             this.con = con;
             this.u_gersis = u_gersis;
             this.u_gerest = u_gerest;
             this.u_gerfin = u_gerfin;
             this.u_gerven = u_gerven;
             this.u_gerctb = u_gerctb;
-            Text = "Liberação";
-            Name = "Frm_Senha";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ClientSize = new System.Drawing.Size(280, 110);
-            Button btnOk = new Button { Text = "OK", Left = 90, Top = 72, Width = 85 };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 185, Top = 72, Width = 85, DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
-            AcceptButton = btnOk;
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { new Label { Text = "Senha do gerente", Left = 10, Top = 12, Width = 260 }, txtSenha, btnOk, btnCancela });
         }
 
         void btnOk_Click(object sender, EventArgs e)
