@@ -1,5 +1,5 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using CLASSE;
 using NEGOCIO;
@@ -11,35 +11,44 @@ namespace BRISATEC.PESQUISAS
     /// narrows that list to terms whose code or name contains it. A double-click or OK puts the row
     /// in condic; closing without a pick leaves it null.
     /// </summary>
-    public class Frm_PesqCondic : Form
+    public partial class Frm_PesqCondic : Form
     {
         public CL_Condic condic { get; private set; }
 
         string con;
         int tipo, tipoNFe;
-        readonly TextBox txtPesquisa = new TextBox { Left = 10, Top = 12, Width = 460, Name = "txtPesquisa" };
-        readonly DataGridView gvCondic = new DataGridView { Left = 10, Top = 42, Width = 560, Height = 300, Name = "gvCondic",
-            AutoGenerateColumns = false, ReadOnly = true, AllowUserToAddRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 
         public Frm_PesqCondic()
         {
-            Text = "Pesquisa de Condições de Pagamento";
-            Name = "Frm_PesqCondic";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(580, 390);
-            gvCondic.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Código", DataPropertyName = "c_cod", Width = 70 });
-            gvCondic.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Descrição", DataPropertyName = "c_nome", Width = 330 });
-            gvCondic.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "CFOP", DataPropertyName = "c_cfisc", Width = 80 });
-            Button btnPesquisa = new Button { Text = "Pesquisar", Left = 480, Top = 10, Width = 90 };
-            Button btnOk = new Button { Text = "OK", Left = 390, Top = 352, Width = 85, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 485, Top = 352, Width = 85, DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnPesquisa.Click += (s, e) => pesquisar();
-            btnOk.Click += (s, e) => selecionar();
-            gvCondic.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) selecionar(); };
-            txtPesquisa.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.SuppressKeyPress = true; pesquisar(); } };
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { txtPesquisa, btnPesquisa, gvCondic, btnOk, btnCancela });
+            InitializeComponent();
+            gvCondic.AutoGenerateColumns = false;
+        }
+
+        private void btnPesquisa_Click(object sender, EventArgs e)
+        {
+            pesquisar();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            selecionar();
+        }
+
+        private void gvCondic_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                selecionar();
+            }
+        }
+
+        private void txtPesquisa_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                pesquisar();
+            }
         }
 
         /// <summary>
@@ -66,8 +75,20 @@ namespace BRISATEC.PESQUISAS
                     return;
                 }
                 string texto = txtPesquisa.Text.Trim().ToUpper();
-                gvCondic.DataSource = texto == "" ? lista
-                    : lista.Where(c => c.c_cod.ToString() == texto || (c.c_nome ?? "").ToUpper().Contains(texto)).ToList();
+                if (texto == "")
+                {
+                    gvCondic.DataSource = lista;
+                    return;
+                }
+                List<CL_Condic> filtrada = new List<CL_Condic>();
+                foreach (CL_Condic c in lista)
+                {
+                    if (c.c_cod.ToString() == texto || (c.c_nome ?? "").ToUpper().Contains(texto))
+                    {
+                        filtrada.Add(c);
+                    }
+                }
+                gvCondic.DataSource = filtrada;
             }
             catch (Exception erro)
             {

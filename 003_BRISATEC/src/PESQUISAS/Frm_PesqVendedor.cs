@@ -10,33 +10,43 @@ namespace BRISATEC.PESQUISAS
     /// name contains it (NG_Convenio.listar). A double-click or OK puts the row in convenio;
     /// closing without a pick leaves it null.
     /// </summary>
-    public class Frm_PesqVendedor : Form
+    public partial class Frm_PesqVendedor : Form
     {
         public CL_Convenio convenio { get; private set; }
 
         string con;
-        readonly TextBox txtPesquisa = new TextBox { Left = 10, Top = 12, Width = 360, Name = "txtPesquisa" };
-        readonly DataGridView gvVendedor = new DataGridView { Left = 10, Top = 42, Width = 460, Height = 300, Name = "gvVendedor",
-            AutoGenerateColumns = false, ReadOnly = true, AllowUserToAddRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 
         public Frm_PesqVendedor()
         {
-            Text = "Pesquisa de Vendedores";
-            Name = "Frm_PesqVendedor";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(480, 390);
-            gvVendedor.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Código", DataPropertyName = "con_cod", Width = 70 });
-            gvVendedor.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Nome", DataPropertyName = "con_nome", Width = 330 });
-            Button btnPesquisa = new Button { Text = "Pesquisar", Left = 380, Top = 10, Width = 90 };
-            Button btnOk = new Button { Text = "OK", Left = 290, Top = 352, Width = 85, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 385, Top = 352, Width = 85, DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnPesquisa.Click += (s, e) => pesquisar();
-            btnOk.Click += (s, e) => selecionar();
-            gvVendedor.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) selecionar(); };
-            txtPesquisa.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.SuppressKeyPress = true; pesquisar(); } };
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { txtPesquisa, btnPesquisa, gvVendedor, btnOk, btnCancela });
+            InitializeComponent();
+            gvVendedor.AutoGenerateColumns = false;
+        }
+
+        private void btnPesquisa_Click(object sender, EventArgs e)
+        {
+            pesquisar();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            selecionar();
+        }
+
+        private void gvVendedor_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                selecionar();
+            }
+        }
+
+        private void txtPesquisa_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                pesquisar();
+            }
         }
 
         public DialogResult ShowDialog(string con)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CLASSE;
@@ -8,31 +9,27 @@ namespace BRISATEC.PESQUISAS
     /// Picks one of a participant's extra addresses from the list the caller read. The address is
     /// read from partCompl; closing without a pick leaves it null.
     /// </summary>
-    public class Frm_SelectPesqPartCompl : Form
+    public partial class Frm_SelectPesqPartCompl : Form
     {
         public CL_Partcomplende partCompl { get; private set; }
 
-        readonly DataGridView gvCompl = new DataGridView { Left = 10, Top = 10, Width = 660, Height = 300, Name = "gvCompl",
-            AutoGenerateColumns = false, ReadOnly = true, AllowUserToAddRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
-
         public Frm_SelectPesqPartCompl()
         {
-            Name = "Frm_SelectPesqPartCompl";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(680, 360);
-            gvCompl.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Código", DataPropertyName = "pc_codigo", Width = 60 });
-            gvCompl.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Nome", DataPropertyName = "pc_nome", Width = 180 });
-            gvCompl.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Endereço", DataPropertyName = "pc_ende", Width = 180 });
-            gvCompl.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Nº", DataPropertyName = "pc_nr", Width = 50 });
-            gvCompl.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Cidade", DataPropertyName = "pc_cida", Width = 110 });
-            gvCompl.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "UF", DataPropertyName = "pc_uf", Width = 35 });
-            Button btnOk = new Button { Text = "OK", Left = 490, Top = 322, Width = 85, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 585, Top = 322, Width = 85, DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnOk.Click += (s, e) => selecionar();
-            gvCompl.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) selecionar(); };
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { gvCompl, btnOk, btnCancela });
+            InitializeComponent();
+            gvCompl.AutoGenerateColumns = false;
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            selecionar();
+        }
+
+        private void gvCompl_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                selecionar();
+            }
         }
 
         /// <summary>
