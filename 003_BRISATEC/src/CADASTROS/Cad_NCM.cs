@@ -10,48 +10,28 @@ namespace BRISATEC.CADASTROS
     /// ShowDialog(ncm, con) loads the code (or starts a new one) and Confirma saves it through
     /// NG_Clasite.gravaClasite; retorno is "OK" once saved, empty otherwise.
     /// </summary>
-    public class Cad_NCM : Form
+    public partial class Cad_NCM : Form
     {
-        public string retorno { get; private set; } = "";
-
         string con;
         CL_Dalbetor objDalbetor;
         int altera;
-        readonly TextBox txtCodigo = new TextBox { Name = "txtCodigo", ReadOnly = true, MaxLength = 10 };
-        readonly TextBox txtDescri = new TextBox { Name = "txtDescri", MaxLength = 200 };
-        readonly TextBox txtCest = new TextBox { Name = "txtCest", MaxLength = 7 };
-        readonly TextBox txtCstPis = new TextBox { Name = "txtCstPis", MaxLength = 2 };
-        readonly NumericBox.NumericBox txtAliqPis = new NumericBox.NumericBox { Name = "txtAliqPis", Text = "0,00" };
-        readonly NumericBox.NumericBox txtAliqCof = new NumericBox.NumericBox { Name = "txtAliqCof", Text = "0,00" };
-        readonly TextBox txtIncentr = new TextBox { Name = "txtIncentr", MaxLength = 1, Text = "N" };
-        readonly TextBox txtUtrib = new TextBox { Name = "txtUtrib", MaxLength = 6 };
+        string ret = "";
+
+        public string retorno
+        {
+            get
+            {
+                return ret;
+            }
+        }
 
         public Cad_NCM() : this(null, null) { }
 
         public Cad_NCM(string con, CL_Dalbetor objDalbetor)
         {
+            InitializeComponent();
             this.con = con;
             this.objDalbetor = objDalbetor;
-            Text = "Cadastro de NCM";
-            Name = "Cad_NCM";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(520, 280);
-            Control[] campos = { txtCodigo, txtDescri, txtCest, txtCstPis, txtAliqPis, txtAliqCof, txtIncentr, txtUtrib };
-            string[] rotulos = { "NCM", "Descrição", "CEST", "CST PIS/COFINS", "Alíq. PIS", "Alíq. COFINS", "Tributado PIS/COFINS (S/N)", "Unidade tributável" };
-            for (int i = 0; i < campos.Length; i++)
-            {
-                Controls.Add(new Label { Text = rotulos[i] + ":", Left = 10, Top = 15 + i * 28, Width = 160 });
-                campos[i].Left = 175;
-                campos[i].Top = 12 + i * 28;
-                campos[i].Width = campos[i] == txtDescri ? 330 : 120;
-                Controls.Add(campos[i]);
-            }
-            Button btnConfirma = new Button { Text = "Confirma", Left = 320, Top = 245, Width = 90, Name = "btnConfirma" };
-            Button btnSair = new Button { Text = "Sair", Left = 415, Top = 245, Width = 90, Name = "btnSair", DialogResult = DialogResult.Cancel };
-            btnConfirma.Click += btnConfirma_Click;
-            CancelButton = btnSair;
-            Controls.Add(btnConfirma);
-            Controls.Add(btnSair);
         }
 
         /// <summary>Opens the register for ncm: an existing code is loaded for editing.</summary>
@@ -60,7 +40,7 @@ namespace BRISATEC.CADASTROS
             try
             {
                 this.con = con;
-                retorno = "";
+                ret = "";
                 txtCodigo.Text = (ncm ?? "").Trim();
                 CL_Clasite objClasite = new NG_Clasite().buscaClasite(txtCodigo.Text, con);
                 altera = objClasite == null ? 0 : 1;
@@ -100,7 +80,7 @@ namespace BRISATEC.CADASTROS
                 string msg = NG_Clasite.gravaClasite(objClasite, altera, con);
                 if (msg == "OK")
                 {
-                    retorno = "OK";
+                    ret = "OK";
                     DialogResult = DialogResult.OK;
                 }
                 else

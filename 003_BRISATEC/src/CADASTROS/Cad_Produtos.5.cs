@@ -511,7 +511,15 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                mostraNome(txtCodMarca, txtNomeMarca, c => { CL_ComlMarca m = new NG_ComlMarca().buscaMarca(c, 1, con); return m != null ? m.ma_nome : null; });
+                string c = txtCodMarca.Text.Replace(".", "").Trim();
+                string n = null;
+                if (c != "" && c != "0")
+                {
+                    CL_ComlMarca m = new NG_ComlMarca().buscaMarca(c, 1, con);
+                    if (m != null)
+                        n = m.ma_nome;
+                }
+                mostraNome(txtCodMarca, txtNomeMarca, n);
             }
             catch (Exception ex)
             {
@@ -524,7 +532,15 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                mostraNome(txtCodModelo, txtNomeModelo, c => { CL_ComlModelo m = new NG_ComlModelo().buscaModelo(c, 1, con); return m != null ? m.mo_nome : null; });
+                string c = txtCodModelo.Text.Replace(".", "").Trim();
+                string n = null;
+                if (c != "" && c != "0")
+                {
+                    CL_ComlModelo m = new NG_ComlModelo().buscaModelo(c, 1, con);
+                    if (m != null)
+                        n = m.mo_nome;
+                }
+                mostraNome(txtCodModelo, txtNomeModelo, n);
             }
             catch (Exception ex)
             {
@@ -537,7 +553,15 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                mostraNome(txtCodFamilia, txtNomeFamilia, c => { CL_FamiliaProdutos f = new NG_FamiliaProdutos().buscaFamilia(c, 1, con); return f != null ? f.f_nome : null; });
+                string c = txtCodFamilia.Text.Replace(".", "").Trim();
+                string n = null;
+                if (c != "" && c != "0")
+                {
+                    CL_FamiliaProdutos f = new NG_FamiliaProdutos().buscaFamilia(c, 1, con);
+                    if (f != null)
+                        n = f.f_nome;
+                }
+                mostraNome(txtCodFamilia, txtNomeFamilia, n);
             }
             catch (Exception ex)
             {
@@ -546,10 +570,11 @@ namespace BRISATEC.CADASTROS
             }
         }
 
-        private void mostraNome(TextBox codigo, TextBox nome, Func<string, string> busca)
+        /// <summary>
+        /// Shows the name found for the code (n); without one the code goes back to 0.
+        /// </summary>
+        private void mostraNome(TextBox codigo, TextBox nome, string n)
         {
-            string c = codigo.Text.Replace(".", "").Trim();
-            string n = c == "" || c == "0" ? null : busca(c);
             nome.Text = n ?? "";
             if (n == null)
                 codigo.Text = "0";
@@ -557,7 +582,7 @@ namespace BRISATEC.CADASTROS
 
         private void btnMarca_Click(object sender, EventArgs e)
         {
-            var frm = new Frm_PesqLista<CL_ComlMarca>("Pesquisa de Marcas", t => new NG_ComlMarca().listar(t, con), "Código", "ma_codigo", "Nome", "ma_nome");
+            var frm = new Frm_PesqLista<CL_ComlMarca>("Pesquisa de Marcas", listaMarcas, "Código", "ma_codigo", "Nome", "ma_nome");
             frm.ShowDialog();
             if (frm.selecionado != null)
             {
@@ -568,7 +593,7 @@ namespace BRISATEC.CADASTROS
 
         private void btnModelo_Click(object sender, EventArgs e)
         {
-            var frm = new Frm_PesqLista<CL_ComlModelo>("Pesquisa de Modelos", t => new NG_ComlModelo().listar(t, "", con), "Código", "mo_codigo", "Nome", "mo_nome", "Marca", "mo_marcaNome");
+            var frm = new Frm_PesqLista<CL_ComlModelo>("Pesquisa de Modelos", listaModelos, "Código", "mo_codigo", "Nome", "mo_nome", "Marca", "mo_marcaNome");
             frm.ShowDialog();
             if (frm.selecionado != null)
             {
@@ -579,13 +604,28 @@ namespace BRISATEC.CADASTROS
 
         private void btnFamilia_Click(object sender, EventArgs e)
         {
-            var frm = new Frm_PesqLista<CL_FamiliaProdutos>("Pesquisa de Famílias", t => new NG_FamiliaProdutos().listar(t, con), "Código", "f_id", "Nome", "f_nome");
+            var frm = new Frm_PesqLista<CL_FamiliaProdutos>("Pesquisa de Famílias", listaFamilias, "Código", "f_id", "Nome", "f_nome");
             frm.ShowDialog();
             if (frm.selecionado != null)
             {
                 txtCodFamilia.Text = frm.selecionado.f_id.ToString();
                 txtNomeFamilia.Text = frm.selecionado.f_nome;
             }
+        }
+
+        private List<CL_ComlMarca> listaMarcas(string texto)
+        {
+            return new NG_ComlMarca().listar(texto, con);
+        }
+
+        private List<CL_ComlModelo> listaModelos(string texto)
+        {
+            return new NG_ComlModelo().listar(texto, "", con);
+        }
+
+        private List<CL_FamiliaProdutos> listaFamilias(string texto)
+        {
+            return new NG_FamiliaProdutos().listar(texto, con);
         }
 
         /// <summary>
