@@ -235,6 +235,7 @@ namespace BRISATEC.CADASTROS
             this.btnPesquisa.Click += new System.EventHandler(this.btnPesquisa_Click);
             this.txtCodTransp.Location = new System.Drawing.Point(631, 6);
             this.txtCodTransp.Name = "txtCodTransp";
+            this.txtCodTransp.NoDigitsAfterDecimalSymbol = 0;
             this.txtCodTransp.Size = new System.Drawing.Size(140, 20);
             this.txtCodTransp.TabIndex = 2;
             this.txtCodTransp.Leave += new System.EventHandler(this.txtCodTransp_Leave);
@@ -362,11 +363,13 @@ namespace BRISATEC.CADASTROS
             this.txtObs5.TabIndex = 29;
             this.txtCodObsNf.Location = new System.Drawing.Point(111, 267);
             this.txtCodObsNf.Name = "txtCodObsNf";
+            this.txtCodObsNf.NoDigitsAfterDecimalSymbol = 0;
             this.txtCodObsNf.Size = new System.Drawing.Size(140, 20);
             this.txtCodObsNf.TabIndex = 30;
             this.txtCodObsNf.Leave += new System.EventHandler(this.txtCodObsNf_Leave);
             this.txtCodRedespacho.Location = new System.Drawing.Point(371, 267);
             this.txtCodRedespacho.Name = "txtCodRedespacho";
+            this.txtCodRedespacho.NoDigitsAfterDecimalSymbol = 0;
             this.txtCodRedespacho.Size = new System.Drawing.Size(140, 20);
             this.txtCodRedespacho.TabIndex = 31;
             this.txtCodRedespacho.Leave += new System.EventHandler(this.txtCodRedespacho_Leave);
@@ -417,6 +420,7 @@ namespace BRISATEC.CADASTROS
             this.txtNomeRota.ReadOnly = true;
             this.txtrota.Location = new System.Drawing.Point(371, 346);
             this.txtrota.Name = "txtrota";
+            this.txtrota.NoDigitsAfterDecimalSymbol = 0;
             this.txtrota.Size = new System.Drawing.Size(140, 20);
             this.txtrota.TabIndex = 40;
             this.txtrota.Leave += new System.EventHandler(this.txtrota_Leave);
@@ -435,6 +439,7 @@ namespace BRISATEC.CADASTROS
             this.txtNomeMotorista.ReadOnly = true;
             this.txtCodMotorista.Location = new System.Drawing.Point(371, 372);
             this.txtCodMotorista.Name = "txtCodMotorista";
+            this.txtCodMotorista.NoDigitsAfterDecimalSymbol = 0;
             this.txtCodMotorista.Size = new System.Drawing.Size(140, 20);
             this.txtCodMotorista.TabIndex = 43;
             this.txtCodMotorista.Leave += new System.EventHandler(this.txtCodMotorista_Leave);
@@ -499,6 +504,7 @@ namespace BRISATEC.CADASTROS
             this.txtNomeFornec.ReadOnly = true;
             this.txtFornecHomol.Location = new System.Drawing.Point(371, 477);
             this.txtFornecHomol.Name = "txtFornecHomol";
+            this.txtFornecHomol.NoDigitsAfterDecimalSymbol = 0;
             this.txtFornecHomol.Size = new System.Drawing.Size(140, 20);
             this.txtFornecHomol.TabIndex = 55;
             this.txtFornecHomol.Leave += new System.EventHandler(this.txtFornecHomol_Leave);
@@ -508,6 +514,7 @@ namespace BRISATEC.CADASTROS
             this.txtLacre.TabIndex = 56;
             this.txtPedInter.Location = new System.Drawing.Point(111, 503);
             this.txtPedInter.Name = "txtPedInter";
+            this.txtPedInter.NoDigitsAfterDecimalSymbol = 0;
             this.txtPedInter.Size = new System.Drawing.Size(140, 20);
             this.txtPedInter.TabIndex = 57;
             this.txtPedInter.Visible = false;

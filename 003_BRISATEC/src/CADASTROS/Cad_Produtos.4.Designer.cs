@@ -630,16 +630,19 @@ namespace BRISATEC.CADASTROS
             this.btnPesquisa.TabStop = false;
             this.txtnsgrup.Location = new System.Drawing.Point(113, 152);
             this.txtnsgrup.Name = "txtnsgrup";
+            this.txtnsgrup.NoDigitsAfterDecimalSymbol = 0;
             this.txtnsgrup.Size = new System.Drawing.Size(90, 20);
             this.txtnsgrup.TabIndex = 543;
             this.txtnsgrup.Text = "0";
             this.txtngrupo.Location = new System.Drawing.Point(383, 128);
             this.txtngrupo.Name = "txtngrupo";
+            this.txtngrupo.NoDigitsAfterDecimalSymbol = 0;
             this.txtngrupo.Size = new System.Drawing.Size(90, 20);
             this.txtngrupo.TabIndex = 544;
             this.txtngrupo.Text = "0";
             this.txttanque.Location = new System.Drawing.Point(633, 449);
             this.txttanque.Name = "txttanque";
+            this.txttanque.NoDigitsAfterDecimalSymbol = 0;
             this.txttanque.Size = new System.Drawing.Size(90, 20);
             this.txttanque.TabIndex = 545;
             this.txttanque.Text = "0";
@@ -669,6 +672,7 @@ namespace BRISATEC.CADASTROS
             this.txtctadeb.TabIndex = 551;
             this.txtfornec.Location = new System.Drawing.Point(141, 372);
             this.txtfornec.Name = "txtfornec";
+            this.txtfornec.NoDigitsAfterDecimalSymbol = 0;
             this.txtfornec.Size = new System.Drawing.Size(90, 20);
             this.txtfornec.TabIndex = 552;
             this.txtfornec.Text = "0";
@@ -697,6 +701,7 @@ namespace BRISATEC.CADASTROS
             this.txtpeso.Text = "0";
             this.txtdivis.Location = new System.Drawing.Point(323, 569);
             this.txtdivis.Name = "txtdivis";
+            this.txtdivis.NoDigitsAfterDecimalSymbol = 0;
             this.txtdivis.Size = new System.Drawing.Size(90, 20);
             this.txtdivis.TabIndex = 558;
             this.txtdivis.Text = "0";

@@ -572,6 +572,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtNome4.TabIndex = 16;
             this.txtNGrupo.Location = new System.Drawing.Point(631, 32);
             this.txtNGrupo.Name = "txtNGrupo";
+            this.txtNGrupo.NoDigitsAfterDecimalSymbol = 0;
             this.txtNGrupo.Text = "0";
             this.txtNGrupo.Size = new System.Drawing.Size(140, 20);
             this.txtNGrupo.TabIndex = 17;
@@ -581,6 +582,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtGrupo.TabIndex = 18;
             this.txtNSGrupo.Location = new System.Drawing.Point(111, 58);
             this.txtNSGrupo.Name = "txtNSGrupo";
+            this.txtNSGrupo.NoDigitsAfterDecimalSymbol = 0;
             this.txtNSGrupo.Text = "0";
             this.txtNSGrupo.Size = new System.Drawing.Size(140, 20);
             this.txtNSGrupo.TabIndex = 19;
@@ -595,6 +597,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtTribut.Visible = false;
             this.txtNTributCompra.Location = new System.Drawing.Point(891, 58);
             this.txtNTributCompra.Name = "txtNTributCompra";
+            this.txtNTributCompra.NoDigitsAfterDecimalSymbol = 0;
             this.txtNTributCompra.Text = "0";
             this.txtNTributCompra.Size = new System.Drawing.Size(140, 20);
             this.txtNTributCompra.TabIndex = 22;
@@ -609,11 +612,13 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtCFOP.TabIndex = 24;
             this.txtTanque.Location = new System.Drawing.Point(631, 84);
             this.txtTanque.Name = "txtTanque";
+            this.txtTanque.NoDigitsAfterDecimalSymbol = 0;
             this.txtTanque.Text = "0";
             this.txtTanque.Size = new System.Drawing.Size(140, 20);
             this.txtTanque.TabIndex = 25;
             this.txtOC.Location = new System.Drawing.Point(891, 84);
             this.txtOC.Name = "txtOC";
+            this.txtOC.NoDigitsAfterDecimalSymbol = 0;
             this.txtOC.Text = "0";
             this.txtOC.Size = new System.Drawing.Size(140, 20);
             this.txtOC.TabIndex = 26;
@@ -628,6 +633,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtBloqEst.TabIndex = 28;
             this.txtOrigem.Location = new System.Drawing.Point(631, 110);
             this.txtOrigem.Name = "txtOrigem";
+            this.txtOrigem.NoDigitsAfterDecimalSymbol = 0;
             this.txtOrigem.Text = "0";
             this.txtOrigem.Size = new System.Drawing.Size(140, 20);
             this.txtOrigem.TabIndex = 29;
@@ -830,6 +836,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtNomeTributVenda.TabIndex = 69;
             this.txtNTributVend.Location = new System.Drawing.Point(631, 214);
             this.txtNTributVend.Name = "txtNTributVend";
+            this.txtNTributVend.NoDigitsAfterDecimalSymbol = 0;
             this.txtNTributVend.Text = "0";
             this.txtNTributVend.Size = new System.Drawing.Size(140, 20);
             this.txtNTributVend.TabIndex = 70;
@@ -909,6 +916,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtNomeTributVendaCF.TabIndex = 83;
             this.txtNTributVendCF.Location = new System.Drawing.Point(891, 292);
             this.txtNTributVendCF.Name = "txtNTributVendCF";
+            this.txtNTributVendCF.NoDigitsAfterDecimalSymbol = 0;
             this.txtNTributVendCF.Text = "0";
             this.txtNTributVendCF.Size = new System.Drawing.Size(140, 20);
             this.txtNTributVendCF.TabIndex = 84;
