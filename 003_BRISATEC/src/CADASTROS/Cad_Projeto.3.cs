@@ -54,7 +54,7 @@ namespace BRISATEC.CADASTROS
 
         /// <summary>
         /// Editing a project (true) unlocks the tabs and the confirm and abandon buttons; browsing
-        /// (false) offers new, delete, print and leave instead.
+        /// (false) offers new, delete and leave instead. Print waits for a loaded project.
         /// </summary>
         private void habilitaProjeto(bool ativa)
         {
@@ -63,7 +63,7 @@ namespace BRISATEC.CADASTROS
             btnAbandona.Enabled = ativa;
             btnManutencao.Enabled = !ativa;
             btnExclusao.Enabled = !ativa;
-            btnImprimir.Enabled = !ativa;
+            btnImprimir.Enabled = false;
             btnSair.Enabled = !ativa;
             txtCodigo.Enabled = ativa;
             txtParticip.Enabled = ativa;
@@ -159,6 +159,7 @@ namespace BRISATEC.CADASTROS
                 {
                     objParticip = objProjeto.particip;
                     setDadosProjeto(objProjeto);
+                    btnImprimir.Enabled = true;
                     buscaDuprec();
                     buscaDuppag();
                     calculaSaldo();
