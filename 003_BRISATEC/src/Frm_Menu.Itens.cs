@@ -122,7 +122,7 @@ namespace BRISATEC
 
         private void nCMToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            BRISATEC.FISCAIS.Cad_Ncm frm = new BRISATEC.FISCAIS.Cad_Ncm(con);
+            BRISATEC.CADASTROS.Cad_NCM frm = new BRISATEC.CADASTROS.Cad_NCM(con, objDalbetor);
             frm.ShowDialog();
         }
 

@@ -48,7 +48,6 @@ namespace BRISATEC.CADASTROS
             this.txtCodigo.Location = new System.Drawing.Point(175, 12);
             this.txtCodigo.MaxLength = 10;
             this.txtCodigo.Name = "txtCodigo";
-            this.txtCodigo.ReadOnly = true;
             this.txtCodigo.Size = new System.Drawing.Size(120, 20);
             this.txtCodigo.TabIndex = 1;
             // 

@@ -8,7 +8,8 @@ namespace BRISATEC.CADASTROS
     /// <summary>
     /// Register of one NCM (clasite), opened by the NF-e import for a code the database lacks:
     /// ShowDialog(ncm, con) loads the code (or starts a new one) and Confirma saves it through
-    /// NG_Clasite.gravaClasite; retorno is "OK" once saved, empty otherwise.
+    /// NG_Clasite.gravaClasite; retorno is "OK" once saved, empty otherwise. Opened from the menu
+    /// (plain ShowDialog) it starts a new NCM whose code is typed.
     /// </summary>
     public partial class Cad_NCM : Form
     {
@@ -42,6 +43,7 @@ namespace BRISATEC.CADASTROS
                 this.con = con;
                 ret = "";
                 txtCodigo.Text = (ncm ?? "").Trim();
+                txtCodigo.ReadOnly = true;
                 CL_Clasite objClasite = new NG_Clasite().buscaClasite(txtCodigo.Text, con);
                 altera = objClasite == null ? 0 : 1;
                 if (objClasite != null)

@@ -19,13 +19,6 @@ namespace BRISATEC.FISCAIS
         public Cad_HistoricoFiscal(string con) { this.con = con; Text = "Históricos"; }
     }
 
-    /// <summary>Stand-in for the "NCM" screen.</summary>
-    public class Cad_Ncm : Form
-    {
-        string con;
-        public Cad_Ncm(string con) { this.con = con; Text = "NCM"; }
-    }
-
     /// <summary>Stand-in for the "Parâmetros do ICMs" screen.</summary>
     public class Cad_ParametrosIcms : Form
     {
