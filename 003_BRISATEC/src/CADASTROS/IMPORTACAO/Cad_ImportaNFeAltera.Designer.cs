@@ -550,6 +550,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             this.txtEstCod.Name = "txtEstCod";
             this.txtEstCod.Size = new System.Drawing.Size(140, 20);
             this.txtEstCod.TabIndex = 11;
+            this.txtEstCod.Leave += new System.EventHandler(this.txtEstCod_Leave);
             this.txtCodAnt.Location = new System.Drawing.Point(371, 6);
             this.txtCodAnt.Name = "txtCodAnt";
             this.txtCodAnt.Size = new System.Drawing.Size(140, 20);
