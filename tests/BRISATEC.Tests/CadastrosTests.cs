@@ -202,5 +202,102 @@ namespace BRISATEC.Tests
             Assert.Equal(fornecedor, NG_Particip.verificaParticip(formatado, con));
             Assert.Equal(0, NG_Particip.verificaParticip("00.000.000/0000-00", con));
         }
+
+        const System.Reflection.BindingFlags privado = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+        static object campo(object tela, string nome)
+        {
+            return tela.GetType().GetField(nome, privado).GetValue(tela);
+        }
+
+        static void sai(System.Windows.Forms.Control caixa)
+        {
+            typeof(System.Windows.Forms.Control).GetMethod("OnLeave", privado).Invoke(caixa, new object[] { EventArgs.Empty });
+        }
+
+        static void chama(object tela, string metodo)
+        {
+            tela.GetType().GetMethod(metodo, privado).Invoke(tela, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void Group_boxes_of_the_product_and_import_layouts_keep_a_typed_1_as_1()
+        {
+            System.Windows.Forms.Form[] telas = { new BRISATEC.CADASTROS.Cad_Produtos(con, "admin"), new BRISATEC.CADASTROS.IMPORTACAO.Cad_ImportaNFeAltera() };
+            string[] caixas = { "txtngrupo", "txtNGrupo" };
+            for (int i = 0; i < telas.Length; i++)
+            {
+                NumericBox.NumericBox caixa = (NumericBox.NumericBox)campo(telas[i], caixas[i]);
+                caixa.Text = "1";
+                sai(caixa);
+                Assert.Equal("1", caixa.Text);
+            }
+        }
+
+        [Fact]
+        public void CadProjeto_offers_print_once_a_saved_project_is_loaded()
+        {
+            int cliente = novoParticip("CLIENTE IMP " + marca, "");
+            int resp = Convert.ToInt32(exec("INSERT INTO convenio (con_cod, con_nome) VALUES ((SELECT COALESCE(MAX(con_cod), 0) + 1 FROM convenio), @p0) RETURNING con_cod", "ENG IMP " + marca));
+            int codigo = NG_Projeto.buscaCodigo(con);
+            Assert.Equal("OK", NG_Projeto.gravaProjeto(new CL_Projeto { prj_cod = codigo, prj_nome = "OBRA IMP " + marca, prj_clicod = cliente, prj_resptec = resp, prj_tpproj = "R" }, 0, con));
+            var tela = new BRISATEC.CADASTROS.Cad_Projeto(con, new CL_Dalbetor());
+            chama(tela, "btnManutencao_Click");
+            ((System.Windows.Forms.Control)campo(tela, "txtCodigo")).Text = codigo.ToString();
+            chama(tela, "txtCodigo_Leave");
+            Assert.Equal("OBRA IMP " + marca, ((System.Windows.Forms.Control)campo(tela, "txtNomeObra")).Text);
+            Assert.True(((System.Windows.Forms.Control)campo(tela, "btnImprimir")).Enabled);
+        }
+
+        [Fact]
+        public void ComprasPeriodo_with_upper_bounds_0_lists_a_product_of_any_group()
+        {
+            string cod = "CP" + marca;
+            Assert.Equal("OK", NG_Est.cadEst(new CL_Est { est_cod = cod, est_nome = "COMPRA " + marca, est_ngrupo = 7, est_nsgrup = 3, est_vulten = 2.5, est_cadast = DateTime.Now }, "", con));
+            exec("INSERT INTO movest (est_cod, mov_tipo, mov_data, mov_qtdade) VALUES (@p0, 1, @p1, 4)", cod, new DateTime(2031, 3, 10));
+            List<CL_Est> lista = new NG_Est().buscaComprasPeriodo(new DateTime(2031, 3, 1), new DateTime(2031, 3, 31), 0, 0, 0, 0, "U", con);
+            CL_Est comprado = lista.Single(e => e.est_cod == cod);
+            Assert.Equal(4, comprado.est_qtdecompra);
+            Assert.Equal(10, comprado.est_comprovlr);
+        }
+
+        [Fact]
+        public void CadNCM_opened_as_from_the_menu_takes_a_typed_code_and_saves_it()
+        {
+            string ncm = numero.ToString() + "77";
+            var tela = new BRISATEC.CADASTROS.Cad_NCM(con, null);
+            System.Windows.Forms.TextBox codigo = (System.Windows.Forms.TextBox)campo(tela, "txtCodigo");
+            Assert.False(codigo.ReadOnly);
+            codigo.Text = ncm;
+            ((System.Windows.Forms.Control)campo(tela, "txtDescri")).Text = "MENU " + marca;
+            chama(tela, "btnConfirma_Click");
+            Assert.Equal("OK", tela.retorno);
+            Assert.Equal("MENU " + marca, new NG_Clasite().buscaClasite(ncm, con).cf_descri);
+        }
+        [Fact]
+        public void ImportaNFeAltera_links_the_xml_item_to_the_existing_product_picked_for_it()
+        {
+            string cod = "PE" + marca, ncm = numero.ToString() + "55", cfop = "1." + numero.ToString().Substring(0, 3);
+            int tributo = Convert.ToInt32(exec("SELECT COALESCE(MAX(tri_cod), 0) + 1 FROM tribut"));
+            exec("INSERT INTO tribut (tri_cod, tri_nome, tri_strib, tri_cfisc, tri_cfouf) VALUES (@p0, 'REVENDA', '00', '5102', '6102')", tributo);
+            exec("INSERT INTO clasite (cf_codigo, cf_descri, cf_incentr) VALUES (@p0, 'NCM', 'N')", ncm);
+            exec("INSERT INTO grupo (gru_cod, gru_nome, gru_cfisc) VALUES (@p0, 'COMPRA', @p0)", cfop);
+            exec("INSERT INTO unmedida (u_unid, u_nome) SELECT 'UN', 'UNIDADE' WHERE NOT EXISTS (SELECT 1 FROM unmedida WHERE u_unid='UN')");
+            Assert.Equal("OK", NG_Est.cadEst(new CL_Est { est_cod = cod, est_nome = "CADASTRADO " + marca, est_ngrupo = 1, est_nsgrup = 1, est_unid = "UN", est_cfisc = ncm, est_tribut = tributo, est_origem = "0", est_cadast = DateTime.Now }, "", con));
+            int fornecedor = novoParticip("FORNEC XML " + marca, "");
+            var item = new CL_Movest { est_cod = "X" + marca, est_codantimp = "X" + marca, est_nomeantimp = "ITEM XML", mov_cfisc = ncm, mov_ntoper = cfop, mov_qtdade = 2, mov_vcussd = 3, mov_origem = "0", est_unid = "UN", mov_nfisc = numero, mov_serie = "1", mov_fornec = fornecedor };
+            var tela = new BRISATEC.CADASTROS.IMPORTACAO.Cad_ImportaNFeAltera();
+            object[] campos = { "con", con, "objFornec", new CL_Particip { p_clicod = fornecedor, p_est = "SP" }, "objMovnf", new CL_Movnf { nf_nota = numero, nf_serie = "1" }, "objListMovest", new List<CL_Movest> { item }, "objMovest", item, "index", 0 };
+            for (int i = 0; i < campos.Length; i += 2)
+                tela.GetType().GetField((string)campos[i], privado).SetValue(tela, campos[i + 1]);
+            tela.GetType().GetMethod("setDadosMovest", privado).Invoke(tela, new object[] { item });
+            ((System.Windows.Forms.Control)campo(tela, "txtEstCod")).Text = cod;
+            sai((System.Windows.Forms.Control)campo(tela, "txtEstCod"));
+            Assert.Equal("CADASTRADO " + marca, ((System.Windows.Forms.Control)campo(tela, "txtNome")).Text);
+            chama(tela, "btnAltera_Click");
+            Assert.Equal(1L, exec("SELECT COUNT(*) FROM est WHERE est_cod=@p0", cod));
+            Assert.Equal("CADASTRADO " + marca, new NG_Est().buscaProd(cod, con).est_nome);
+            Assert.Equal(cod, exec("SELECT p_estcod FROM prod_fornec WHERE p_codfor=@p0 AND p_fornec=@p1", "X" + marca, fornecedor));
+        }
     }
 }
