@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Xml.Serialization;
 using CLASSE;
 using NEGOCIO;
 using Npgsql;
-using SerializarXml.ModelSerialization;
 using Xunit;
 using static BRISATEC.Tests.TestDb;
 
@@ -208,21 +206,9 @@ namespace BRISATEC.Tests
             Assert.Equal(0, NG_Particip.verificaParticip("00.000.000/0000-00", con));
         }
 
-        const System.Reflection.BindingFlags privado = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-
-        static object campo(object tela, string nome)
-        {
-            return tela.GetType().GetField(nome, privado).GetValue(tela);
-        }
-
         static void sai(System.Windows.Forms.Control caixa)
         {
-            typeof(System.Windows.Forms.Control).GetMethod("OnLeave", privado).Invoke(caixa, new object[] { EventArgs.Empty });
-        }
-
-        static void chama(object tela, string metodo)
-        {
-            tela.GetType().GetMethod(metodo, privado).Invoke(tela, new object[] { null, EventArgs.Empty });
+            chama(caixa, "OnLeave", EventArgs.Empty);
         }
 
         [Fact]
@@ -247,9 +233,9 @@ namespace BRISATEC.Tests
             int codigo = NG_Projeto.buscaCodigo(con);
             Assert.Equal("OK", NG_Projeto.gravaProjeto(new CL_Projeto { prj_cod = codigo, prj_nome = "OBRA IMP " + marca, prj_clicod = cliente, prj_resptec = resp, prj_tpproj = "R" }, 0, con));
             var tela = new BRISATEC.CADASTROS.Cad_Projeto(con, new CL_Dalbetor());
-            chama(tela, "btnManutencao_Click");
+            chama(tela, "btnManutencao_Click", null, EventArgs.Empty);
             ((System.Windows.Forms.Control)campo(tela, "txtCodigo")).Text = codigo.ToString();
-            chama(tela, "txtCodigo_Leave");
+            chama(tela, "txtCodigo_Leave", null, EventArgs.Empty);
             Assert.Equal("OBRA IMP " + marca, ((System.Windows.Forms.Control)campo(tela, "txtNomeObra")).Text);
             Assert.True(((System.Windows.Forms.Control)campo(tela, "btnImprimir")).Enabled);
         }
@@ -275,10 +261,11 @@ namespace BRISATEC.Tests
             Assert.False(codigo.ReadOnly);
             codigo.Text = ncm;
             ((System.Windows.Forms.Control)campo(tela, "txtDescri")).Text = "MENU " + marca;
-            chama(tela, "btnConfirma_Click");
+            chama(tela, "btnConfirma_Click", null, EventArgs.Empty);
             Assert.Equal("OK", tela.retorno);
             Assert.Equal("MENU " + marca, new NG_Clasite().buscaClasite(ncm, con).cf_descri);
         }
+
         [Fact]
         public void ImportaNFeAltera_links_the_xml_item_to_the_existing_product_picked_for_it()
         {
@@ -294,12 +281,12 @@ namespace BRISATEC.Tests
             var tela = new BRISATEC.CADASTROS.IMPORTACAO.Cad_ImportaNFeAltera();
             object[] campos = { "con", con, "objFornec", new CL_Particip { p_clicod = fornecedor, p_est = "SP" }, "objMovnf", new CL_Movnf { nf_nota = numero, nf_serie = "1" }, "objListMovest", new List<CL_Movest> { item }, "objMovest", item, "index", 0 };
             for (int i = 0; i < campos.Length; i += 2)
-                tela.GetType().GetField((string)campos[i], privado).SetValue(tela, campos[i + 1]);
-            tela.GetType().GetMethod("setDadosMovest", privado).Invoke(tela, new object[] { item });
+                campo(tela, (string)campos[i], campos[i + 1]);
+            chama(tela, "setDadosMovest", item);
             ((System.Windows.Forms.Control)campo(tela, "txtEstCod")).Text = cod;
             sai((System.Windows.Forms.Control)campo(tela, "txtEstCod"));
             Assert.Equal("CADASTRADO " + marca, ((System.Windows.Forms.Control)campo(tela, "txtNome")).Text);
-            chama(tela, "btnAltera_Click");
+            chama(tela, "btnAltera_Click", null, EventArgs.Empty);
             Assert.Equal(1L, exec("SELECT COUNT(*) FROM est WHERE est_cod=@p0", cod));
             Assert.Equal("CADASTRADO " + marca, new NG_Est().buscaProd(cod, con).est_nome);
             Assert.Equal(cod, exec("SELECT p_estcod FROM prod_fornec WHERE p_codfor=@p0 AND p_fornec=@p1", "X" + marca, fornecedor));
