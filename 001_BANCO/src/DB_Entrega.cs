@@ -9,13 +9,12 @@ namespace BANCO
     /// Data access for the logistics deliveries (entregas) and for the delivery events read back
     /// from the field app (sincr_entrega). entregas.e_identreg is the courier (a mecanico code);
     /// sincr_entrega.e_identreg is the delivery (entregas.e_id) the event belongs to. Deliveries
-    /// are read with their courier and recipient, as CL_Entrega needs.
+    /// are read with their courier and recipient, as CL_Entrega needs. A date left at its default
+    /// (01/01/0001) is stored as NULL.
     /// </summary>
     public class DB_Entrega : Conexao
     {
         public static NpgsqlConnection Conn { get; set; }
-
-        const string SELECT_ENTREGA = "SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod";
 
         /// <summary>
         /// Reserves and returns the next delivery code from the entregas sequence; 0 when it fails.
@@ -33,35 +32,44 @@ namespace BANCO
         public static string gravaEntrega(CL_Entrega obj, int altera, string con)
         {
             string sql;
+
             if (altera == 0)
+            {
                 sql = "INSERT INTO entregas (e_id, e_awb, e_remetent, e_dataenco, e_datastat, e_dataentreg, e_rota, e_qtdvol, e_peso, e_status, e_diasprev, " +
                       "e_clicod, e_situac, e_modelo, e_identreg, e_vlrpago, e_vlrreceb, e_idrevista, e_edicao, e_etiqueta, e_abril, e_tres, e_anotadas, " +
                       "e_protocolo, e_reclamacoes, e_cidade) VALUES (CASE WHEN @e_id > 0 THEN @e_id ELSE nextval(pg_get_serial_sequence('entregas', 'e_id')) END, " +
                       "@e_awb, @e_remetent, @e_dataenco, @e_datastat, @e_dataentreg, @e_rota, @e_qtdvol, @e_peso, @e_status, @e_diasprev, @e_clicod, @e_situac, " +
                       "@e_modelo, @e_identreg, @e_vlrpago, @e_vlrreceb, @e_idrevista, @e_edicao, @e_etiqueta, @e_abril, @e_tres, @e_anotadas, @e_protocolo, " +
                       "@e_reclamacoes, @e_cidade) RETURNING e_id";
+            }
             else if (altera == 2)
+            {
                 sql = "DELETE FROM entregas WHERE e_id=@e_id";
+            }
             else
+            {
                 sql = "UPDATE entregas SET e_awb=@e_awb, e_remetent=@e_remetent, e_dataenco=@e_dataenco, e_datastat=@e_datastat, e_dataentreg=@e_dataentreg, " +
                       "e_rota=@e_rota, e_qtdvol=@e_qtdvol, e_peso=@e_peso, e_status=@e_status, e_diasprev=@e_diasprev, e_clicod=@e_clicod, e_situac=@e_situac, " +
                       "e_modelo=@e_modelo, e_identreg=@e_identreg, e_vlrpago=@e_vlrpago, e_vlrreceb=@e_vlrreceb, e_idrevista=@e_idrevista, e_edicao=@e_edicao, " +
                       "e_etiqueta=@e_etiqueta, e_abril=@e_abril, e_tres=@e_tres, e_anotadas=@e_anotadas, e_protocolo=@e_protocolo, " +
                       "e_reclamacoes=@e_reclamacoes, e_cidade=@e_cidade WHERE e_id=@e_id";
+            }
 
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
             try
             {
                 Conn.Open();
+
                 NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
                 cmd.Parameters.AddWithValue("e_id", obj.e_id);
                 cmd.Parameters.AddWithValue("e_awb", obj.e_awb ?? "");
                 cmd.Parameters.AddWithValue("e_remetent", obj.e_remetent ?? "");
-                cmd.Parameters.AddWithValue("e_dataenco", data(obj.e_dataenco));
-                cmd.Parameters.AddWithValue("e_datastat", data(obj.e_datastat));
-                cmd.Parameters.AddWithValue("e_dataentreg", data(obj.e_dataentreg));
+                cmd.Parameters.AddWithValue("e_dataenco", obj.e_dataenco == DateTime.MinValue ? (object)DBNull.Value : obj.e_dataenco);
+                cmd.Parameters.AddWithValue("e_datastat", obj.e_datastat == DateTime.MinValue ? (object)DBNull.Value : obj.e_datastat);
+                cmd.Parameters.AddWithValue("e_dataentreg", obj.e_dataentreg == DateTime.MinValue ? (object)DBNull.Value : obj.e_dataentreg);
                 cmd.Parameters.AddWithValue("e_rota", obj.e_rota ?? "");
                 cmd.Parameters.AddWithValue("e_qtdvol", obj.e_qtdvol);
                 cmd.Parameters.AddWithValue("e_peso", obj.e_peso);
@@ -82,10 +90,12 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("e_protocolo", obj.e_protocolo);
                 cmd.Parameters.AddWithValue("e_reclamacoes", obj.e_reclamacoes);
                 cmd.Parameters.AddWithValue("e_cidade", obj.e_cidade ?? "");
+
                 if (altera == 0)
                 {
                     return "OK" + Convert.ToInt32(cmd.ExecuteScalar());
                 }
+
                 cmd.ExecuteNonQuery();
                 return "OK";
             }
@@ -96,7 +106,10 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -105,8 +118,39 @@ namespace BANCO
         /// </summary>
         public static CL_Entrega buscaEntregaId(int e_id, string con)
         {
-            List<CL_Entrega> list = lista(SELECT_ENTREGA + " WHERE e_id=@e_id", new Dictionary<string, object> { { "e_id", e_id } }, con);
-            return list != null && list.Count > 0 ? list[0] : null;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod WHERE e_id=@e_id", Conn);
+            cmd.Parameters.AddWithValue("e_id", e_id);
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Entrega(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -114,9 +158,42 @@ namespace BANCO
         /// </summary>
         public static CL_Entrega buscaEntrega(string e_awb, int e_identreg, DateTime e_dataenco, string con)
         {
-            List<CL_Entrega> list = lista(SELECT_ENTREGA + " WHERE e_awb=@e_awb AND e_identreg=@e_identreg AND e_dataenco=@e_dataenco ORDER BY e_id",
-                new Dictionary<string, object> { { "e_awb", e_awb ?? "" }, { "e_identreg", e_identreg }, { "e_dataenco", e_dataenco.Date } }, con);
-            return list != null && list.Count > 0 ? list[0] : null;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                "WHERE e_awb=@e_awb AND e_identreg=@e_identreg AND e_dataenco=@e_dataenco ORDER BY e_id", Conn);
+            cmd.Parameters.AddWithValue("e_awb", e_awb ?? "");
+            cmd.Parameters.AddWithValue("e_identreg", e_identreg);
+            cmd.Parameters.AddWithValue("e_dataenco", e_dataenco.Date);
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Entrega(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -125,9 +202,40 @@ namespace BANCO
         /// </summary>
         public static CL_Entrega buscaAwb(string e_awb, string con)
         {
-            List<CL_Entrega> list = lista(SELECT_ENTREGA + " WHERE e_awb=@e_awb AND COALESCE(e_pgtoextra, '')<>'S' ORDER BY e_id",
-                new Dictionary<string, object> { { "e_awb", e_awb ?? "" } }, con);
-            return list != null && list.Count > 0 ? list[0] : null;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                "WHERE e_awb=@e_awb AND COALESCE(e_pgtoextra, '')<>'S' ORDER BY e_id", Conn);
+            cmd.Parameters.AddWithValue("e_awb", e_awb ?? "");
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Entrega(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -136,42 +244,184 @@ namespace BANCO
         /// </summary>
         public static bool confereExisteAwb(string e_awb, string con)
         {
-            object total = escalar("SELECT COUNT(*) FROM entregas WHERE e_awb=@e_awb", new Dictionary<string, object> { { "e_awb", e_awb ?? "" } }, con);
-            return total == null || Convert.ToInt32(total) > 0;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT COUNT(*) FROM entregas WHERE e_awb=@e_awb", Conn);
+            cmd.Parameters.AddWithValue("e_awb", e_awb ?? "");
+
+            try
+            {
+                Conn.Open();
+                object total = cmd.ExecuteScalar();
+
+                if (total == null || Convert.ToInt32(total) > 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return true;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
         /// Subscription rows (e_modelo "ASSINATURA") of courier e_identreg for city cidade (all
-        /// cities when blank) ordered on data, by code.
+        /// cities when blank) ordered on data, by code. Null on failure.
         /// </summary>
         public static List<CL_Entrega> listarRevistas(int e_identreg, string cidade, DateTime data, string con)
         {
-            string sql = SELECT_ENTREGA + " WHERE e_modelo='ASSINATURA' AND e_identreg=@e_identreg AND e_dataenco=@data";
-            if (!string.IsNullOrWhiteSpace(cidade)) sql += " AND e_cidade=@cidade";
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            string sql = "SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                         "WHERE e_modelo='ASSINATURA' AND e_identreg=@e_identreg AND e_dataenco=@data";
+
+            if (!string.IsNullOrWhiteSpace(cidade))
+            {
+                sql += " AND e_cidade=@cidade";
+            }
+
             sql += " ORDER BY e_id";
-            return lista(sql, new Dictionary<string, object> { { "e_identreg", e_identreg }, { "cidade", (cidade ?? "").Trim() }, { "data", data.Date } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("e_identreg", e_identreg);
+            cmd.Parameters.AddWithValue("cidade", (cidade ?? "").Trim());
+            cmd.Parameters.AddWithValue("data", data.Date);
+
+            List<CL_Entrega> list = new List<CL_Entrega>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    list.Add(new CL_Entrega(dr));
+                }
+
+                return list;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
         /// Paid deliveries (a credit received between dataI and dataF) that are not themselves part
         /// of a multiple delivery nor an extra payment: the candidates whose credit may cover other
-        /// deliveries of the same sender and recipient.
+        /// deliveries of the same sender and recipient. Null on failure.
         /// </summary>
         public static List<CL_Entrega> buscaMultiplas(DateTime dataI, DateTime dataF, string con)
         {
-            return lista(SELECT_ENTREGA + " WHERE e_vlrcredito > 0 AND e_recebido>=@dataI AND e_recebido<=@dataF AND COALESCE(e_multipla, '')='' " +
-                "AND COALESCE(e_pgtoextra, '')<>'S' ORDER BY e_recebido, e_id", new Dictionary<string, object> { { "dataI", dataI.Date }, { "dataF", dataF.Date } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                "WHERE e_vlrcredito > 0 AND e_recebido>=@dataI AND e_recebido<=@dataF AND COALESCE(e_multipla, '')='' " +
+                "AND COALESCE(e_pgtoextra, '')<>'S' ORDER BY e_recebido, e_id", Conn);
+            cmd.Parameters.AddWithValue("dataI", dataI.Date);
+            cmd.Parameters.AddWithValue("dataF", dataF.Date);
+
+            List<CL_Entrega> list = new List<CL_Entrega>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    list.Add(new CL_Entrega(dr));
+                }
+
+                return list;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
         /// Other deliveries of the same sender and recipient, ordered between dataI and dataF under
-        /// a different AWB, that have received no credit yet.
+        /// a different AWB, that have received no credit yet. Null on failure.
         /// </summary>
         public static List<CL_Entrega> buscaMultiplaAwb(string e_remetent, string e_awb, int e_clicod, DateTime dataI, DateTime dataF, string con)
         {
-            return lista(SELECT_ENTREGA + " WHERE e_remetent=@e_remetent AND e_clicod=@e_clicod AND e_awb<>@e_awb AND e_dataenco>=@dataI AND e_dataenco<=@dataF " +
-                "AND COALESCE(e_vlrcredito, 0)=0 AND COALESCE(e_pgtoextra, '')<>'S' ORDER BY e_id",
-                new Dictionary<string, object> { { "e_remetent", e_remetent ?? "" }, { "e_clicod", e_clicod }, { "e_awb", e_awb ?? "" }, { "dataI", dataI.Date }, { "dataF", dataF.Date } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                "WHERE e_remetent=@e_remetent AND e_clicod=@e_clicod AND e_awb<>@e_awb AND e_dataenco>=@dataI AND e_dataenco<=@dataF " +
+                "AND COALESCE(e_vlrcredito, 0)=0 AND COALESCE(e_pgtoextra, '')<>'S' ORDER BY e_id", Conn);
+            cmd.Parameters.AddWithValue("e_remetent", e_remetent ?? "");
+            cmd.Parameters.AddWithValue("e_clicod", e_clicod);
+            cmd.Parameters.AddWithValue("e_awb", e_awb ?? "");
+            cmd.Parameters.AddWithValue("dataI", dataI.Date);
+            cmd.Parameters.AddWithValue("dataF", dataF.Date);
+
+            List<CL_Entrega> list = new List<CL_Entrega>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    list.Add(new CL_Entrega(dr));
+                }
+
+                return list;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -183,18 +433,26 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
             NpgsqlTransaction trans = null;
+
             try
             {
                 Conn.Open();
                 trans = Conn.BeginTransaction();
-                if (!string.IsNullOrWhiteSpace(sql)) new NpgsqlCommand(sql, Conn, trans).ExecuteNonQuery();
+
+                if (!string.IsNullOrWhiteSpace(sql))
+                {
+                    NpgsqlCommand cmdSql = new NpgsqlCommand(sql, Conn, trans);
+                    cmdSql.ExecuteNonQuery();
+                }
+
                 foreach (CL_Entrega obj in objList)
                 {
                     NpgsqlCommand cmd = new NpgsqlCommand("UPDATE entregas SET e_situac=@e_situac, e_recebido=@e_recebido, e_fatura=@e_fatura, " +
                         "e_vlrcredito=@e_vlrcredito, e_multipla=@e_multipla, e_vlrmultip=@e_vlrmultip WHERE e_id=@e_id", Conn, trans);
                     cmd.Parameters.AddWithValue("e_situac", obj.e_situac ?? "");
-                    cmd.Parameters.AddWithValue("e_recebido", data(obj.e_recebido));
+                    cmd.Parameters.AddWithValue("e_recebido", obj.e_recebido == DateTime.MinValue ? (object)DBNull.Value : obj.e_recebido);
                     cmd.Parameters.AddWithValue("e_fatura", obj.e_fatura ?? "");
                     cmd.Parameters.AddWithValue("e_vlrcredito", obj.e_vlrcredito);
                     cmd.Parameters.AddWithValue("e_multipla", obj.e_multipla ?? "");
@@ -202,18 +460,32 @@ namespace BANCO
                     cmd.Parameters.AddWithValue("e_id", obj.e_id);
                     cmd.ExecuteNonQuery();
                 }
+
                 trans.Commit();
                 return "OK";
             }
             catch (Exception ex)
             {
-                if (trans != null) try { trans.Rollback(); } catch (Exception) { }
+                if (trans != null)
+                {
+                    try
+                    {
+                        trans.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
                 DB_Funcoes.gravaErro(ex.ToString());
                 return ex.ToString();
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -224,13 +496,62 @@ namespace BANCO
         /// </summary>
         public static string atualizaStatus(List<CL_Entrega> objList, string situac, string con)
         {
-            return porAwb(objList, "UPDATE entregas SET e_status=@e_status, e_datastat=@e_datastat" + (situac != "" ? ", e_situac=@e_situac" : "") + " WHERE e_awb=@e_awb",
-                (cmd, obj) =>
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            string sql = "UPDATE entregas SET e_status=@e_status, e_datastat=@e_datastat";
+
+            if (situac != "")
+            {
+                sql += ", e_situac=@e_situac";
+            }
+
+            sql += " WHERE e_awb=@e_awb";
+
+            NpgsqlTransaction trans = null;
+
+            try
+            {
+                Conn.Open();
+                trans = Conn.BeginTransaction();
+
+                foreach (CL_Entrega obj in objList)
                 {
+                    NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn, trans);
+                    cmd.Parameters.AddWithValue("e_awb", obj.e_awb ?? "");
                     cmd.Parameters.AddWithValue("e_status", obj.e_status ?? "");
-                    cmd.Parameters.AddWithValue("e_datastat", data(obj.e_datastat));
+                    cmd.Parameters.AddWithValue("e_datastat", obj.e_datastat == DateTime.MinValue ? (object)DBNull.Value : obj.e_datastat);
                     cmd.Parameters.AddWithValue("e_situac", situac);
-                }, new List<string>(), con);
+                    cmd.ExecuteNonQuery();
+                }
+
+                trans.Commit();
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                if (trans != null)
+                {
+                    try
+                    {
+                        trans.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -240,52 +561,70 @@ namespace BANCO
         /// </summary>
         public static List<CL_Entrega> importaPagamentoAWB(List<CL_Entrega> objList, string con)
         {
-            List<string> awbs = new List<string>();
-            string ret = porAwb(objList, "UPDATE entregas SET e_vlrcredito=@e_vlrcredito, e_recebido=@e_recebido, e_fatura=@e_fatura, e_situac='R' " +
-                "WHERE e_awb=@e_awb AND COALESCE(e_pgtoextra, '')<>'S'",
-                (cmd, obj) =>
-                {
-                    cmd.Parameters.AddWithValue("e_vlrcredito", obj.e_vlrcredito);
-                    cmd.Parameters.AddWithValue("e_recebido", data(obj.e_recebido));
-                    cmd.Parameters.AddWithValue("e_fatura", obj.e_fatura ?? "");
-                }, awbs, con);
-            return ret == "OK" ? objList.FindAll(obj => awbs.Contains(obj.e_awb ?? "")) : null;
-        }
-
-        /// <summary>
-        /// Runs sql once per item of objList, with @e_awb and the parameters that preenche adds,
-        /// in one transaction. The AWBs that changed no row go to naoEncontradas.
-        /// </summary>
-        static string porAwb(List<CL_Entrega> objList, string sql, Action<NpgsqlCommand, CL_Entrega> preenche, List<string> naoEncontradas, string con)
-        {
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
+            List<string> awbs = new List<string>();
             NpgsqlTransaction trans = null;
+
             try
             {
                 Conn.Open();
                 trans = Conn.BeginTransaction();
+
                 foreach (CL_Entrega obj in objList)
                 {
-                    NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn, trans);
+                    NpgsqlCommand cmd = new NpgsqlCommand("UPDATE entregas SET e_vlrcredito=@e_vlrcredito, e_recebido=@e_recebido, e_fatura=@e_fatura, e_situac='R' " +
+                        "WHERE e_awb=@e_awb AND COALESCE(e_pgtoextra, '')<>'S'", Conn, trans);
                     cmd.Parameters.AddWithValue("e_awb", obj.e_awb ?? "");
-                    preenche(cmd, obj);
-                    if (cmd.ExecuteNonQuery() == 0) naoEncontradas.Add(obj.e_awb ?? "");
+                    cmd.Parameters.AddWithValue("e_vlrcredito", obj.e_vlrcredito);
+                    cmd.Parameters.AddWithValue("e_recebido", obj.e_recebido == DateTime.MinValue ? (object)DBNull.Value : obj.e_recebido);
+                    cmd.Parameters.AddWithValue("e_fatura", obj.e_fatura ?? "");
+
+                    if (cmd.ExecuteNonQuery() == 0)
+                    {
+                        awbs.Add(obj.e_awb ?? "");
+                    }
                 }
+
                 trans.Commit();
-                return "OK";
             }
             catch (Exception ex)
             {
-                if (trans != null) try { trans.Rollback(); } catch (Exception) { }
+                if (trans != null)
+                {
+                    try
+                    {
+                        trans.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
                 DB_Funcoes.gravaErro(ex.ToString());
-                return ex.ToString();
+                return null;
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
+
+            List<CL_Entrega> naoEncontradas = new List<CL_Entrega>();
+
+            foreach (CL_Entrega obj in objList)
+            {
+                if (awbs.Contains(obj.e_awb ?? ""))
+                {
+                    naoEncontradas.Add(obj);
+                }
+            }
+
+            return naoEncontradas;
         }
 
         /// <summary>
@@ -294,41 +633,166 @@ namespace BANCO
         /// keeps that model; entregador "-1" keeps all couriers, "0" the deliveries without one,
         /// any other code that courier; awb, when not blank, that AWB. ordem "P" keeps the paid
         /// ones, "N" the unpaid, "E" the delivered, "G" those still to deliver, "T" all. Ordered by
-        /// courier and date.
+        /// courier and date. Null on failure.
         /// </summary>
         public static List<CL_Entrega> consultaPgtoAwb(DateTime dataI, DateTime dataF, string modelo, string entregador, string ordem, string awb, string campoData, string con)
         {
-            if (campoData != "e_dataenco" && campoData != "e_dataentreg") campoData = "e_datastat";
-            int.TryParse(entregador, out int identreg);
-            string sql = SELECT_ENTREGA + " WHERE " + campoData + ">=@dataI AND " + campoData + "<=@dataF";
-            if (modelo != "TODOS") sql += " AND e_modelo=@modelo";
-            if (identreg == 0) sql += " AND COALESCE(e_identreg, 0)=0";
-            else if (identreg > 0) sql += " AND e_identreg=@identreg";
-            if (!string.IsNullOrWhiteSpace(awb)) sql += " AND e_awb=@awb";
-            if (ordem == "P") sql += " AND e_recebido IS NOT NULL";
-            else if (ordem == "N") sql += " AND e_recebido IS NULL";
-            else if (ordem == "E") sql += " AND e_dataentreg IS NOT NULL";
-            else if (ordem == "G") sql += " AND e_dataentreg IS NULL";
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            if (campoData != "e_dataenco" && campoData != "e_dataentreg")
+            {
+                campoData = "e_datastat";
+            }
+
+            int identreg;
+            int.TryParse(entregador, out identreg);
+
+            string sql = "SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                         "WHERE " + campoData + ">=@dataI AND " + campoData + "<=@dataF";
+
+            if (modelo != "TODOS")
+            {
+                sql += " AND e_modelo=@modelo";
+            }
+
+            if (identreg == 0)
+            {
+                sql += " AND COALESCE(e_identreg, 0)=0";
+            }
+            else if (identreg > 0)
+            {
+                sql += " AND e_identreg=@identreg";
+            }
+
+            if (!string.IsNullOrWhiteSpace(awb))
+            {
+                sql += " AND e_awb=@awb";
+            }
+
+            if (ordem == "P")
+            {
+                sql += " AND e_recebido IS NOT NULL";
+            }
+            else if (ordem == "N")
+            {
+                sql += " AND e_recebido IS NULL";
+            }
+            else if (ordem == "E")
+            {
+                sql += " AND e_dataentreg IS NOT NULL";
+            }
+            else if (ordem == "G")
+            {
+                sql += " AND e_dataentreg IS NULL";
+            }
+
             sql += " ORDER BY e_identreg, " + campoData + ", e_id";
-            return lista(sql, new Dictionary<string, object> { { "dataI", dataI.Date }, { "dataF", dataF.Date }, { "modelo", modelo ?? "" },
-                { "identreg", identreg }, { "awb", (awb ?? "").Trim() } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("dataI", dataI.Date);
+            cmd.Parameters.AddWithValue("dataF", dataF.Date);
+            cmd.Parameters.AddWithValue("modelo", modelo ?? "");
+            cmd.Parameters.AddWithValue("identreg", identreg);
+            cmd.Parameters.AddWithValue("awb", (awb ?? "").Trim());
+
+            List<CL_Entrega> list = new List<CL_Entrega>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    list.Add(new CL_Entrega(dr));
+                }
+
+                return list;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
         /// Deliveries ordered between dataI and dataF in situation situac, for the punctuality
         /// grid. cidade (recipient's city), entregador (a courier code other than "0") and tipo (a
-        /// model other than "TODOS") filter when set. Ordered by order date.
+        /// model other than "TODOS") filter when set. Ordered by order date. Null on failure.
         /// </summary>
         public static List<CL_Entrega> consultaPontualidade(DateTime dataI, DateTime dataF, string cidade, string situac, string entregador, string tipo, string con)
         {
-            int.TryParse(entregador, out int identreg);
-            string sql = SELECT_ENTREGA + " WHERE e_dataenco>=@dataI AND e_dataenco<=@dataF AND e_situac=@situac";
-            if (!string.IsNullOrWhiteSpace(cidade)) sql += " AND p_cida=@cidade";
-            if (identreg > 0) sql += " AND e_identreg=@identreg";
-            if (tipo != "TODOS") sql += " AND e_modelo=@tipo";
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            int identreg;
+            int.TryParse(entregador, out identreg);
+
+            string sql = "SELECT * FROM entregas LEFT JOIN mecanico ON e_identreg=mec_cod LEFT JOIN particip ON e_clicod=p_cod " +
+                         "WHERE e_dataenco>=@dataI AND e_dataenco<=@dataF AND e_situac=@situac";
+
+            if (!string.IsNullOrWhiteSpace(cidade))
+            {
+                sql += " AND p_cida=@cidade";
+            }
+
+            if (identreg > 0)
+            {
+                sql += " AND e_identreg=@identreg";
+            }
+
+            if (tipo != "TODOS")
+            {
+                sql += " AND e_modelo=@tipo";
+            }
+
             sql += " ORDER BY e_dataenco, e_id";
-            return lista(sql, new Dictionary<string, object> { { "dataI", dataI.Date }, { "dataF", dataF.Date }, { "situac", situac ?? "" },
-                { "cidade", (cidade ?? "").Trim() }, { "identreg", identreg }, { "tipo", tipo ?? "" } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("dataI", dataI.Date);
+            cmd.Parameters.AddWithValue("dataF", dataF.Date);
+            cmd.Parameters.AddWithValue("situac", situac ?? "");
+            cmd.Parameters.AddWithValue("cidade", (cidade ?? "").Trim());
+            cmd.Parameters.AddWithValue("identreg", identreg);
+            cmd.Parameters.AddWithValue("tipo", tipo ?? "");
+
+            List<CL_Entrega> list = new List<CL_Entrega>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    list.Add(new CL_Entrega(dr));
+                }
+
+                return list;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -337,8 +801,39 @@ namespace BANCO
         /// </summary>
         public static bool confereMovEntrega(int e_idapp, string con)
         {
-            object total = escalar("SELECT COUNT(*) FROM sincr_entrega WHERE e_idapp=@e_idapp", new Dictionary<string, object> { { "e_idapp", e_idapp } }, con);
-            return total == null || Convert.ToInt32(total) > 0;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT COUNT(*) FROM sincr_entrega WHERE e_idapp=@e_idapp", Conn);
+            cmd.Parameters.AddWithValue("e_idapp", e_idapp);
+
+            try
+            {
+                Conn.Open();
+                object total = cmd.ExecuteScalar();
+
+                if (total == null || Convert.ToInt32(total) > 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return true;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -347,8 +842,39 @@ namespace BANCO
         /// </summary>
         public static int buscaNrTentativas(long e_identreg, string con)
         {
-            object total = escalar("SELECT COUNT(*) + 1 FROM sincr_entrega WHERE e_identreg=@e_identreg", new Dictionary<string, object> { { "e_identreg", e_identreg } }, con);
-            return total == null ? 0 : Convert.ToInt32(total);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT COUNT(*) + 1 FROM sincr_entrega WHERE e_identreg=@e_identreg", Conn);
+            cmd.Parameters.AddWithValue("e_identreg", e_identreg);
+
+            try
+            {
+                Conn.Open();
+                object total = cmd.ExecuteScalar();
+
+                if (total == null)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return Convert.ToInt32(total);
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return 0;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -367,17 +893,23 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
             NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM sincr_entrega WHERE e_idapp=@e_idapp ORDER BY e_id DESC", Conn);
             cmd.Parameters.AddWithValue("e_idapp", e_idapp);
+
             try
             {
                 Conn.Open();
                 NpgsqlDataReader dr = cmd.ExecuteReader();
+
                 if (dr.Read())
                 {
                     return new CL_SincrEntrega(dr);
                 }
-                return null;
+                else
+                {
+                    return null;
+                }
             }
             catch (Exception ex)
             {
@@ -386,7 +918,10 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -400,11 +935,14 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
             NpgsqlTransaction trans = null;
+
             try
             {
                 Conn.Open();
                 trans = Conn.BeginTransaction();
+
                 NpgsqlCommand cmd = new NpgsqlCommand("INSERT INTO sincr_entrega (e_idapp, e_identreg, e_data, e_status, e_tentat, e_motivo, e_obs, e_recebedor, " +
                     "e_tpdoc, e_doc, e_tpreceb, e_foto) VALUES (@e_idapp, @e_identreg, @e_data, @e_status, @e_tentat, @e_motivo, @e_obs, @e_recebedor, " +
                     "@e_tpdoc, @e_doc, @e_tpreceb, @e_foto); " +
@@ -425,78 +963,32 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("status", status ?? "");
                 cmd.Parameters.AddWithValue("situac", situac ?? "");
                 cmd.ExecuteNonQuery();
+
                 trans.Commit();
                 return "OK";
             }
             catch (Exception ex)
             {
-                if (trans != null) try { trans.Rollback(); } catch (Exception) { }
+                if (trans != null)
+                {
+                    try
+                    {
+                        trans.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
                 DB_Funcoes.gravaErro(ex.ToString());
                 return ex.ToString();
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
-            }
-        }
-
-        /// <summary>
-        /// A date left at its default (01/01/0001) is stored as NULL.
-        /// </summary>
-        static object data(DateTime valor)
-        {
-            return valor == DateTime.MinValue ? (object)DBNull.Value : valor;
-        }
-
-        static object escalar(string sql, Dictionary<string, object> parametros, string con)
-        {
-            DB_Funcoes.DesmontaConexao(con);
-            CONEXAO = montaDAO(CONEXAO);
-            Conn = new NpgsqlConnection(CONEXAO);
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
-            foreach (KeyValuePair<string, object> p in parametros)
-                cmd.Parameters.AddWithValue(p.Key, p.Value);
-            try
-            {
-                Conn.Open();
-                return cmd.ExecuteScalar();
-            }
-            catch (Exception ex)
-            {
-                DB_Funcoes.gravaErro(ex.ToString());
-                return null;
-            }
-            finally
-            {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
-            }
-        }
-
-        static List<CL_Entrega> lista(string sql, Dictionary<string, object> parametros, string con)
-        {
-            DB_Funcoes.DesmontaConexao(con);
-            CONEXAO = montaDAO(CONEXAO);
-            Conn = new NpgsqlConnection(CONEXAO);
-            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
-            foreach (KeyValuePair<string, object> p in parametros)
-                cmd.Parameters.AddWithValue(p.Key, p.Value);
-            List<CL_Entrega> list = new List<CL_Entrega>();
-            try
-            {
-                Conn.Open();
-                NpgsqlDataReader dr = cmd.ExecuteReader();
-                while (dr.Read())
-                    list.Add(new CL_Entrega(dr));
-                return list;
-            }
-            catch (Exception ex)
-            {
-                DB_Funcoes.gravaErro(ex.ToString());
-                return null;
-            }
-            finally
-            {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
     }
