@@ -2,8 +2,6 @@ using CLASSE;
 using Npgsql;
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Text.RegularExpressions;
 
 namespace BANCO
 {
@@ -16,14 +14,43 @@ namespace BANCO
     {
         public static NpgsqlConnection Conn { get; set; }
 
-        private static readonly Dictionary<string, string> colunaPropriedade = new Dictionary<string, string> { { "p_cod", "p_clicod" } };
-
         /// <summary>
         /// Highest p_cod plus one; 1 for an empty table and 0 on failure.
         /// </summary>
         public static int buscaCodigoParticip(string con)
         {
-            return Convert.ToInt32(escalar("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", null, 0, con) ?? 0);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", Conn);
+
+            try
+            {
+                Conn.Open();
+                object codigo = cmd.ExecuteScalar();
+
+                if (codigo == null || codigo == DBNull.Value)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return Convert.ToInt32(codigo);
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return 0;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -32,12 +59,56 @@ namespace BANCO
         /// </summary>
         public static List<CL_Particip> listarParticipAnimais(string nomecliente, string nomeanimal, string telefone, string con)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             string sql = "SELECT * FROM particip WHERE p_cod IN (SELECT a_propriet FROM animais WHERE a_nome LIKE @animal)";
-            if (!string.IsNullOrEmpty(nomecliente)) sql += " AND p_nome LIKE @nome";
-            if (!string.IsNullOrEmpty(telefone)) sql += " AND (p_fone LIKE @fone OR p_celul LIKE @fone)";
+
+            if (!string.IsNullOrEmpty(nomecliente))
+            {
+                sql += " AND p_nome LIKE @nome";
+            }
+
+            if (!string.IsNullOrEmpty(telefone))
+            {
+                sql += " AND (p_fone LIKE @fone OR p_celul LIKE @fone)";
+            }
+
             sql += " ORDER BY p_nome";
-            return lista(sql, new Dictionary<string, object> {
-                { "animal", "%" + (nomeanimal ?? "").ToUpper() + "%" }, { "nome", "%" + (nomecliente ?? "").ToUpper() + "%" }, { "fone", "%" + telefone + "%" } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("animal", "%" + (nomeanimal ?? "").ToUpper() + "%");
+            cmd.Parameters.AddWithValue("nome", "%" + (nomecliente ?? "").ToUpper() + "%");
+            cmd.Parameters.AddWithValue("fone", "%" + telefone + "%");
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -48,15 +119,23 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
             NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip_biometria WHERE pb_clicod=@pb_clicod ORDER BY pb_id DESC", Conn);
             cmd.Parameters.AddWithValue("pb_clicod", p_cod);
+
             List<CL_ParticipBiometria> lista = new List<CL_ParticipBiometria>();
+
             try
             {
                 Conn.Open();
                 NpgsqlDataReader dr = cmd.ExecuteReader();
-                while (dr.Read()) lista.Add(new CL_ParticipBiometria(dr));
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_ParticipBiometria(dr));
+                }
                 dr.Close();
+
                 return lista;
             }
             catch (Exception ex)
@@ -66,7 +145,10 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -75,45 +157,129 @@ namespace BANCO
         /// </summary>
         public static string gravaBiometria(CL_Particip objParticip, byte[] customerFingerBinary, string mao, string dedo, string con)
         {
-            return executa("INSERT INTO particip_biometria (pb_clicod, pb_mao, pb_dedo, pb_biometria, pb_cadastro) VALUES (@pb_clicod, @pb_mao, @pb_dedo, @pb_biometria, @pb_cadastro)",
-                new Dictionary<string, object> { { "pb_clicod", objParticip.p_clicod }, { "pb_mao", mao ?? "" }, { "pb_dedo", dedo ?? "" },
-                    { "pb_biometria", (object)customerFingerBinary ?? DBNull.Value }, { "pb_cadastro", DateTime.Now } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("INSERT INTO particip_biometria (pb_clicod, pb_mao, pb_dedo, pb_biometria, pb_cadastro) VALUES (@pb_clicod, @pb_mao, @pb_dedo, @pb_biometria, @pb_cadastro)", Conn);
+            cmd.Parameters.AddWithValue("pb_clicod", objParticip.p_clicod);
+            cmd.Parameters.AddWithValue("pb_mao", mao ?? "");
+            cmd.Parameters.AddWithValue("pb_dedo", dedo ?? "");
+
+            if (customerFingerBinary == null)
+            {
+                cmd.Parameters.AddWithValue("pb_biometria", DBNull.Value);
+            }
+            else
+            {
+                cmd.Parameters.AddWithValue("pb_biometria", customerFingerBinary);
+            }
+
+            cmd.Parameters.AddWithValue("pb_cadastro", DateTime.Now);
+
+            try
+            {
+                Conn.Open();
+                cmd.ExecuteNonQuery();
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         public static string excluiParticipBiometria(CL_ParticipBiometria objbiometria, string con)
         {
-            return executa("DELETE FROM particip_biometria WHERE pb_id=@pb_id", new Dictionary<string, object> { { "pb_id", objbiometria.pb_id } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("DELETE FROM particip_biometria WHERE pb_id=@pb_id", Conn);
+            cmd.Parameters.AddWithValue("pb_id", objbiometria.pb_id);
+
+            try
+            {
+                Conn.Open();
+                cmd.ExecuteNonQuery();
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
-        /// Inserts the participant; a code of 0 takes the next free p_cod. Returns "OK" followed
-        /// by the code, e.g. "OK120", or the exception text.
+        /// Inserts the participant; a code of 0 takes the next free p_cod. Every column of the
+        /// table with a property of the same name (p_cod from p_clicod) is written. Returns "OK"
+        /// followed by the code, e.g. "OK120", or the exception text.
         /// </summary>
         public static string incluiParticip(CL_Particip objParticip, string con)
         {
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
-            NpgsqlTransaction tran = null;
+
+            Dictionary<string, string> colunaPropriedade = new Dictionary<string, string>();
+            colunaPropriedade.Add("p_cod", "p_clicod");
+
+            NpgsqlTransaction trans = null;
+
             try
             {
                 Conn.Open();
-                tran = Conn.BeginTransaction();
+                trans = Conn.BeginTransaction();
+
                 if (objParticip.p_clicod <= 0)
-                    objParticip.p_clicod = Convert.ToInt32(new NpgsqlCommand("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", Conn, tran).ExecuteScalar());
-                DB_Funcoes.comandoGravacao("particip", objParticip, colunaPropriedade, "p_cod", true, Conn, tran).ExecuteNonQuery();
-                tran.Commit();
+                {
+                    NpgsqlCommand cmdCod = new NpgsqlCommand("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", Conn, trans);
+                    objParticip.p_clicod = Convert.ToInt32(cmdCod.ExecuteScalar());
+                }
+
+                NpgsqlCommand cmd = DB_Funcoes.comandoGravacao("particip", objParticip, colunaPropriedade, "p_cod", true, Conn, trans);
+                cmd.ExecuteNonQuery();
+
+                trans.Commit();
                 return "OK" + objParticip.p_clicod;
             }
             catch (Exception ex)
             {
-                if (tran != null) try { tran.Rollback(); } catch (Exception) { }
+                if (trans != null)
+                {
+                    try
+                    {
+                        trans.Rollback();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 DB_Funcoes.gravaErro(ex.ToString());
                 return ex.ToString();
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -126,10 +292,17 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
+            Dictionary<string, string> colunaPropriedade = new Dictionary<string, string>();
+            colunaPropriedade.Add("p_cod", "p_clicod");
+
             try
             {
                 Conn.Open();
-                DB_Funcoes.comandoGravacao("particip", objParticip, colunaPropriedade, "p_cod", false, Conn, null).ExecuteNonQuery();
+
+                NpgsqlCommand cmd = DB_Funcoes.comandoGravacao("particip", objParticip, colunaPropriedade, "p_cod", false, Conn, null);
+                cmd.ExecuteNonQuery();
+
                 return "OK";
             }
             catch (Exception ex)
@@ -139,7 +312,10 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -149,12 +325,65 @@ namespace BANCO
         /// </summary>
         public static string excluiParticip(CL_Particip objParticip, string con)
         {
-            object uso = escalar("SELECT (SELECT COUNT(*) FROM duprec WHERE dup_codcli=@p_cod) + (SELECT COUNT(*) FROM duppag WHERE dup_codfor=@p_cod) + " +
-                "(SELECT COUNT(*) FROM movnf WHERE nf_clicod=@p_cod)", new Dictionary<string, object> { { "p_cod", objParticip.p_clicod } }, -1L, con);
-            if (Convert.ToInt64(uso) < 0) return "Não foi possível verificar a utilização do participante";
-            if (Convert.ToInt64(uso) > 0) return "Não foi possível excluir o participante, existem títulos ou notas utilizando o cadastro";
-            return executa("DELETE FROM particip_biometria WHERE pb_clicod=@p_cod; DELETE FROM particip WHERE p_cod=@p_cod",
-                new Dictionary<string, object> { { "p_cod", objParticip.p_clicod } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT (SELECT COUNT(*) FROM duprec WHERE dup_codcli=@p_cod) + (SELECT COUNT(*) FROM duppag WHERE dup_codfor=@p_cod) + " +
+                "(SELECT COUNT(*) FROM movnf WHERE nf_clicod=@p_cod)", Conn);
+            cmd.Parameters.AddWithValue("p_cod", objParticip.p_clicod);
+
+            long uso;
+
+            try
+            {
+                Conn.Open();
+                uso = Convert.ToInt64(cmd.ExecuteScalar());
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                uso = -1;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
+
+            if (uso < 0)
+            {
+                return "Não foi possível verificar a utilização do participante";
+            }
+
+            if (uso > 0)
+            {
+                return "Não foi possível excluir o participante, existem títulos ou notas utilizando o cadastro";
+            }
+
+            NpgsqlCommand cmdExclui = new NpgsqlCommand("DELETE FROM particip_biometria WHERE pb_clicod=@p_cod; DELETE FROM particip WHERE p_cod=@p_cod", Conn);
+            cmdExclui.Parameters.AddWithValue("p_cod", objParticip.p_clicod);
+
+            try
+            {
+                Conn.Open();
+                cmdExclui.ExecuteNonQuery();
+                return "OK";
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -166,14 +395,24 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("UPDATE particip SET p_senhaapp=@senha WHERE (p_fone=@fone OR p_celul=@fone) AND p_cgc=@cgc", Conn);
+            cmd.Parameters.AddWithValue("senha", senha ?? "");
+            cmd.Parameters.AddWithValue("fone", fone ?? "");
+            cmd.Parameters.AddWithValue("cgc", cgc ?? "");
+
             try
             {
-                NpgsqlCommand cmd = new NpgsqlCommand("UPDATE particip SET p_senhaapp=@senha WHERE (p_fone=@fone OR p_celul=@fone) AND p_cgc=@cgc", Conn);
-                cmd.Parameters.AddWithValue("senha", senha ?? "");
-                cmd.Parameters.AddWithValue("fone", fone ?? "");
-                cmd.Parameters.AddWithValue("cgc", cgc ?? "");
                 Conn.Open();
-                return cmd.ExecuteNonQuery() > 0 ? "OK" : "Participante não localizado com este telefone e CPF/CNPJ";
+
+                if (cmd.ExecuteNonQuery() > 0)
+                {
+                    return "OK";
+                }
+                else
+                {
+                    return "Participante não localizado com este telefone e CPF/CNPJ";
+                }
             }
             catch (Exception ex)
             {
@@ -182,7 +421,10 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -193,18 +435,119 @@ namespace BANCO
         public static CL_Particip buscarParticip(string p_clicod, string con)
         {
             int cod;
-            if (!int.TryParse((p_clicod ?? "").Replace(".", "").Trim(), out cod)) return null;
-            return um("SELECT * FROM particip WHERE p_cod=@p_cod", new Dictionary<string, object> { { "p_cod", cod } }, con);
+
+            if (!int.TryParse((p_clicod ?? "").Replace(".", "").Trim(), out cod))
+            {
+                return null;
+            }
+
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip WHERE p_cod=@p_cod", Conn);
+            cmd.Parameters.AddWithValue("p_cod", cod);
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Particip(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         public static CL_Particip buscarParticipTray(long id_tray, string con)
         {
-            return um("SELECT * FROM particip WHERE p_idtray=@p_idtray", new Dictionary<string, object> { { "p_idtray", id_tray } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip WHERE p_idtray=@p_idtray", Conn);
+            cmd.Parameters.AddWithValue("p_idtray", id_tray);
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Particip(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         public static CL_Particip buscaParticipEmail(string email, string con)
         {
-            return um("SELECT * FROM particip WHERE LOWER(p_email)=LOWER(@email) OR LOWER(p_email2)=LOWER(@email) ORDER BY p_cod", new Dictionary<string, object> { { "email", (email ?? "").Trim() } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip WHERE LOWER(p_email)=LOWER(@email) OR LOWER(p_email2)=LOWER(@email) ORDER BY p_cod", Conn);
+            cmd.Parameters.AddWithValue("email", (email ?? "").Trim());
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Particip(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -213,8 +556,40 @@ namespace BANCO
         /// </summary>
         public static CL_Particip validaLoginApp(string foneemail, string senha, string con)
         {
-            return um("SELECT * FROM particip WHERE (LOWER(p_email)=LOWER(@login) OR p_fone=@login OR p_celul=@login) AND p_senhaapp=@senha AND COALESCE(p_senhaapp, '')<>'' ORDER BY p_cod",
-                new Dictionary<string, object> { { "login", (foneemail ?? "").Trim() }, { "senha", senha ?? "" } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip WHERE (LOWER(p_email)=LOWER(@login) OR p_fone=@login OR p_celul=@login) AND p_senhaapp=@senha AND COALESCE(p_senhaapp, '')<>'' ORDER BY p_cod", Conn);
+            cmd.Parameters.AddWithValue("login", (foneemail ?? "").Trim());
+            cmd.Parameters.AddWithValue("senha", senha ?? "");
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                if (dr.Read())
+                {
+                    return new CL_Particip(dr);
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -223,8 +598,41 @@ namespace BANCO
         /// </summary>
         public List<CL_Particip> BuscaParticipLivros(DateTime datai, DateTime dataf, string con)
         {
-            return lista("SELECT * FROM particip WHERE p_cod IN (SELECT nf_clicod FROM movnf WHERE nf_data>=@datai AND nf_data<=@dataf) ORDER BY p_nome",
-                new Dictionary<string, object> { { "datai", datai }, { "dataf", dataf } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip WHERE p_cod IN (SELECT nf_clicod FROM movnf WHERE nf_data>=@datai AND nf_data<=@dataf) ORDER BY p_nome", Conn);
+            cmd.Parameters.AddWithValue("datai", datai);
+            cmd.Parameters.AddWithValue("dataf", dataf);
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -235,14 +643,24 @@ namespace BANCO
         {
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
+
             NpgsqlCommand cmd = new NpgsqlCommand("SELECT p_iest FROM particip WHERE (p_cgc=@cnpj AND @cnpj<>'') OR (p_cgc=@cpf AND @cpf<>'') ORDER BY p_cod LIMIT 1", Conn);
             cmd.Parameters.AddWithValue("cpf", (cpf ?? "").Trim());
             cmd.Parameters.AddWithValue("cnpj", (cnpj ?? "").Trim());
+
             try
             {
                 Conn.Open();
                 object ie = cmd.ExecuteScalar();
-                return ie == null || ie == DBNull.Value ? "" : ie.ToString().Trim();
+
+                if (ie == null || ie == DBNull.Value)
+                {
+                    return "";
+                }
+                else
+                {
+                    return ie.ToString().Trim();
+                }
             }
             catch (Exception ex)
             {
@@ -251,7 +669,10 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
 
@@ -261,10 +682,41 @@ namespace BANCO
         /// </summary>
         public static int buscaCodigoIBGE(string cidade, int estado, string con)
         {
-            object cod = escalar("SELECT muncoddv FROM cadmun WHERE (UPPER(munnomex)=@cidade OR UPPER(munnome)=@cidade) AND CAST(ufcod AS text)=@uf LIMIT 1",
-                new Dictionary<string, object> { { "cidade", (cidade ?? "").Trim().ToUpper() }, { "uf", estado.ToString() } }, 0, con);
-            int codigo;
-            return int.TryParse(Convert.ToString(cod).Trim(), out codigo) ? codigo : 0;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT muncoddv FROM cadmun WHERE (UPPER(munnomex)=@cidade OR UPPER(munnome)=@cidade) AND CAST(ufcod AS text)=@uf LIMIT 1", Conn);
+            cmd.Parameters.AddWithValue("cidade", (cidade ?? "").Trim().ToUpper());
+            cmd.Parameters.AddWithValue("uf", estado.ToString());
+
+            try
+            {
+                Conn.Open();
+                object cod = cmd.ExecuteScalar();
+                int codigo;
+
+                if (cod != null && cod != DBNull.Value && int.TryParse(Convert.ToString(cod).Trim(), out codigo))
+                {
+                    return codigo;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return 0;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -275,27 +727,82 @@ namespace BANCO
         /// </summary>
         public List<CL_Particip> listar(string pesquisa, string con, string filtroPesq, int limit, int offset)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             pesquisa = (pesquisa ?? "").Trim();
-            Dictionary<string, object> p = new Dictionary<string, object> { { "inicio", pesquisa.ToUpper() + "%" }, { "contem", "%" + pesquisa.ToUpper() + "%" } };
+
             string sql = "SELECT * FROM particip WHERE p_cod >= 0";
+            int cod = 0;
+
             if (filtroPesq == "1")
             {
-                int cod;
                 int.TryParse(pesquisa.Replace(".", ""), out cod);
                 sql += " AND p_cod=@p_cod";
-                p["p_cod"] = cod;
             }
-            else if (filtroPesq == "2") sql += " AND UPPER(p_nome) LIKE @inicio";
-            else if (filtroPesq == "APP") sql += " AND COALESCE(p_senhaapp, '')<>'' AND COALESCE(p_ativo, 'S')<>'N'";
-            else if (pesquisa != "") sql += " AND (UPPER(p_nome) LIKE @contem OR UPPER(p_fantas) LIKE @contem OR p_cgc LIKE @contem)";
+            else if (filtroPesq == "2")
+            {
+                sql += " AND UPPER(p_nome) LIKE @inicio";
+            }
+            else if (filtroPesq == "APP")
+            {
+                sql += " AND COALESCE(p_senhaapp, '')<>'' AND COALESCE(p_ativo, 'S')<>'N'";
+            }
+            else if (pesquisa != "")
+            {
+                sql += " AND (UPPER(p_nome) LIKE @contem OR UPPER(p_fantas) LIKE @contem OR p_cgc LIKE @contem)";
+            }
+
             sql += " ORDER BY p_nome, p_cod";
+
             if (limit > 0)
             {
                 sql += " LIMIT @limit OFFSET @offset";
-                p["limit"] = limit;
-                p["offset"] = offset;
             }
-            return lista(sql, p, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("inicio", pesquisa.ToUpper() + "%");
+            cmd.Parameters.AddWithValue("contem", "%" + pesquisa.ToUpper() + "%");
+
+            if (filtroPesq == "1")
+            {
+                cmd.Parameters.AddWithValue("p_cod", cod);
+            }
+
+            if (limit > 0)
+            {
+                cmd.Parameters.AddWithValue("limit", limit);
+                cmd.Parameters.AddWithValue("offset", offset);
+            }
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -305,12 +812,60 @@ namespace BANCO
         /// </summary>
         public static List<CL_Particip> listaParticipCobrancaMensal(DateTime dataI, DateTime dataF, string con, string tipopart, int clicod)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             string sql = "SELECT * FROM particip WHERE p_cod IN (SELECT dup_codcli FROM duprec WHERE dup_vcto>=@dataI AND dup_vcto<=@dataF AND dup_valor-dup_vlpgto > 0)";
-            if (tipopart == "C") sql += " AND p_cliente='S'";
-            else if (tipopart == "F") sql += " AND p_fornec='S'";
-            if (clicod > 0) sql += " AND p_cod=@clicod";
+
+            if (tipopart == "C")
+            {
+                sql += " AND p_cliente='S'";
+            }
+            else if (tipopart == "F")
+            {
+                sql += " AND p_fornec='S'";
+            }
+
+            if (clicod > 0)
+            {
+                sql += " AND p_cod=@clicod";
+            }
+
             sql += " ORDER BY p_nome";
-            return lista(sql, new Dictionary<string, object> { { "dataI", dataI }, { "dataF", dataF }, { "clicod", clicod } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("dataI", dataI);
+            cmd.Parameters.AddWithValue("dataF", dataF);
+            cmd.Parameters.AddWithValue("clicod", clicod);
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -318,25 +873,123 @@ namespace BANCO
         /// </summary>
         public static long contaTotalItensCadastrado(string con, string searchValue)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             string sql = "SELECT COUNT(*) FROM particip WHERE p_cod >= 0";
-            if (!string.IsNullOrEmpty(searchValue)) sql += " AND (UPPER(p_nome) LIKE @search OR UPPER(p_fantas) LIKE @search OR p_cgc LIKE @search OR CAST(p_cod AS text) LIKE @search)";
-            return Convert.ToInt64(escalar(sql, new Dictionary<string, object> { { "search", "%" + (searchValue ?? "").ToUpper() + "%" } }, -1L, con));
+
+            if (!string.IsNullOrEmpty(searchValue))
+            {
+                sql += " AND (UPPER(p_nome) LIKE @search OR UPPER(p_fantas) LIKE @search OR p_cgc LIKE @search OR CAST(p_cod AS text) LIKE @search)";
+            }
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("search", "%" + (searchValue ?? "").ToUpper() + "%");
+
+            try
+            {
+                Conn.Open();
+                return Convert.ToInt64(cmd.ExecuteScalar());
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return -1;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
         /// One page (rowerperpage rows after row) of the participants matching searchValue,
-        /// ordered by columnName (a plain column name, else p_cod) in columnSortOrder. Null on
-        /// failure.
+        /// ordered by columnName (a plain column name of letters, digits and '_', else p_cod) in
+        /// columnSortOrder. Null on failure.
         /// </summary>
         public static List<CL_Particip> listarServerSide(string con, int row, int rowerperpage, int columnIndex, string columnName, string columnSortOrder, string searchValue)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             string sql = "SELECT * FROM particip WHERE p_cod >= 0";
-            if (!string.IsNullOrEmpty(searchValue)) sql += " AND (UPPER(p_nome) LIKE @search OR UPPER(p_fantas) LIKE @search OR p_cgc LIKE @search OR CAST(p_cod AS text) LIKE @search)";
-            if (columnName == null || !Regex.IsMatch(columnName, "^[A-Za-z0-9_]+$")) columnName = "p_cod";
-            if (columnName == "p_clicod") columnName = "p_cod";
-            columnSortOrder = columnSortOrder != null && columnSortOrder.Trim().ToUpper() == "DESC" ? "DESC" : "ASC";
+
+            if (!string.IsNullOrEmpty(searchValue))
+            {
+                sql += " AND (UPPER(p_nome) LIKE @search OR UPPER(p_fantas) LIKE @search OR p_cgc LIKE @search OR CAST(p_cod AS text) LIKE @search)";
+            }
+
+            bool colunaValida = !string.IsNullOrEmpty(columnName);
+
+            if (colunaValida)
+            {
+                foreach (char c in columnName)
+                {
+                    if (!((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || c == '_'))
+                    {
+                        colunaValida = false;
+                    }
+                }
+            }
+
+            if (!colunaValida)
+            {
+                columnName = "p_cod";
+            }
+
+            if (columnName == "p_clicod")
+            {
+                columnName = "p_cod";
+            }
+
+            if (columnSortOrder != null && columnSortOrder.Trim().ToUpper() == "DESC")
+            {
+                columnSortOrder = "DESC";
+            }
+            else
+            {
+                columnSortOrder = "ASC";
+            }
+
             sql += " ORDER BY " + columnName + " " + columnSortOrder + " LIMIT @limit OFFSET @offset";
-            return lista(sql, new Dictionary<string, object> { { "search", "%" + (searchValue ?? "").ToUpper() + "%" }, { "limit", rowerperpage }, { "offset", row } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("search", "%" + (searchValue ?? "").ToUpper() + "%");
+            cmd.Parameters.AddWithValue("limit", rowerperpage);
+            cmd.Parameters.AddWithValue("offset", row);
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -351,39 +1004,204 @@ namespace BANCO
         public static List<CL_Particip> relatorio(int p_codI, int p_codF, int vendI, int vendF, int rotaI, int rotaF, string cidaI, string cidaF, string uFI, string uFF, string tipoI,
             string tipoF, string tipoCGC, string tipoParticip, int p_nidecli, int regiaoI, int regiaoF, string ativos, string tpData, DateTime dataI, DateTime dataF, string con)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             string sql = "SELECT * FROM particip WHERE p_cod >= 0";
-            if (p_codI != 0) sql += " AND p_cod>=@p_codI";
-            if (p_codF != 0) sql += " AND p_cod<=@p_codF";
-            if (vendI != 0) sql += " AND p_vend>=@vendI";
-            if (vendF != 0) sql += " AND p_vend<=@vendF";
-            if (rotaI != 0) sql += " AND p_rota>=@rotaI";
-            if (rotaF != 0) sql += " AND p_rota<=@rotaF";
-            if (!string.IsNullOrEmpty(cidaI)) sql += " AND p_cida>=@cidaI";
-            if (!string.IsNullOrEmpty(cidaF)) sql += " AND p_cida<=@cidaF";
-            if (!string.IsNullOrEmpty(uFI)) sql += " AND p_est>=@uFI";
-            if (!string.IsNullOrEmpty(uFF)) sql += " AND p_est<=@uFF";
-            if (!string.IsNullOrEmpty(tipoI)) sql += " AND p_tipo>=@tipoI";
-            if (!string.IsNullOrEmpty(tipoF)) sql += " AND p_tipo<=@tipoF";
-            if (tipoCGC == "F") sql += " AND LENGTH(REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g')) <= 11";
-            else if (tipoCGC == "J") sql += " AND LENGTH(REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g')) > 11";
-            List<string> tipos = new List<string>();
-            if ((tipoParticip ?? "").Contains("C")) tipos.Add("p_cliente='S'");
-            if ((tipoParticip ?? "").Contains("F")) tipos.Add("p_fornec='S'");
-            if ((tipoParticip ?? "").Contains("T")) tipos.Add("p_transp='S'");
-            if (tipos.Count > 0) sql += " AND (" + string.Join(" OR ", tipos) + ")";
-            if (p_nidecli > 0) sql += " AND p_nidecli=@p_nidecli";
-            if (regiaoI != 0) sql += " AND CAST(NULLIF(CAST(p_regiao AS text), '') AS integer)>=@regiaoI";
-            if (regiaoF != 0) sql += " AND CAST(NULLIF(CAST(p_regiao AS text), '') AS integer)<=@regiaoF";
-            if (ativos == "S") sql += " AND COALESCE(p_ativo, 'S')<>'N'";
-            else if (ativos == "N") sql += " AND p_ativo='N'";
-            string campoData = tpData == "C" ? "p_movdig" : tpData == "A" ? "p_dtatu" : "";
-            if (campoData != "" && dataI != DateTime.MinValue) sql += " AND " + campoData + ">=@dataI";
-            if (campoData != "" && dataF != DateTime.MinValue) sql += " AND " + campoData + "<=@dataF";
+
+            if (p_codI != 0)
+            {
+                sql += " AND p_cod>=@p_codI";
+            }
+
+            if (p_codF != 0)
+            {
+                sql += " AND p_cod<=@p_codF";
+            }
+
+            if (vendI != 0)
+            {
+                sql += " AND p_vend>=@vendI";
+            }
+
+            if (vendF != 0)
+            {
+                sql += " AND p_vend<=@vendF";
+            }
+
+            if (rotaI != 0)
+            {
+                sql += " AND p_rota>=@rotaI";
+            }
+
+            if (rotaF != 0)
+            {
+                sql += " AND p_rota<=@rotaF";
+            }
+
+            if (!string.IsNullOrEmpty(cidaI))
+            {
+                sql += " AND p_cida>=@cidaI";
+            }
+
+            if (!string.IsNullOrEmpty(cidaF))
+            {
+                sql += " AND p_cida<=@cidaF";
+            }
+
+            if (!string.IsNullOrEmpty(uFI))
+            {
+                sql += " AND p_est>=@uFI";
+            }
+
+            if (!string.IsNullOrEmpty(uFF))
+            {
+                sql += " AND p_est<=@uFF";
+            }
+
+            if (!string.IsNullOrEmpty(tipoI))
+            {
+                sql += " AND p_tipo>=@tipoI";
+            }
+
+            if (!string.IsNullOrEmpty(tipoF))
+            {
+                sql += " AND p_tipo<=@tipoF";
+            }
+
+            if (tipoCGC == "F")
+            {
+                sql += " AND LENGTH(REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g')) <= 11";
+            }
+            else if (tipoCGC == "J")
+            {
+                sql += " AND LENGTH(REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g')) > 11";
+            }
+
+            string tipos = "";
+
+            if ((tipoParticip ?? "").Contains("C"))
+            {
+                tipos = "p_cliente='S'";
+            }
+
+            if ((tipoParticip ?? "").Contains("F"))
+            {
+                if (tipos != "")
+                {
+                    tipos += " OR ";
+                }
+                tipos += "p_fornec='S'";
+            }
+
+            if ((tipoParticip ?? "").Contains("T"))
+            {
+                if (tipos != "")
+                {
+                    tipos += " OR ";
+                }
+                tipos += "p_transp='S'";
+            }
+
+            if (tipos != "")
+            {
+                sql += " AND (" + tipos + ")";
+            }
+
+            if (p_nidecli > 0)
+            {
+                sql += " AND p_nidecli=@p_nidecli";
+            }
+
+            if (regiaoI != 0)
+            {
+                sql += " AND CAST(NULLIF(CAST(p_regiao AS text), '') AS integer)>=@regiaoI";
+            }
+
+            if (regiaoF != 0)
+            {
+                sql += " AND CAST(NULLIF(CAST(p_regiao AS text), '') AS integer)<=@regiaoF";
+            }
+
+            if (ativos == "S")
+            {
+                sql += " AND COALESCE(p_ativo, 'S')<>'N'";
+            }
+            else if (ativos == "N")
+            {
+                sql += " AND p_ativo='N'";
+            }
+
+            string campoData = "";
+
+            if (tpData == "C")
+            {
+                campoData = "p_movdig";
+            }
+            else if (tpData == "A")
+            {
+                campoData = "p_dtatu";
+            }
+
+            if (campoData != "" && dataI != DateTime.MinValue)
+            {
+                sql += " AND " + campoData + ">=@dataI";
+            }
+
+            if (campoData != "" && dataF != DateTime.MinValue)
+            {
+                sql += " AND " + campoData + "<=@dataF";
+            }
+
             sql += " ORDER BY p_cod";
-            return lista(sql, new Dictionary<string, object> {
-                { "p_codI", p_codI }, { "p_codF", p_codF }, { "vendI", vendI }, { "vendF", vendF }, { "rotaI", rotaI }, { "rotaF", rotaF },
-                { "cidaI", cidaI ?? "" }, { "cidaF", cidaF ?? "" }, { "uFI", uFI ?? "" }, { "uFF", uFF ?? "" }, { "tipoI", tipoI ?? "" }, { "tipoF", tipoF ?? "" },
-                { "p_nidecli", p_nidecli }, { "regiaoI", regiaoI }, { "regiaoF", regiaoF }, { "dataI", dataI }, { "dataF", dataF } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("p_codI", p_codI);
+            cmd.Parameters.AddWithValue("p_codF", p_codF);
+            cmd.Parameters.AddWithValue("vendI", vendI);
+            cmd.Parameters.AddWithValue("vendF", vendF);
+            cmd.Parameters.AddWithValue("rotaI", rotaI);
+            cmd.Parameters.AddWithValue("rotaF", rotaF);
+            cmd.Parameters.AddWithValue("cidaI", cidaI ?? "");
+            cmd.Parameters.AddWithValue("cidaF", cidaF ?? "");
+            cmd.Parameters.AddWithValue("uFI", uFI ?? "");
+            cmd.Parameters.AddWithValue("uFF", uFF ?? "");
+            cmd.Parameters.AddWithValue("tipoI", tipoI ?? "");
+            cmd.Parameters.AddWithValue("tipoF", tipoF ?? "");
+            cmd.Parameters.AddWithValue("p_nidecli", p_nidecli);
+            cmd.Parameters.AddWithValue("regiaoI", regiaoI);
+            cmd.Parameters.AddWithValue("regiaoF", regiaoF);
+            cmd.Parameters.AddWithValue("dataI", dataI);
+            cmd.Parameters.AddWithValue("dataF", dataF);
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -393,14 +1211,64 @@ namespace BANCO
         /// </summary>
         public static List<CL_Particip> buscaEntregaManual(string particip, string cida, string tipo, string con)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             int cod;
             int.TryParse((particip ?? "").Replace(".", "").Trim(), out cod);
+
             string sql = "SELECT * FROM particip WHERE COALESCE(p_ativo, 'S')<>'N'";
-            if (!string.IsNullOrEmpty(tipo)) sql += " AND p_ramo=@tipo";
-            if (!string.IsNullOrWhiteSpace(cida)) sql += " AND UPPER(p_cida) LIKE @cida";
-            if (cod > 0) sql += " AND p_cod=@p_cod";
+
+            if (!string.IsNullOrEmpty(tipo))
+            {
+                sql += " AND p_ramo=@tipo";
+            }
+
+            if (!string.IsNullOrWhiteSpace(cida))
+            {
+                sql += " AND UPPER(p_cida) LIKE @cida";
+            }
+
+            if (cod > 0)
+            {
+                sql += " AND p_cod=@p_cod";
+            }
+
             sql += " ORDER BY p_cida, p_nome";
-            return lista(sql, new Dictionary<string, object> { { "tipo", tipo ?? "" }, { "cida", "%" + (cida ?? "").Trim().ToUpper() + "%" }, { "p_cod", cod } }, con);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("tipo", tipo ?? "");
+            cmd.Parameters.AddWithValue("cida", "%" + (cida ?? "").Trim().ToUpper() + "%");
+            cmd.Parameters.AddWithValue("p_cod", cod);
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -409,12 +1277,76 @@ namespace BANCO
         /// </summary>
         public static bool confereIE(string iest, string con)
         {
-            return Convert.ToInt64(escalar("SELECT COUNT(*) FROM particip WHERE p_iest=@iest", new Dictionary<string, object> { { "iest", (iest ?? "").Trim() } }, 1L, con)) > 0;
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT COUNT(*) FROM particip WHERE p_iest=@iest", Conn);
+            cmd.Parameters.AddWithValue("iest", (iest ?? "").Trim());
+
+            try
+            {
+                Conn.Open();
+
+                if (Convert.ToInt64(cmd.ExecuteScalar()) > 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return true;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         public static List<CL_Particip> listarParticipCidade(string cidade, string con)
         {
-            return lista("SELECT * FROM particip WHERE UPPER(p_cida)=@cidade ORDER BY p_nome", new Dictionary<string, object> { { "cidade", (cidade ?? "").Trim().ToUpper() } }, con);
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM particip WHERE UPPER(p_cida)=@cidade ORDER BY p_nome", Conn);
+            cmd.Parameters.AddWithValue("cidade", (cidade ?? "").Trim().ToUpper());
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -427,14 +1359,67 @@ namespace BANCO
         public static double buscaCreditoDisponivel(DateTime data, int p_clicod, int tipo, string tabela, string con)
         {
             string sql;
-            if (tabela == "DUPREC" && tipo == 1) sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto<@data";
-            else if (tabela == "DUPREC") sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto>=@data";
-            else if (tabela == "DUPRECDIAS") sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto<@limite";
-            else if (tabela == "PEDIDO") sql = "SELECT SUM((ps.ped_qtdade-ps.ped_qtrec)*ps.ped_preco) FROM pedidos ps JOIN pedido pe ON ps.ped_cod=pe.p_cod WHERE pe.p_codcli=@clicod AND ps.ped_nota=0";
-            else if (tabela == "REQUIS") sql = "SELECT SUM(req_qtdade*req_preco) FROM requis JOIN oserv ON req_cod=o_cod WHERE o_clicod=@clicod AND req_nota=0";
-            else return 0;
-            object total = escalar(sql, new Dictionary<string, object> { { "clicod", p_clicod }, { "data", data.Date }, { "limite", data.Date.AddDays(-tipo) } }, 0, con);
-            return total == null || total == DBNull.Value ? 0 : Math.Round(Convert.ToDouble(total), 2);
+
+            if (tabela == "DUPREC" && tipo == 1)
+            {
+                sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto<@data";
+            }
+            else if (tabela == "DUPREC")
+            {
+                sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto>=@data";
+            }
+            else if (tabela == "DUPRECDIAS")
+            {
+                sql = "SELECT SUM(dup_valor-dup_vlpgto) FROM duprec WHERE dup_codcli=@clicod AND dup_valor-dup_vlpgto > 0 AND dup_vcto<@limite";
+            }
+            else if (tabela == "PEDIDO")
+            {
+                sql = "SELECT SUM((ps.ped_qtdade-ps.ped_qtrec)*ps.ped_preco) FROM pedidos ps JOIN pedido pe ON ps.ped_cod=pe.p_cod WHERE pe.p_codcli=@clicod AND ps.ped_nota=0";
+            }
+            else if (tabela == "REQUIS")
+            {
+                sql = "SELECT SUM(req_qtdade*req_preco) FROM requis JOIN oserv ON req_cod=o_cod WHERE o_clicod=@clicod AND req_nota=0";
+            }
+            else
+            {
+                return 0;
+            }
+
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
+            cmd.Parameters.AddWithValue("clicod", p_clicod);
+            cmd.Parameters.AddWithValue("data", data.Date);
+            cmd.Parameters.AddWithValue("limite", data.Date.AddDays(-tipo));
+
+            try
+            {
+                Conn.Open();
+                object total = cmd.ExecuteScalar();
+
+                if (total == null || total == DBNull.Value)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return Math.Round(Convert.ToDouble(total), 2);
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return 0;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -444,8 +1429,32 @@ namespace BANCO
         {
             int cod;
             int.TryParse((clicod ?? "").Replace(".", "").Trim(), out cod);
-            executa("UPDATE particip SET p_latitude=@lat, p_longitude=@lng WHERE p_cod=@p_cod",
-                new Dictionary<string, object> { { "lat", latitude ?? "" }, { "lng", longitude ?? "" }, { "p_cod", cod } }, con);
+
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("UPDATE particip SET p_latitude=@lat, p_longitude=@lng WHERE p_cod=@p_cod", Conn);
+            cmd.Parameters.AddWithValue("lat", latitude ?? "");
+            cmd.Parameters.AddWithValue("lng", longitude ?? "");
+            cmd.Parameters.AddWithValue("p_cod", cod);
+
+            try
+            {
+                Conn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -454,8 +1463,39 @@ namespace BANCO
         /// </summary>
         public static int verificaParticip(string cgc, string conexao)
         {
-            return Convert.ToInt32(escalar("SELECT p_cod FROM particip WHERE p_cgc=@cgc OR REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g')=REGEXP_REPLACE(@cgc, '[^0-9]', '', 'g') ORDER BY p_cod LIMIT 1",
-                new Dictionary<string, object> { { "cgc", (cgc ?? "").Trim() } }, 0, conexao) ?? 0);
+            DB_Funcoes.DesmontaConexao(conexao);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT p_cod FROM particip WHERE p_cgc=@cgc OR REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g')=REGEXP_REPLACE(@cgc, '[^0-9]', '', 'g') ORDER BY p_cod LIMIT 1", Conn);
+            cmd.Parameters.AddWithValue("cgc", (cgc ?? "").Trim());
+
+            try
+            {
+                Conn.Open();
+                object codigo = cmd.ExecuteScalar();
+
+                if (codigo == null || codigo == DBNull.Value)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return Convert.ToInt32(codigo);
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return 0;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -465,127 +1505,75 @@ namespace BANCO
         /// </summary>
         public static List<CL_Particip> buscaPrincipaisClientes(DateTime datai, DateTime dataf, int vend, int qtdade, string modelo, int grupoi, int grupof, int sgrupoi, int sgrupof, string con)
         {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
             string filtro = "ps.ped_data>=@datai AND ps.ped_data<=@dataf";
-            if (vend > 0) filtro += " AND ps.ped_vend=@vend";
-            if (modelo == "N") filtro += " AND ps.ped_qtpend >= 0";
-            if (grupoi != 0) filtro += " AND ps.est_ngrupo>=@grupoi";
-            if (grupof != 0) filtro += " AND ps.est_ngrupo<=@grupof";
-            if (sgrupoi != 0) filtro += " AND ps.est_nsgrup>=@sgrupoi";
-            if (sgrupof != 0) filtro += " AND ps.est_nsgrup<=@sgrupof";
+
+            if (vend > 0)
+            {
+                filtro += " AND ps.ped_vend=@vend";
+            }
+
+            if (modelo == "N")
+            {
+                filtro += " AND ps.ped_qtpend >= 0";
+            }
+
+            if (grupoi != 0)
+            {
+                filtro += " AND ps.est_ngrupo>=@grupoi";
+            }
+
+            if (grupof != 0)
+            {
+                filtro += " AND ps.est_ngrupo<=@grupof";
+            }
+
+            if (sgrupoi != 0)
+            {
+                filtro += " AND ps.est_nsgrup>=@sgrupoi";
+            }
+
+            if (sgrupof != 0)
+            {
+                filtro += " AND ps.est_nsgrup<=@sgrupof";
+            }
+
             string sql = "SELECT pa.* FROM particip pa JOIN (SELECT pe.p_codcli AS cliente, SUM(ps.ped_qtdade*ps.ped_preco - COALESCE(ps.ped_vldesc, 0)) AS total " +
-                "FROM pedidos ps JOIN pedido pe ON ps.ped_cod=pe.p_cod WHERE " + filtro + " GROUP BY pe.p_codcli ORDER BY total DESC" + (qtdade > 0 ? " LIMIT @qtdade" : "") + ") t " +
-                "ON t.cliente=pa.p_cod ORDER BY t.total DESC";
-            return lista(sql, new Dictionary<string, object> { { "datai", datai }, { "dataf", dataf }, { "vend", vend }, { "qtdade", qtdade },
-                { "grupoi", grupoi }, { "grupof", grupof }, { "sgrupoi", sgrupoi }, { "sgrupof", sgrupof } }, con);
-        }
+                "FROM pedidos ps JOIN pedido pe ON ps.ped_cod=pe.p_cod WHERE " + filtro + " GROUP BY pe.p_codcli ORDER BY total DESC";
 
-        /// <summary>
-        /// The code of the participant with this e-mail; 0 when none, -1 on failure.
-        /// </summary>
-        public static int verificaEmail(string p_email, string con)
-        {
-            return Convert.ToInt32(escalar("SELECT p_cod FROM particip WHERE LOWER(p_email)=LOWER(@email) ORDER BY p_cod LIMIT 1",
-                new Dictionary<string, object> { { "email", (p_email ?? "").Trim() } }, -1, con) ?? 0);
-        }
+            if (qtdade > 0)
+            {
+                sql += " LIMIT @qtdade";
+            }
 
-        /// <summary>
-        /// The code of the participant with this phone (main or cell, compared as digits); 0 when
-        /// none, -1 on failure.
-        /// </summary>
-        public static int verificaFone(string p_fone, string con)
-        {
-            return Convert.ToInt32(escalar("SELECT p_cod FROM particip WHERE REGEXP_REPLACE(COALESCE(p_fone, ''), '[^0-9]', '', 'g')=@fone OR REGEXP_REPLACE(COALESCE(p_celul, ''), '[^0-9]', '', 'g')=@fone ORDER BY p_cod LIMIT 1",
-                new Dictionary<string, object> { { "fone", Regex.Replace(p_fone ?? "", "[^0-9]", "") } }, -1, con) ?? 0);
-        }
+            sql += ") t ON t.cliente=pa.p_cod ORDER BY t.total DESC";
 
-        /// <summary>
-        /// The participant named in the free-shipping request notification n_id (n_particip).
-        /// Null on failure.
-        /// </summary>
-        public static List<CL_Particip> buscaParticipFreteGratisSolicitacao(int n_id, string con)
-        {
-            return lista("SELECT particip.* FROM notificacao JOIN particip ON n_particip=p_cod WHERE n_id=@n_id", new Dictionary<string, object> { { "n_id", n_id } }, con);
-        }
-
-        private static NpgsqlCommand comando(string sql, Dictionary<string, object> parametros)
-        {
             NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
-            if (parametros != null)
-                foreach (KeyValuePair<string, object> p in parametros) cmd.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
-            return cmd;
-        }
+            cmd.Parameters.AddWithValue("datai", datai);
+            cmd.Parameters.AddWithValue("dataf", dataf);
+            cmd.Parameters.AddWithValue("vend", vend);
+            cmd.Parameters.AddWithValue("qtdade", qtdade);
+            cmd.Parameters.AddWithValue("grupoi", grupoi);
+            cmd.Parameters.AddWithValue("grupof", grupof);
+            cmd.Parameters.AddWithValue("sgrupoi", sgrupoi);
+            cmd.Parameters.AddWithValue("sgrupof", sgrupof);
 
-        /// <summary>
-        /// First column of the first row; null when there is no row, erro on failure.
-        /// </summary>
-        private static object escalar(string sql, Dictionary<string, object> parametros, object erro, string con)
-        {
-            DB_Funcoes.DesmontaConexao(con);
-            CONEXAO = montaDAO(CONEXAO);
-            Conn = new NpgsqlConnection(CONEXAO);
-            try
-            {
-                NpgsqlCommand cmd = comando(sql, parametros);
-                Conn.Open();
-                object valor = cmd.ExecuteScalar();
-                return valor == DBNull.Value ? null : valor;
-            }
-            catch (Exception ex)
-            {
-                DB_Funcoes.gravaErro(ex.ToString());
-                return erro;
-            }
-            finally
-            {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
-            }
-        }
-
-        private static string executa(string sql, Dictionary<string, object> parametros, string con)
-        {
-            DB_Funcoes.DesmontaConexao(con);
-            CONEXAO = montaDAO(CONEXAO);
-            Conn = new NpgsqlConnection(CONEXAO);
-            try
-            {
-                NpgsqlCommand cmd = comando(sql, parametros);
-                Conn.Open();
-                cmd.ExecuteNonQuery();
-                return "OK";
-            }
-            catch (Exception ex)
-            {
-                DB_Funcoes.gravaErro(ex.ToString());
-                return ex.ToString();
-            }
-            finally
-            {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
-            }
-        }
-
-        private static CL_Particip um(string sql, Dictionary<string, object> parametros, string con)
-        {
-            List<CL_Particip> l = lista(sql, parametros, con);
-            return l != null && l.Count > 0 ? l[0] : null;
-        }
-
-        /// <summary>
-        /// Rows of the query as participants; empty list when none, null on failure.
-        /// </summary>
-        private static List<CL_Particip> lista(string sql, Dictionary<string, object> parametros, string con)
-        {
-            DB_Funcoes.DesmontaConexao(con);
-            CONEXAO = montaDAO(CONEXAO);
-            Conn = new NpgsqlConnection(CONEXAO);
             List<CL_Particip> lista = new List<CL_Particip>();
+
             try
             {
-                NpgsqlCommand cmd = comando(sql, parametros);
                 Conn.Open();
                 NpgsqlDataReader dr = cmd.ExecuteReader();
-                while (dr.Read()) lista.Add(new CL_Particip(dr));
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
                 dr.Close();
+
                 return lista;
             }
             catch (Exception ex)
@@ -595,7 +1583,143 @@ namespace BANCO
             }
             finally
             {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The code of the participant with this e-mail; 0 when none, -1 on failure.
+        /// </summary>
+        public static int verificaEmail(string p_email, string con)
+        {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT p_cod FROM particip WHERE LOWER(p_email)=LOWER(@email) ORDER BY p_cod LIMIT 1", Conn);
+            cmd.Parameters.AddWithValue("email", (p_email ?? "").Trim());
+
+            try
+            {
+                Conn.Open();
+                object codigo = cmd.ExecuteScalar();
+
+                if (codigo == null || codigo == DBNull.Value)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return Convert.ToInt32(codigo);
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return -1;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The code of the participant with this phone (main or cell, compared as digits); 0 when
+        /// none, -1 on failure.
+        /// </summary>
+        public static int verificaFone(string p_fone, string con)
+        {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            string fone = "";
+
+            foreach (char c in p_fone ?? "")
+            {
+                if (c >= '0' && c <= '9')
+                {
+                    fone += c;
+                }
+            }
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT p_cod FROM particip WHERE REGEXP_REPLACE(COALESCE(p_fone, ''), '[^0-9]', '', 'g')=@fone OR REGEXP_REPLACE(COALESCE(p_celul, ''), '[^0-9]', '', 'g')=@fone ORDER BY p_cod LIMIT 1", Conn);
+            cmd.Parameters.AddWithValue("fone", fone);
+
+            try
+            {
+                Conn.Open();
+                object codigo = cmd.ExecuteScalar();
+
+                if (codigo == null || codigo == DBNull.Value)
+                {
+                    return 0;
+                }
+                else
+                {
+                    return Convert.ToInt32(codigo);
+                }
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return -1;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The participant named in the free-shipping request notification n_id (n_particip).
+        /// Null on failure.
+        /// </summary>
+        public static List<CL_Particip> buscaParticipFreteGratisSolicitacao(int n_id, string con)
+        {
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT particip.* FROM notificacao JOIN particip ON n_particip=p_cod WHERE n_id=@n_id", Conn);
+            cmd.Parameters.AddWithValue("n_id", n_id);
+
+            List<CL_Particip> lista = new List<CL_Particip>();
+
+            try
+            {
+                Conn.Open();
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+
+                while (dr.Read())
+                {
+                    lista.Add(new CL_Particip(dr));
+                }
+                dr.Close();
+
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return null;
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open)
+                {
+                    Conn.Close();
+                }
             }
         }
     }
