@@ -3,7 +3,6 @@ using Npgsql;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 
 namespace BANCO
 {
@@ -312,8 +311,16 @@ namespace BANCO
             Conexao.CONEXAO = Conexao.montaDAO(Conexao.CONEXAO);
             Conn = new NpgsqlConnection(Conexao.CONEXAO);
 
-            int[] centros = new int[] { ccentro1, ccentro2, ccentro3, ccentro4, ccentro5, ccentro6, ccentro7, ccentro8, ccentro9, ccentro10, ccentro11, ccentro12, ccentro13, ccentro14, ccentro15 }
-                .TakeWhile(c => c != 0).ToArray();
+            List<int> listaCentros = new List<int>();
+            foreach (int c in new int[] { ccentro1, ccentro2, ccentro3, ccentro4, ccentro5, ccentro6, ccentro7, ccentro8, ccentro9, ccentro10, ccentro11, ccentro12, ccentro13, ccentro14, ccentro15 })
+            {
+                if (c == 0)
+                {
+                    break;
+                }
+                listaCentros.Add(c);
+            }
+            int[] centros = listaCentros.ToArray();
 
             string sql = "SELECT * FROM mov_creditos LEFT JOIN particip ON cr_clicod=p_cod LEFT JOIN centro_custos ON cr_ccusto=c_id LEFT JOIN convenio ON p_vend=con_cod " +
                          "LEFT JOIN forma_pgto ON cr_formapgto=f_codigo WHERE cr_tipo='C'";

@@ -24,8 +24,10 @@ namespace BANCO
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
 
-            int.TryParse(codigo, out int o_cod);
-            int.TryParse(nota, out int o_nota);
+            int o_cod;
+            int o_nota;
+            int.TryParse(codigo, out o_cod);
+            int.TryParse(nota, out o_nota);
             string sql = "SELECT * FROM oserv LEFT JOIN particip ON o_clicod=p_cod WHERE o_cod > 0";
             if (o_cod > 0) sql += " AND o_cod=@o_cod";
             if (!string.IsNullOrWhiteSpace(aparelho)) sql += " AND o_aparelho ILIKE @aparelho";

@@ -24,7 +24,8 @@ namespace BANCO
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
 
-            int.TryParse(entregador, out int identreg);
+            int identreg;
+            int.TryParse(entregador, out identreg);
             string sql = "SELECT * FROM rotacidade LEFT JOIN mecanico ON r_identreg=mec_cod";
             if (identreg > 0) sql += " WHERE r_identreg=@r_identreg";
             sql += " ORDER BY r_cidade, r_bairro";

@@ -73,29 +73,72 @@ namespace BANCO
         }
 
         /// <summary>
-        /// Inserts the claim (the next free code when si_codigo is 0). Returns "OK" followed by
-        /// the code, or the exception text.
+        /// Inserts the claim (the next free code when si_codigo is 0) and, with atualizaPerda "S",
+        /// writes its number and loss into the proposal's areas, in one transaction. Returns "OK"
+        /// followed by the code, or the exception text.
         /// </summary>
         public static string cadastraSinistro(CL_Sinistro objSinistro, string atualizaPerda, string con)
         {
-            return grava(objSinistro, atualizaPerda, con, (conn, tran) =>
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+            NpgsqlTransaction tran = null;
+            try
             {
+                Conn.Open();
+                tran = Conn.BeginTransaction();
                 if (objSinistro.si_codigo <= 0)
-                    objSinistro.si_codigo = Convert.ToInt32(new NpgsqlCommand("SELECT COALESCE(MAX(si_codigo), 0) + 1 FROM sinistro", conn, tran).ExecuteScalar());
+                    objSinistro.si_codigo = Convert.ToInt32(new NpgsqlCommand("SELECT COALESCE(MAX(si_codigo), 0) + 1 FROM sinistro", Conn, tran).ExecuteScalar());
                 comando("INSERT INTO sinistro (si_codigo, si_proposta, si_numero, si_data, si_perda, si_situac) VALUES (@si_codigo, @si_proposta, @si_numero, @si_data, @si_perda, @si_situac)",
-                    objSinistro, conn, tran).ExecuteNonQuery();
+                    objSinistro, Conn, tran).ExecuteNonQuery();
+                if (atualizaPerda == "S")
+                    comando("UPDATE mov_proposta SET mp_numsinistro=@si_numero, mp_perda=@si_perda WHERE mp_proposta=@si_proposta", objSinistro, Conn, tran).ExecuteNonQuery();
+                tran.Commit();
                 return "OK" + objSinistro.si_codigo;
-            });
+            }
+            catch (Exception ex)
+            {
+                if (tran != null) try { tran.Rollback(); } catch (Exception) { }
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+            }
         }
 
+        /// <summary>
+        /// Rewrites the claim and, with atualizaPerda "S", writes its number and loss into the
+        /// proposal's areas, in one transaction. "OK" or the exception text.
+        /// </summary>
         public static string alteraSinistro(CL_Sinistro objSinistro, string atualizaPerda, string con)
         {
-            return grava(objSinistro, atualizaPerda, con, (conn, tran) =>
+            DB_Funcoes.DesmontaConexao(con);
+            CONEXAO = montaDAO(CONEXAO);
+            Conn = new NpgsqlConnection(CONEXAO);
+            NpgsqlTransaction tran = null;
+            try
             {
+                Conn.Open();
+                tran = Conn.BeginTransaction();
                 comando("UPDATE sinistro SET si_proposta=@si_proposta, si_numero=@si_numero, si_data=@si_data, si_perda=@si_perda, si_situac=@si_situac WHERE si_codigo=@si_codigo",
-                    objSinistro, conn, tran).ExecuteNonQuery();
+                    objSinistro, Conn, tran).ExecuteNonQuery();
+                if (atualizaPerda == "S")
+                    comando("UPDATE mov_proposta SET mp_numsinistro=@si_numero, mp_perda=@si_perda WHERE mp_proposta=@si_proposta", objSinistro, Conn, tran).ExecuteNonQuery();
+                tran.Commit();
                 return "OK";
-            });
+            }
+            catch (Exception ex)
+            {
+                if (tran != null) try { tran.Rollback(); } catch (Exception) { }
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
+            }
+            finally
+            {
+                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
+            }
         }
 
         /// <summary>
@@ -117,38 +160,6 @@ namespace BANCO
                 comando("DELETE FROM sinistro WHERE si_codigo=@si_codigo", objSinistro, Conn, tran).ExecuteNonQuery();
                 tran.Commit();
                 return "OK";
-            }
-            catch (Exception ex)
-            {
-                if (tran != null) try { tran.Rollback(); } catch (Exception) { }
-                DB_Funcoes.gravaErro(ex.ToString());
-                return ex.ToString();
-            }
-            finally
-            {
-                if (Conn.State == System.Data.ConnectionState.Open) Conn.Close();
-            }
-        }
-
-        /// <summary>
-        /// Runs corpo and, with atualizaPerda "S", writes the claim's number and loss into the
-        /// proposal's areas, in one transaction.
-        /// </summary>
-        private static string grava(CL_Sinistro objSinistro, string atualizaPerda, string con, Func<NpgsqlConnection, NpgsqlTransaction, string> corpo)
-        {
-            DB_Funcoes.DesmontaConexao(con);
-            CONEXAO = montaDAO(CONEXAO);
-            Conn = new NpgsqlConnection(CONEXAO);
-            NpgsqlTransaction tran = null;
-            try
-            {
-                Conn.Open();
-                tran = Conn.BeginTransaction();
-                string retorno = corpo(Conn, tran);
-                if (atualizaPerda == "S")
-                    comando("UPDATE mov_proposta SET mp_numsinistro=@si_numero, mp_perda=@si_perda WHERE mp_proposta=@si_proposta", objSinistro, Conn, tran).ExecuteNonQuery();
-                tran.Commit();
-                return retorno;
             }
             catch (Exception ex)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text;
 using ExcelDataReader;
 using Npgsql;
@@ -182,13 +181,22 @@ namespace CLASSE
         public static List<CL_Entrega> importaPagamento(string caminho, string aba, DateTime dtPgto, string fatura)
         {
             List<Dictionary<string, string>> linhas = lerPlanilha(caminho, aba);
-            return linhas?.Select(l => new CL_Entrega
+            if (linhas == null)
             {
-                e_awb = campo(l, "AWB"),
-                e_vlrcredito = numero(campo(l, "VALOR")),
-                e_recebido = dtPgto,
-                e_fatura = fatura
-            }).ToList();
+                return null;
+            }
+            List<CL_Entrega> lista = new List<CL_Entrega>();
+            foreach (Dictionary<string, string> l in linhas)
+            {
+                lista.Add(new CL_Entrega
+                {
+                    e_awb = campo(l, "AWB"),
+                    e_vlrcredito = numero(campo(l, "VALOR")),
+                    e_recebido = dtPgto,
+                    e_fatura = fatura
+                });
+            }
+            return lista;
         }
 
         /// <summary>
@@ -197,12 +205,21 @@ namespace CLASSE
         public static List<CL_Entrega> importaProcessosCriticos(string caminho, string aba, DateTime data)
         {
             List<Dictionary<string, string>> linhas = lerPlanilha(caminho, aba);
-            return linhas?.Select(l => new CL_Entrega
+            if (linhas == null)
             {
-                e_awb = campo(l, "AWB"),
-                e_status = campo(l, "STATUS") == "" ? "PROCESSO CRITICO" : campo(l, "STATUS"),
-                e_datastat = data
-            }).ToList();
+                return null;
+            }
+            List<CL_Entrega> lista = new List<CL_Entrega>();
+            foreach (Dictionary<string, string> l in linhas)
+            {
+                lista.Add(new CL_Entrega
+                {
+                    e_awb = campo(l, "AWB"),
+                    e_status = campo(l, "STATUS") == "" ? "PROCESSO CRITICO" : campo(l, "STATUS"),
+                    e_datastat = data
+                });
+            }
+            return lista;
         }
 
         /// <summary>
@@ -211,12 +228,21 @@ namespace CLASSE
         public static List<CL_Entrega> importaDevolucao(string caminho, DateTime data)
         {
             List<Dictionary<string, string>> linhas = lerPlanilha(caminho, "");
-            return linhas?.Select(l => new CL_Entrega
+            if (linhas == null)
             {
-                e_awb = campo(l, "AWB"),
-                e_status = "DEVOLVIDA",
-                e_datastat = data
-            }).ToList();
+                return null;
+            }
+            List<CL_Entrega> lista = new List<CL_Entrega>();
+            foreach (Dictionary<string, string> l in linhas)
+            {
+                lista.Add(new CL_Entrega
+                {
+                    e_awb = campo(l, "AWB"),
+                    e_status = "DEVOLVIDA",
+                    e_datastat = data
+                });
+            }
+            return lista;
         }
 
         /// <summary>
@@ -226,24 +252,33 @@ namespace CLASSE
         public static List<CL_Entrega> importaAssinatura(string caminho, string tipo, CL_Mecanico mecanico, DateTime data, string aba)
         {
             List<Dictionary<string, string>> linhas = lerPlanilha(caminho, aba);
-            return linhas?.Select(l => new CL_Entrega
+            if (linhas == null)
             {
-                e_awb = campo(l, "AWB"),
-                e_remetent = campo(l, "REMETENTE"),
-                e_qtdvol = (int)numero(campo(l, "VOLUMES")),
-                e_peso = numero(campo(l, "PESO")),
-                e_diasprev = (int)numero(campo(l, "PRAZO")),
-                e_rota = campo(l, "ROTA"),
-                e_vlrreceb = numero(campo(l, "VALOR")),
-                e_dataenco = data,
-                e_datastat = data,
-                e_status = tipo == "R" ? "RECEBIDA" : "ENTREGUE",
-                e_modelo = "ASSINATURA",
-                e_clicod = 1,
-                E_idEntregador = mecanico.mec_cod,
-                entregador = mecanico,
-                e_vlrpago = mecanico.mec_vlrassina + mecanico.mec_vlrensac
-            }).ToList();
+                return null;
+            }
+            List<CL_Entrega> lista = new List<CL_Entrega>();
+            foreach (Dictionary<string, string> l in linhas)
+            {
+                lista.Add(new CL_Entrega
+                {
+                    e_awb = campo(l, "AWB"),
+                    e_remetent = campo(l, "REMETENTE"),
+                    e_qtdvol = (int)numero(campo(l, "VOLUMES")),
+                    e_peso = numero(campo(l, "PESO")),
+                    e_diasprev = (int)numero(campo(l, "PRAZO")),
+                    e_rota = campo(l, "ROTA"),
+                    e_vlrreceb = numero(campo(l, "VALOR")),
+                    e_dataenco = data,
+                    e_datastat = data,
+                    e_status = tipo == "R" ? "RECEBIDA" : "ENTREGUE",
+                    e_modelo = "ASSINATURA",
+                    e_clicod = 1,
+                    E_idEntregador = mecanico.mec_cod,
+                    entregador = mecanico,
+                    e_vlrpago = mecanico.mec_vlrassina + mecanico.mec_vlrensac
+                });
+            }
+            return lista;
         }
 
         /// <summary>
@@ -252,12 +287,21 @@ namespace CLASSE
         public static List<CL_Entrega> importaRemuneracao(string caminho, string aba)
         {
             List<Dictionary<string, string>> linhas = lerPlanilha(caminho, aba);
-            return linhas?.Select(l => new CL_Entrega
+            if (linhas == null)
             {
-                e_awb = campo(l, "AWB"),
-                e_vlrcredito = numero(campo(l, "VALOR")),
-                e_pgtoextra = "S"
-            }).ToList();
+                return null;
+            }
+            List<CL_Entrega> lista = new List<CL_Entrega>();
+            foreach (Dictionary<string, string> l in linhas)
+            {
+                lista.Add(new CL_Entrega
+                {
+                    e_awb = campo(l, "AWB"),
+                    e_vlrcredito = numero(campo(l, "VALOR")),
+                    e_pgtoextra = "S"
+                });
+            }
+            return lista;
         }
 
         /// <summary>
@@ -297,7 +341,7 @@ namespace CLASSE
                         for (int c = 0; c < nomes.Length && c < reader.FieldCount; c++)
                         {
                             object v = reader.GetValue(c);
-                            linha[nomes[c]] = v is DateTime d ? d.ToShortDateString() : Convert.ToString(v).Trim();
+                            linha[nomes[c]] = v is DateTime ? ((DateTime)v).ToShortDateString() : Convert.ToString(v).Trim();
                         }
                         if (campo(linha, "AWB") != "")
                         {
@@ -315,9 +359,15 @@ namespace CLASSE
 
         private static string normaliza(string texto)
         {
-            string semAcento = new string(texto.Normalize(NormalizationForm.FormD)
-                .Where(ch => CharUnicodeInfo.GetUnicodeCategory(ch) != UnicodeCategory.NonSpacingMark).ToArray());
-            return semAcento.Trim().ToUpper();
+            StringBuilder semAcento = new StringBuilder();
+            foreach (char ch in texto.Normalize(NormalizationForm.FormD))
+            {
+                if (CharUnicodeInfo.GetUnicodeCategory(ch) != UnicodeCategory.NonSpacingMark)
+                {
+                    semAcento.Append(ch);
+                }
+            }
+            return semAcento.ToString().Trim().ToUpper();
         }
 
         private static string campo(Dictionary<string, string> linha, string nome)

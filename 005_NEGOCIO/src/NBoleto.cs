@@ -41,12 +41,18 @@ namespace NEGOCIO
             Cedente cedente = new Cedente(objEmpresa.emp_cgc, objEmpresa.emp_nome, agencia, "", conta, digitoConta, objBanco.bco_posto);
             cedente.Codigo = (objBanco.bco_cedent ?? "").Replace("-", "").Trim();
             cedente.Carteira = objBanco.bco_posto;
-            long.TryParse(new string((objBanco.bco_conven ?? "").Where(char.IsDigit).ToArray()), out long convenio);
+            long convenio;
+            long.TryParse(new string((objBanco.bco_conven ?? "").Where(char.IsDigit).ToArray()), out convenio);
             cedente.Convenio = convenio;
 
             var linhas = new List<object>();
-            foreach (CL_Duprec dup in objListDuprec.Where(d => d.dup_receber))
+            foreach (CL_Duprec dup in objListDuprec)
             {
+                // Only the titles marked to receive get a slip.
+                if (!dup.dup_receber)
+                {
+                    continue;
+                }
                 if (string.IsNullOrWhiteSpace(dup.dup_nrbco))
                 {
                     objEmpresa.emp_dupl += 1;
