@@ -11,47 +11,19 @@ namespace BRISATEC.CADASTROS
     /// the carrier with the freight value of the note (NG_Duppag.gravaDuppag, mode 0). Sair closes
     /// without recording it.
     /// </summary>
-    public class Dig_Frete : Form
+    public partial class Dig_Frete : Form
     {
         readonly string con;
         readonly CL_Dalbetor objDalbetor;
         CL_Particip objTransp;
-        readonly TextBox txtTransp = new TextBox { Name = "txtTransp", MaxLength = 10 };
-        readonly TextBox txtNomeTransp = new TextBox { Name = "txtNomeTransp", ReadOnly = true };
-        readonly TextBox txtConhecimento = new TextBox { Name = "txtConhecimento", MaxLength = 15 };
-        readonly MaskedTextBox txtEmissao = new MaskedTextBox { Name = "txtEmissao", Mask = "00/00/0000" };
-        readonly MaskedTextBox txtVencimento = new MaskedTextBox { Name = "txtVencimento", Mask = "00/00/0000" };
-        readonly NumericBox.NumericBox txtValor = new NumericBox.NumericBox { Name = "txtValor" };
 
         public Dig_Frete(string con, double valorFrete, CL_Dalbetor objDalbetor)
         {
+            InitializeComponent();
             this.con = con;
             this.objDalbetor = objDalbetor;
-            Text = "Digitação do frete";
-            Name = "Dig_Frete";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(520, 210);
-            Control[] campos = { txtTransp, txtConhecimento, txtEmissao, txtVencimento, txtValor };
-            string[] rotulos = { "Transportadora", "Conhecimento", "Emissão", "Vencimento", "Valor do frete" };
-            for (int i = 0; i < campos.Length; i++)
-            {
-                Controls.Add(new Label { Text = rotulos[i] + ":", Left = 10, Top = 15 + i * 28, Width = 110 });
-                campos[i].Left = 125;
-                campos[i].Top = 12 + i * 28;
-                campos[i].Width = 110;
-                Controls.Add(campos[i]);
-            }
-            txtNomeTransp.SetBounds(240, 12, 270, 20);
-            Controls.Add(txtNomeTransp);
             txtEmissao.Text = DateTime.Now.ToString("dd/MM/yyyy");
             txtValor.Text = valorFrete.ToString();
-            txtTransp.Leave += txtTransp_Leave;
-            Button btnConfirma = new Button { Text = "Confirma", Left = 320, Top = 175, Width = 90, Name = "btnConfirma" };
-            Button btnSair = new Button { Text = "Sair", Left = 415, Top = 175, Width = 90, Name = "btnSair", DialogResult = DialogResult.Cancel };
-            btnConfirma.Click += btnConfirma_Click;
-            CancelButton = btnSair;
-            Controls.Add(btnConfirma);
-            Controls.Add(btnSair);
         }
 
         private void txtTransp_Leave(object sender, EventArgs e)

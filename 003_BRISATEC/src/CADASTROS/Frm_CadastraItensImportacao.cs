@@ -10,45 +10,21 @@ namespace BRISATEC.OUTROS
     /// sale price and the tank. Confirma hands them back in est; the caller saves the product.
     /// Closing without confirming leaves est null.
     /// </summary>
-    public class Frm_CadastraItensImportacao : Form
+    public partial class Frm_CadastraItensImportacao : Form
     {
         public CL_Est est { get; private set; }
 
         readonly CL_Movest objMovest;
-        readonly TextBox txtCodigo = new TextBox { Name = "txtCodigo", MaxLength = 20 };
-        readonly TextBox txtNome = new TextBox { Name = "txtNome", MaxLength = 120 };
-        readonly TextBox txtNome2 = new TextBox { Name = "txtNome2", MaxLength = 120 };
-        readonly NumericBox.NumericBox txtQtde = new NumericBox.NumericBox { Name = "txtQtde", NoDigitsAfterDecimalSymbol = 4 };
-        readonly NumericBox.NumericBox txtVenda = new NumericBox.NumericBox { Name = "txtVenda", NoDigitsAfterDecimalSymbol = 4 };
-        readonly NumericBox.NumericBox txtTanque = new NumericBox.NumericBox { Name = "txtTanque", NoDigitsAfterDecimalSymbol = 0 };
 
         public Frm_CadastraItensImportacao(CL_Movest objMovest, CL_Particip objFornec, CL_Empresa objEmpresa, string con)
         {
+            InitializeComponent();
             this.objMovest = objMovest;
             Text = "Cadastrar item da importação" + (objFornec != null ? " - " + objFornec.p_nome : "");
-            Name = "Frm_CadastraItensImportacao";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(520, 230);
-            Control[] campos = { txtCodigo, txtNome, txtNome2, txtQtde, txtVenda, txtTanque };
-            string[] rotulos = { "Código do produto", "Nome", "Complemento", "Quantidade", "Preço de venda", "Tanque" };
-            for (int i = 0; i < campos.Length; i++)
-            {
-                Controls.Add(new Label { Text = rotulos[i] + ":", Left = 10, Top = 15 + i * 28, Width = 120 });
-                campos[i].Left = 135;
-                campos[i].Top = 12 + i * 28;
-                campos[i].Width = (campos[i] == txtNome || campos[i] == txtNome2) ? 370 : 120;
-                Controls.Add(campos[i]);
-            }
             txtCodigo.Text = objEmpresa != null ? objEmpresa.emp_prxite.ToString() : "";
             txtNome.Text = objMovest.est_nome;
             txtQtde.Text = objMovest.mov_qtdade.ToString();
             txtTanque.Text = objMovest.mov_tanque.ToString();
-            Button btnConfirma = new Button { Text = "Confirma", Left = 320, Top = 195, Width = 90, Name = "btnConfirma" };
-            Button btnSair = new Button { Text = "Sair", Left = 415, Top = 195, Width = 90, Name = "btnSair", DialogResult = DialogResult.Cancel };
-            btnConfirma.Click += btnConfirma_Click;
-            CancelButton = btnSair;
-            Controls.Add(btnConfirma);
-            Controls.Add(btnSair);
         }
 
         private void btnConfirma_Click(object sender, EventArgs e)

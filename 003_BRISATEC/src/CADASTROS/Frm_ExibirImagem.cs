@@ -8,16 +8,12 @@ namespace BRISATEC.OUTROS
     /// Shows a product photo full size: the file (or web address) in caminho, or the given image
     /// when there is no path.
     /// </summary>
-    public class Frm_ExibirImagem : Form
+    public partial class Frm_ExibirImagem : Form
     {
         public Frm_ExibirImagem(string caminho, Image imagem)
         {
+            InitializeComponent();
             Text = "Imagem - " + caminho;
-            Name = "Frm_ExibirImagem";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(640, 480);
-            PictureBox ptbImagem = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Name = "ptbImagem" };
-            Controls.Add(ptbImagem);
             if (!string.IsNullOrEmpty(caminho) && File.Exists(caminho))
             {
                 // Read through a copy so the file is not kept locked while the window is open.

@@ -10,15 +10,11 @@ namespace BRISATEC.CADASTROS
     /// listar with the typed text, OK / double-click to choose the row (escolhido) and Cancel to
     /// leave it null.
     /// </summary>
-    public class Frm_PesqLista<T> : Form where T : class
+    public partial class Frm_PesqLista<T> : Form where T : class
     {
         readonly Func<string, List<T>> fonte;
         protected string con;
         protected T escolhido;
-        protected readonly TextBox txtPesquisa = new TextBox { Left = 10, Top = 12, Width = 460, Name = "txtPesquisa" };
-        protected readonly DataGridView gvLista = new DataGridView { Left = 10, Top = 42, Width = 560, Height = 330, Name = "gvLista",
-            AutoGenerateColumns = false, ReadOnly = true, AllowUserToAddRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 
         /// <summary>A search over fonte, which lists the rows for the typed text.</summary>
         public Frm_PesqLista(string titulo, Func<string, List<T>> fonte, params string[] colunas) : this(titulo, colunas)
@@ -31,22 +27,50 @@ namespace BRISATEC.CADASTROS
 
         protected Frm_PesqLista(string titulo, params string[] colunas)
         {
+            InitializeComponent();
+            gvLista.AutoGenerateColumns = false;
             Text = titulo;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(580, 420);
             // colunas holds pairs of header text and property name.
             for (int i = 0; i + 1 < colunas.Length; i += 2)
-                gvLista.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = colunas[i], DataPropertyName = colunas[i + 1], Width = i == 2 ? 330 : 90 });
-            Button btnPesquisa = new Button { Text = "Pesquisar", Left = 480, Top = 10, Width = 90 };
-            Button btnOk = new Button { Text = "OK", Left = 390, Top = 382, Width = 85, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 485, Top = 382, Width = 85, DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnPesquisa.Click += (s, e) => pesquisar();
-            btnOk.Click += (s, e) => selecionar();
-            gvLista.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) selecionar(); };
-            txtPesquisa.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.SuppressKeyPress = true; pesquisar(); } };
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { txtPesquisa, btnPesquisa, gvLista, btnOk, btnCancela });
-            Shown += (s, e) => pesquisar();
+            {
+                DataGridViewTextBoxColumn coluna = new DataGridViewTextBoxColumn();
+                coluna.HeaderText = colunas[i];
+                coluna.DataPropertyName = colunas[i + 1];
+                coluna.Width = i == 2 ? 330 : 90;
+                gvLista.Columns.Add(coluna);
+            }
+        }
+
+        private void btnPesquisa_Click(object sender, EventArgs e)
+        {
+            pesquisar();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            selecionar();
+        }
+
+        private void gvLista_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                selecionar();
+            }
+        }
+
+        private void txtPesquisa_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                pesquisar();
+            }
+        }
+
+        private void Frm_PesqLista_Shown(object sender, EventArgs e)
+        {
+            pesquisar();
         }
 
         /// <summary>Rows for the typed text; null means the lookup failed.</summary>

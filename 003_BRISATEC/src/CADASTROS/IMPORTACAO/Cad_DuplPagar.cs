@@ -14,7 +14,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
     /// total on the issue date; the user may edit, add or delete rows. OK fills duplicatas (CL_Duppag)
     /// and duplicatasrec (CL_Duprec) with the rows; cancelling leaves both null.
     /// </summary>
-    public class Cad_DuplPagar : Form
+    public partial class Cad_DuplPagar : Form
     {
         public List<CL_Duppag> duplicatas { get; private set; }
         public List<CL_Duprec> duplicatasrec { get; private set; }
@@ -22,25 +22,15 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
         readonly CL_Movnf objMovnf;
         readonly CL_Dalbetor objDalbetor;
         readonly string con;
-        readonly DataGridView gvDupl = new DataGridView { Left = 10, Top = 35, Width = 330, Height = 230, Name = "gvDupl",
-            AllowUserToAddRows = true, MultiSelect = false, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 
         public Cad_DuplPagar(CL_Movnf objMovnf, List<CL_NFeText> objListDupl, CL_Dalbetor objDalbetor, string con)
         {
+            InitializeComponent();
             this.objMovnf = objMovnf;
             this.objDalbetor = objDalbetor;
             this.con = con;
             Text = "Duplicatas da Nota " + objMovnf.nf_nota;
-            Name = "Cad_DuplPagar";
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new System.Drawing.Size(350, 310);
-            gvDupl.Columns.Add(new DataGridViewTextBoxColumn { Name = "vcto", HeaderText = "Vencimento", Width = 140 });
-            gvDupl.Columns.Add(new DataGridViewTextBoxColumn { Name = "valor", HeaderText = "Valor", Width = 130, DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleRight } });
-            Button btnOk = new Button { Text = "OK", Left = 160, Top = 275, Width = 85, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            Button btnCancela = new Button { Text = "Cancelar", Left = 255, Top = 275, Width = 85, DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnOk.Click += btnOk_Click;
-            CancelButton = btnCancela;
-            Controls.AddRange(new Control[] { new Label { Text = "Total da nota: " + objMovnf.nf_totnota.ToString("N2"), Left = 10, Top = 10, Width = 330 }, gvDupl, btnOk, btnCancela });
+            lblTotal.Text = "Total da nota: " + objMovnf.nf_totnota.ToString("N2");
 
             DateTime data;
             if (objListDupl != null)
@@ -97,7 +87,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                     valores.Add(lerValor(textoValor));
                 }
                 double soma = 0;
-                valores.ForEach(v => soma += v);
+                foreach (double v in valores)
+                    soma += v;
                 if (Math.Round(soma, 2) != Math.Round(objMovnf.nf_totnota, 2)
                     && MessageBox.Show("Total das duplicatas (" + soma.ToString("N2") + ") difere do total da nota (" + objMovnf.nf_totnota.ToString("N2") + "). Confirma?",
                         "Aviso", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
