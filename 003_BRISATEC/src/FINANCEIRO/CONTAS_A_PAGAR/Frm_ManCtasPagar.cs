@@ -13,64 +13,17 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
     /// with a title (Cons_ListaCtasPagar) it shows that one; opened with null (menu) the title is
     /// found by supplier, number and instalment.
     /// </summary>
-    public class Frm_ManCtasPagar : Form
+    public partial class Frm_ManCtasPagar : Form
     {
         string con;
         CL_Dalbetor objDalbetor;
         CL_Duppag objDuppag;
 
-        readonly TextBox txtFornec = new TextBox { Location = new System.Drawing.Point(100, 10), Width = 70 };
-        readonly TextBox txtTitulo = new TextBox { Location = new System.Drawing.Point(290, 10), Width = 90 };
-        readonly TextBox txtParc = new TextBox { Location = new System.Drawing.Point(450, 10), Width = 40 };
-        readonly TextBox txtNome = new TextBox { Location = new System.Drawing.Point(100, 40), Width = 470, ReadOnly = true };
-        readonly TextBox txtEmissao = new TextBox { Location = new System.Drawing.Point(100, 70), Width = 80, ReadOnly = true };
-        readonly MaskedTextBox txtVcto = new MaskedTextBox { Mask = "00/00/0000", Location = new System.Drawing.Point(290, 70), Width = 80 };
-        readonly TextBox txtPgto = new TextBox { Location = new System.Drawing.Point(450, 70), Width = 80, ReadOnly = true };
-        readonly TextBox txtValor = new TextBox { Location = new System.Drawing.Point(100, 100), Width = 100 };
-        readonly TextBox txtVlPgto = new TextBox { Location = new System.Drawing.Point(290, 100), Width = 100, ReadOnly = true };
-        readonly ComboBox cmbBanco = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(100, 130), Width = 280 };
-        readonly ComboBox cmbCentro = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(100, 160), Width = 280 };
-        readonly TextBox txtHist = new TextBox { Location = new System.Drawing.Point(100, 190), Width = 470 };
-        readonly TextBox txtObs = new TextBox { Location = new System.Drawing.Point(100, 220), Width = 470 };
-        readonly TextBox txtLinDig = new TextBox { Location = new System.Drawing.Point(100, 250), Width = 470 };
-        readonly Button btnGravar = new Button { Text = "Gravar", Location = new System.Drawing.Point(300, 290), Width = 85, Enabled = false };
-        readonly Button btnExcluir = new Button { Text = "Excluir", Location = new System.Drawing.Point(390, 290), Width = 85, Enabled = false };
-
         public Frm_ManCtasPagar(string con, CL_Dalbetor objDalbetor, CL_Duppag objDuppag)
         {
+            InitializeComponent();
             this.con = con;
             this.objDalbetor = objDalbetor;
-
-            Text = "Manutenção de Contas a Pagar";
-            Name = "Frm_ManCtasPagar";
-            StartPosition = FormStartPosition.CenterScreen;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ClientSize = new System.Drawing.Size(585, 325);
-            KeyPreview = true;
-
-            Button btnPesqFornec = new Button { Text = "...", Location = new System.Drawing.Point(173, 9), Width = 28 };
-            Button btnBuscar = new Button { Text = "Buscar", Location = new System.Drawing.Point(500, 8), Width = 70 };
-            Button btnSair = new Button { Text = "Sair", Location = new System.Drawing.Point(485, 290), Width = 85, DialogResult = DialogResult.Cancel };
-            CancelButton = btnSair;
-            Controls.AddRange(new Control[] {
-                Rotulo("Fornecedor:", 10, 13), txtFornec, btnPesqFornec, Rotulo("Título:", 210, 13), txtTitulo, Rotulo("Parcela:", 395, 13), txtParc, btnBuscar,
-                Rotulo("Nome:", 10, 43), txtNome,
-                Rotulo("Emissão:", 10, 73), txtEmissao, Rotulo("Vencimento:", 210, 73), txtVcto, Rotulo("Pagamento:", 380, 73), txtPgto,
-                Rotulo("Valor:", 10, 103), txtValor, Rotulo("Valor Pago:", 210, 103), txtVlPgto,
-                Rotulo("Banco:", 10, 133), cmbBanco, Rotulo("Centro Custo:", 10, 163), cmbCentro,
-                Rotulo("Histórico:", 10, 193), txtHist, Rotulo("Obs.:", 10, 223), txtObs, Rotulo("Linha Digit.:", 10, 253), txtLinDig,
-                btnGravar, btnExcluir, btnSair });
-
-            btnPesqFornec.Click += (s, e) =>
-            {
-                Frm_PesqParticip frm = new Frm_PesqParticip(con);
-                frm.ShowDialog();
-                if (frm.particip != null) txtFornec.Text = frm.particip.p_clicod.ToString();
-            };
-            btnBuscar.Click += (s, e) => buscar();
-            btnGravar.Click += (s, e) => gravar();
-            btnExcluir.Click += (s, e) => excluir();
-            KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.SuppressKeyPress = true; SelectNextControl(ActiveControl, !e.Shift, true, true, true); } };
 
             try
             {
@@ -105,13 +58,44 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                 txtFornec.ReadOnly = txtTitulo.ReadOnly = txtParc.ReadOnly = true;
                 btnPesqFornec.Enabled = btnBuscar.Enabled = false;
                 // The title is read again so the screen shows what is stored now.
-                Load += (s, e) => buscar();
+                this.Load += new System.EventHandler(this.Frm_ManCtasPagar_Load);
             }
         }
 
-        static Label Rotulo(string texto, int x, int y)
+        private void Frm_ManCtasPagar_Load(object sender, EventArgs e)
         {
-            return new Label { Text = texto, Location = new System.Drawing.Point(x, y), Width = 88 };
+            buscar();
+        }
+
+        private void btnPesqFornec_Click(object sender, EventArgs e)
+        {
+            Frm_PesqParticip frm = new Frm_PesqParticip(con);
+            frm.ShowDialog();
+            if (frm.particip != null) txtFornec.Text = frm.particip.p_clicod.ToString();
+        }
+
+        private void btnBuscar_Click(object sender, EventArgs e)
+        {
+            buscar();
+        }
+
+        private void btnGravar_Click(object sender, EventArgs e)
+        {
+            gravar();
+        }
+
+        private void btnExcluir_Click(object sender, EventArgs e)
+        {
+            excluir();
+        }
+
+        private void Frm_ManCtasPagar_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                SelectNextControl(ActiveControl, !e.Shift, true, true, true);
+            }
         }
 
         void buscar()

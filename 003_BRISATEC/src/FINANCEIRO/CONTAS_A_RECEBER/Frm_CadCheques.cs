@@ -11,7 +11,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
     /// Each "Gravar" saves one cheque through NG_Cheque.gravaCheque, linked to the order in
     /// cheques_pedido, and lists it below.
     /// </summary>
-    public class Frm_CadCheques : Form
+    public partial class Frm_CadCheques : Form
     {
         string con;
         CL_Dalbetor objDalbetor;
@@ -21,14 +21,11 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
         string pedidos;
         readonly List<CL_Cheque> gravados = new List<CL_Cheque>();
 
-        readonly TextBox txtCheque = new TextBox(), txtBanco = new TextBox(), txtAgencia = new TextBox(), txtConta = new TextBox(),
-            txtEmitente = new TextBox(), txtValor = new TextBox { Text = "0" }, txtObs = new TextBox();
-        readonly MaskedTextBox txtEmissao = new MaskedTextBox { Mask = "00/00/0000" }, txtVcto = new MaskedTextBox { Mask = "00/00/0000" };
-        readonly DataGridView gvCheques = new DataGridView { AutoGenerateColumns = false, ReadOnly = true, AllowUserToAddRows = false,
-            RowHeadersVisible = false, Location = new System.Drawing.Point(10, 200), Size = new System.Drawing.Size(560, 150) };
 
         public Frm_CadCheques(string con, CL_Dalbetor objDalbetor, int pedido, string impctb, int clicod, string historico, string pedidos)
         {
+            InitializeComponent();
+            gvCheques.AutoGenerateColumns = false;
             this.con = con;
             this.objDalbetor = objDalbetor;
             this.pedido = pedido;
@@ -37,42 +34,21 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
             this.pedidos = pedidos;
 
             Text = "Cheques do Pedido " + pedido;
-            Name = "Frm_CadCheques";
-            StartPosition = FormStartPosition.CenterParent;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ClientSize = new System.Drawing.Size(580, 400);
-            KeyPreview = true;
-
-            AddCampo("Cheque:", txtCheque, 10, 10, 90);
-            AddCampo("Banco:", txtBanco, 200, 10, 60);
-            AddCampo("Agência:", txtAgencia, 360, 10, 70);
-            AddCampo("Conta:", txtConta, 10, 40, 120);
-            AddCampo("Emitente:", txtEmitente, 200, 40, 270);
-            AddCampo("Emissão:", txtEmissao, 10, 70, 80);
-            AddCampo("Vencimento:", txtVcto, 200, 70, 80);
-            AddCampo("Valor:", txtValor, 360, 70, 90);
-            AddCampo("Obs.:", txtObs, 10, 100, 460);
             txtEmissao.Text = DateTime.Now.ToShortDateString();
-
-            Button btnGravar = new Button { Text = "Gravar", Location = new System.Drawing.Point(390, 140), Width = 85 };
-            Button btnSair = new Button { Text = "Sair", Location = new System.Drawing.Point(485, 140), Width = 85, DialogResult = DialogResult.Cancel };
-            btnGravar.Click += (s, e) => gravar();
-            CancelButton = btnSair;
-            gvCheques.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Cheque", DataPropertyName = "ch_cheque", Width = 80 });
-            gvCheques.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Banco", DataPropertyName = "ch_banco", Width = 60 });
-            gvCheques.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Emitente", DataPropertyName = "ch_emit", Width = 200 });
-            gvCheques.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Vencimento", DataPropertyName = "ch_vcto", Width = 100 });
-            gvCheques.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Valor", DataPropertyName = "ch_valor", Width = 100 });
-            Controls.AddRange(new Control[] { btnGravar, btnSair, gvCheques });
-            KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.SuppressKeyPress = true; SelectNextControl(ActiveControl, !e.Shift, true, true, true); } };
         }
 
-        void AddCampo(string rotulo, Control campo, int x, int y, int largura)
+        private void btnGravar_Click(object sender, EventArgs e)
         {
-            Controls.Add(new Label { Text = rotulo, Location = new System.Drawing.Point(x, y + 3), Width = 75 });
-            campo.Location = new System.Drawing.Point(x + 78, y);
-            campo.Width = largura;
-            Controls.Add(campo);
+            gravar();
+        }
+
+        private void Frm_CadCheques_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                SelectNextControl(ActiveControl, !e.Shift, true, true, true);
+            }
         }
 
         static int inteiro(TextBox t)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using BRISATEC.TELA_RELATORIO;
 using CLASSE;
@@ -14,7 +13,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.PAGAMENTO
     /// discount (negative), and NG_Duppag.pagarFornec settles them with one receipt, which can
     /// then be printed. objParticip is the supplier when every title is his, else null.
     /// </summary>
-    public class Frm_PgtoFornecedorFinal : Form
+    public partial class Frm_PgtoFornecedorFinal : Form
     {
         List<CL_Duppag> objListDuppag;
         CL_Particip objParticip;
@@ -23,52 +22,18 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.PAGAMENTO
         string con;
         double totalTitulos;
 
-        readonly DataGridView gvTitulos = new DataGridView { AutoGenerateColumns = false, ReadOnly = true, AllowUserToAddRows = false,
-            RowHeadersVisible = false, Location = new System.Drawing.Point(10, 10), Size = new System.Drawing.Size(620, 220) };
-        readonly ComboBox cmbBanco = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(110, 240), Width = 300 };
-        readonly MaskedTextBox txtPgto = new MaskedTextBox { Mask = "00/00/0000", Location = new System.Drawing.Point(110, 270), Width = 80 };
-        readonly TextBox txtJurDesc = new TextBox { Text = "0", Location = new System.Drawing.Point(110, 300), Width = 100 };
-        readonly TextBox txtHistorico = new TextBox { Location = new System.Drawing.Point(110, 330), Width = 520 };
-        readonly TextBox txtTotTitulos = new TextBox { ReadOnly = true, Location = new System.Drawing.Point(530, 240), Width = 100 };
-        readonly TextBox txtTotal = new TextBox { ReadOnly = true, Location = new System.Drawing.Point(530, 270), Width = 100 };
-
         public Frm_PgtoFornecedorFinal(List<CL_Duppag> objListDuppag, CL_Particip objParticip, CL_Empresa objEmpresa, CL_Dalbetor objDalbetor, string con)
         {
+            InitializeComponent();
+            gvTitulos.AutoGenerateColumns = false;
             this.objListDuppag = objListDuppag ?? new List<CL_Duppag>();
             this.objParticip = objParticip;
             this.objEmpresa = objEmpresa;
             this.objDalbetor = objDalbetor;
             this.con = con;
 
-            Text = "Pagamento de Fornecedores";
-            Name = "Frm_PgtoFornecedorFinal";
-            StartPosition = FormStartPosition.CenterParent;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            ClientSize = new System.Drawing.Size(640, 400);
-
-            gvTitulos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Título", DataPropertyName = "dup_cod", Width = 90 });
-            gvTitulos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Parc.", DataPropertyName = "dup_parc", Width = 45 });
-            gvTitulos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Fornecedor", DataPropertyName = "dup_nome", Width = 230 });
-            gvTitulos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Vencimento", DataPropertyName = "dup_vcto", Width = 85 });
-            gvTitulos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Saldo", DataPropertyName = "dup_saldo", Width = 75 });
-            gvTitulos.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "A Pagar", DataPropertyName = "dup_vlpgto", Width = 75 });
-
-            Button btnConfirma = new Button { Text = "Confirma", Location = new System.Drawing.Point(450, 365), Width = 85 };
-            Button btnSair = new Button { Text = "Sair", Location = new System.Drawing.Point(545, 365), Width = 85, DialogResult = DialogResult.Cancel };
-            btnConfirma.Click += (s, e) => pagar();
-            txtJurDesc.Leave += (s, e) => totaliza();
-            CancelButton = btnSair;
-            Controls.AddRange(new Control[] { gvTitulos,
-                new Label { Text = "Banco:", Location = new System.Drawing.Point(10, 243), Width = 95 }, cmbBanco,
-                new Label { Text = "Data Pgto:", Location = new System.Drawing.Point(10, 273), Width = 95 }, txtPgto,
-                new Label { Text = "Juros/Desc.(-):", Location = new System.Drawing.Point(10, 303), Width = 95 }, txtJurDesc,
-                new Label { Text = "Histórico:", Location = new System.Drawing.Point(10, 333), Width = 95 }, txtHistorico,
-                new Label { Text = "Títulos:", Location = new System.Drawing.Point(440, 243), Width = 85 }, txtTotTitulos,
-                new Label { Text = "Total a Pagar:", Location = new System.Drawing.Point(440, 273), Width = 85 }, txtTotal,
-                btnConfirma, btnSair });
-
             txtPgto.Text = DateTime.Now.ToShortDateString();
-            gvTitulos.DataSource = this.objListDuppag.Where(d => d.dup_pagar).ToList();
+            gvTitulos.DataSource = titulosMarcados();
             try
             {
                 List<CL_Bancos> bancos = new NG_Bancos().listar(con, "", 0);
@@ -87,6 +52,28 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.PAGAMENTO
             totaliza();
         }
 
+        private void btnConfirma_Click(object sender, EventArgs e)
+        {
+            pagar();
+        }
+
+        private void txtJurDesc_Leave(object sender, EventArgs e)
+        {
+            totaliza();
+        }
+
+        /// <summary>The titles marked to be paid (dup_pagar), in list order.</summary>
+        List<CL_Duppag> titulosMarcados()
+        {
+            List<CL_Duppag> lista = new List<CL_Duppag>();
+            foreach (CL_Duppag d in objListDuppag)
+            {
+                if (d.dup_pagar)
+                    lista.Add(d);
+            }
+            return lista;
+        }
+
         double jurDesc()
         {
             double v;
@@ -95,7 +82,10 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.PAGAMENTO
 
         void totaliza()
         {
-            totalTitulos = Math.Round(objListDuppag.Where(d => d.dup_pagar).Sum(d => d.dup_vlpgto), 2);
+            double soma = 0;
+            foreach (CL_Duppag d in titulosMarcados())
+                soma += d.dup_vlpgto;
+            totalTitulos = Math.Round(soma, 2);
             txtTotTitulos.Text = totalTitulos.ToString("N2");
             txtTotal.Text = (totalTitulos + jurDesc()).ToString("N2");
         }
@@ -105,7 +95,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.PAGAMENTO
             try
             {
                 totaliza();
-                List<CL_Duppag> marcados = objListDuppag.Where(d => d.dup_pagar).ToList();
+                List<CL_Duppag> marcados = titulosMarcados();
                 DateTime pgto;
                 if (marcados.Count == 0 || totalTitulos == 0)
                 {
