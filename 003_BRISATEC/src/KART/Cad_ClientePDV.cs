@@ -11,40 +11,16 @@ namespace BRISATEC.CADASTROS
     /// includes a new customer (city and state start as the company's). The callers read nothing
     /// back; the new customer is found afterwards by typing in their fields.
     /// </summary>
-    public class Cad_ClientePDV : Form
+    public partial class Cad_ClientePDV : Form
     {
         readonly string con;
         readonly CL_Particip objParticip;
-        readonly TextBox txtNome = campo(0, 400), txtCgc = campo(1, 160), txtFone = campo(2, 160), txtCelular = campo(3, 160),
-            txtEmail = campo(4, 300), txtCep = campo(6, 100), txtEnde = campo(7, 400), txtNr = campo(8, 80),
-            txtBairro = campo(9, 250), txtCidade = campo(10, 250), txtUf = campo(11, 40);
-        readonly DateTimePicker dtNasc = new DateTimePicker { Left = 110, Top = 10 + 5 * 28, Width = 120, Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false };
-
-        static TextBox campo(int linha, int largura)
-        {
-            return new TextBox { Left = 110, Top = 10 + linha * 28, Width = largura, CharacterCasing = CharacterCasing.Upper };
-        }
 
         public Cad_ClientePDV(CL_Particip objParticip, CL_Empresa objEmpresa, string con)
         {
+            InitializeComponent();
             this.con = con;
             this.objParticip = objParticip;
-            Name = "Cad_ClientePDV";
-            Text = "Cadastro de Cliente";
-            StartPosition = FormStartPosition.CenterParent;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            ClientSize = new System.Drawing.Size(530, 400);
-            txtEmail.CharacterCasing = CharacterCasing.Normal;
-            txtUf.MaxLength = 2;
-            string[] rotulos = { "Nome:", "CPF/CNPJ:", "Telefone:", "Celular:", "E-mail:", "Nascimento:", "CEP:", "Endereço:", "Número:", "Bairro:", "Cidade:", "UF:" };
-            for (int i = 0; i < rotulos.Length; i++)
-                Controls.Add(new Label { Text = rotulos[i], Left = 10, Top = 13 + i * 28, Width = 95 });
-            Button btnConfirma = new Button { Text = "Confirmar", Left = 330, Top = 360, Width = 90 };
-            Button btnSair = new Button { Text = "Sair", Left = 430, Top = 360, Width = 90, DialogResult = DialogResult.Cancel };
-            btnConfirma.Click += (s, e) => gravar();
-            CancelButton = btnSair;
-            Controls.AddRange(new Control[] { txtNome, txtCgc, txtFone, txtCelular, txtEmail, dtNasc, txtCep, txtEnde, txtNr, txtBairro, txtCidade, txtUf, btnConfirma, btnSair });
 
             if (objParticip != null)
             {
@@ -59,6 +35,11 @@ namespace BRISATEC.CADASTROS
                 txtCidade.Text = objEmpresa.emp_cida;
                 txtUf.Text = objEmpresa.emp_est;
             }
+        }
+
+        private void btnConfirma_Click(object sender, EventArgs e)
+        {
+            gravar();
         }
 
         void gravar()
@@ -93,7 +74,8 @@ namespace BRISATEC.CADASTROS
                 obj.p_nasc = dtNasc.Checked ? dtNasc.Value.Date : DateTime.MinValue;
                 // The IBGE code is kept only when the lookup answers a number.
                 string ibge = obj.p_est != "" && obj.p_cida != "" ? NG_Funcoes.buscaCodigoIBGE(obj.p_est, obj.p_cida, con) : "";
-                if (ibge != "" && long.TryParse(ibge, out _)) obj.p_ibge = ibge;
+                long numero;
+                if (ibge != "" && long.TryParse(ibge, out numero)) obj.p_ibge = ibge;
 
                 string ok = objParticip == null ? NG_Particip.incluiParticip(obj, con) : NG_Particip.alteraParticip(obj, con);
                 if (ok.StartsWith("OK"))
