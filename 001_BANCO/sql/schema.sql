@@ -5848,9 +5848,10 @@ INSERT INTO dalbetor (u_codigo, u_nome, u_email, u_senha, u_bd, u_usuario, u_mem
 SELECT 1, 'ADMINISTRADOR', 'admin@localhost', 'admin', 'brisatec', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S', 'S'
 WHERE NOT EXISTS (SELECT 1 FROM dalbetor WHERE u_email='admin@localhost');
 
--- The one company. emp_versao does not start with "FAT", so the menus skip the program-version comparison.
-INSERT INTO empresa (emp_nome, emp_fantas, emp_cgc, emp_end, emp_nr, emp_bairro, emp_cida, emp_est, emp_cep, emp_ibge, emp_serie, emp_versao, emp_dtversao)
-SELECT 'EMPRESA', 'EMPRESA', '00.000.000/0000-00', 'RUA', 1, 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '3550308', '1', 'LOCAL 1.0', current_date
+-- The one company. emp_versao does not start with "FAT", so the menus skip the program-version comparison;
+-- emp_tpntse 'C' and emp_tpemis 'C' let the billing screens go on to the note's finalisation.
+INSERT INTO empresa (emp_nome, emp_fantas, emp_cgc, emp_end, emp_nr, emp_bairro, emp_cida, emp_est, emp_cep, emp_ibge, emp_serie, emp_versao, emp_dtversao, emp_tpntse, emp_tpemis)
+SELECT 'EMPRESA', 'EMPRESA', '00.000.000/0000-00', 'RUA', 1, 'CENTRO', 'SAO PAULO', 'SP', '01001-000', '3550308', '1', 'LOCAL 1.0', current_date, 'C', 'C'
 WHERE NOT EXISTS (SELECT 1 FROM empresa);
 
 -- Its parameter rows, read with the company (SELECT * FROM empresa LEFT JOIN timporta ... LEFT JOIN parametros ...).

@@ -8,7 +8,9 @@
 //                              number and retorno\<key>-num-lot.xml, or retorno\<key>-pro-rec.xml
 //                              with the rejection (bad check digit of the key: 253; a key already
 //                              authorised: 204)
-//   envio\<key>-ped-inu.xml -> enviadas\autorizados\<yyyyMM>\<key>-procInutNFe.xml, retorno\<key>-inu.xml
+//   envio\<key>-ped-inu.xml -> enviadas\autorizados\<yyyyMM>\<key>-procInutNFe.xml, retorno\<key>-inu.xml;
+//                              a range holding a number authorised here (241) or voided before (256)
+//                              gets only retorno\<key>-inu.xml with the rejection
 //   envio\<key>-env-canc.xml-> enviadas\autorizados\<yyyyMM>\<key>_110111_01-procEventoNFe.xml,
 //                              retorno\<key>-ret-env-canc.xml (135), or 218 for a key never authorised
 //   envio\<key>-env-cce.xml -> enviadas\autorizados\<yyyyMM>\<key>_<nn>-procEventoNFe.xml (correction
@@ -30,7 +32,11 @@
 // Usage: mono TransmissorNFe.exe <folder> [<CNPJ digits>...]   (the folder set in empresa.emp_pstnfe;
 // for each CNPJ given it makes <CNPJ>\nfse\{teste,avalidar,envio,retorno,autorizados}, as the real
 // transmitter does for the companies it serves; the screens run with MONO_IOMAP=all so their
-// backslash paths land in its sub-folders).
+// backslash paths land in its sub-folders). Installed as the transmitter the screens start by its
+// fixed path (copied to /Unimake/UniNFe/uninfe.exe, where MONO_IOMAP=all puts C:\Unimake\UniNFe\uninfe.exe)
+// and started with no arguments, it reads them from the .ini beside it (uninfe.ini: "<folder> [<CNPJ>...]").
+// One instance serves a folder: under Mono every instance is named "mono-sgen", so the screens start
+// another each time, and a later one leaves while the first holds the folder's lock.
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -43,15 +49,29 @@ namespace TransmissorNFe
     public static class Program
     {
         static readonly XNamespace nfe = "http://www.portalfiscal.inf.br/nfe";
+        static FileStream trava;
 
         public static int Main(string[] args)
         {
+            string ini = Path.ChangeExtension(typeof(Program).Assembly.Location, ".ini");
+            if (args.Length < 1 && File.Exists(ini))
+                args = File.ReadAllText(ini).Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             if (args.Length < 1)
             {
                 Console.Error.WriteLine("uso: TransmissorNFe <pasta>");
                 return 1;
             }
             var t = new Transmissor(args[0], args.Skip(1).ToArray());
+            trava = new FileStream(Path.Combine(t.Pasta, "transmissor.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try
+            {
+                trava.Lock(0, 1);
+            }
+            catch (IOException)
+            {
+                Console.WriteLine("Transmissor NF-e (local) já em execução em " + t.Pasta);
+                return 0;
+            }
             Console.WriteLine("Transmissor NF-e (local) em " + t.Pasta);
             while (true)
             {
@@ -245,13 +265,47 @@ namespace TransmissorNFe
                     return;
                 }
                 string dh = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+                int cStat = Recusa(inf);
+                string xMotivo = "Inutilização de número homologado";
+                if (cStat == 241)
+                    xMotivo = "Rejeição: Um número da faixa já foi utilizado";
+                else if (cStat == 256)
+                    xMotivo = "Rejeição: Uma NF-e da faixa já está inutilizada na Base de dados da SEFAZ";
                 XElement ret = new XElement(nfe + "retInutNFe", new XAttribute("versao", "4.00"), new XElement(nfe + "infInut",
-                    new XElement(nfe + "tpAmb", (string)inf.Element(nfe + "tpAmb")), new XElement(nfe + "cStat", 102), new XElement(nfe + "xMotivo", "Inutilização de número homologado"),
+                    new XElement(nfe + "tpAmb", (string)inf.Element(nfe + "tpAmb")), new XElement(nfe + "cStat", cStat), new XElement(nfe + "xMotivo", xMotivo),
                     new XElement(nfe + "nNFIni", (string)inf.Element(nfe + "nNFIni")), new XElement(nfe + "nNFFin", (string)inf.Element(nfe + "nNFFin")),
-                    new XElement(nfe + "dhRecbto", dh), new XElement(nfe + "nProt", Protocolo((string)inf.Element(nfe + "cUF") ?? ""))));
+                    new XElement(nfe + "dhRecbto", dh), cStat == 102 ? new XElement(nfe + "nProt", Protocolo((string)inf.Element(nfe + "cUF") ?? "")) : null));
+                if (cStat != 102)
+                {
+                    Escreve(Dir("retorno", chave + "-inu.xml"), ret);
+                    return;
+                }
                 Escreve(Dir("enviadas", "autorizados", DateTime.Now.ToString("yyyyMM"), chave + "-procInutNFe.xml"),
                     new XElement(nfe + "ProcInutNFe", new XAttribute("versao", "4.00"), xml.Root, ret));
                 Escreve(Dir("retorno", chave + "-inu.xml"), new XElement(ret));
+            }
+
+            // 241 when the range holds the number of a note authorised here (CNPJ, model and series
+            // from its key), 256 when it meets a range voided before, else 102.
+            int Recusa(XElement inf)
+            {
+                string cnpj = (string)inf.Element(nfe + "CNPJ"), mod = (string)inf.Element(nfe + "mod");
+                int serie = int.Parse((string)inf.Element(nfe + "serie")), ini = int.Parse((string)inf.Element(nfe + "nNFIni")), fim = int.Parse((string)inf.Element(nfe + "nNFFin"));
+                foreach (string f in Directory.GetFiles(Dir("enviadas", "autorizados"), "*-procnfe.xml", SearchOption.AllDirectories))
+                {
+                    string c = Path.GetFileName(f);
+                    if (c.Length >= 44 && c.Substring(6, 14) == cnpj && c.Substring(20, 2) == mod && int.Parse(c.Substring(22, 3)) == serie
+                        && int.Parse(c.Substring(25, 9)) >= ini && int.Parse(c.Substring(25, 9)) <= fim)
+                        return 241;
+                }
+                foreach (string f in Directory.GetFiles(Dir("enviadas", "autorizados"), "*-procInutNFe.xml", SearchOption.AllDirectories))
+                {
+                    XElement a = XDocument.Load(f).Descendants(nfe + "infInut").First();
+                    if ((string)a.Element(nfe + "CNPJ") == cnpj && (string)a.Element(nfe + "mod") == mod && int.Parse((string)a.Element(nfe + "serie")) == serie
+                        && int.Parse((string)a.Element(nfe + "nNFIni")) <= fim && int.Parse((string)a.Element(nfe + "nNFFin")) >= ini)
+                        return 256;
+                }
+                return 102;
             }
 
             void Cancela(string arquivo, XDocument xml)

@@ -1391,7 +1391,6 @@ namespace BRISATEC.FATURAMENTO
                 mySmtpClient.Host = new Uri(ftpUrl).Host; // the host of the connection setting, as the FTP
                 mySmtpClient.Port = 587;
                 mySmtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
-                mySmtpClient.UseDefaultCredentials = true;
                 mySmtpClient.Credentials = new NetworkCredential("noreply@empresa.example", "SMTP_SENHA");
 
                 string[] emails = p_email.Split(';');

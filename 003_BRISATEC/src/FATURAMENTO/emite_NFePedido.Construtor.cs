@@ -145,6 +145,14 @@ namespace BRISATEC.FATURAMENTO
                 txtPed.Focus();
                 return;
             }
+            if (objPedido.p_nota > 0)
+            {
+                MessageBox.Show("Pedido já faturado no dia: " + objPedido.p_dtfat + " - Nota: " + objPedido.p_nota, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                objPedido = null;
+                limpaTxt();
+                txtPed.Focus();
+                return;
+            }
             objListPedidos = new NG_Pedidos().buscaPedidos(objPedido.p_cod, con);
             if (objListPedidos == null || objListPedidos.Count == 0)
             {

@@ -104,7 +104,6 @@ namespace BRISATEC.OUTROS
                                 li_client.Port = objDalbetor.u_psmtp;
                                 li_client.EnableSsl = false;
                                 li_client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                                li_client.UseDefaultCredentials = true;
                                 if (objDalbetor.u_email.Contains("hotmail.com") || objDalbetor.u_email.Contains("outlook.com"))
                                 {
                                     li_client.UseDefaultCredentials = false;

@@ -232,7 +232,7 @@ namespace BRISATEC.OUTROS
                             foreach (CL_Pedidos pedidos in this.objPedido.pedidos)
                             {
                                 retorno = NG_Pedidos.gravaPedidos(pedidos, this.objPedido.p_condic, this.objPedido.particip.p_clicod, 0, con);
-                                if (retorno != "OK")
+                                if (retorno.Substring(0, 2) != "OK")
                                     retItens = "ERRO";
                             }
 

@@ -103,7 +103,6 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
 						smtpClient.Port = 587;
 
 						smtpClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
-						smtpClient.UseDefaultCredentials = true;
 						smtpClient.Credentials = (System.Net.ICredentialsByHost)(new System.Net.NetworkCredential("noreply@mail.example", "<SMTP_PASSWORD>"));
 
 						System.Net.Mail.MailMessage mensagem = new System.Net.Mail.MailMessage();
