@@ -53,7 +53,12 @@ namespace TransmissorNFe
 
         public static int Main(string[] args)
         {
-            string ini = Path.ChangeExtension(typeof(Program).Assembly.Location, ".ini");
+            // Started by its Windows path (C:\Unimake\UniNFe\uninfe.exe), Mono names the program by
+            // that path put after the current folder; the part after the drive is where it lies.
+            string exe = typeof(Program).Assembly.Location;
+            if (exe.IndexOf(":\\") > 0)
+                exe = exe.Substring(exe.IndexOf(":\\") + 1).Replace('\\', '/');
+            string ini = Path.ChangeExtension(exe, ".ini");
             if (args.Length < 1 && File.Exists(ini))
                 args = File.ReadAllText(ini).Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             if (args.Length < 1)

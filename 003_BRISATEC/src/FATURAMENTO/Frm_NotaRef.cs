@@ -54,7 +54,15 @@ namespace BRISATEC.FATURAMENTO
         private void btnConfirma_Click(object sender, EventArgs e)
         {
             if (objListNotas != null && gvNotas.SelectedRows.Count > 0)
-                movnfs = gvNotas.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => objListNotas.ElementAt(r.Index)).ToList();
+            {
+                // the chosen notes in the grid's order
+                movnfs = new List<CL_Movnf>();
+                foreach (DataGridViewRow row in gvNotas.Rows)
+                {
+                    if (row.Selected)
+                        movnfs.Add(objListNotas.ElementAt(row.Index));
+                }
+            }
             Close();
         }
 

@@ -41,7 +41,15 @@ namespace BRISATEC.FATURAMENTO
         private void btnConfirma_Click(object sender, EventArgs e)
         {
             if (objListDuprec != null && gvDuplicatas.SelectedRows.Count > 0)
-                duprec = gvDuplicatas.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => objListDuprec.ElementAt(r.Index)).ToList();
+            {
+                // the chosen titles in the grid's order
+                duprec = new List<CL_Duprec>();
+                foreach (DataGridViewRow row in gvDuplicatas.Rows)
+                {
+                    if (row.Selected)
+                        duprec.Add(objListDuprec.ElementAt(row.Index));
+                }
+            }
             Close();
         }
 

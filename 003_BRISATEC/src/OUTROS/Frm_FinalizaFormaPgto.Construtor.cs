@@ -308,7 +308,12 @@ namespace BRISATEC.OUTROS
 
         double somaPagamentos()
         {
-            return objListPgto.Sum(x => x.f_vlrtot);
+            double total = 0;
+            foreach (CL_FormaPgto objPgto in objListPgto)
+            {
+                total += objPgto.f_vlrtot;
+            }
+            return total;
         }
 
         // The amount typed for the method chosen in the methods grid becomes a payment.
