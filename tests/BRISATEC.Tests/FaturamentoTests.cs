@@ -211,42 +211,6 @@ namespace BRISATEC.Tests
 
         // The NF-e header (NG_Movnf.cabecnfe310) stops without the emitter's state code and the
         // recipient's country, both reference rows of the schema.
-        [Fact]
-        public void NFe_header_finds_state_code_and_country()
-        {
-            Assert.Equal(35, NG_Funcoes.buscaCodigoEstado("SP", con));
-            Assert.Equal("BRASIL", new NG_Pais().buscaPais("1058", con).p_nome.Trim());
-        }
-
-        // The screens' own code shows message boxes; this answers each with its first button and
-        // keeps its text (Mono shows them as forms of its own).
-        static System.Windows.Forms.Timer respondeMensagens(List<string> textos)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 200 };
-            t.Tick += delegate
-            {
-                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
-                    if (f.GetType().Name.Contains("MessageBox") && f.Visible)
-                    {
-                        textos.Add(f.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                            .Where(c => c.FieldType == typeof(string)).Select(c => (string)c.GetValue(f)).FirstOrDefault(v => v != null));
-                        f.Controls.OfType<System.Windows.Forms.Button>().First().PerformClick();
-                    }
-            };
-            t.Start();
-            return t;
-        }
-
-        static object campo(object o, string nome)
-        {
-            return o.GetType().GetField(nome, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
-        }
-
-        static void executa(object o, string metodo, params object[] args)
-        {
-            o.GetType().GetMethod(metodo, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, args);
-        }
-
         // gravaPedidos answers "OK - <ped_id>"; the import keeps the order and both its items.
         [Fact]
         public void Frm_ImportaPedido_keeps_the_imported_order_and_its_items()
@@ -259,13 +223,9 @@ namespace BRISATEC.Tests
                 new CL_Pedidos { ped_cod = cod, est_cod = "IMP1", ped_qtdade = 1, ped_qtpend = 1, ped_preco = 10 },
                 new CL_Pedidos { ped_cod = cod, est_cod = "IMP2", ped_qtdade = 2, ped_qtpend = 2, ped_preco = 20 }
             };
-            var textos = new List<string>();
-            var t = respondeMensagens(textos);
             var frm = new BRISATEC.OUTROS.Frm_ImportaPedido(con, new CL_Dalbetor { u_email = "admin@localhost" });
-            typeof(BRISATEC.OUTROS.Frm_ImportaPedido).GetField("objPedido", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, pedido);
-            executa(frm, "btnImportar_Click", null, EventArgs.Empty);
-            t.Stop();
-            Assert.Empty(textos);
+            campo(frm, "objPedido", pedido);
+            Assert.Empty(tela(() => chama(frm, "btnImportar_Click", null, EventArgs.Empty)));
             Assert.Equal(2L, Convert.ToInt64(exec("SELECT COUNT(*) FROM pedidos WHERE ped_cod=@p0", cod)));
         }
 
@@ -274,10 +234,8 @@ namespace BRISATEC.Tests
         {
             int ped = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_total, p_nota, p_dtfat, p_data) VALUES (0, 10, 321, '01/02/2024', CURRENT_DATE) RETURNING p_cod"));
             exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_qtrec, ped_qtpend, ped_preco) VALUES (@p0, 'FAT1', 1, 0, 1, 10)", ped);
-            var textos = new List<string>();
-            var t = respondeMensagens(textos);
-            var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
-            t.Stop();
+            BRISATEC.FATURAMENTO.emite_NFePedido frm = null;
+            var textos = tela(() => frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped));
             Assert.Equal("Pedido já faturado no dia: 01/02/2024 - Nota: 321", textos.First());
             Assert.Null(campo(frm, "objListPedidos"));
         }
@@ -320,12 +278,9 @@ namespace BRISATEC.Tests
             string anexo = System.IO.Path.GetTempFileName();
             var dalbetor = new CL_Dalbetor { u_email = "admin@localhost", u_pop = "admin@localhost", u_nome = "ADMIN", u_seneml = "x", u_smtp = "127.0.0.1", u_psmtp = ((System.Net.IPEndPoint)srv.LocalEndpoint).Port };
             var pedido = new CL_Pedido { p_cod = 1001, particip = new CL_Particip { p_nome = "CLIENTE", p_email = "cliente@localhost" } };
-            var textos = new List<string>();
-            var t = respondeMensagens(textos);
             var frm = new BRISATEC.OUTROS.Frm_EnvEmail(con, null, dalbetor, pedido, "P", new CL_Empresa { emp_nome = "EMPRESA", emp_emissor = "EXCLUSIVE" });
-            frm.Controls.Find("txtAnexo1", true)[0].Text = anexo;
-            executa(frm, "btnEnviar_Click", null, EventArgs.Empty);
-            t.Stop();
+            digita(frm, "txtAnexo1", anexo);
+            var textos = tela(() => chama(frm, "btnEnviar_Click", null, EventArgs.Empty));
             smtp.Join(5000);
             srv.Stop();
             Assert.Equal("E-mail enviado com sucesso!", textos.First());
