@@ -289,14 +289,26 @@ namespace BRISATEC.Tests
             Assert.Contains("filename=" + System.IO.Path.GetFileName(anexo), recebido.ToString());
         }
 
-        // The seeded company goes on to the note's finalisation in the billing screens
-        // (emite_NFePedido, emite_NFeAgrupaPedido: emp_tpntse "C", emp_tpemis "C" or "4.00NC").
+        // The company as the schema seeds it bills an order from emite_NFePedido: the NF-e button
+        // goes on to the note's finalisation.
         [Fact]
-        public void seeded_company_bills_from_the_order_screens()
+        public void emite_NFePedido_bills_the_order_with_the_seeded_company_in_the_finalisation_screen()
         {
-            CL_Empresa empresa = new NG_Empresa().buscaEmpresa(con);
-            Assert.Equal("C", empresa.emp_tpntse);
-            Assert.Equal("C", empresa.emp_tpemis);
+            int m = rnd.Next(100000, 999999);
+            string prod = "SEED" + m;
+            exec("INSERT INTO grupo (gru_cod, gru_cfisc, gru_nome) VALUES (@p0, @p0, 'VENDA')", "5" + m);
+            exec("INSERT INTO tribut (tri_cod, tri_nome) VALUES (@p0, 'REVENDA')", m);
+            exec("INSERT INTO stribest (s_cfop, s_tribut, s_ufori, s_ufdes, s_cst, s_aliq, s_base) VALUES (@p0, @p1, 'SP', 'SP', '00', 0, 0)", "5" + m, m);
+            exec("INSERT INTO clasite (cf_codigo) VALUES (@p0)", prod);
+            exec("INSERT INTO est (est_cod, est_nome, est_cfisc, est_unid) VALUES (@p0, 'PRODUTO', @p0, 'UN')", prod);
+            exec("INSERT INTO condic (c_cod, c_nome, c_cfisc, c_venda, c_dupl) VALUES (@p0, 'A VISTA', @p1, 'S', 'N')", m, "5" + m);
+            int ped = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_ccondi, p_total, p_nota, p_data) VALUES (@p0, @p1, 20, 0, CURRENT_DATE) RETURNING p_cod", novoCliente(), m));
+            exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_qtrec, ped_qtpend, ped_preco, ped_cfisc, ped_tribut) VALUES (@p0, @p1, 2, 0, 2, 10, @p1, @p2)", ped, prod, m);
+            var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
+            var abertas = new List<Type>();
+            var textos = tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { abertas.Add(f.GetType()); });
+            Assert.Equal(new[] { "Nota para Consumidor Final?" }, textos);
+            Assert.Equal(new[] { typeof(BRISATEC.OUTROS.Frm_FinalizaFormaPgto) }, abertas);
         }
     }
 }
