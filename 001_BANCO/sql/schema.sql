@@ -5902,6 +5902,14 @@ CREATE TABLE IF NOT EXISTS sinistro (
 -- entry screens take their next title number from them).
 UPDATE empresa SET emp_dupl = 1 WHERE emp_dupl IS NULL OR emp_dupl = 0;
 UPDATE empresa SET emp_duplpg = 1 WHERE emp_duplpg IS NULL OR emp_duplpg = 0;
+-- The note counters of the seeded series start at 1 too: the billing screens take the next NF-e,
+-- NFC-e and service-note number from emp_nota, emp_notas and emp_ntaser.
+UPDATE empresa SET emp_nota = 1 WHERE emp_nota IS NULL OR emp_nota = 0;
+UPDATE empresa SET emp_notas = 1 WHERE emp_notas IS NULL OR emp_notas = 0;
+UPDATE empresa SET emp_ntaser = 1 WHERE emp_ntaser IS NULL OR emp_ntaser = 0;
+-- The wait for the transmitter's answers (NG_Movnf.buscaRetornoAValidar, each miss about 2 s):
+-- from 5 up the wait goes on to the error files (retorno\<key>-inu.err, -nfe.err) before it asks.
+UPDATE parametros SET p_tempoesp = 5 WHERE p_tempoesp IS NULL OR p_tempoesp = 0;
 
 -- ---------------------------------------------------------------- rc-fat (run-check, invoicing)
 -- The states with their IBGE codes: the NF-e header (NG_Movnf cabecnfe310 through

@@ -136,6 +136,38 @@ namespace BANCO
                     Conn.Close();
             }
         }
+        /// <summary>
+        /// Balance of supplier clicod before dataI: debits minus credits of the earlier movements
+        /// of types 2 and 7, those that the ledger and the balance report count. Returns -1.001,
+        /// the value callers test for, when the query fails.
+        /// </summary>
+        public static double calculaSaldoInicial(int clicod, DateTime dataI, string con)
+        {
+            DB_Funcoes.DesmontaConexao(con);
+            Conexao.CONEXAO = Conexao.montaDAO(Conexao.CONEXAO);
+            Conn = new NpgsqlConnection(Conexao.CONEXAO);
+
+            NpgsqlCommand Cmd = new NpgsqlCommand("SELECT COALESCE(SUM(CASE WHEN mr_acumul='C' THEN -mr_valor ELSE mr_valor END), 0) " +
+                                                  "FROM movduppag WHERE mr_codcli=@clicod AND mr_data<@dataI AND (mr_tipo = 2 OR mr_tipo = 7)", Conn);
+            Cmd.Parameters.AddWithValue("clicod", clicod);
+            Cmd.Parameters.AddWithValue("dataI", dataI);
+            try
+            {
+                Conn.Open();
+                return Math.Round(Convert.ToDouble(Cmd.ExecuteScalar()), 2);
+            }
+            catch (Exception erro)
+            {
+                DB_Funcoes.gravaErro(erro.ToString());
+                return -1.001;
+            }
+            finally
+            {
+                // fecha a conexão
+                if (Conn.State == ConnectionState.Open)
+                    Conn.Close();
+            }
+        }
         public static double calculaPgtoCcusto(DateTime dataI, DateTime dataF, int d_ccusto, string con)
         {
             DB_Funcoes.DesmontaConexao(con);

@@ -26,6 +26,14 @@ namespace NEGOCIO
             return DB_Movduppag.estornoPagamento(objMovduppag, objDuppag, con); 
         }
 
+        /// <summary>
+        /// Supplier balance before dataI; -1.001 when it cannot be calculated.
+        /// </summary>
+        public static double calculaSaldoInicial(int clicod, DateTime dataI, string con)
+        {
+            return DB_Movduppag.calculaSaldoInicial(clicod, dataI, con);
+        }
+
         public List<CL_Movduppag> balanceteAuxiliar(DateTime dataI, DateTime dataF, int clicodI, int clicodF, string zerada, string con)
         {
             return DB_Movduppag.balanceteAuxiliar(dataI, dataF, clicodI, clicodF, zerada, con);

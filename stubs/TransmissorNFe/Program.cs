@@ -10,7 +10,7 @@
 //                              authorised: 204)
 //   envio\<key>-ped-inu.xml -> enviadas\autorizados\<yyyyMM>\<key>-procInutNFe.xml, retorno\<key>-inu.xml;
 //                              a range holding a number authorised here (241) or voided before (256)
-//                              gets only retorno\<key>-inu.xml with the rejection
+//                              gets only retorno\<key>-inu.err with the rejection (cStat - xMotivo)
 //   envio\<key>-env-canc.xml-> enviadas\autorizados\<yyyyMM>\<key>_110111_01-procEventoNFe.xml,
 //                              retorno\<key>-ret-env-canc.xml (135), or 218 for a key never authorised
 //   envio\<key>-env-cce.xml -> enviadas\autorizados\<yyyyMM>\<key>_<nn>-procEventoNFe.xml (correction
@@ -282,7 +282,7 @@ namespace TransmissorNFe
                     new XElement(nfe + "dhRecbto", dh), cStat == 102 ? new XElement(nfe + "nProt", Protocolo((string)inf.Element(nfe + "cUF") ?? "")) : null));
                 if (cStat != 102)
                 {
-                    Escreve(Dir("retorno", chave + "-inu.xml"), ret);
+                    File.WriteAllText(Dir("retorno", chave + "-inu.err"), cStat + " - " + xMotivo);
                     return;
                 }
                 Escreve(Dir("enviadas", "autorizados", DateTime.Now.ToString("yyyyMM"), chave + "-procInutNFe.xml"),

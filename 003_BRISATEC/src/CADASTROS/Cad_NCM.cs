@@ -9,7 +9,7 @@ namespace BRISATEC.CADASTROS
     /// Register of one NCM (clasite), opened by the NF-e import for a code the database lacks:
     /// ShowDialog(ncm, con) loads the code (or starts a new one) and Confirma saves it through
     /// NG_Clasite.gravaClasite; retorno is "OK" once saved, empty otherwise. Opened from the menu
-    /// (plain ShowDialog) it starts a new NCM whose code is typed.
+    /// (plain ShowDialog) the code is typed: an existing one is loaded on leaving the box.
     /// </summary>
     public partial class Cad_NCM : Form
     {
@@ -44,19 +44,41 @@ namespace BRISATEC.CADASTROS
                 ret = "";
                 txtCodigo.Text = (ncm ?? "").Trim();
                 txtCodigo.ReadOnly = true;
-                CL_Clasite objClasite = new NG_Clasite().buscaClasite(txtCodigo.Text, con);
-                altera = objClasite == null ? 0 : 1;
-                if (objClasite != null)
-                {
-                    txtDescri.Text = objClasite.cf_descri;
-                    txtCest.Text = objClasite.cf_cest;
-                    txtCstPis.Text = objClasite.cf_cstpise;
-                    txtAliqPis.Text = objClasite.cf_aliqpis.ToString();
-                    txtAliqCof.Text = objClasite.cf_aliqcof.ToString();
-                    txtIncentr.Text = objClasite.cf_incentr;
-                    txtUtrib.Text = objClasite.cf_utrib;
-                }
+                carregaNCM();
                 ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                NG_Funcoes.gravaErro(ex.ToString(), con);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>Loads the code in txtCodigo: an existing one is saved as a change.</summary>
+        void carregaNCM()
+        {
+            CL_Clasite objClasite = new NG_Clasite().buscaClasite(txtCodigo.Text.Trim(), con);
+            altera = objClasite == null ? 0 : 1;
+            if (objClasite != null)
+            {
+                txtDescri.Text = objClasite.cf_descri;
+                txtCest.Text = objClasite.cf_cest;
+                txtCstPis.Text = objClasite.cf_cstpise;
+                txtAliqPis.Text = objClasite.cf_aliqpis.ToString();
+                txtAliqCof.Text = objClasite.cf_aliqcof.ToString();
+                txtIncentr.Text = objClasite.cf_incentr;
+                txtUtrib.Text = objClasite.cf_utrib;
+            }
+        }
+
+        private void txtCodigo_Leave(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!txtCodigo.ReadOnly && txtCodigo.Text.Trim() != "")
+                {
+                    carregaNCM();
+                }
             }
             catch (Exception ex)
             {

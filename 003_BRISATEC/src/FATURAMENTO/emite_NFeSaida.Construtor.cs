@@ -235,7 +235,7 @@ namespace BRISATEC.FATURAMENTO
                 habilitaTxtEmis(true);
                 tabControl1.SelectedIndex = 0;
                 verificaNota();
-                txtParticip.Focus();
+                txtCondic.Focus();
             }
             catch (Exception ex)
             {

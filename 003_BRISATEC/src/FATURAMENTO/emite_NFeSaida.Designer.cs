@@ -162,14 +162,14 @@ namespace BRISATEC.FATURAMENTO
             this.txtParticip.Location = new System.Drawing.Point(118, 37);
             this.txtParticip.Name = "txtParticip";
             this.txtParticip.Size = new System.Drawing.Size(300, 20);
-            this.txtParticip.TabIndex = 3;
+            this.txtParticip.TabIndex = 4;
             this.txtParticip.Leave += new System.EventHandler(this.txtParticip_Leave);
             this.txtParticip.Enter += new System.EventHandler(this.txtParticip_Enter);
             // txtCondic
             this.txtCondic.Location = new System.Drawing.Point(540, 37);
             this.txtCondic.Name = "txtCondic";
             this.txtCondic.Size = new System.Drawing.Size(300, 20);
-            this.txtCondic.TabIndex = 4;
+            this.txtCondic.TabIndex = 3;
             this.txtCondic.Enter += new System.EventHandler(this.txtCondic_Enter);
             this.txtCondic.Leave += new System.EventHandler(this.txtCondic_Leave);
             // txtCfop

@@ -54,7 +54,7 @@ namespace BRISATEC.CADASTROS
                     txtNome.Focus();
                     return;
                 }
-                if (digitos != "" && !(digitos.Length == 11 ? NG_Funcoes.validaCPF(cgc) : digitos.Length == 14 && NG_Funcoes.validaCNPJ(cgc)))
+                if (digitos != "" && !(digitos.Length == 11 ? NG_Funcoes.validaCPF(digitos) : digitos.Length == 14 && NG_Funcoes.validaCNPJ(digitos)))
                 {
                     MessageBox.Show("CPF/CNPJ inválido", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     txtCgc.Focus();

@@ -197,7 +197,7 @@ namespace BRISATEC.CONSULTAS.CONTAS_A_RECEBER
                             List<CL_Movduppag> lista = new NG_Movduppag().razaoAuxiliar(dataIni, dataFim, p.p_clicod, p.p_clicod, con);
                             if (lista != null)
                             {
-                                double saldoInicial = NG_Movduprec.calculaSaldoInicial(p.p_clicod, dataIni, con);
+                                double saldoInicial = NG_Movduppag.calculaSaldoInicial(p.p_clicod, dataIni, con);
                                 if (saldoInicial != -1.001)
                                 {
                                     if (lista.Count > 0)
