@@ -207,5 +207,37 @@ namespace BRISATEC.Tests
             Assert.Equal(60, deposito.cr_saldodisp, 2);
             Assert.Equal(45, Convert.ToDouble(exec("SELECT cr_saldodisp FROM mov_creditos WHERE cr_id=@p0", cr_id)), 2);
         }
+
+        [Fact]
+        public void RazaoAux_payables_ledger_opens_with_the_previous_balance_of_the_balance_report()
+        {
+            // February: titles of 300 and 200, the 200 one paid; March: a title of 80. The March
+            // ledger (Frm_RazaoAux, payables) opens at the balance report's previous balance, -300.
+            int fornec = novoParticip("F");
+            long cod = novoCodigo();
+            NG_Duppag.gravaDuppag(0, new List<CL_Duppag> {
+                new CL_Duppag { dup_cod = cod, dup_parc = 1, dup_codfor = fornec, dup_valor = 300, dup_emis = "10/02/2024", dup_vcto = "10/03/2024" },
+                new CL_Duppag { dup_cod = cod, dup_parc = 2, dup_codfor = fornec, dup_valor = 200, dup_emis = "10/02/2024", dup_vcto = "10/03/2024" },
+                new CL_Duppag { dup_cod = cod, dup_parc = 3, dup_codfor = fornec, dup_valor = 80, dup_emis = "05/03/2024", dup_vcto = "05/04/2024" } }, "", con);
+            CL_Duppag pago = new NG_Duppag().buscaDuppag(cod, 2, fornec, con);
+            pago.dup_pagar = true;
+            pago.dup_vlpgto = pago.dup_saldo;
+            CL_Empresa emp = new NG_Empresa().buscaEmpresa(con);
+            emp.emp_intcon = "N";
+            Assert.NotNull(NG_Duppag.pagarFornec(emp, new CL_Dalbetor { u_email = "teste" }, new List<CL_Duppag> { pago }, con, new DateTime(2024, 2, 20), "PGTO TESTE", new CL_Bancos { bco_cod = 1 }, 0, 200, null));
+            double saldoant = new NG_Movduppag().balanceteAuxiliar(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), fornec, fornec, "N", con).Single().mr_saldoant;
+
+            var frm = new BRISATEC.CONSULTAS.CONTAS_A_RECEBER.Frm_RazaoAux(con, "PAGAR");
+            digita(frm, "txtParticipI", fornec.ToString());
+            digita(frm, "txtParticipF", fornec.ToString());
+            digita(frm, "txtDataI", "01/03/2024");
+            digita(frm, "txtDataF", "31/03/2024");
+            List<CL_Movduppag> razao = null;
+            Assert.Empty(tela(() => chama(frm, "btnConsulta_Click", null, EventArgs.Empty), f =>
+                razao = (List<CL_Movduppag>)((Microsoft.Reporting.WinForms.ReportViewer)campo(f, "rptvRelatorio")).LocalReport.DataSources.Single(d => d.Name == "dsMovduppag").Value));
+
+            Assert.Equal(-300, saldoant, 2);
+            Assert.Equal(new[] { saldoant, -380 }, razao.Select(m => Math.Round(m.mr_valor, 2)).ToArray());
+        }
     }
 }
