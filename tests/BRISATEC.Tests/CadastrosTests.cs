@@ -291,5 +291,43 @@ namespace BRISATEC.Tests
             Assert.Equal("CADASTRADO " + marca, new NG_Est().buscaProd(cod, con).est_nome);
             Assert.Equal(cod, exec("SELECT p_estcod FROM prod_fornec WHERE p_codfor=@p0 AND p_fornec=@p1", "X" + marca, fornecedor));
         }
+
+        [Fact]
+        public void CadClientePDV_saves_a_customer_with_a_masked_cpf_or_cnpj_and_refuses_an_invalid_one()
+        {
+            exec("DELETE FROM particip WHERE REGEXP_REPLACE(COALESCE(p_cgc, ''), '[^0-9]', '', 'g') IN ('52998224725', '11444777000161')");
+            CL_Empresa empresa = new NG_Empresa().buscaEmpresa(con);
+            foreach (string cgc in new[] { "529.982.247-25", "11.444.777/0001-61", "529.982.247-26" })
+            {
+                var frm = new BRISATEC.CADASTROS.Cad_ClientePDV(null, empresa, con);
+                digita(frm, "txtNome", "BALCAO " + marca);
+                digita(frm, "txtCgc", cgc);
+                List<string> textos = tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty));
+                if (cgc.EndsWith("26"))
+                    Assert.Equal(new[] { "CPF/CNPJ inválido" }, textos);
+                else
+                    Assert.StartsWith("Cliente gravado: código ", Assert.Single(textos));
+                Assert.Equal(cgc.EndsWith("26") ? 0L : 1L, exec("SELECT COUNT(*) FROM particip WHERE p_cgc=@p0 AND p_nome=@p1", cgc, "BALCAO " + marca));
+            }
+            // The screen numbers the customer MAX(p_cod) + 1; the other tests' rows take the serial.
+            exec("SELECT setval(pg_get_serial_sequence('particip', 'p_cod'), (SELECT MAX(p_cod) FROM particip))");
+        }
+
+        [Fact]
+        public void CadNCM_from_the_menu_loads_a_typed_existing_code_and_saves_the_change_on_the_same_row()
+        {
+            string ncm = numero.ToString() + "66";
+            exec("INSERT INTO clasite (cf_codigo, cf_descri, cf_cest, cf_aliqpis, cf_incentr) VALUES (@p0, @p1, '1234567', 1.65, 'S')", ncm, "SALVO " + marca);
+            var frm = new BRISATEC.CADASTROS.Cad_NCM(con, new CL_Dalbetor());
+            digita(frm, "txtCodigo", ncm);
+            sai((System.Windows.Forms.Control)campo(frm, "txtCodigo"));
+            Assert.Equal("SALVO " + marca, ((System.Windows.Forms.Control)campo(frm, "txtDescri")).Text);
+            Assert.Equal("1234567", ((System.Windows.Forms.Control)campo(frm, "txtCest")).Text);
+            digita(frm, "txtDescri", "ALTERADO " + marca);
+            Assert.Empty(tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty)));
+            Assert.Equal("OK", frm.retorno);
+            Assert.Equal(1L, exec("SELECT COUNT(*) FROM clasite WHERE cf_codigo=@p0", ncm));
+            Assert.Equal("ALTERADO " + marca, exec("SELECT cf_descri FROM clasite WHERE cf_codigo=@p0", ncm));
+        }
     }
 }
