@@ -294,6 +294,51 @@ namespace BRISATEC.Tests
         [Fact]
         public void emite_NFePedido_bills_the_order_with_the_seeded_company_in_the_finalisation_screen()
         {
+            int ped = pedidoParaFaturar();
+            var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
+            var abertas = new List<Type>();
+            var textos = tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { abertas.Add(f.GetType()); });
+            Assert.Equal(new[] { "Nota para Consumidor Final?" }, textos);
+            Assert.Equal(new[] { typeof(BRISATEC.OUTROS.Frm_FinalizaFormaPgto) }, abertas);
+        }
+
+        // The seeded company's next NF-e number, as emite_NFePedido takes it from emp_nota, is the
+        // number the NF-e button hands to the note's finalisation: a real number, never 0.
+        [Fact]
+        public void emite_NFePedido_hands_the_finalisation_the_seeded_companys_next_NFe_number()
+        {
+            int ped = pedidoParaFaturar();
+            var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
+            CL_Movnf nota = null;
+            tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { nota = (CL_Movnf)campo(f, "objMovnf"); });
+            Assert.NotNull(nota);
+            Assert.NotEqual(0L, nota.nf_nota);
+            Assert.Equal(Convert.ToInt64(exec("SELECT emp_nota FROM empresa")), nota.nf_nota);
+        }
+
+        // Frm_InutilizaNF waits for the voiding's answer with the company's p_tempoesp; with the
+        // seeded value the wait goes on to the transmitter's refusal (retorno\<key>-inu.err),
+        // shows its reason and takes the file.
+        [Fact]
+        public void Frm_InutilizaNF_wait_with_the_seeded_company_reaches_the_refusal_of_the_void()
+        {
+            CL_Empresa empresa = new NG_Empresa().buscaEmpresa(con);
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "inu" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(pasta, "retorno"));
+            string chave = "35" + DateTime.Now.ToString("yy") + "00000000000000" + "55" + "001" + "000000001" + "000000001";
+            string recusa = pasta + @"\retorno\" + chave + "-inu.err";
+            System.IO.File.WriteAllText(recusa, "241 - Rejeição: Um número da faixa já foi utilizado");
+            var movnf = new CL_Movnf { nf_nota = 1, nf_serie = "1", nf_chavenf = chave, nf_moddoc = "55", nf_data = DateTime.Now };
+            string r = null;
+            var textos = tela(() => r = NG_Movnf.buscaRetornoAValidar(chave, pasta, 0, "envio", "I", 1, "", empresa.emp_tpemis, movnf, null, empresa.parametros.p_tempoesp, null, "S", "N", con));
+            Assert.Equal(new[] { "XML não validado. 241 - Rejeição: Um número da faixa já foi utilizado" }, textos);
+            Assert.Equal("Tempo envio", r);
+            Assert.False(System.IO.File.Exists(recusa));
+        }
+
+        // An order of one product, with its tax rules and a cash condition, as the billing screens need it.
+        static int pedidoParaFaturar()
+        {
             int m = rnd.Next(100000, 999999);
             string prod = "SEED" + m;
             exec("INSERT INTO grupo (gru_cod, gru_cfisc, gru_nome) VALUES (@p0, @p0, 'VENDA')", "5" + m);
@@ -304,11 +349,7 @@ namespace BRISATEC.Tests
             exec("INSERT INTO condic (c_cod, c_nome, c_cfisc, c_venda, c_dupl) VALUES (@p0, 'A VISTA', @p1, 'S', 'N')", m, "5" + m);
             int ped = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_ccondi, p_total, p_nota, p_data) VALUES (@p0, @p1, 20, 0, CURRENT_DATE) RETURNING p_cod", novoCliente(), m));
             exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_qtrec, ped_qtpend, ped_preco, ped_cfisc, ped_tribut) VALUES (@p0, @p1, 2, 0, 2, 10, @p1, @p2)", ped, prod, m);
-            var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
-            var abertas = new List<Type>();
-            var textos = tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { abertas.Add(f.GetType()); });
-            Assert.Equal(new[] { "Nota para Consumidor Final?" }, textos);
-            Assert.Equal(new[] { typeof(BRISATEC.OUTROS.Frm_FinalizaFormaPgto) }, abertas);
+            return ped;
         }
     }
 }
