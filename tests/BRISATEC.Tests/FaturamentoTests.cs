@@ -297,21 +297,11 @@ namespace BRISATEC.Tests
             int ped = pedidoParaFaturar();
             var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
             var abertas = new List<Type>();
-            var textos = tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { abertas.Add(f.GetType()); });
+            CL_Movnf nota = null;
+            var textos = tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { abertas.Add(f.GetType()); nota = (CL_Movnf)campo(f, "objMovnf"); });
             Assert.Equal(new[] { "Nota para Consumidor Final?" }, textos);
             Assert.Equal(new[] { typeof(BRISATEC.OUTROS.Frm_FinalizaFormaPgto) }, abertas);
-        }
-
-        // The seeded company's next NF-e number, as emite_NFePedido takes it from emp_nota, is the
-        // number the NF-e button hands to the note's finalisation: a real number, never 0.
-        [Fact]
-        public void emite_NFePedido_hands_the_finalisation_the_seeded_companys_next_NFe_number()
-        {
-            int ped = pedidoParaFaturar();
-            var frm = new BRISATEC.FATURAMENTO.emite_NFePedido(con, "P", new CL_Dalbetor(), ped);
-            CL_Movnf nota = null;
-            tela(() => chama(frm, "btnNfe_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f) { nota = (CL_Movnf)campo(f, "objMovnf"); });
-            Assert.NotNull(nota);
+            // The next NF-e number comes from the company's emp_nota: a real number, never 0.
             Assert.NotEqual(0L, nota.nf_nota);
             Assert.Equal(Convert.ToInt64(exec("SELECT emp_nota FROM empresa")), nota.nf_nota);
         }
