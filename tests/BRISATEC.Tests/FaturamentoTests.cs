@@ -113,6 +113,32 @@ namespace BRISATEC.Tests
             Assert.Equal(new[] { autorizada }, lista.Select(n => n.nf_nota).ToArray());
         }
 
+        // The exit note wants the sale condition before the participant (buscaComplEnde clears a
+        // participant typed without one): Tab from the presence indicator lands on the condition,
+        // and Tab from the condition typed lands on the participant.
+        [Fact]
+        public void emite_NFeSaida_tabs_to_the_condition_before_the_participant()
+        {
+            int m = rnd.Next(100000, 999999);
+            exec("INSERT INTO grupo (gru_cod, gru_cfisc, gru_nome) VALUES (@p0, @p0, 'VENDA')", "5" + m);
+            exec("INSERT INTO condic (c_cod, c_nome, c_cfisc, c_venda) VALUES (@p0, 'A VISTA', @p1, 'S')", m, "5" + m);
+            var frm = new BRISATEC.FATURAMENTO.emite_NFeSaida(con, "V", 2, new CL_Dalbetor { u_serieusa = "" });
+            var tab = new List<string>();
+            tela(delegate
+            {
+                frm.Show();
+                ((System.Windows.Forms.Control)campo(frm, "cmbIndicador")).Focus();
+                frm.SelectNextControl(frm.ActiveControl, true, true, true, true);
+                tab.Add(frm.ActiveControl.Name);
+                frm.ActiveControl.Text = m.ToString();
+                frm.SelectNextControl(frm.ActiveControl, true, true, true, true);
+                tab.Add(frm.ActiveControl.Name);
+                frm.Close();
+            });
+            Assert.Equal(new[] { "txtCondic", "txtParticip" }, tab);
+            Assert.Equal(m + " - A VISTA", ((System.Windows.Forms.Control)campo(frm, "txtCondic")).Text);
+        }
+
         [Fact]
         public void Frm_PesqNotasPorNumero_finds_the_entry_notes_with_the_number()
         {
