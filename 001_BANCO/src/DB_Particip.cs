@@ -227,7 +227,8 @@ namespace BANCO
         }
 
         /// <summary>
-        /// Inserts the participant; a code of 0 takes the next free p_cod. Every column of the
+        /// Inserts the participant; a code of 0 takes the next p_cod from the table's sequence, as
+        /// every other insert into particip does. Every column of the
         /// table with a property of the same name (p_cod from p_clicod) is written. Returns "OK"
         /// followed by the code, e.g. "OK120", or the exception text.
         /// </summary>
@@ -249,7 +250,7 @@ namespace BANCO
 
                 if (objParticip.p_clicod <= 0)
                 {
-                    NpgsqlCommand cmdCod = new NpgsqlCommand("SELECT COALESCE(MAX(p_cod), 0) + 1 FROM particip", Conn, trans);
+                    NpgsqlCommand cmdCod = new NpgsqlCommand("SELECT nextval(pg_get_serial_sequence('particip', 'p_cod'))", Conn, trans);
                     objParticip.p_clicod = Convert.ToInt32(cmdCod.ExecuteScalar());
                 }
 

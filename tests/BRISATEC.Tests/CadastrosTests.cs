@@ -309,8 +309,6 @@ namespace BRISATEC.Tests
                     Assert.StartsWith("Cliente gravado: código ", Assert.Single(textos));
                 Assert.Equal(cgc.EndsWith("26") ? 0L : 1L, exec("SELECT COUNT(*) FROM particip WHERE p_cgc=@p0 AND p_nome=@p1", cgc, "BALCAO " + marca));
             }
-            // The screen numbers the customer MAX(p_cod) + 1; the other tests' rows take the serial.
-            exec("SELECT setval(pg_get_serial_sequence('particip', 'p_cod'), (SELECT MAX(p_cod) FROM particip))");
         }
 
         [Fact]

@@ -44,11 +44,15 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
-        public void ImportacaoArquivo_saves_the_recipients_then_EntregaImportacao_the_deliveries_of_the_named_sheet()
+        public void ImportacaoArquivo_after_a_counter_customer_saves_the_recipients_then_EntregaImportacao_the_deliveries_of_the_named_sheet()
         {
             novoEntregador();
             // The sheet's deliveries and recipients, left by an earlier run, go first.
             exec("DELETE FROM entregas WHERE e_awb IN ('XL1000000001', 'XL1000000002'); DELETE FROM particip WHERE p_nome IN ('MARIA DA SILVA', 'JOSE SOUZA')");
+            // A counter customer takes its code from the same counter as the import's recipients.
+            var balcao = new BRISATEC.CADASTROS.Cad_ClientePDV(null, new NG_Empresa().buscaEmpresa(con), con);
+            digita(balcao, "txtNome", "BALCAO " + marca);
+            Assert.StartsWith("Cliente gravado: código ", Assert.Single(tela(() => chama(balcao, "btnConfirma_Click", null, EventArgs.Empty))));
             var frm = new Frm_ImportacaoArquivo(con);
             ((ComboBox)campo(frm, "cmbTipo")).SelectedIndex = 0;
             digita(frm, "txtCaminho", planilha());
