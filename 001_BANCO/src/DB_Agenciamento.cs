@@ -146,11 +146,11 @@ namespace BANCO
             {
                 if (dtInicio.ToShortDateString() != "01/01/0001")
                 {
-                    txt = txt + " AND a_fim>=@dtInicio";
+                    txt = txt + " AND to_date(a_fim, 'DD/MM/YYYY')>=@dtInicio";
                 }
                 if (dtFim.ToShortDateString() != "01/01/0001")
                 {
-                    txt = txt + " AND a_fim<=@dtFim";
+                    txt = txt + " AND to_date(a_fim, 'DD/MM/YYYY')<=@dtFim";
                 }
             }
             txt = txt + " ORDER BY a_inicio";
@@ -161,10 +161,9 @@ namespace BANCO
             command.Parameters.AddWithValue("agenc", agenc);
             command.Parameters.AddWithValue("tipo", tipo);
             command.Parameters.AddWithValue("modalidade", modalidade);
-            // Dates are sent as culture-formatted strings rather than DateTime values, so the
-            // server must parse them in a matching date style.
-            command.Parameters.AddWithValue("dtInicio", dtInicio.ToShortDateString());
-            command.Parameters.AddWithValue("dtFim", dtFim.ToShortDateString());
+            // Dates are sent as DateTime values; a_fim is text typed day first, read with to_date.
+            command.Parameters.AddWithValue("dtInicio", dtInicio);
+            command.Parameters.AddWithValue("dtFim", dtFim);
             try
             {
                 Conn.Open();
@@ -176,7 +175,7 @@ namespace BANCO
                         listAgenc.Add(new CL_Agenciamento(dr)
                         {
                             a_nomeagenc = dr["con_nome"].ToString().Trim(),
-                            a_endereco = dr["i_ende"].ToString().Trim(),
+                            a_endereco = (tipo == "CASA" || tipo == "TERRENO" || tipo == "APTO") ? dr["i_ende"].ToString().Trim() : "",
                             a_apto = tipo == "APTO" ? dr["a_referencia"].ToString().Trim() : ""
                         });
                     }
