@@ -104,9 +104,9 @@ namespace BANCO
                 NpgsqlCommand cmd = new NpgsqlCommand("INSERT INTO ambiente (a_imovel, a_apart, a_descricao, a_lado1, a_lado2) VALUES " +
                                                       "(@a_imovel, @a_apart, @a_descricao, @a_lado1, @a_lado2)", Conn);
                 // A 0 id is stored as NULL so the room is linked to only the property or only the
-                // apartment; other ids are sent as text.
-                cmd.Parameters.AddWithValue("a_imovel", (objAmbiente.a_imovel == 0)?null:objAmbiente.a_imovel.ToString());
-                cmd.Parameters.AddWithValue("a_apart", (objAmbiente.a_apart == 0) ? null : objAmbiente.a_apart.ToString());
+                // apartment; other ids are sent as integers.
+                cmd.Parameters.AddWithValue("a_imovel", (objAmbiente.a_imovel == 0) ? (object)DBNull.Value : objAmbiente.a_imovel);
+                cmd.Parameters.AddWithValue("a_apart", (objAmbiente.a_apart == 0) ? (object)DBNull.Value : objAmbiente.a_apart);
                 cmd.Parameters.AddWithValue("a_descricao", objAmbiente.a_descricao);
                 cmd.Parameters.AddWithValue("a_lado1", objAmbiente.a_lado1);
                 cmd.Parameters.AddWithValue("a_lado2", objAmbiente.a_lado2);
@@ -136,8 +136,8 @@ namespace BANCO
                                                       "WHERE a_id=@a_id", Conn);
                 // Same 0-to-NULL rule as in gravaAmbiente, so an update can detach a room from its
                 // property or apartment.
-                cmd.Parameters.AddWithValue("a_imovel", (objAmbiente.a_imovel == 0) ? null : objAmbiente.a_imovel.ToString());
-                cmd.Parameters.AddWithValue("a_apart", (objAmbiente.a_apart == 0) ? null : objAmbiente.a_apart.ToString());
+                cmd.Parameters.AddWithValue("a_imovel", (objAmbiente.a_imovel == 0) ? (object)DBNull.Value : objAmbiente.a_imovel);
+                cmd.Parameters.AddWithValue("a_apart", (objAmbiente.a_apart == 0) ? (object)DBNull.Value : objAmbiente.a_apart);
                 cmd.Parameters.AddWithValue("a_descricao", objAmbiente.a_descricao);
                 cmd.Parameters.AddWithValue("a_lado1", objAmbiente.a_lado1);
                 cmd.Parameters.AddWithValue("a_lado2", objAmbiente.a_lado2);
