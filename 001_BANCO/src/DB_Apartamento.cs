@@ -388,8 +388,8 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("a_chave", objApart.a_chave);
                 cmd.Parameters.AddWithValue("a_churras", objApart.a_churras);
                 // An owner code of 0 is stored as NULL, meaning no owner. Any other code is passed
-                // as its decimal text, for example 17 becomes "17".
-                cmd.Parameters.AddWithValue("a_clicod", objApart.a_clicod == 0 ? null : objApart.a_clicod.ToString());
+                // as its number, for example 17.
+                cmd.Parameters.AddWithValue("a_clicod", objApart.a_clicod == 0 ? (object)DBNull.Value : objApart.a_clicod);
                 cmd.Parameters.AddWithValue("a_closet", objApart.a_closet);
                 cmd.Parameters.AddWithValue("a_coefic", objApart.a_coefic);
                 cmd.Parameters.AddWithValue("a_corsan", objApart.a_corsan);
@@ -553,9 +553,8 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("a_foto8", objApart.a_foto8);
                 cmd.Parameters.AddWithValue("a_foto9", objApart.a_foto9);
                 cmd.Parameters.AddWithValue("a_foto10", objApart.a_foto10);
-                // A link code of 0 is stored as NULL. Any other code is passed as its decimal
-                // text.
-                cmd.Parameters.AddWithValue("a_loccod", objApart.a_loccod == 0 ? null : objApart.a_loccod.ToString());
+                // A link code of 0 is stored as NULL. Any other code is passed as its number.
+                cmd.Parameters.AddWithValue("a_loccod", objApart.a_loccod == 0 ? (object)DBNull.Value : objApart.a_loccod);
 
                 cmd.ExecuteScalar();
                 return "OK";
