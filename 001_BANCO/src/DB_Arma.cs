@@ -208,7 +208,7 @@ namespace BANCO
             {
                 // Expiry falls strictly after now and strictly before today plus dias days. "DAYS"
                 // is a placeholder that is filled in further down.
-                sql += " AND a_validade > NOW() AND a_validade < (to_date(@data, 'dd/MM/yyyy') + INTERVAL 'DAYS')";
+                sql += " AND a_validade > NOW() AND a_validade < (CAST(@data AS date) + INTERVAL 'DAYS')";
             }
             // fornec is matched as a substring. For example, "ABC" becomes the pattern "%ABC%" in
             // the parameter below.
@@ -227,7 +227,7 @@ namespace BANCO
             comm.Parameters.AddWithValue("esclarecimento", esclarecimento);
             comm.Parameters.AddWithValue("participI", participI);
             comm.Parameters.AddWithValue("participF", participF);
-            // The current date and time feeds to_date in the "A VENCER" filter and is the start of
+            // The current date and time is cast to a date in the "A VENCER" filter and is the start of
             // its window.
             comm.Parameters.AddWithValue("data", DateTime.Now);
             try
