@@ -390,7 +390,7 @@ namespace BANCO
             if (tipoItem == "1")
                 sql += " AND (est_codser IS NULL OR est_codser = '')";
             else if (tipoItem == "5")
-                sql += " AND est_codser IS NOT NULL";
+                sql += " AND est_codser IS NOT NULL AND est_codser <> ''";
 
             sql += " ORDER BY m_id";
 
