@@ -154,7 +154,7 @@ namespace BANCO
                 }
                 else if (filtro == 4)
                 {
-                    sql += " AND c_valortotal LIKE @pesquisaLike";
+                    sql += " AND c_valortotal::text LIKE @pesquisaLike";
                 }
                 else if (filtro == 5)
                 {
@@ -175,8 +175,8 @@ namespace BANCO
             List<CL_Cartao> listaretorno = new List<CL_Cartao>();
             NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
             // Both parameters are always bound, whichever filter is chosen, because the SQL text
-            // decides which one is used.
-            cmd.Parameters.AddWithValue("pesquisa", pesquisa);
+            // decides which one is used. A search that parses as a long is bound as a number.
+            cmd.Parameters.AddWithValue("pesquisa", long.TryParse(pesquisa, out long numero) ? (object)numero : pesquisa);
             cmd.Parameters.AddWithValue("pesquisaLike", "%" + pesquisa + "%");
             try
             {
@@ -231,9 +231,9 @@ namespace BANCO
             if (modelo == "N") { sql += " AND c_pgto IS NULL"; }
 
             // A MinValue bound means no lower limit. The same applies to the upper bound below.
-            if (vctoI.ToShortDateString() != "01/01/0001") { sql += " AND c_vcto >= @vctoI"; }
+            if (vctoI.ToShortDateString() != "01/01/0001") { sql += " AND c_vcto::date >= @vctoI"; }
 
-            if (vctoF.ToShortDateString() != "01/01/0001") { sql += " AND c_vcto <= @vctoF"; }
+            if (vctoF.ToShortDateString() != "01/01/0001") { sql += " AND c_vcto::date <= @vctoF"; }
 
             // filtro 0 or an unknown value adds no condition. Value 8 searches the note and exists
             // only in this list.
@@ -255,7 +255,7 @@ namespace BANCO
                 }
                 else if (filtro == 4)
                 {
-                    sql += " AND c_valortotal LIKE @pesquisaLike";
+                    sql += " AND c_valortotal::text LIKE @pesquisaLike";
                 }
                 else if (filtro == 5)
                 {
@@ -278,11 +278,10 @@ namespace BANCO
 
             List<CL_Cartao> listaretorno = new List<CL_Cartao>();
             NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
-            // Dates are sent as short date text and compared with c_vcto, so the database must
-            // read that text in the culture's order.
-            cmd.Parameters.AddWithValue("vctoI", vctoI.ToShortDateString());
-            cmd.Parameters.AddWithValue("vctoF", vctoF.ToShortDateString());
-            cmd.Parameters.AddWithValue("pesquisa", pesquisa);            
+            // Dates are sent as date values and compared with c_vcto read as a date.
+            cmd.Parameters.AddWithValue("vctoI", vctoI);
+            cmd.Parameters.AddWithValue("vctoF", vctoF);
+            cmd.Parameters.AddWithValue("pesquisa", long.TryParse(pesquisa, out long numero) ? (object)numero : pesquisa);
             cmd.Parameters.AddWithValue("pesquisaLike", "%" + pesquisa + "%");
             try
             {
@@ -348,7 +347,7 @@ namespace BANCO
                     {
                         cmd.Parameters.AddWithValue("c_id", objCartao.c_id);
                         cmd.Parameters.AddWithValue("c_hist", objCartao.c_hist);            
-                        cmd.Parameters.AddWithValue("c_pgto", objCartao.c_pgto);            
+                        cmd.Parameters.AddWithValue("c_pgto", Convert.ToDateTime(objCartao.c_pgto));
                         cmd.Parameters.AddWithValue("c_usupgt", objCartao.c_usupgt);
                         cmd.ExecuteScalar();
 
@@ -389,7 +388,7 @@ namespace BANCO
                             cmd = new NpgsqlCommand(sql, Conn, transaction);
                             cmd.Parameters.AddWithValue("nota", objCartao.c_pedido);
                             cmd.Parameters.AddWithValue("codcli", objCartao.c_clicod);
-                            cmd.Parameters.AddWithValue("pgto", objCartao.c_pgto);
+                            cmd.Parameters.AddWithValue("pgto", Convert.ToDateTime(objCartao.c_pgto));
                             cmd.ExecuteScalar();
                         }
                     }
