@@ -165,17 +165,17 @@ namespace BANCO
                 // A DateTime left at its default value is sent as null, so an unset payment date
                 // clears the column instead of storing year 1. The same rule applies to both
                 // return dates below.
-                cmd.Parameters.AddWithValue("ch_pgto", objCheque.ch_pgto.ToShortDateString() == "01/01/0001" ? null : objCheque.ch_pgto.ToString("yyyy-MM-dd"));
+                cmd.Parameters.AddWithValue("ch_pgto", objCheque.ch_pgto.ToShortDateString() == "01/01/0001" ? (object)DBNull.Value : objCheque.ch_pgto);
                 cmd.Parameters.AddWithValue("ch_usupgt", objCheque.ch_usupgt);
                 // ch_ccusto and the fields that follow are written as given. Zero or empty values
                 // overwrite what is stored.
                 cmd.Parameters.AddWithValue("ch_diapgt", objCheque.ch_diapgt);
                 cmd.Parameters.AddWithValue("ch_lclvct", objCheque.ch_lclvct);
                 cmd.Parameters.AddWithValue("ch_devol", objCheque.ch_devol);
-                cmd.Parameters.AddWithValue("ch_dtdevol", objCheque.ch_dtdevol.ToShortDateString() == "01/01/0001" ? null : objCheque.ch_dtdevol.ToString("yyyy-MM-dd"));
+                cmd.Parameters.AddWithValue("ch_dtdevol", objCheque.ch_dtdevol.ToShortDateString() == "01/01/0001" ? (object)DBNull.Value : objCheque.ch_dtdevol);
                 cmd.Parameters.AddWithValue("ch_ccusto", objCheque.ch_ccusto);
                 cmd.Parameters.AddWithValue("ch_tplcto", objCheque.ch_tplcto);
-                cmd.Parameters.AddWithValue("ch_dtdevol2", objCheque.ch_dtdevol2.ToShortDateString() == "01/01/0001" ? null : objCheque.ch_dtdevol2.ToString("yyyy-MM-dd"));
+                cmd.Parameters.AddWithValue("ch_dtdevol2", objCheque.ch_dtdevol2.ToShortDateString() == "01/01/0001" ? (object)DBNull.Value : objCheque.ch_dtdevol2);
                 cmd.Parameters.AddWithValue("ch_obsdevol", objCheque.ch_obsdevol);
                 cmd.Parameters.AddWithValue("ch_obsdevol2", objCheque.ch_obsdevol2);
 
@@ -476,10 +476,13 @@ namespace BANCO
             // filtro values: 1 cheque number, 2 issuer name contains, 3 customer code, 4 customer
             // name contains, 5 invoice number, 6 customer code with invoice 0. Any other value
             // applies no filter.
+            long numero;
+
             if (pesquisa != "")
             {
-                // Filters 1, 3, 5 and 6 compare a numeric column with the raw text of pesquisa, so
-                // a non-numeric search makes the query fail and the method returns null.
+                // Filters 1, 3, 5 and 6 compare a numeric column with pesquisa, bound below as a
+                // number when it parses as a long; a non-numeric search makes the query fail and
+                // the method returns null.
                 if (filtro == 1)
                     sql = sql + " AND ch_cheque=@pesquisa";
                 else if (filtro == 2)
@@ -498,7 +501,7 @@ namespace BANCO
             NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
             // The LIKE filters bind pesquisalike, which wraps the text as "%text%" for a substring
             // match. LIKE is case-sensitive here.
-            cmd.Parameters.AddWithValue("@pesquisa", pesquisa);
+            cmd.Parameters.AddWithValue("@pesquisa", long.TryParse(pesquisa, out numero) ? (object)numero : pesquisa);
             cmd.Parameters.AddWithValue("pesquisalike", "%" + pesquisa + "%");
             
             try
@@ -941,7 +944,7 @@ namespace BANCO
             if (filtro != 0)
             {
                 // For filters 1 and 3, a search that parses as a long is written into the SQL as
-                // digits. Other text falls back to the bound parameter.
+                // digits. Other text falls back to the bound parameter, which filter 5 always uses.
                 if (filtro == 1)
                     sql = sql + " AND ch_cheque=" + (long.TryParse(pesquisa, out numero) ? numero.ToString() : "@pesquisa");
                 else if (filtro == 2)
@@ -974,7 +977,7 @@ namespace BANCO
             // Every parameter is bound, whether or not the SQL uses it.
             cmd.Parameters.AddWithValue("vctoI", vctoI);
             cmd.Parameters.AddWithValue("vctoF", vctoF);
-            cmd.Parameters.AddWithValue("pesquisa", pesquisa);
+            cmd.Parameters.AddWithValue("pesquisa", long.TryParse(pesquisa, out numero) ? (object)numero : pesquisa);
             cmd.Parameters.AddWithValue("pesquisalike", "%" + pesquisa + "%");
             cmd.Parameters.AddWithValue("cgc", cgc);
 
