@@ -76,9 +76,9 @@ namespace BANCO
                 // second run changes nothing.
                 NpgsqlCommand cmd = new NpgsqlCommand("UPDATE compra SET c_qtrec=c_qtrec + (c_qtdade-c_qtrec), c_dtrec=@c_dtrec, c_nota=9999999999, c_serie='BAIXA' where c_cod=@c_cod and c_nota=0", Conn);
                 cmd.Parameters.AddWithValue("c_cod", objCompra.c_cod);
-                // The receive date is sent as a short date string in the local culture, not as a
-                // DateTime value.
-                cmd.Parameters.AddWithValue("c_dtrec", DateTime.Now.ToShortDateString());
+                // The receive date is sent as a DateTime value holding today's date, with no time
+                // part.
+                cmd.Parameters.AddWithValue("c_dtrec", DateTime.Today);
                 cmd.ExecuteScalar();
 
 
