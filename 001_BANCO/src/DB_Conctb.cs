@@ -349,6 +349,8 @@ namespace BANCO
                         if (dr2.Read())
                         {
                             objConctb.con_reduz = Convert.ToInt32(dr2["con_reduz"]);
+                            dr2.Close();
+                            Conn.Close();
                             resultado = alteraConctb(objConctb, con);
                         }
                         else
@@ -358,6 +360,8 @@ namespace BANCO
                     }
                     else
                     {
+                        dr2.Close();
+                        Conn.Close();
                         resultado = cadastraConctb(objConctb, con);
                     }
                 }
@@ -692,6 +696,10 @@ namespace BANCO
             }
             if (saldo != "T")
             {
+                if (!sql.Contains(" WHERE "))
+                {
+                    sql += " WHERE true";
+                }
                 if (saldo == "D")
                 {
                     if (saldoCred == "S")
