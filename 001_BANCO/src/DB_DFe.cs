@@ -68,15 +68,15 @@ namespace BANCO
                     cmd.Parameters.AddWithValue("d_sitnfe", 0);
                     // A null passed to AddWithValue takes no type from its value. Keep the value
                     // and column type in step if this is changed.
-                    cmd.Parameters.AddWithValue("d_dhevento", null);
+                    cmd.Parameters.AddWithValue("d_dhevento", DBNull.Value);
                     cmd.Parameters.AddWithValue("d_tpevento", "");
                     cmd.Parameters.AddWithValue("d_seqeven", 0);
                     cmd.Parameters.AddWithValue("d_xevento", "");
-                    cmd.Parameters.AddWithValue("d_dhrecbto", null);
+                    cmd.Parameters.AddWithValue("d_dhrecbto", DBNull.Value);
                     cmd.Parameters.AddWithValue("d_protocol", "");
                     // d_importa starts null, which is what listar with modelo "V" uses to find
                     // rows not yet imported.
-                    cmd.Parameters.AddWithValue("d_importa", null);
+                    cmd.Parameters.AddWithValue("d_importa", DBNull.Value);
                     cmd.ExecuteScalar();
                 }
                 else
@@ -99,13 +99,13 @@ namespace BANCO
                     cmd.Parameters.AddWithValue("d_tpnf", 0);
                     cmd.Parameters.AddWithValue("d_vnf", 0);
                     cmd.Parameters.AddWithValue("d_sitnfe", 0);
-                    cmd.Parameters.AddWithValue("d_dhevento", null);
+                    cmd.Parameters.AddWithValue("d_dhevento", DBNull.Value);
                     cmd.Parameters.AddWithValue("d_tpevento", "");
                     cmd.Parameters.AddWithValue("d_seqeven", 0);
                     cmd.Parameters.AddWithValue("d_xevento", "");
-                    cmd.Parameters.AddWithValue("d_dhrecbto", null);
+                    cmd.Parameters.AddWithValue("d_dhrecbto", DBNull.Value);
                     cmd.Parameters.AddWithValue("d_protocol", "");
-                    cmd.Parameters.AddWithValue("d_importa", null);
+                    cmd.Parameters.AddWithValue("d_importa", DBNull.Value);
                     cmd.ExecuteScalar();
                 }
                 ts.Commit();
