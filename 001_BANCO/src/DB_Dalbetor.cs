@@ -197,7 +197,8 @@ namespace BANCO
             }
             catch (Exception err)
             {
-                Transac.Rollback();
+                if (Transac != null && Transac.Connection != null)
+                    Transac.Rollback();
                 DB_Funcoes.gravaErro(err.ToString());
                 return err.ToString();
             }
@@ -253,7 +254,8 @@ namespace BANCO
             }
             catch (Exception err)
             {
-                Transac.Rollback();
+                if (Transac != null && Transac.Connection != null)
+                    Transac.Rollback();
                 DB_Funcoes.gravaErro(err.ToString());
                 return err.ToString();
             }
@@ -865,7 +867,8 @@ namespace BANCO
             }
             catch (Exception err)
             {
-                Transac.Rollback();
+                if (Transac != null && Transac.Connection != null)
+                    Transac.Rollback();
                 DB_Funcoes.gravaErro(err.ToString());
                 return err.ToString();
             }
@@ -1311,7 +1314,8 @@ namespace BANCO
             }
             catch (Exception err)
             {
-                Transac.Rollback();
+                if (Transac != null && Transac.Connection != null)
+                    Transac.Rollback();
                 DB_Funcoes.gravaErro(err.ToString());
                 return err.ToString();
             }
@@ -1358,7 +1362,8 @@ namespace BANCO
             }
             catch (Exception err)
             {
-                Transac.Rollback();
+                if (Transac != null && Transac.Connection != null)
+                    Transac.Rollback();
                 DB_Funcoes.gravaErro(err.ToString());
 
                 return err.ToString();
