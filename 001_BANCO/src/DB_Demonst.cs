@@ -14,16 +14,16 @@ namespace BANCO
         public static NpgsqlConnection Conn { get; set; }
 
         /// <summary>
-        /// Gives the next line number for statement dm_cod as its highest dm_linha plus 1. For
-        /// example, a highest line of 7 gives 8. A statement with no lines gives 1, and 0 means an
-        /// error was logged.
+        /// Gives the next line number as the highest dm_linha over all statements plus 1, since
+        /// lines are identified by dm_linha alone. For example, a highest line of 7 gives 8. An
+        /// empty table gives 1, and 0 means an error was logged.
         /// </summary>
         public static int buscaCod(int dm_cod, String con)
         {
             DB_Funcoes.DesmontaConexao(con);
             Conexao.CONEXAO = Conexao.montaDAO(Conexao.CONEXAO);
             Conn = new NpgsqlConnection(Conexao.CONEXAO);
-            String strPesquisa = @"SELECT dm_linha FROM demonst WHERE dm_cod=@dm_cod ORDER BY dm_linha DESC LIMIT 1";
+            String strPesquisa = @"SELECT dm_linha FROM demonst ORDER BY dm_linha DESC LIMIT 1";
             {
 
                 NpgsqlCommand cmm = new NpgsqlCommand(strPesquisa, Conn);
