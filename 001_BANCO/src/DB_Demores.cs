@@ -93,7 +93,7 @@ namespace BANCO
                 
                 // Three deletes are sent as one command, with the header row removed last. Returns
                 // "OK" or the logged exception text.
-                String strConection = "DELETE FROM democta WHERE d_linha=@dm_linha; DELETE FROM demonst WHERE dm_linha=@dm_linha; DELETE FROM demores WHERE d_cod=@d_cod";
+                String strConection = "DELETE FROM democta WHERE d_linha IN (SELECT dm_linha FROM demonst WHERE dm_cod=@d_cod); DELETE FROM demonst WHERE dm_cod=@d_cod; DELETE FROM demores WHERE d_cod=@d_cod";
                 NpgsqlCommand cmm = new NpgsqlCommand(strConection, Conn);
                 cmm.Parameters.AddWithValue("d_cod", objDemores.d_cod);
                 cmm.ExecuteScalar();
