@@ -175,7 +175,7 @@ namespace BANCO
             }
             else if(modelo == "E")
             {
-                strSQl += " AND (d_finaliz IS NOT NULL OR d_finaliz>'01/01/0001')";
+                strSQl += " AND (d_finaliz IS NOT NULL AND d_finaliz>'01/01/0001')";
 
             }
                 NpgsqlCommand cmd = new NpgsqlCommand(strSQl, Conn);
@@ -235,7 +235,7 @@ namespace BANCO
                 }
                 else if (modelo == "E")
                 {
-                    strSQl += " AND (d_finaliz IS NOT NULL OR d_finaliz>'01/01/0001')";
+                    strSQl += " AND (d_finaliz IS NOT NULL AND d_finaliz>'01/01/0001')";
                 }
                 if (d_vend != 0)
                 {
@@ -360,7 +360,7 @@ namespace BANCO
                 // transaction, so the trip total drops by de_valor only if the item row goes with
                 // it.
                 NpgsqlCommand cmdB = new NpgsqlCommand("DELETE FROM despesa_viagem WHERE de_id=@de_id; " +
-                                                      "UPDATE desp_viagem SET d_totdesp = d_totdesp - @de_valor, d_saldo = d_adiant + (d_totdesp - @de_valor) WHERE d_viagem=@de_viagem;", Conn,trans);
+                                                      "UPDATE desp_viagem SET d_totdesp = d_totdesp - @de_valor, d_saldo = d_adiant - (d_totdesp - @de_valor) WHERE d_viagem=@de_viagem;", Conn,trans);
                 cmdB.Parameters.AddWithValue("de_id", objDespesaViagem.de_id);
                 cmdB.Parameters.AddWithValue("de_viagem", objDespesaViagem.de_viagem);
                 cmdB.Parameters.AddWithValue("de_valor", objDespesaViagem.de_valor);
