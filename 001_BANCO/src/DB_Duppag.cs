@@ -129,6 +129,7 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
 
             Conexao.CONEXAO = montaDAO(Conexao.CONEXAO);
+            Conn = new NpgsqlConnection(Conexao.CONEXAO);
             Conn.Open();
             NpgsqlTransaction t = Conn.BeginTransaction();
 
@@ -193,6 +194,7 @@ namespace BANCO
             DB_Funcoes.DesmontaConexao(con);
 
             Conexao.CONEXAO = montaDAO(Conexao.CONEXAO);
+            Conn = new NpgsqlConnection(Conexao.CONEXAO);
             Conn.Open();
             NpgsqlTransaction t = Conn.BeginTransaction();
 
@@ -676,10 +678,10 @@ namespace BANCO
             cmd.Parameters.AddWithValue("fornecI", fornecI);
             cmd.Parameters.AddWithValue("fornecF", fornecF);
             cmd.Parameters.AddWithValue("filial", filial);
-            // Dates are sent as "yyyy-MM-dd" text, so they do not depend on the DMY datestyle set
+            // Dates are sent as DateTime values, so they do not depend on the DMY datestyle set
             // above.
-            cmd.Parameters.AddWithValue("dataI", dataI.ToString("yyyy-MM-dd"));
-            cmd.Parameters.AddWithValue("dataF", dataF.ToString("yyyy-MM-dd"));
+            cmd.Parameters.AddWithValue("dataI", dataI);
+            cmd.Parameters.AddWithValue("dataF", dataF);
 
             try
             {
@@ -744,7 +746,7 @@ namespace BANCO
                     + "VALUES(@dup_cod, @dup_parc, @dup_codfor, @dup_nota, @dup_bco, @dup_operc, @dup_emis, @dup_vcto, @dup_pgto, @dup_sit, @dup_valor, @dup_vlpgto,"
                     + "@dup_hist, @dup_hist2, @dup_hist3, @dup_hist4, @dup_hist5,"
                     + "@dup_juros, @dup_nota1, @dup_nota2, @dup_nota3, @dup_nota4, @dup_nota5, @dup_nota6, @dup_nota7, @dup_nota8, @dup_nota9, @dup_nota10, @dup_vlnt1,"
-                    + "@dup_vlnt2, @dup_vlnt3, @dup_vlnt4, @dup_vlnt5, @dup_vlnt6, @dup_vlnt7, @dup_vlnt8, @dup_vlnt9, @dup_vlnt10, @dup_impe, @dup_conta,"
+                    + "@dup_vlnt2, @dup_vlnt3, @dup_vlnt4, @dup_vlnt5, @dup_vlnt6, @dup_vlnt7, @dup_vlnt8, @dup_vlnt9, @dup_vlnt10, @dup_imp, @dup_conta,"
                     + "@dup_conta1, @dup_conta2, @dup_conta3, @dup_impe, @dup_filial, @dup_dalbetor, @dup_movdig, @dup_codend, @dup_vlpjur, @dup_cnpj, @dup_iest, @dup_viagem, @dup_ccusto, @dup_grupo, @dup_sgrupo, @dup_obs, @dup_lclvct, @dup_obs2, @dup_lindig, @dup_stit, @dup_status) returning dup_id";
 
                     command = new NpgsqlCommand(sql, Conn, t);
@@ -818,7 +820,8 @@ namespace BANCO
                     command.Parameters.AddWithValue("dup_conta1", obj.dup_conta1);
                     command.Parameters.AddWithValue("dup_conta2", obj.dup_conta2);
                     command.Parameters.AddWithValue("dup_conta3", obj.dup_conta3);
-                    command.Parameters.AddWithValue("dup_impe", obj.dup_imp);
+                    command.Parameters.AddWithValue("dup_imp", obj.dup_imp);
+                    command.Parameters.AddWithValue("dup_impe", obj.dup_impe);
                     if (obj.dup_filial == "0" || obj.dup_filial == "" || obj.dup_filial == null)
                     {
                         command.Parameters.AddWithValue("dup_filial", DBNull.Value);
@@ -1371,7 +1374,7 @@ namespace BANCO
                             + "dup_hist=@dup_hist, dup_hist1=@dup_hist1, dup_hist2=@dup_hist2, dup_hist3=@dup_hist3, dup_hist4=@dup_hist4, dup_hist5 = @dup_hist5, "
                             + "dup_nota1 = @dup_nota1, dup_nota2 = @dup_nota2, dup_nota3 = @dup_nota3, dup_nota4 = @dup_nota4, dup_nota5 = @dup_nota5, dup_nota6 = @dup_nota6, "
                             + "dup_nota7=@dup_nota7, dup_nota8=@dup_nota8, dup_nota9=@dup_nota9, dup_nota10=@dup_nota10, dup_vlnt1=@dup_vlnt1, dup_vlnt2=@dup_vlnt2, dup_vlnt3=@dup_vlnt3, "
-                            + "dup_vlnt4=@dup_vlnt4, dup_vlnt5=@dup_vlnt5, dup_vlnt6=@dup_vlnt6, dup_vlnt7=@dup_vlnt7, dup_vlnt8=@dup_vlnt8, dup_vlnt9=@dup_vlnt9, dup_vlnt10=@dup_vlnt10, dup_imp=@dup_impe, "
+                            + "dup_vlnt4=@dup_vlnt4, dup_vlnt5=@dup_vlnt5, dup_vlnt6=@dup_vlnt6, dup_vlnt7=@dup_vlnt7, dup_vlnt8=@dup_vlnt8, dup_vlnt9=@dup_vlnt9, dup_vlnt10=@dup_vlnt10, dup_impe=@dup_impe, "
                             + "dup_dalbetor=@dup_dalbetor, dup_movdig=@dup_movdig, dup_codend=@dup_codend, dup_vlpjur=@dup_vlpjur, dup_cnpj=@dup_cnpj, dup_iest=@dup_iest, dup_viagem=@dup_viagem, dup_ccusto=@dup_ccusto, dup_juros = dup_juros + @dup_juros, "
                             + "dup_recibo=@recibo "
                             + "WHERE dup_cod = @dup_cod AND dup_parc = @dup_parc and dup_codfor=@dup_codfor ";
