@@ -158,7 +158,7 @@ namespace BANCO
         }
 
         /// <summary>
-        /// tipo "D" keeps products whose est_dtacons differs from the current moment. "R" keeps
+        /// tipo "D" keeps products whose est_dtacons date differs from today's date. "R" keeps
         /// products with est_retorno set. Any other value adds no filter. The result is capped at
         /// 2000 rows ordered by est_id.
         /// </summary>
@@ -184,9 +184,8 @@ namespace BANCO
 
             NpgsqlCommand comando = new NpgsqlCommand(cmd, Conn);
             comando.Parameters.AddWithValue("sufixo", sufixo);
-            // DateTime.Now carries the time of day, so the comparison is against a full timestamp,
-            // not just a date.
-            comando.Parameters.AddWithValue("data", DateTime.Now);
+            // DateTime.Today carries no time of day, so the comparison is by date only.
+            comando.Parameters.AddWithValue("data", DateTime.Today);
 
             try
             {
