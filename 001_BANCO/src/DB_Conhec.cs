@@ -879,7 +879,7 @@ namespace BANCO
                 cmd2.Parameters.AddWithValue("nf_clicod", objConhec.movnf.nf_clicod);
                 cmd2.Parameters.AddWithValue("nf_nota", objConhec.movnf.nf_nota);
                 cmd2.Parameters.AddWithValue("nf_moddoc", objConhec.movnf.nf_moddoc);
-                cmd2.Parameters.AddWithValue("nf_condic", null);
+                cmd2.Parameters.AddWithValue("nf_condic", DBNull.Value);
                 cmd2.ExecuteScalar();
 
                 // Both deletes take effect together on commit.

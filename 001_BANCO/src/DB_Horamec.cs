@@ -434,7 +434,7 @@ namespace BANCO
                     // the mechanic as not busy. gravaMarcacao sets these same fields when work
                     // starts.
                     cmd1.Parameters.AddWithValue("mec_ostrab", 0);
-                    cmd1.Parameters.AddWithValue("mec_dtinic", null);
+                    cmd1.Parameters.AddWithValue("mec_dtinic", DBNull.Value);
                     cmd1.Parameters.AddWithValue("mec_hrinic", 0);
                     cmd1.Parameters.AddWithValue("mec_nrmarc", 0);
 
