@@ -465,7 +465,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_ende", objImovel.i_ende);
                 cmd.Parameters.AddWithValue("i_entlat", objImovel.i_entlat);
                 // An empty delivery value is sent as null instead of an empty string.
-                cmd.Parameters.AddWithValue("i_entrega", objImovel.i_entrega == "" ? null : objImovel.i_entrega);
+                cmd.Parameters.AddWithValue("i_entrega", objImovel.i_entrega == "" ? (object)DBNull.Value : objImovel.i_entrega);
                 cmd.Parameters.AddWithValue("i_est", objImovel.i_est);
                 cmd.Parameters.AddWithValue("i_frente", objImovel.i_frente);
                 cmd.Parameters.AddWithValue("i_fundos", objImovel.i_fundos);
@@ -486,8 +486,8 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_play", objImovel.i_play);
                 cmd.Parameters.AddWithValue("i_despensa", objImovel.i_despensa);
                 cmd.Parameters.AddWithValue("i_portao", objImovel.i_portao);
-                // 0 means "no owner" and is stored as null. Any other code is sent as text.
-                cmd.Parameters.AddWithValue("i_clicod", objImovel.i_clicod == 0 ? null : objImovel.i_clicod.ToString());
+                // 0 means "no owner" and is stored as null. Any other code is sent as a number.
+                cmd.Parameters.AddWithValue("i_clicod", objImovel.i_clicod == 0 ? (object)DBNull.Value : objImovel.i_clicod);
                 cmd.Parameters.AddWithValue("i_ptoref", objImovel.i_ptoref);
                 cmd.Parameters.AddWithValue("i_qtdandar", objImovel.i_qtdandar);
                 cmd.Parameters.AddWithValue("i_quadra", objImovel.i_quadra);
@@ -505,7 +505,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_categoria", objImovel.i_categoria);
                 // 0 means "no development" and is stored as null. Only null rows are found by
                 // pesquisaImovel.
-                cmd.Parameters.AddWithValue("i_empreend", objImovel.i_empreend == 0 ? null : objImovel.i_empreend.ToString());
+                cmd.Parameters.AddWithValue("i_empreend", objImovel.i_empreend == 0 ? (object)DBNull.Value : objImovel.i_empreend);
                 cmd.Parameters.AddWithValue("i_possolar", objImovel.i_possolar);
                 cmd.Parameters.AddWithValue("i_situac", objImovel.i_situac);
                 cmd.Parameters.AddWithValue("i_tipo", objImovel.i_tipo);
@@ -612,7 +612,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_ende", objImovel.i_ende);
                 cmd.Parameters.AddWithValue("i_entlat", objImovel.i_entlat);
                 // The same mapping as the insert: an empty delivery value becomes null.
-                cmd.Parameters.AddWithValue("i_entrega", objImovel.i_entrega == "" ? null : objImovel.i_entrega);
+                cmd.Parameters.AddWithValue("i_entrega", objImovel.i_entrega == "" ? (object)DBNull.Value : objImovel.i_entrega);
                 cmd.Parameters.AddWithValue("i_est", objImovel.i_est);
                 cmd.Parameters.AddWithValue("i_frente", objImovel.i_frente);
                 cmd.Parameters.AddWithValue("i_fundos", objImovel.i_fundos);
@@ -634,7 +634,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_despensa", objImovel.i_despensa);
                 cmd.Parameters.AddWithValue("i_portao", objImovel.i_portao);
                 // 0 clears the owner link by storing null.
-                cmd.Parameters.AddWithValue("i_clicod", objImovel.i_clicod == 0 ? null : objImovel.i_clicod.ToString());
+                cmd.Parameters.AddWithValue("i_clicod", objImovel.i_clicod == 0 ? (object)DBNull.Value : objImovel.i_clicod);
                 cmd.Parameters.AddWithValue("i_ptoref", objImovel.i_ptoref);
                 cmd.Parameters.AddWithValue("i_qtdandar", objImovel.i_qtdandar);
                 cmd.Parameters.AddWithValue("i_quadra", objImovel.i_quadra);
@@ -652,7 +652,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_categoria", objImovel.i_categoria);
                 // 0 clears the development link. That puts the property back into pesquisaImovel
                 // results.
-                cmd.Parameters.AddWithValue("i_empreend", objImovel.i_empreend == 0 ? null : objImovel.i_empreend.ToString());
+                cmd.Parameters.AddWithValue("i_empreend", objImovel.i_empreend == 0 ? (object)DBNull.Value : objImovel.i_empreend);
                 cmd.Parameters.AddWithValue("i_possolar", objImovel.i_possolar);
                 cmd.Parameters.AddWithValue("i_situac", objImovel.i_situac);
                 cmd.Parameters.AddWithValue("i_tipo", objImovel.i_tipo);
@@ -689,7 +689,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("i_foto10", objImovel.i_foto10);
                 // 0 clears i_loccod by storing null. listar's tipo 6 search can then no longer
                 // find it.
-                cmd.Parameters.AddWithValue("i_loccod", objImovel.i_loccod == 0 ? null : objImovel.i_loccod.ToString());
+                cmd.Parameters.AddWithValue("i_loccod", objImovel.i_loccod == 0 ? (object)DBNull.Value : objImovel.i_loccod);
                 cmd.Parameters.AddWithValue("i_tpimovel", objImovel.i_tpimovel);
 
                 cmd.ExecuteScalar();
