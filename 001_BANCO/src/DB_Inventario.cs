@@ -203,7 +203,7 @@ namespace BANCO
                         inv_cod = rs["est_cod"].ToString().Trim(),
                         inv_datafn = datafn,
                         inv_datain = datain,
-                        inv_famil = rs["com_nome"].ToString().Trim(),
+                        inv_famil = rs["com_famil"].ToString().Trim(),
                         inv_grupo = rs["com_nome"].ToString().Trim(),
                         inv_icm = 0,
                         inv_icmst = 0,
