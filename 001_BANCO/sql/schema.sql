@@ -2662,7 +2662,7 @@ CREATE TABLE IF NOT EXISTS locacao_imovel (
     l_aluguelatual numeric,
     l_vcto integer,
     l_txadmin numeric,
-    l_encerra text,
+    l_encerra date,
     l_ultatuliz text
 );
 

@@ -87,8 +87,8 @@ namespace BANCO
             string sql = "SELECT * FROM locacao_imovel JOIN particip ON l_locatario=p_cod WHERE l_encerra IS NULL AND l_entrada<=@dataF OR (l_encerra>=@dataI AND l_encerra<=@dataF) ORDER BY l_id";
             List<CL_LocacaoImovel> lista = new List<CL_LocacaoImovel>();
             NpgsqlCommand cmd = new NpgsqlCommand(sql, Conn);
-            cmd.Parameters.AddWithValue("dataI", dataI.ToShortDateString());
-            cmd.Parameters.AddWithValue("dataF", dataF.ToShortDateString());
+            cmd.Parameters.AddWithValue("dataI", dataI.Date);
+            cmd.Parameters.AddWithValue("dataF", dataF.Date);
             try
             {
                 Conn.Open();
