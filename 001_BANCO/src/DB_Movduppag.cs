@@ -380,12 +380,17 @@ namespace BANCO
             try
             {
                 String nomeProc = "UPDATE duppag SET dup_vlpgto=dup_vlpgto - @dup_vlpgto";
-                // The payment date is cleared only when the reversed movement equals the full bill
-                // value. For example, on a bill of 500, reversing 500 clears dup_pgto, while
-                // reversing 200 only lowers dup_vlpgto by 200 and keeps the date.
+                // The payment date is cleared when the reversed movement equals the full bill
+                // value, or when the paid amount drops to zero. For example, on a bill of 500,
+                // reversing 500 clears dup_pgto, while reversing 200 of a larger paid amount only
+                // lowers dup_vlpgto by 200 and keeps the date.
                 if (objMovduppag.mr_valor == objDuppag.dup_valor)
                 {
                     nomeProc += ", dup_pgto=null";
+                }
+                else
+                {
+                    nomeProc += ", dup_pgto=CASE WHEN dup_vlpgto - @dup_vlpgto <= 0 THEN null ELSE dup_pgto END";
                 }
                 nomeProc += " WHERE dup_id=@dup_id";
                 NpgsqlCommand Comd = new NpgsqlCommand(nomeProc, Conn, trans);
