@@ -233,6 +233,7 @@ namespace BANCO
                             if (objMov.mov_tipo != 0) { objMov.mov_saldo = (objMov.mov_tipo == 1 ? objMov.mov_saldo + objMov.mov_qtdade : objMov.mov_saldo - objMov.mov_qtdade); }
                         }
                     }
+                    if (objMov != null && objMov.mov_saldo > 0) { objList.Add(objMov); }
                     dr.Close();
                     return objList;
                 }
@@ -442,7 +443,7 @@ namespace BANCO
                     "from movest " +
                     "left join particip on p_cod = mov_fornec " +
                     "where mov_Data >=@datai and mov_data <= @dataf and mov_serie<>'INVEN' and mov_serie<>'PED' and mov_nfid is not null " +
-                    "group by mov_tipo,mov_data,mov_nfisc,mov_serie,mov_fornec,mov_ntoper,p_est,mov_alicm,mov_imp,mov_alissq,mov_moddoc,p_cgc " +
+                    "group by mov_tipo,mov_data,mov_nfisc,mov_serie,mov_fornec,mov_ntoper,p_est,mov_alicm,mov_alissq,mov_moddoc,p_cgc " +
                     "order by mov_Data, mov_nfisc", Conn);
             Comm.Parameters.AddWithValue("datai", datai);
             Comm.Parameters.AddWithValue("dataf", dataf);
@@ -1200,7 +1201,7 @@ namespace BANCO
                     Comm.Parameters.AddWithValue("mov_bico", item.mov_bico);
                     Comm.Parameters.AddWithValue("mov_tanque", item.mov_tanque);
                     Comm.Parameters.AddWithValue("mov_dalbetor", item.mov_dalbetor);
-                    Comm.Parameters.AddWithValue("mov_movdig", DateTime.Now.ToShortDateString());
+                    Comm.Parameters.AddWithValue("mov_movdig", DateTime.Today);
                     Comm.Parameters.AddWithValue("mov_bufst", item.mov_bufst);
                     Comm.Parameters.AddWithValue("mov_iufst", item.mov_iufst);
                     Comm.Parameters.AddWithValue("mov_trist", item.mov_trist);
@@ -1275,11 +1276,11 @@ namespace BANCO
                     Comm.Parameters.AddWithValue("mov_condic", item.mov_condic);
                     Comm.Parameters.AddWithValue("mov_nfid", null);
                     Comm.Parameters.AddWithValue("mov_paricm", item.mov_paricm);
-                    Comm.ExecuteReader(CommandBehavior.Default);
+                    Comm.ExecuteNonQuery();
                 }            
 
                 NpgsqlCommand CommPedido = new NpgsqlCommand(sql, Conn, mytrans);
-                CommPedido.ExecuteReader(CommandBehavior.Default);
+                CommPedido.ExecuteNonQuery();
 
                 mytrans.Commit();
                 return "OK";
@@ -1763,7 +1764,7 @@ namespace BANCO
                     Comm.Parameters.AddWithValue("mov_bico", item.mov_bico);
                     Comm.Parameters.AddWithValue("mov_tanque", item.mov_tanque);
                     Comm.Parameters.AddWithValue("mov_dalbetor", item.mov_dalbetor);
-                    Comm.Parameters.AddWithValue("mov_movdig", DateTime.Now.ToShortDateString());
+                    Comm.Parameters.AddWithValue("mov_movdig", DateTime.Today);
                     Comm.Parameters.AddWithValue("mov_bufst", item.mov_bufst);
                     Comm.Parameters.AddWithValue("mov_iufst", item.mov_iufst);
                     Comm.Parameters.AddWithValue("mov_trist", item.mov_trist);
@@ -1838,11 +1839,11 @@ namespace BANCO
                     Comm.Parameters.AddWithValue("mov_condic", item.mov_condic);
                     Comm.Parameters.AddWithValue("mov_lcto", item.mov_lcto);
                     Comm.Parameters.AddWithValue("mov_paricm", item.mov_paricm);
-                    Comm.ExecuteReader(CommandBehavior.Default);
+                    Comm.ExecuteNonQuery();
                 }
 
                 NpgsqlCommand CommPedido = new NpgsqlCommand(sql, Conn, mytrans);
-                CommPedido.ExecuteReader(CommandBehavior.Default);
+                CommPedido.ExecuteNonQuery();
 
                 mytrans.Commit();
                 return "OK";
@@ -2173,6 +2174,9 @@ namespace BANCO
             Conn = new NpgsqlConnection(CONEXAO);
             Conn.Open();
 
+            NpgsqlTransaction mytrans;
+            mytrans = Conn.BeginTransaction();
+
             try
             {
                 foreach (CL_Movest item in objListMovest)
@@ -2320,12 +2324,15 @@ namespace BANCO
                     Comm.Parameters.AddWithValue("mov_condic", item.mov_condic);
                     Comm.Parameters.AddWithValue("mov_nfid", nfID);
                     Comm.Parameters.AddWithValue("mov_paricm", item.mov_paricm);
-                    Comm.ExecuteReader(CommandBehavior.Default);
+                    Comm.Transaction = mytrans;
+                    Comm.ExecuteNonQuery();
                 }
+                mytrans.Commit();
                 return "OK";
             }
             catch (Exception ex)
             {
+                mytrans.Rollback();
                 DB_Funcoes.gravaErro(ex.ToString());
                 return "NÃO FOI POSSÍVEL CADASTRAR OS ITENS DA NF, ERRO: " + ex.ToString();
             }
