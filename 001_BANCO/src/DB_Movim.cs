@@ -1014,7 +1014,7 @@ namespace BANCO
 
             if (obs != "")
             {
-                sql += " AND (CAST (mv_nota AS character) LIKE @obs OR " +
+                sql += " AND (CAST (mv_nota AS varchar) LIKE @obs OR " +
                        "mv_hist1 LIKE @obs OR mv_hist2 LIKE @obs OR " +
                        "mv_hist3 LIKE @obs OR mv_hist4 LIKE @obs  OR mv_hist5 LIKE @obs OR " +
                        "mv_hist6 LIKE @obs OR mv_hist7 LIKE @obs OR " +
@@ -1391,9 +1391,8 @@ namespace BANCO
             }
             else 
             {
-                // With a second centre, debits count only the first centre, while credits count
-                // either centre.
-                sql = "SELECT SUM(CASE WHEN mv_tipo = 'D' AND mv_dpto=@ccentro THEN mv_valor END) as debito, " +
+                // With a second centre, both debits and credits count either centre.
+                sql = "SELECT SUM(CASE WHEN mv_tipo = 'D' AND (mv_dpto=@ccentro or mv_dpto=@ccentro2) THEN mv_valor END) as debito, " +
                                "SUM(CASE WHEN mv_tipo = 'C' AND (mv_dpto=@ccentro or mv_dpto=@ccentro2) THEN mv_valor END) as credito ";
             }
             sql+= " FROM movim WHERE mv_conta=@con_cod AND mv_data<@dataI";
