@@ -1934,6 +1934,7 @@ namespace BANCO
 
                 string sql = "SELECT * FROM movnf " +
                 "JOIN movest ON mov_nfisc=nf_nota AND mov_serie=nf_serie AND mov_data=nf_data" +
+                " LEFT JOIN particip ON nf_clicod=p_cod" +
 		        " LEFT JOIN grupo ON nf_grupo=gru_cod" +
                 " WHERE nf_tipo=2 AND nf_data >= @datai AND nf_data<=@dataf ";
 
@@ -1966,8 +1967,8 @@ namespace BANCO
                 command.Parameters.AddWithValue("grupof", grupoF);
                 command.Parameters.AddWithValue("sgrupoi", subgrupoI);
                 command.Parameters.AddWithValue("sgrupof", subgrupoF);
-                command.Parameters.AddWithValue("datai", dataI.ToShortDateString());
-                command.Parameters.AddWithValue("dataf", dataF.ToShortDateString());
+                command.Parameters.AddWithValue("datai", dataI.Date);
+                command.Parameters.AddWithValue("dataf", dataF.Date);
                 command.Parameters.AddWithValue("vend", vend);
                 command.Parameters.AddWithValue("condic", condic);
                 Conn.Open();
@@ -2275,7 +2276,7 @@ namespace BANCO
                 Conexao.CONEXAO = Conexao.montaDAO(Conexao.CONEXAO);
                 Conn = new NpgsqlConnection(Conexao.CONEXAO);
 
-                string sql = "SELECT * FROM movnf JOIN particip ON nf_clicod=p_cod JOIN movest ON nf_id=mov_nfid WHERE nf_data>=@dataI AND nf_data<=@dataF AND nf_tipo=1 AND est_ngrupo>=@grupoI AND est_nsgrup>=@subgrupoI AND est_ngrupo<=@grupoF AND est_nsgrup<=@subgrupoF AND nf_moddoc='55' ORDER BY nf_nota";
+                string sql = "SELECT * FROM movnf JOIN particip ON nf_clicod=p_cod JOIN movest ON nf_id=mov_nfid WHERE nf_data>=@dataI AND nf_data<=@dataF AND nf_tipo=1 AND est_ngrupo>=@grupoI AND est_nsgrup>=@subgrupoI AND est_ngrupo<=@grupoF AND est_nsgrup<=@subgrupoF AND nf_moddoc='55' ORDER BY nf_nota, nf_id";
 
                 List<CL_Movnf> lista = new List<CL_Movnf>();
                 NpgsqlCommand command = new NpgsqlCommand(sql, Conn);
@@ -2294,13 +2295,13 @@ namespace BANCO
                 {
                     while (reader.Read())
                     {
-                        if (Convert.ToInt32(reader["nf_nota"]) != nota)
+                        if (Convert.ToInt32(reader["nf_id"]) != nota)
                         {
                             CL_Movnf nf = new CL_Movnf(reader);
                             nf.nf_clnome = reader["p_nome"].ToString().Trim();
                             nf.nf_clicida = reader["p_cida"].ToString().Trim() + "-" + reader["p_est"].ToString().Trim();
                             lista.Add(nf);
-                            nota = Convert.ToInt32(reader["nf_nota"]);
+                            nota = Convert.ToInt32(reader["nf_id"]);
                         }
                     }
                     reader.Close();
@@ -2539,6 +2540,7 @@ namespace BANCO
                     command.Parameters.AddWithValue("nf_clicod", objConhec.remetente.p_clicod);
                     command.Parameters.AddWithValue("moddoc", objConhec.cn_moddoc);
                     command.Parameters.AddWithValue("nf_nota", objConhec.cn_cod);
+                    command.Parameters.AddWithValue("mv_nfid", DBNull.Value);
                 }                
 
                 command.Parameters.AddWithValue("cStat", cStat);
@@ -2688,8 +2690,8 @@ namespace BANCO
                 List<CL_Movnf> lista = new List<CL_Movnf>();
                 CL_Movnf nf = null;
                 NpgsqlCommand command = new NpgsqlCommand(sql, Conn);
-                command.Parameters.AddWithValue("dataI", dataI.ToShortDateString());
-                command.Parameters.AddWithValue("dataF", dataF.ToShortDateString());
+                command.Parameters.AddWithValue("dataI", dataI.Date);
+                command.Parameters.AddWithValue("dataF", dataF.Date);
                 command.Parameters.AddWithValue("vendI", vendI);
                 command.Parameters.AddWithValue("vendF", vendF);
                 Conn.Open();
