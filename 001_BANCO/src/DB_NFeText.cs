@@ -48,7 +48,7 @@ namespace BANCO
                     Cmd.Parameters.AddWithValue("usuario", item.usuario);
 
 
-                    Cmd.ExecuteReader();
+                    Cmd.ExecuteNonQuery();
                 }
 
                 Trans.Commit();
