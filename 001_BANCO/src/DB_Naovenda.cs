@@ -108,14 +108,14 @@ namespace BANCO
                         Cmd.Parameters.AddWithValue("est_tpprod", item.est_tpprod);
                         Cmd.Parameters.AddWithValue("est_tpoper", "SOLIC.COMPRA");
 
-                        Cmd.ExecuteReader();
+                        Cmd.ExecuteNonQuery();
                     }
                 }
 
                 SQL = "DELETE FROM sugestao_produtos where p_idsug=@nidsug; DELETE FROM sugestao_compra WHERE s_id=@nidsug";
                 NpgsqlCommand Cmdsug = new NpgsqlCommand(SQL, Conn, Trans);
                 Cmdsug.Parameters.AddWithValue("nidsug", nidsug);
-                Cmdsug.ExecuteReader();
+                Cmdsug.ExecuteNonQuery();
 
 
                 Trans.Commit();
