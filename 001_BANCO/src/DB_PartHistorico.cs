@@ -195,9 +195,9 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("h_data", objPartHistorico.h_data);
                 cmd.Parameters.AddWithValue("h_descri", objPartHistorico.h_descri);
                 cmd.Parameters.AddWithValue("h_tipo", objPartHistorico.h_tipo);
-                // Inserted entries always store 0 in h_usuario; the value from the object goes
-                // into h_dalbetor.
-                cmd.Parameters.AddWithValue("h_usuario", 0);
+                // Inserted entries store the object's h_usuario in h_usuario and its h_dalbetor
+                // in h_dalbetor.
+                cmd.Parameters.AddWithValue("h_usuario", Convert.ToInt32(objPartHistorico.h_usuario));
                 cmd.Parameters.AddWithValue("h_dalbetor", objPartHistorico.h_dalbetor);
                 cmd.Parameters.AddWithValue("h_cnpj", objPartHistorico.h_cnpj);
                 cmd.Parameters.AddWithValue("h_iest", objPartHistorico.h_iest);
