@@ -1134,11 +1134,10 @@ namespace BANCO
 
 
             NpgsqlCommand cmd = new NpgsqlCommand(SQLString, Conn);
-            // Both dates are parsed even when they are blank and unused. A blank string makes
-            // Convert.ToDateTime throw before the try block, so the exception reaches the caller
-            // instead of returning null.
-            cmd.Parameters.AddWithValue("datai", Convert.ToDateTime(datai));
-            cmd.Parameters.AddWithValue("dataf", Convert.ToDateTime(dataf));
+            // Each date is parsed only when it is not blank. A blank bound is sent as NULL, and the
+            // query does not reference it.
+            cmd.Parameters.AddWithValue("datai", datai.Replace("/", "").Trim() != "" ? (object)Convert.ToDateTime(datai) : DBNull.Value);
+            cmd.Parameters.AddWithValue("dataf", dataf.Replace("/", "").Trim() != "" ? (object)Convert.ToDateTime(dataf) : DBNull.Value);
             cmd.Parameters.AddWithValue("grupoi", grupoi);
             cmd.Parameters.AddWithValue("grupof", grupof);
             cmd.Parameters.AddWithValue("sgrupoi", sgrupoi);
@@ -1278,8 +1277,7 @@ namespace BANCO
 
                 //Atualiza Pedidos
                 NpgsqlCommand cmd = new NpgsqlCommand(SQLString, Conn);
-                // The date is sent as culture-formatted text, not as a DateTime.
-                cmd.Parameters.AddWithValue("@data", DateTime.Now.ToShortDateString());
+                cmd.Parameters.AddWithValue("@data", DateTime.Today);
                 cmd.Parameters.AddWithValue("ped_qtdexp", objPedidos.ped_qtdexp);
                 cmd.Parameters.AddWithValue("ped_preco", objPedidos.ped_preco);
                 cmd.Parameters.AddWithValue("ped_vlcust", objPedidos.ped_vlcust);
@@ -1518,7 +1516,7 @@ namespace BANCO
                             cmd.Parameters.AddWithValue("est_cod", objPedidos.est_cod);
                             cmd.Parameters.AddWithValue("est_ngrupo", objPedidos.est_ngrupo);
                             cmd.Parameters.AddWithValue("est_nsgrup", objPedidos.est_nsgrup);
-                            cmd.Parameters.AddWithValue("ped_dtrec", DateTime.Now.ToShortDateString());
+                            cmd.Parameters.AddWithValue("ped_dtrec", DateTime.Today);
                             cmd.ExecuteScalar();
                         }
                     }
