@@ -131,12 +131,11 @@ namespace BANCO
                 {
                     while (dr.Read())
                     {
-                        // If either lookup finds nothing, reading est_nome or pc_canal throws. A
-                        // null pc_codigo also makes Convert.ToInt32 throw. Either way the catch
-                        // runs, and the whole call returns null rather than a partial list.
+                        // If either lookup finds nothing, or pc_codigo is null, the row is still
+                        // listed with the missing product or channel fields left null.
                         CL_Est objEst = DB_Est.buscaProd(dr["p_estcod"].ToString().Trim(),con);
-                        CL_PlugCanais objCanais = DB_PlugCanais.buscaCanal(Convert.ToInt32(dr["pc_codigo"]), con);
-                        listaObjPlugProdutosVenda.Add(new CL_PlugProdutosVenda(dr) { est = objEst, p_estnome = objEst.est_nome, Canais = objCanais, p_nomecanal = objCanais.pc_canal});
+                        CL_PlugCanais objCanais = dr["pc_codigo"] == DBNull.Value ? null : DB_PlugCanais.buscaCanal(Convert.ToInt32(dr["pc_codigo"]), con);
+                        listaObjPlugProdutosVenda.Add(new CL_PlugProdutosVenda(dr) { est = objEst, p_estnome = objEst != null ? objEst.est_nome : null, Canais = objCanais, p_nomecanal = objCanais != null ? objCanais.pc_canal : null});
                     }
                     dr.Close();
                     return listaObjPlugProdutosVenda;
