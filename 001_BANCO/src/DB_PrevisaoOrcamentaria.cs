@@ -259,7 +259,7 @@ namespace BANCO
                             }
                             dr.Close();
 
-                            strSQL = "SELECT SUM(CASE WHEN dup_vcto > @data AND (dup_valor-dup_vlpgto) > 0 THEN (dup_valor-dup_vlpgto) END) as areceber FROM duprec WHERE dup_vcto<=@data ";
+                            strSQL = "SELECT SUM(CASE WHEN dup_vcto > @data AND (dup_valor-dup_vlpgto) > 0 THEN (dup_valor-dup_vlpgto) END) as areceber FROM duprec WHERE dup_vcto>@data ";
                             NpgsqlCommand CommSomaAReceber = new NpgsqlCommand(strSQL, Conn, tran);
                             CommSomaAReceber.Parameters.AddWithValue("data", objResumoDiario.r_data);
                             dr = CommSomaAReceber.ExecuteReader();
@@ -357,7 +357,7 @@ namespace BANCO
                             }
                             dr.Close();
 
-                            strSQL = "SELECT SUM(CASE WHEN dup_vcto > @data AND (dup_valor-dup_vlpgto) > 0 THEN (dup_valor-dup_vlpgto) END) as apagar FROM duppag WHERE dup_vcto<=@data ";
+                            strSQL = "SELECT SUM(CASE WHEN dup_vcto > @data AND (dup_valor-dup_vlpgto) > 0 THEN (dup_valor-dup_vlpgto) END) as apagar FROM duppag WHERE dup_vcto>@data ";
                             NpgsqlCommand CommSomaAPagar = new NpgsqlCommand(strSQL, Conn, tran);
                             CommSomaAPagar.Parameters.AddWithValue("data", objResumoDiario.r_data);
                             dr = CommSomaAPagar.ExecuteReader();
