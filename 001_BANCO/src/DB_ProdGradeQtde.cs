@@ -179,15 +179,14 @@ namespace BANCO
                 }
 
                 // Runs only when the source movement already carries both a colour and a size. It
-                // then removes the whole movement quantity (mov_qtdade) from that entry's entrada
-                // and saldo, not just q_qtde. Example: mov_qtdade 10 on an entry with saldo 10
-                // leaves saldo 0. A colour or size of 0 means the movement has no grade, so
-                // nothing is taken back.
+                // then removes the moved quantity (q_qtde) from that entry's entrada and saldo.
+                // Example: q_qtde 4 on an entry with saldo 10 leaves saldo 6. A colour or size of
+                // 0 means the movement has no grade, so nothing is taken back.
                 if (objMovest.mov_cor != 0 && objMovest.mov_tamanho != 0)
                 {
                     NpgsqlCommand cmdUpdateGrade = new NpgsqlCommand("UPDATE prod_grade_qtde SET q_entrada=q_entrada-@mov_qtdade, q_saldo=q_saldo - @mov_qtdade, q_situac=@q_situac WHERE q_estcod=@q_estcod AND q_cor=@mov_cor AND q_tamanho=@mov_tamanh", Conn, trans);
                     cmdUpdateGrade.Parameters.AddWithValue("q_estcod", objGrade.q_estcod);
-                    cmdUpdateGrade.Parameters.AddWithValue("mov_qtdade", objMovest.mov_qtdade);
+                    cmdUpdateGrade.Parameters.AddWithValue("mov_qtdade", objGrade.q_qtde);
                     cmdUpdateGrade.Parameters.AddWithValue("mov_cor", objMovest.mov_cor);
                     cmdUpdateGrade.Parameters.AddWithValue("mov_tamanh", objMovest.mov_tamanho);
                     cmdUpdateGrade.Parameters.AddWithValue("q_situac", objGrade.q_situac);
@@ -196,7 +195,7 @@ namespace BANCO
                 }
 
                 //ajusta kardex
-                NpgsqlCommand cmdSaldoAnt = new NpgsqlCommand("UPDATE movest SET mov_qtdade = mov_qtdade - @nova_qtde, mov_vbruto = mov_valor * @nova_qtde, mov_valor1 = mov_valor1 / mov_qtdade * @nova_qtde, mov_frete = mov_frete / mov_qtdade * @nova_qtde, mov_ipi = mov_ipi / mov_qtdade * @nova_qtde,  mov_totcus = mov_vcussd * @nova_qtde, mov_base = mov_base / mov_qtdade * @nova_qtde, mov_imp = mov_imp / mov_qtdade * @nova_qtde, mov_subtri = mov_subtri / mov_qtdade * @nova_qtde, mov_icmsub = mov_icmsub / mov_qtdade * @nova_qtde, mov_contab = mov_contab / mov_qtdade * @nova_qtde WHERE mov_lcto=@mov_lcto", Conn, trans);
+                NpgsqlCommand cmdSaldoAnt = new NpgsqlCommand("UPDATE movest SET mov_qtdade = mov_qtdade - @nova_qtde, mov_vbruto = mov_valor * (mov_qtdade - @nova_qtde), mov_valor1 = mov_valor1 / mov_qtdade * (mov_qtdade - @nova_qtde), mov_frete = mov_frete / mov_qtdade * (mov_qtdade - @nova_qtde), mov_ipi = mov_ipi / mov_qtdade * (mov_qtdade - @nova_qtde),  mov_totcus = mov_vcussd * (mov_qtdade - @nova_qtde), mov_base = mov_base / mov_qtdade * (mov_qtdade - @nova_qtde), mov_imp = mov_imp / mov_qtdade * (mov_qtdade - @nova_qtde), mov_subtri = mov_subtri / mov_qtdade * (mov_qtdade - @nova_qtde), mov_icmsub = mov_icmsub / mov_qtdade * (mov_qtdade - @nova_qtde), mov_contab = mov_contab / mov_qtdade * (mov_qtdade - @nova_qtde) WHERE mov_lcto=@mov_lcto", Conn, trans);
                 // q_qtde is the part being moved. The same value drives the ledger reduction, the
                 // stock reduction and the new ledger row, so all three stay consistent.
                 cmdSaldoAnt.Parameters.AddWithValue("nova_qtde", objGrade.q_qtde);
