@@ -194,10 +194,19 @@ namespace BANCO
                 "r_iest=@r_iest, " +
                 "r_codend=@r_codend WHERE r_codigo=@r_codigo", Conn);
 
-                // Unlike the insert, no empty date is allowed here. Null becomes
-                // DateTime.MinValue, and a blank mask such as "  /  /    " throws, which makes the
+                // As in the insert, null, "01/01/0001" and a mask with only slashes or blanks are
+                // stored as NULL. Other text that cannot be parsed throws, which makes the
                 // method return the exception text.
-                comm.Parameters.AddWithValue("r_data", Convert.ToDateTime(objReciboDupl.r_data));
+                if (objReciboDupl.r_data == null ||
+                         objReciboDupl.r_data == "01/01/0001" ||
+                         objReciboDupl.r_data.Replace("/", "").Trim() == "")
+                {
+                    comm.Parameters.AddWithValue("r_data", DBNull.Value);
+                }
+                else
+                {
+                    comm.Parameters.AddWithValue("r_data", Convert.ToDateTime(objReciboDupl.r_data));
+                }
                 comm.Parameters.AddWithValue("r_titulo", objReciboDupl.r_titulo);
                 comm.Parameters.AddWithValue("r_parc", objReciboDupl.r_parc);
                 comm.Parameters.AddWithValue("r_cliente", objReciboDupl.r_cliente);
