@@ -49,9 +49,9 @@ namespace BANCO
                     while (dr.Read())
                     {
                         CLASSE.CL_TotalAno jan = new CLASSE.CL_TotalAno();
-                        // The year label comes from the counter ano, which grows by one per row,
-                        // not from the row's a_ano column. Labels match the rows only while the
-                        // stored years are consecutive.
+                        // The year label comes from the row's a_ano column, so labels match the
+                        // rows even when the stored years are not consecutive.
+                        ano = Convert.ToInt32(dr["a_ano"]);
                         jan.a_ano = ano;
                         jan.a_mes = "JANEIRO";
                         // A NULL month value counts as 0.00, so a month with no data shows zero
@@ -200,7 +200,7 @@ namespace BANCO
                         lista.Add(nov);
                         lista.Add(dez);
                         lista.Add(tot);
-                        // Moves the label to the next year for the next row read.
+                        // Advances the counter; the next row read sets it again from its a_ano.
                         ano++;
 
                     }
