@@ -14,7 +14,7 @@ namespace BANCO
             CONEXAO = montaDAO(CONEXAO);
             Conn = new NpgsqlConnection(CONEXAO);
 
-            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM usuario_web WHERE u_cnpj=@u_cnpj", Conn);
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT * FROM usuario_web WHERE u_email=@u_email AND u_cnpj=@u_cnpj", Conn);
             cmd.Parameters.AddWithValue("u_email", email);
             cmd.Parameters.AddWithValue("u_cnpj", cnpj);
             try
