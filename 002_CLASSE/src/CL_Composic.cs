@@ -307,9 +307,8 @@ namespace CLASSE {
 
             com_integra = dr["com_integra"].ToString().Trim();
 
-            // This property is a long, but the value is read through Convert.ToInt32. It is then
-            // widened to long.
-            com_idtray = dr["com_idtray"] is DBNull ? 0 : Convert.ToInt32(dr["com_idtray"]);
+            // This property is a long, and the value is read through Convert.ToInt64.
+            com_idtray = dr["com_idtray"] is DBNull ? 0 : Convert.ToInt64(dr["com_idtray"]);
 
             // com_atual is the only quantity in the inicio/entrad/saidas/atual/vendas/compra/custo
             // group that this constructor fills. The others keep their default of 0 when the

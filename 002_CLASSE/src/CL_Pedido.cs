@@ -55,9 +55,7 @@ namespace CLASSE
             p_dtfat = dr["p_dtfat"] is System.DBNull ? "" : dr["p_dtfat"].ToString().Trim();
             p_codtrans = dr["p_codtrans"] is System.DBNull ? 0 : Convert.ToInt32(dr["p_codtrans"]);
             p_transp = dr["p_transp"] is System.DBNull ? "" : dr["p_transp"].ToString().Trim();
-            // The column is read with ToInt32 although the property is long, so values beyond
-            // Int32 throw.
-            p_idumov = dr["p_idumov"] is System.DBNull ? 0 : Convert.ToInt32(dr["p_idumov"]);
+            p_idumov = dr["p_idumov"] is System.DBNull ? 0 : Convert.ToInt64(dr["p_idumov"]);
             p_assina = dr["p_assina"] is System.DBNull ? "" : dr["p_assina"].ToString().Trim();
             // The 24 instalment slots are read the same way: term, due-date text with midnight
             // removed, and amount. A NULL term or amount becomes 0 and a NULL date becomes "".
