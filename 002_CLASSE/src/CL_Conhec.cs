@@ -524,10 +524,9 @@ namespace CLASSE
                 string Str1 = "";
                 int nTot = 0;
                 string cUF = objEmpresa.emp_ibge.Substring(0, 2);
-                // The year and month come from the clock at the time of the call, not from
-                // cn_data. A key built for an older document, or rebuilt after the month changes,
-                // carries the current YYMM.
-                string AAMM = DateTime.Now.Year.ToString().Substring(2, 2) + DateTime.Now.Month.ToString("00");
+                // The year and month come from the document's cn_data, so a key rebuilt later
+                // still carries the document's YYMM.
+                string AAMM = objConhec.cn_data.Year.ToString("0000").Substring(2, 2) + objConhec.cn_data.Month.ToString("00");
                 string CNPJ = objEmpresa.emp_cgc.Replace(".", "").Replace("/", "").Replace("-", "").Replace(",", "");
                 // "M" selects model 57; any other value, including null, selects 67.
                 string Mod = modelo == "M" ? "57" : "67";
