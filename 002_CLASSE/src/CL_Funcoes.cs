@@ -50,7 +50,7 @@ namespace CLASSE
         static internal double ObtemValorCampoDecimalTruncado(double valor, int precisao)
         {
             double d = Math.Pow(10, precisao);
-            double vt = Math.Floor(valor * d);
+            double vt = Math.Round(valor * d) / d == valor ? Math.Round(valor * d) : Math.Floor(valor * d);
             return Math.Floor(Math.Round(vt, precisao)) / d;
         }
 

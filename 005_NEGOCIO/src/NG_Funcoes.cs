@@ -385,11 +385,11 @@ namespace NEGOCIO
         public static double ObtemValorCampoDecimalTruncado(double valor, int precisao)
         {
             // Multiplies by 10^precision and floors, which truncates instead of rounding. For
-            // example, 1.239 with precision 2 gives floor(123.9) = 123, then 1.23. The inner Round
-            // is there to absorb binary noise such as 0.94*100 = 93.99999…
+            // example, 1.239 with precision 2 gives floor(123.9) = 123, then 1.23. A product with
+            // binary noise such as 1.15*100 = 114.99999… is taken as 115 when 115/100 is the value.
             double baseNumerico = System.Math.Pow(10, precisao);
             return System.Math.Floor(System.Math.Round(
-                        System.Math.Floor(valor * baseNumerico), precisao
+                        System.Math.Round(valor * baseNumerico) / baseNumerico == valor ? System.Math.Round(valor * baseNumerico) : System.Math.Floor(valor * baseNumerico), precisao
                     ))
                     / baseNumerico;
         }
