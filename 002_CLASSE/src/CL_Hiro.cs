@@ -14,8 +14,8 @@ namespace CLASSE
         Hiro.Classes.Comunicacao hiroDll;
         public CL_Hiro()
         {
-            // PAF_ECF_COMM is set only here. The instances built again in the SetComunicacao
-            // methods are created without it.
+            // PAF_ECF_COMM is set here and again on the instances built in the SetComunicacao
+            // methods.
             hiroDll = new Hiro.Classes.Comunicacao();
             hiroDll.PAF_ECF_COMM = true;
         }
@@ -29,8 +29,9 @@ namespace CLASSE
                 // DHCP for TCP/IP. Unused slots are sent as empty strings.
                 hiroDll.SetConfiguracoesNoRegistro(Hiro.Enumeracoes.ETipoComunicacao.Serial, new string[] { nomePortaCom, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty });
                 // A new instance is built after the registry is written, so the next call uses the
-                // stored link settings. The new instance does not get PAF_ECF_COMM set.
+                // stored link settings. The new instance also gets PAF_ECF_COMM set.
                 hiroDll = new Hiro.Classes.Comunicacao();
+                hiroDll.PAF_ECF_COMM = true;
             }
             catch (Exception)
             {
@@ -44,6 +45,7 @@ namespace CLASSE
                 // For USB every slot is empty. The link type alone carries the choice.
                 hiroDll.SetConfiguracoesNoRegistro(Hiro.Enumeracoes.ETipoComunicacao.USB, new string[] { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty });
                 hiroDll = new Hiro.Classes.Comunicacao();
+                hiroDll.PAF_ECF_COMM = true;
             }
             catch (Exception)
             {
@@ -58,6 +60,7 @@ namespace CLASSE
                 // because they belong to the serial settings.
                 hiroDll.SetConfiguracoesNoRegistro(Hiro.Enumeracoes.ETipoComunicacao.TCPIP, new string[] { string.Empty, string.Empty, string.Empty, ip, porta, mascara, dns, gateway, dhcp ? (string)"1" : (string)"0" });
                 hiroDll = new Hiro.Classes.Comunicacao();
+                hiroDll.PAF_ECF_COMM = true;
             }
             catch (Exception)
             {
