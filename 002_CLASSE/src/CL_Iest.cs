@@ -50,11 +50,10 @@ namespace CLASSE
 
             // Everything after the first closing xmp tag is cut off before parsing, so text the
             // service appends after it does not break LoadXml.
-            retorno = retorno.Replace("</xmp>", "</xmp>#");
+            int fimXmp = retorno.IndexOf("</xmp>", StringComparison.Ordinal);
 
-            String[] msg = retorno.Split('#');
-
-            retorno = msg[0].ToString();
+            if (fimXmp >= 0)
+                retorno = retorno.Substring(0, fimXmp + "</xmp>".Length);
 
             xml.LoadXml(retorno);
 
