@@ -530,7 +530,7 @@ namespace CLASSE {
                 mov_bcpis = (objClasite.cf_incpis == "S" && objTribut.tri_stpis != "08") ? mov_valor1 : 0;
                 mov_bccof = (objClasite.cf_incpis == "S" && objTribut.tri_stcof != "08") ? mov_valor1 : 0;
                 mov_vcussd = objEst.est_medio;
-                mov_totcus = (objPedidos.ped_qtdade * objEst.est_medio);
+                mov_totcus = (objPedidos.ped_qtpend * objEst.est_medio);
 
                 // TRATAMENTO PARA BASE DE CALCULO
                 mov_base = Math.Round(mov_valor1 * (objStribest.s_base / 100), 2);
@@ -896,7 +896,7 @@ namespace CLASSE {
                 mov_vlpis = Math.Round(mov_bcpis * (mov_alpis / 100), 2);
                 mov_vlcof = Math.Round(mov_bccof * (mov_alcof / 100), 2);
                 mov_vcussd = objEst.est_medio;
-                mov_totcus = (objRequis.req_qtdade * objEst.est_medio);
+                mov_totcus = (objRequis.req_qtpend * objEst.est_medio);
 
                 // TRATAMENTO PARA BASE DE CALCULO
                 mov_base = Math.Round(mov_valor1 * (objStribest.s_base / 100), 2);
@@ -913,7 +913,7 @@ namespace CLASSE {
                 mov_isen = Math.Round(mov_valor1 * (objStribest.s_isent / 100), 2);
                 mov_outra = Math.Round(mov_valor1 * (objStribest.s_outra / 100), 2);
                 mov_bufst = Math.Round(mov_valor1 * (objStribest.s_basest / 100), 2);
-                mov_contab = mov_valor1 + mov_ipi + mov_frete + mov_acesso;
+                mov_contab = mov_valor1 + mov_ipi + mov_frete;
                 mov_iufst = objStribest.s_icmst;
                 mov_vlissq = Math.Round(mov_valor1 * (objTribut.tri_pcissq / 100), 2);
                 mov_pisret = Math.Round(mov_valor1 * (objTribut.tri_prpis / 100), 2);
