@@ -111,9 +111,7 @@ namespace CLASSE
             fab_resinabar = dr["fab_resinabar"] is DBNull ? 0 : Convert.ToDouble(dr["fab_resinabar"]);
             fab_laminador = dr["fab_laminador"] is DBNull ? 0 : Convert.ToInt32(dr["fab_laminador"]);
             fab_laminador2 = dr["fab_laminador2"] is DBNull ? 0 : Convert.ToInt32(dr["fab_laminador2"]);
-            // Read through ToInt32 although the property is a double, so any fraction in the
-            // temperature is rounded away before storing.
-            fab_temp = dr["fab_temp"] is DBNull ? 0 : Convert.ToInt32(dr["fab_temp"]);
+            fab_temp = dr["fab_temp"] is DBNull ? 0 : Convert.ToDouble(dr["fab_temp"]);
             fab_clima = dr["fab_clima"].ToString().Trim();
             fab_obslam = dr["fab_obslam"].ToString().Trim();
             fab_molde = dr["fab_molde"] is DBNull ? 0 : Convert.ToInt32(dr["fab_molde"]);

@@ -447,7 +447,7 @@ namespace CLASSE
             nf_clnome = dr["nf_clnome"].ToString().Trim();
             nf_cgc = dr["nf_cgc"].ToString().Trim();
             nf_iest = dr["nf_iest"].ToString().Trim();
-            nf_funru = dr["nf_funru"] is DBNull ? 0 : Convert.ToInt32(dr["nf_funru"]);
+            nf_funru = dr["nf_funru"] is DBNull ? 0 : Convert.ToDouble(dr["nf_funru"]);
             nf_condic = dr["nf_condic"] is DBNull ? 0 : Convert.ToInt32(dr["nf_condic"]);
             nf_pedido = dr["nf_pedido"] is DBNull ? 0 : Convert.ToInt32(dr["nf_pedido"]);
             nf_lctoctb = dr["nf_lctoctb"].ToString().Trim();
@@ -518,7 +518,7 @@ namespace CLASSE
             nf_ticmds = dr["nf_ticmds"] is DBNull ? 0 : Convert.ToDouble(dr["nf_ticmds"]);
             nf_ticmorg = dr["nf_ticmorg"] is DBNull ? 0 : Convert.ToDouble(dr["nf_ticmorg"]);
             nf_ctrnota = dr["nf_ctrnota"] is DBNull ? 0 : Convert.ToInt32(dr["nf_ctrnota"]);
-            nf_tfcpst = dr["nf_tfcpst"] is DBNull ? 0 : Convert.ToInt32(dr["nf_tfcpst"]);
+            nf_tfcpst = dr["nf_tfcpst"] is DBNull ? 0 : Convert.ToDouble(dr["nf_tfcpst"]);
             nf_rpc = dr["nf_rpc"] is DBNull ? 0 : Convert.ToInt32(dr["nf_rpc"]);
             nf_ibgeser = dr["nf_ibgeser"].ToString().Trim();
             nf_obsadfisco = dr["nf_obsadfisco"].ToString().Trim();
