@@ -235,10 +235,10 @@ namespace CLASSE
                             {
                                 Vl_ICMS = (orc_qtd * orc_valor - orc_vldesc) * Convert.ToDouble(18) / 100;
                             }
-                            // NaN comes out of the division above when both the net value and
-                            // s_base are zero. In that case orc_icmst is cleared and orc_basest
+                            // NaN or infinity comes out of the division above when s_base is
+                            // zero. In that case orc_icmst is cleared and orc_basest
                             // keeps whatever it held.
-                            if (Double.IsNaN(Vl_ICMS))
+                            if (Double.IsNaN(Vl_ICMS) || Double.IsInfinity(Vl_ICMS))
                             {
                                 orc_icmst = 0;
                                 Vl_ICMS = 0;
