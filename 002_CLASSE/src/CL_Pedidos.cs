@@ -232,9 +232,8 @@ namespace CLASSE
             // 10, vldesc 8, qtdade 4 gives 20 - 2*2 = 16. A zero qtdade gives a non-numeric result
             // here as well.
             ped_totEstPend = (Math.Round(ped_qtpend * ped_preco - (ped_vldesc / ped_qtdade) * ped_qtpend, 2));
-            // Built from ped_totEst, not ped_totEstPend, so it always equals ped_total as computed
-            // on the next line.
-            ped_totalPend = Math.Round(ped_totEst + ped_icmst + ped_vlripi + ped_vfcpst, 2);
+            // Built from ped_totEstPend, so it reflects only the pending goods plus the taxes.
+            ped_totalPend = Math.Round(ped_totEstPend + ped_icmst + ped_vlripi + ped_vfcpst, 2);
             // Gross line value: goods total plus ST, IPI and FCP-ST, rounded to 2 places. These
             // tax fields must be read before this point, so the order of the reads above matters.
             ped_total = (Math.Round(ped_totEst + ped_icmst + ped_vlripi + ped_vfcpst, 2));
@@ -340,10 +339,9 @@ namespace CLASSE
                                     ped_basest = Math.Round(((valor + ped_vlripi) * (1 + (BaseST / 100))),2);
 
                                     // When modbc is 1, a pauta value per unit replaces the MVA
-                                    // base and uses the full quantity rather than the pending
-                                    // quantity.
+                                    // base over the pending quantity.
                                     if (objTribut.tri_modbc == 1)
-                                        ped_basest = Math.Round((ped_qtdade * objEst.est_basestpauta), 2);
+                                        ped_basest = Math.Round((ped_qtpend * objEst.est_basestpauta), 2);
 
                                     // ST due is the base times the destination-state rate minus
                                     // the own ICMS. Example: 154 * 18% - 12 = 15.72. The result
