@@ -3412,8 +3412,8 @@ namespace CLASSE
                     if (i == 3)
                     {
                         t = new CL_TiposDDL();
-                        t.codigo = "TRIGO";
-                        t.descricao = "TR";
+                        t.codigo = "TR";
+                        t.descricao = "TRIGO";
                     }
 
                     if (i == 4)
