@@ -14,9 +14,11 @@ namespace CLASSE.SerializerXmlCTe.Serializable
             var serializer = new XmlSerializer(typeof(T));
             try
             {
-                // Not disposed; the file stays open until the reader is collected.
-                var reader = System.Xml.XmlReader.Create(arquivo);
-                return (T)serializer.Deserialize(reader);
+                // The reader is disposed once the file has been read.
+                using (var reader = System.Xml.XmlReader.Create(arquivo))
+                {
+                    return (T)serializer.Deserialize(reader);
+                }
             }
             catch (Exception e)
             {
