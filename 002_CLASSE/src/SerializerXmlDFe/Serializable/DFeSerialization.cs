@@ -15,9 +15,9 @@ namespace CLASSE.SerializerXmlDFe.Serializable
             var serializer = new XmlSerializer(typeof(T));
             try
             {
-                // The reader is not disposed, so the file handle stays open until finalization.
-                var reader = System.Xml.XmlReader.Create(arquivo);
-                return (T)serializer.Deserialize(reader);
+                // The reader is disposed once reading ends, releasing the file handle.
+                using (var reader = System.Xml.XmlReader.Create(arquivo))
+                    return (T)serializer.Deserialize(reader);
             }
             catch(Exception e)
             {
