@@ -14,7 +14,7 @@ namespace CLASSE.SerializerXmlNFe.Serializable
         public T? GetObjectFromFile<T>(string? arquivo) where T : class
         {
             var serializador = new XmlSerializer(typeof(T));
-            XmlReader? leitor;
+            XmlReader? leitor = null;
 
             try
             {
@@ -25,6 +25,10 @@ namespace CLASSE.SerializerXmlNFe.Serializable
             {
                 ex.ToString();
                 return default;
+            }
+            finally
+            {
+                leitor?.Dispose();
             }
         }
     }
