@@ -90,7 +90,7 @@ namespace CLASSE.XMLContador
             var settings = new XmlWriterSettings
             {
                 Encoding = Encoding.UTF8,
-                OmitXmlDeclaration = false,
+                OmitXmlDeclaration = true,
                 Indent = false
             };
 
