@@ -440,6 +440,7 @@ namespace BRISATEC.CADASTROS
                                     if (objEstf == null)
                                     {
                                         string passou = "S";
+                                        int auxtrib = objEst.est_tribut;
                                        
                                         // The group/subgroup pair must exist in the branch before
                                         // the product is inserted there. If it is missing, it is
@@ -485,8 +486,8 @@ namespace BRISATEC.CADASTROS
                                         if (passou == "S")
                                         {
                                             // If the branch lacks the product's tax rule, tax rule
-                                            // 1 is used instead. This assignment is not restored
-                                            // after the insert.
+                                            // 1 is used instead. The product's own rule is put
+                                            // back after the insert.
                                             CL_Tribut objTribut = new NG_Tribut().buscaTribut(objEst.est_tribut, auxcon);
                                             if (objTribut == null)
                                             {
@@ -545,6 +546,7 @@ namespace BRISATEC.CADASTROS
                                             objEst.est_pcven4 = auxpc4;
                                             objEst.est_ipivlr = auxipi;
                                             objEst.est_frete = auxfrete;
+                                            objEst.est_tribut = auxtrib;
                                         }
 
                                     }
