@@ -341,6 +341,8 @@ namespace BRISATEC.CADASTROS
                 // The whole listing is searched as one string, so any entry whose name contains
                 // empresa counts as the folder being present.
                 bool fileExist = ftpReader.ReadToEnd().Contains(empresa);
+                ftpReader.Close();
+                response.Close();
 
                 //---- verificar de duplica pasta
                 if (fileExist)
@@ -354,7 +356,7 @@ namespace BRISATEC.CADASTROS
                     ftpRequest = (FtpWebRequest)FtpWebRequest.Create(url + empresa);
                     ftpRequest.Method = WebRequestMethods.Ftp.MakeDirectory;
                     ftpRequest.Credentials = new NetworkCredential(usuario, senha);
-                    FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpRequest.GetResponse();
+                    using (FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpRequest.GetResponse())
                     // Creation counts as successful only when the server's status text contains
                     // "directory created"; any other wording returns false.
                     if (ftpWebResponse.StatusDescription.Contains("directory created"))
