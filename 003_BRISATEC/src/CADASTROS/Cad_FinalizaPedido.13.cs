@@ -19,9 +19,8 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                // Works in double, so splits that do not divide evenly produce long fractions. For
-                // example, 100 over 3 fields gives 33.333333333333336 in each field before any
-                // cents correction.
+                // Works in double; each share is rounded to cents. For example, 100 over 3 fields
+                // gives 33.33 in each field before the cents correction.
                 double vlTotalVendas = totalPedido;
                 double centavos = 0;
                 double somaVlrDigitado = Convert.ToDouble(txtValor1.Text) + Convert.ToDouble(txtValor2.Text) + Convert.ToDouble(txtValor3.Text) + Convert.ToDouble(txtValor4.Text) + Convert.ToDouble(txtValor5.Text) + Convert.ToDouble(txtValor6.Text);
@@ -30,8 +29,12 @@ namespace BRISATEC.CADASTROS
                 // payments, not the order total.
                 vlTotalVendas = vlTotalVendas - somaVlrDigitado;
                 // If the typed payments cover or exceed the order, the handler stops here. The
-                // later fields keep whatever they held before, and nothing is cleared or adjusted.
-                if (vlTotalVendas <= 0) { return; }
+                // later fields are set to zero so no earlier split is left behind.
+                if (vlTotalVendas <= 0)
+                {
+                    foreach (TextBox t in new[] { txtValor7, txtValor8, txtValor9, txtValor10, txtValor11, txtValor12, txtValor13, txtValor14, txtValor15, txtValor16, txtValor17, txtValor18, txtValor19, txtValor20, txtValor21, txtValor22, txtValor23, txtValor24 }) { t.Text = "0"; }
+                    return;
+                }
 
                 // With no later field in use, txtValor7 alone takes the whole remainder. The
                 // blocks below only override this when a later field already holds a positive
@@ -45,8 +48,8 @@ namespace BRISATEC.CADASTROS
                     // Each block rewrites every field from txtValor7 up to its own field. Because
                     // the blocks run in order and each one overwrites the previous result, the
                     // highest-numbered field in use sets the final divisor.
-                    txtValor7.Text = ((vlTotalVendas / 2) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 2) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 2, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 2, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(8);
                     // The result of somaCents is added only to the last field of the current
@@ -61,9 +64,9 @@ namespace BRISATEC.CADASTROS
                     // A field left at zero between txtValor7 and a later field in use is still
                     // filled by that later block. For example, if only txtValor10 is positive,
                     // fields 7 through 10 each receive a quarter.
-                    txtValor7.Text = ((vlTotalVendas / 3) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 3) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 3) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 3, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 3, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 3, 2) + 0).ToString();
                     //------
                     centavos = somaCents(9);
                     txtValor9.Text = (Convert.ToDouble(txtValor9.Text) + centavos).ToString();
@@ -73,75 +76,75 @@ namespace BRISATEC.CADASTROS
                 // at this point even if the user left it at zero.
                 if (Convert.ToDouble(txtValor10.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 4) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 4) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 4) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 4) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 4, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 4, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 4, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 4, 2) + 0).ToString();
                     //--------
                     centavos = somaCents(10);
                     txtValor10.Text = (Convert.ToDouble(txtValor10.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor11.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 5) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 5) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 5) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 5) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 5) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 5, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 5, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 5, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 5, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 5, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(11);
                     txtValor11.Text = (Convert.ToDouble(txtValor11.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor12.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 6) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 6) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 6) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 6) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 6) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 6) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 6, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 6, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 6, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 6, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 6, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 6, 2) + 0).ToString();
                     //-------
                     centavos = somaCents(12);
                     txtValor12.Text = (Convert.ToDouble(txtValor12.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor13.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 7) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 7) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 7) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 7) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 7) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 7) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 7) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 7, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(13);
                     txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor14.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 8) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 8) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 8, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(14);
                     txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor15.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 9) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 9) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 9, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(15);
                     txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + centavos).ToString();
@@ -151,33 +154,33 @@ namespace BRISATEC.CADASTROS
                 // ten fields gets one tenth of the remainder.
                 if (Convert.ToDouble(txtValor16.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 10) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 10) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 10, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(16);
                     txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor17.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 11) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 11) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 11, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(17);
                     txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + centavos).ToString();
@@ -186,126 +189,126 @@ namespace BRISATEC.CADASTROS
                 // twelve fields gets 10. The cents correction is then added to txtValor18 only.
                 if (Convert.ToDouble(txtValor18.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 12) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 12) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 12, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(18);
                     txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor19.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 13) + 0).ToString();
-                    txtValor19.Text = ((vlTotalVendas / 13) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
+                    txtValor19.Text = (Math.Round(vlTotalVendas / 13, 2) + 0).ToString();
                     //------
                     centavos = somaCents(19);
                     txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + centavos).ToString();
                 }
                 // The text written here is the default ToString of a double, so it follows the
-                // current culture and is not rounded to two decimals. Later parsing of these
+                // current culture; the share is rounded to two decimals. Later parsing of these
                 // fields depends on reading that same format back.
                 if (Convert.ToDouble(txtValor20.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor19.Text = ((vlTotalVendas / 14) + 0).ToString();
-                    txtValor20.Text = ((vlTotalVendas / 14) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor19.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
+                    txtValor20.Text = (Math.Round(vlTotalVendas / 14, 2) + 0).ToString();
                     //------
                     centavos = somaCents(20);
                     txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor21.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor19.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor20.Text = ((vlTotalVendas / 15) + 0).ToString();
-                    txtValor21.Text = ((vlTotalVendas / 15) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor19.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor20.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
+                    txtValor21.Text = (Math.Round(vlTotalVendas / 15, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(21);
                     txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor22.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor19.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor20.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor21.Text = ((vlTotalVendas / 16) + 0).ToString();
-                    txtValor22.Text = ((vlTotalVendas / 16) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor19.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor20.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor21.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
+                    txtValor22.Text = (Math.Round(vlTotalVendas / 16, 2) + 0).ToString();
                     //----
                     centavos = somaCents(22);
                     txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + centavos).ToString();
                 }
                 if (Convert.ToDouble(txtValor23.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor19.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor20.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor21.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor22.Text = ((vlTotalVendas / 17) + 0).ToString();
-                    txtValor23.Text = ((vlTotalVendas / 17) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor19.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor20.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor21.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor22.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
+                    txtValor23.Text = (Math.Round(vlTotalVendas / 17, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(23);
                     txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + centavos).ToString();
@@ -314,24 +317,24 @@ namespace BRISATEC.CADASTROS
                 // split, so the most installments filled here is eighteen.
                 if (Convert.ToDouble(txtValor24.Text) > 0)
                 {
-                    txtValor7.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor8.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor9.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor10.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor11.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor12.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor13.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor14.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor15.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor16.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor17.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor18.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor19.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor20.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor21.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor22.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor23.Text = ((vlTotalVendas / 18) + 0).ToString();
-                    txtValor24.Text = ((vlTotalVendas / 18) + 0).ToString();
+                    txtValor7.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor8.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor9.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor10.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor11.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor12.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor13.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor14.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor15.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor16.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor17.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor18.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor19.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor20.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor21.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor22.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor23.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
+                    txtValor24.Text = (Math.Round(vlTotalVendas / 18, 2) + 0).ToString();
                     //-----
                     centavos = somaCents(24);
                     // This is the final cents correction and applies only when all eighteen
