@@ -30,8 +30,8 @@ namespace BRISATEC.CADASTROS
                 // with the first eight summing to 700 gives 300.
                 vlRest = vlRest - somaParcelas;
 
-                // When the first eight already reach or pass the total, fields 9 to 24 are left
-                // exactly as they were.
+                // When the first eight already reach or pass the total, fields 9 to 24 are set
+                // to zero.
                 if (vlRest > 0)
                 {
                     // This is the default when no later field holds a positive value: installment
@@ -45,8 +45,8 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor10.Text) > 0)
                     {
                         // With vlRest 300 and field 10 filled, fields 9 and 10 each get 150.
-                        txtValor9.Text = (vlRest / 2).ToString();
-                        txtValor10.Text = (vlRest / 2).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 2, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 2, 2).ToString();
                         // The value from somaCents is added only to the last field of this block,
                         // which keeps the rounding adjustment on the final installment.
                         cents = somaCents(10);
@@ -57,11 +57,10 @@ namespace BRISATEC.CADASTROS
                     // block above, and this one replaces them.
                     if (Convert.ToDouble(txtValor11.Text) > 0)
                     {
-                        // With vlRest 100, each of fields 9 to 11 gets 100/3, which is 33.333...,
-                        // written at full double precision.
-                        txtValor9.Text = (vlRest / 3).ToString();
-                        txtValor10.Text = (vlRest / 3).ToString();
-                        txtValor11.Text = (vlRest / 3).ToString();
+                        // With vlRest 100, each of fields 9 to 11 gets 100/3, rounded to 33.33.
+                        txtValor9.Text = Math.Round(vlRest / 3, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 3, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 3, 2).ToString();
                         // The argument to somaCents is the number of the last field in the block,
                         // matching the field the result is added to.
                         cents = somaCents(11);
@@ -71,10 +70,10 @@ namespace BRISATEC.CADASTROS
                     // number minus 8, and the cents go to that field.
                     if (Convert.ToDouble(txtValor12.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 4).ToString();
-                        txtValor10.Text = (vlRest / 4).ToString();
-                        txtValor11.Text = (vlRest / 4).ToString();
-                        txtValor12.Text = (vlRest / 4).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 4, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 4, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 4, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 4, 2).ToString();
                         cents = somaCents(12);
                         txtValor12.Text = (Convert.ToDouble(txtValor12.Text) + cents).ToString();
                     }
@@ -82,11 +81,11 @@ namespace BRISATEC.CADASTROS
                     // 60.
                     if (Convert.ToDouble(txtValor13.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 5).ToString();
-                        txtValor10.Text = (vlRest / 5).ToString();
-                        txtValor11.Text = (vlRest / 5).ToString();
-                        txtValor12.Text = (vlRest / 5).ToString();
-                        txtValor13.Text = (vlRest / 5).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 5, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 5, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 5, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 5, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 5, 2).ToString();
                         cents = somaCents(13);
                         txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + cents).ToString();
                     }
@@ -94,24 +93,24 @@ namespace BRISATEC.CADASTROS
                     // fifths written just above.
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 6).ToString();
-                        txtValor10.Text = (vlRest / 6).ToString();
-                        txtValor11.Text = (vlRest / 6).ToString();
-                        txtValor12.Text = (vlRest / 6).ToString();
-                        txtValor13.Text = (vlRest / 6).ToString();
-                        txtValor14.Text = (vlRest / 6).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 6, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 6, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 6, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 6, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 6, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 6, 2).ToString();
                         cents = somaCents(14);
                         txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + cents).ToString();
                     }
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 7).ToString();
-                        txtValor10.Text = (vlRest / 7).ToString();
-                        txtValor11.Text = (vlRest / 7).ToString();
-                        txtValor12.Text = (vlRest / 7).ToString();
-                        txtValor13.Text = (vlRest / 7).ToString();
-                        txtValor14.Text = (vlRest / 7).ToString();
-                        txtValor15.Text = (vlRest / 7).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 7, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 7, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 7, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 7, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 7, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 7, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 7, 2).ToString();
                         cents = somaCents(15);
                         txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + cents).ToString();
                     }
@@ -119,135 +118,135 @@ namespace BRISATEC.CADASTROS
                     // gets 12.5.
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 8).ToString();
-                        txtValor10.Text = (vlRest / 8).ToString();
-                        txtValor11.Text = (vlRest / 8).ToString();
-                        txtValor12.Text = (vlRest / 8).ToString();
-                        txtValor13.Text = (vlRest / 8).ToString();
-                        txtValor14.Text = (vlRest / 8).ToString();
-                        txtValor15.Text = (vlRest / 8).ToString();
-                        txtValor16.Text = (vlRest / 8).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 8, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 8, 2).ToString();
                         cents = somaCents(16);
                         txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + cents).ToString();
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 9).ToString();
-                        txtValor10.Text = (vlRest / 9).ToString();
-                        txtValor11.Text = (vlRest / 9).ToString();
-                        txtValor12.Text = (vlRest / 9).ToString();
-                        txtValor13.Text = (vlRest / 9).ToString();
-                        txtValor14.Text = (vlRest / 9).ToString();
-                        txtValor15.Text = (vlRest / 9).ToString();
-                        txtValor16.Text = (vlRest / 9).ToString();
-                        txtValor17.Text = (vlRest / 9).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 9, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 9, 2).ToString();
                         cents = somaCents(17);
                         txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + cents).ToString();
                     }
                     // With vlRest 300 and field 18 filled, fields 9 to 18 each get 30.
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 10).ToString();
-                        txtValor10.Text = (vlRest / 10).ToString();
-                        txtValor11.Text = (vlRest / 10).ToString();
-                        txtValor12.Text = (vlRest / 10).ToString();
-                        txtValor13.Text = (vlRest / 10).ToString();
-                        txtValor14.Text = (vlRest / 10).ToString();
-                        txtValor15.Text = (vlRest / 10).ToString();
-                        txtValor16.Text = (vlRest / 10).ToString();
-                        txtValor17.Text = (vlRest / 10).ToString();
-                        txtValor18.Text = (vlRest / 10).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 10, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 10, 2).ToString();
                         cents = somaCents(18);
                         txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + cents).ToString();
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 11).ToString();
-                        txtValor10.Text = (vlRest / 11).ToString();
-                        txtValor11.Text = (vlRest / 11).ToString();
-                        txtValor12.Text = (vlRest / 11).ToString();
-                        txtValor13.Text = (vlRest / 11).ToString();
-                        txtValor14.Text = (vlRest / 11).ToString();
-                        txtValor15.Text = (vlRest / 11).ToString();
-                        txtValor16.Text = (vlRest / 11).ToString();
-                        txtValor17.Text = (vlRest / 11).ToString();
-                        txtValor18.Text = (vlRest / 11).ToString();
-                        txtValor19.Text = (vlRest / 11).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 11, 2).ToString();
+                        txtValor19.Text = Math.Round(vlRest / 11, 2).ToString();
                         cents = somaCents(19);
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + cents).ToString();
                     }
                     // With vlRest 1200 and field 20 filled, fields 9 to 20 each get 100.
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 12).ToString();
-                        txtValor10.Text = (vlRest / 12).ToString();
-                        txtValor11.Text = (vlRest / 12).ToString();
-                        txtValor12.Text = (vlRest / 12).ToString();
-                        txtValor13.Text = (vlRest / 12).ToString();
-                        txtValor14.Text = (vlRest / 12).ToString();
-                        txtValor15.Text = (vlRest / 12).ToString();
-                        txtValor16.Text = (vlRest / 12).ToString();
-                        txtValor17.Text = (vlRest / 12).ToString();
-                        txtValor18.Text = (vlRest / 12).ToString();
-                        txtValor19.Text = (vlRest / 12).ToString();
-                        txtValor20.Text = (vlRest / 12).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor19.Text = Math.Round(vlRest / 12, 2).ToString();
+                        txtValor20.Text = Math.Round(vlRest / 12, 2).ToString();
                         cents = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + cents).ToString();
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 13).ToString();
-                        txtValor10.Text = (vlRest / 13).ToString();
-                        txtValor11.Text = (vlRest / 13).ToString();
-                        txtValor12.Text = (vlRest / 13).ToString();
-                        txtValor13.Text = (vlRest / 13).ToString();
-                        txtValor14.Text = (vlRest / 13).ToString();
-                        txtValor15.Text = (vlRest / 13).ToString();
-                        txtValor16.Text = (vlRest / 13).ToString();
-                        txtValor17.Text = (vlRest / 13).ToString();
-                        txtValor18.Text = (vlRest / 13).ToString();
-                        txtValor19.Text = (vlRest / 13).ToString();
-                        txtValor20.Text = (vlRest / 13).ToString();
-                        txtValor21.Text = (vlRest / 13).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor19.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor20.Text = Math.Round(vlRest / 13, 2).ToString();
+                        txtValor21.Text = Math.Round(vlRest / 13, 2).ToString();
                         cents = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + cents).ToString();
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 14).ToString();
-                        txtValor10.Text = (vlRest / 14).ToString();
-                        txtValor11.Text = (vlRest / 14).ToString();
-                        txtValor12.Text = (vlRest / 14).ToString();
-                        txtValor13.Text = (vlRest / 14).ToString();
-                        txtValor14.Text = (vlRest / 14).ToString();
-                        txtValor15.Text = (vlRest / 14).ToString();
-                        txtValor16.Text = (vlRest / 14).ToString();
-                        txtValor17.Text = (vlRest / 14).ToString();
-                        txtValor18.Text = (vlRest / 14).ToString();
-                        txtValor19.Text = (vlRest / 14).ToString();
-                        txtValor20.Text = (vlRest / 14).ToString();
-                        txtValor21.Text = (vlRest / 14).ToString();
-                        txtValor22.Text = (vlRest / 14).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor19.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor20.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor21.Text = Math.Round(vlRest / 14, 2).ToString();
+                        txtValor22.Text = Math.Round(vlRest / 14, 2).ToString();
                         cents = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + cents).ToString();
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 15).ToString();
-                        txtValor10.Text = (vlRest / 15).ToString();
-                        txtValor11.Text = (vlRest / 15).ToString();
-                        txtValor12.Text = (vlRest / 15).ToString();
-                        txtValor13.Text = (vlRest / 15).ToString();
-                        txtValor14.Text = (vlRest / 15).ToString();
-                        txtValor15.Text = (vlRest / 15).ToString();
-                        txtValor16.Text = (vlRest / 15).ToString();
-                        txtValor17.Text = (vlRest / 15).ToString();
-                        txtValor18.Text = (vlRest / 15).ToString();
-                        txtValor19.Text = (vlRest / 15).ToString();
-                        txtValor20.Text = (vlRest / 15).ToString();
-                        txtValor21.Text = (vlRest / 15).ToString();
-                        txtValor22.Text = (vlRest / 15).ToString();
-                        txtValor23.Text = (vlRest / 15).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor19.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor20.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor21.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor22.Text = Math.Round(vlRest / 15, 2).ToString();
+                        txtValor23.Text = Math.Round(vlRest / 15, 2).ToString();
                         cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
                     }
@@ -255,28 +254,34 @@ namespace BRISATEC.CADASTROS
                     // remainder. For example, 160 split over 16 gives 10 each.
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor9.Text = (vlRest / 16).ToString();
-                        txtValor10.Text = (vlRest / 16).ToString();
-                        txtValor11.Text = (vlRest / 16).ToString();
-                        txtValor12.Text = (vlRest / 16).ToString();
-                        txtValor13.Text = (vlRest / 16).ToString();
-                        txtValor14.Text = (vlRest / 16).ToString();
-                        txtValor15.Text = (vlRest / 16).ToString();
-                        txtValor16.Text = (vlRest / 16).ToString();
-                        txtValor17.Text = (vlRest / 16).ToString();
-                        txtValor18.Text = (vlRest / 16).ToString();
-                        txtValor19.Text = (vlRest / 16).ToString();
-                        txtValor20.Text = (vlRest / 16).ToString();
-                        txtValor21.Text = (vlRest / 16).ToString();
-                        txtValor22.Text = (vlRest / 16).ToString();
-                        txtValor23.Text = (vlRest / 16).ToString();
-                        txtValor24.Text = (vlRest / 16).ToString();
+                        txtValor9.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor10.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor11.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor12.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor13.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor14.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor15.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor16.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor17.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor18.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor19.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor20.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor21.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor22.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor23.Text = Math.Round(vlRest / 16, 2).ToString();
+                        txtValor24.Text = Math.Round(vlRest / 16, 2).ToString();
                         cents = somaCents(24);
                         // The adjusted last value is parsed back from the text just written, so
                         // this one field goes through a text round trip before the cents are
                         // added.
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }
+                }
+                else
+                {
+                    foreach (TextBox txt in new TextBox[] { txtValor9, txtValor10, txtValor11, txtValor12, txtValor13, txtValor14, txtValor15, txtValor16,
+                                                            txtValor17, txtValor18, txtValor19, txtValor20, txtValor21, txtValor22, txtValor23, txtValor24 })
+                        txt.Text = "0";
                 }
             }
             catch (Exception ex)
