@@ -120,11 +120,11 @@ namespace BRISATEC.CADASTROS
                     double vlrDesp = Convert.ToDouble(txtValorDesp.Text);
                     double pDesp = Convert.ToDouble(txtPDespAce.Text);
 
-                    // The percentage applies to the order total plus freight, insurance and the
-                    // expense value already in the box, minus the down payment, rounded to 2
-                    // places. For example, total 1000, freight 50, insurance 0, expense 0, down
+                    // The percentage applies to the items total plus freight and insurance,
+                    // minus the down payment, rounded to 2
+                    // places. For example, total 1000, freight 50, insurance 0, down
                     // payment 200 and 2% give (1050 - 200) * 2 / 100 = 17.
-                    txtValorDesp.Text = Math.Round((((totalPedido + vlrFrete + vlrSeguro + vlrDesp) - vlrEntrada) * pDesp) / 100, 2).ToString();
+                    txtValorDesp.Text = Math.Round((((total + vlrFrete + vlrSeguro) - vlrEntrada) * pDesp) / 100, 2).ToString();
 
                     // Payment terms are recalculated after the expense changes, so the instalments
                     // reflect the new value.
