@@ -45,10 +45,10 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor12.Text) > 0)
                     {
                         // With a balance of 60 and field 12 in use, fields 11 and 12 each get 30.
-                        // Double.ToString writes the full precision, so a balance of 100 over
-                        // three fields shows 33.333333333333336 in each field.
-                        txtValor11.Text = (total / 2).ToString();
-                        txtValor12.Text = (total / 2).ToString();
+                        // Each share is rounded to cents, so a balance of 100 over three
+                        // fields shows 33.33 in each field.
+                        txtValor11.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 2, 2).ToString();
                         // The value somaCents returns for the count of fields now filled is added
                         // only to the last filled field. This keeps the rounding leftover in one
                         // place. A later block redoes this for its own last field.
@@ -57,163 +57,163 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor13.Text) > 0)
                     {
-                        txtValor11.Text = (total / 3).ToString();
-                        txtValor12.Text = (total / 3).ToString();
-                        txtValor13.Text = (total / 3).ToString();
+                        txtValor11.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 3, 2).ToString();
                         sobra = somaCents(13);
                         txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        txtValor11.Text = (total / 4).ToString();
-                        txtValor12.Text = (total / 4).ToString();
-                        txtValor13.Text = (total / 4).ToString();
-                        txtValor14.Text = (total / 4).ToString();
+                        txtValor11.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 4, 2).ToString();
                         sobra = somaCents(14);
                         txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor11.Text = (total / 5).ToString();
-                        txtValor12.Text = (total / 5).ToString();
-                        txtValor13.Text = (total / 5).ToString();
-                        txtValor14.Text = (total / 5).ToString();
-                        txtValor15.Text = (total / 5).ToString();
+                        txtValor11.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 5, 2).ToString();
                         sobra = somaCents(15);
                         txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor11.Text = (total / 6).ToString();
-                        txtValor12.Text = (total / 6).ToString();
-                        txtValor13.Text = (total / 6).ToString();
-                        txtValor14.Text = (total / 6).ToString();
-                        txtValor15.Text = (total / 6).ToString();
-                        txtValor16.Text = (total / 6).ToString();
+                        txtValor11.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 6, 2).ToString();
                         sobra = somaCents(16);
                         txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor11.Text = (total / 7).ToString();
-                        txtValor12.Text = (total / 7).ToString();
-                        txtValor13.Text = (total / 7).ToString();
-                        txtValor14.Text = (total / 7).ToString();
-                        txtValor15.Text = (total / 7).ToString();
-                        txtValor16.Text = (total / 7).ToString();
-                        txtValor17.Text = (total / 7).ToString();
+                        txtValor11.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 7, 2).ToString();
                         sobra = somaCents(17);
                         txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor11.Text = (total / 8).ToString();
-                        txtValor12.Text = (total / 8).ToString();
-                        txtValor13.Text = (total / 8).ToString();
-                        txtValor14.Text = (total / 8).ToString();
-                        txtValor15.Text = (total / 8).ToString();
-                        txtValor16.Text = (total / 8).ToString();
-                        txtValor17.Text = (total / 8).ToString();
-                        txtValor18.Text = (total / 8).ToString();
+                        txtValor11.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 8, 2).ToString();
                         sobra = somaCents(18);
                         txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor11.Text = (total / 9).ToString();
-                        txtValor12.Text = (total / 9).ToString();
-                        txtValor13.Text = (total / 9).ToString();
-                        txtValor14.Text = (total / 9).ToString();
-                        txtValor15.Text = (total / 9).ToString();
-                        txtValor16.Text = (total / 9).ToString();
-                        txtValor17.Text = (total / 9).ToString();
-                        txtValor18.Text = (total / 9).ToString();
-                        txtValor19.Text = (total / 9).ToString();
+                        txtValor11.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 9, 2).ToString();
                         sobra = somaCents(19);
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor11.Text = (total / 10).ToString();
-                        txtValor12.Text = (total / 10).ToString();
-                        txtValor13.Text = (total / 10).ToString();
-                        txtValor14.Text = (total / 10).ToString();
-                        txtValor15.Text = (total / 10).ToString();
-                        txtValor16.Text = (total / 10).ToString();
-                        txtValor17.Text = (total / 10).ToString();
-                        txtValor18.Text = (total / 10).ToString();
-                        txtValor19.Text = (total / 10).ToString();
-                        txtValor20.Text = (total / 10).ToString();
+                        txtValor11.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 10, 2).ToString();
                         sobra = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor11.Text = (total / 11).ToString();
-                        txtValor12.Text = (total / 11).ToString();
-                        txtValor13.Text = (total / 11).ToString();
-                        txtValor14.Text = (total / 11).ToString();
-                        txtValor15.Text = (total / 11).ToString();
-                        txtValor16.Text = (total / 11).ToString();
-                        txtValor17.Text = (total / 11).ToString();
-                        txtValor18.Text = (total / 11).ToString();
-                        txtValor19.Text = (total / 11).ToString();
-                        txtValor20.Text = (total / 11).ToString();
-                        txtValor21.Text = (total / 11).ToString();
+                        txtValor11.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 11, 2).ToString();
                         sobra = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor11.Text = (total / 12).ToString();
-                        txtValor12.Text = (total / 12).ToString();
-                        txtValor13.Text = (total / 12).ToString();
-                        txtValor14.Text = (total / 12).ToString();
-                        txtValor15.Text = (total / 12).ToString();
-                        txtValor16.Text = (total / 12).ToString();
-                        txtValor17.Text = (total / 12).ToString();
-                        txtValor18.Text = (total / 12).ToString();
-                        txtValor19.Text = (total / 12).ToString();
-                        txtValor20.Text = (total / 12).ToString();
-                        txtValor21.Text = (total / 12).ToString();
-                        txtValor22.Text = (total / 12).ToString();
+                        txtValor11.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 12, 2).ToString();
                         sobra = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor11.Text = (total / 13).ToString();
-                        txtValor12.Text = (total / 13).ToString();
-                        txtValor13.Text = (total / 13).ToString();
-                        txtValor14.Text = (total / 13).ToString();
-                        txtValor15.Text = (total / 13).ToString();
-                        txtValor16.Text = (total / 13).ToString();
-                        txtValor17.Text = (total / 13).ToString();
-                        txtValor18.Text = (total / 13).ToString();
-                        txtValor19.Text = (total / 13).ToString();
-                        txtValor20.Text = (total / 13).ToString();
-                        txtValor21.Text = (total / 13).ToString();
-                        txtValor22.Text = (total / 13).ToString();
-                        txtValor23.Text = (total / 13).ToString();
+                        txtValor11.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 13, 2).ToString();
                         sobra = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor11.Text = (total / 14).ToString();
-                        txtValor12.Text = (total / 14).ToString();
-                        txtValor13.Text = (total / 14).ToString();
-                        txtValor14.Text = (total / 14).ToString();
-                        txtValor15.Text = (total / 14).ToString();
-                        txtValor16.Text = (total / 14).ToString();
-                        txtValor17.Text = (total / 14).ToString();
-                        txtValor18.Text = (total / 14).ToString();
-                        txtValor19.Text = (total / 14).ToString();
-                        txtValor20.Text = (total / 14).ToString();
-                        txtValor21.Text = (total / 14).ToString();
-                        txtValor22.Text = (total / 14).ToString();
-                        txtValor23.Text = (total / 14).ToString();
-                        txtValor24.Text = (total / 14).ToString();
+                        txtValor11.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 14, 2).ToString();
                         sobra = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + sobra).ToString();
                     }
@@ -260,8 +260,8 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor13.Text) > 0)
                     {
                         // With a balance of 60 and field 13 in use, fields 12 and 13 each get 30.
-                        txtValor12.Text = (total / 2).ToString();
-                        txtValor13.Text = (total / 2).ToString();
+                        txtValor12.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 2, 2).ToString();
                         // The value somaCents returns for field 13 is added only to that field,
                         // the last filled one in this split.
                         sobra = somaCents(13);
@@ -269,126 +269,126 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        txtValor12.Text = (total / 3).ToString();
-                        txtValor13.Text = (total / 3).ToString();
-                        txtValor14.Text = (total / 3).ToString();
+                        txtValor12.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 3, 2).ToString();
                         sobra = somaCents(14);
                         txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor12.Text = (total / 4).ToString();
-                        txtValor13.Text = (total / 4).ToString();
-                        txtValor14.Text = (total / 4).ToString();
-                        txtValor15.Text = (total / 4).ToString();
+                        txtValor12.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 4, 2).ToString();
                         sobra = somaCents(15);
                         txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor12.Text = (total / 5).ToString();
-                        txtValor13.Text = (total / 5).ToString();
-                        txtValor14.Text = (total / 5).ToString();
-                        txtValor15.Text = (total / 5).ToString();
-                        txtValor16.Text = (total / 5).ToString();
+                        txtValor12.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 5, 2).ToString();
                         sobra = somaCents(16);
                         txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor12.Text = (total / 6).ToString();
-                        txtValor13.Text = (total / 6).ToString();
-                        txtValor14.Text = (total / 6).ToString();
-                        txtValor15.Text = (total / 6).ToString();
-                        txtValor16.Text = (total / 6).ToString();
-                        txtValor17.Text = (total / 6).ToString();
+                        txtValor12.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 6, 2).ToString();
                         sobra = somaCents(17);
                         txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor12.Text = (total / 7).ToString();
-                        txtValor13.Text = (total / 7).ToString();
-                        txtValor14.Text = (total / 7).ToString();
-                        txtValor15.Text = (total / 7).ToString();
-                        txtValor16.Text = (total / 7).ToString();
-                        txtValor17.Text = (total / 7).ToString();
-                        txtValor18.Text = (total / 7).ToString();
+                        txtValor12.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 7, 2).ToString();
                         sobra = somaCents(18);
                         txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor12.Text = (total / 8).ToString();
-                        txtValor13.Text = (total / 8).ToString();
-                        txtValor14.Text = (total / 8).ToString();
-                        txtValor15.Text = (total / 8).ToString();
-                        txtValor16.Text = (total / 8).ToString();
-                        txtValor17.Text = (total / 8).ToString();
-                        txtValor18.Text = (total / 8).ToString();
-                        txtValor19.Text = (total / 8).ToString();
+                        txtValor12.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 8, 2).ToString();
                         sobra = somaCents(19);
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor12.Text = (total / 9).ToString();
-                        txtValor13.Text = (total / 9).ToString();
-                        txtValor14.Text = (total / 9).ToString();
-                        txtValor15.Text = (total / 9).ToString();
-                        txtValor16.Text = (total / 9).ToString();
-                        txtValor17.Text = (total / 9).ToString();
-                        txtValor18.Text = (total / 9).ToString();
-                        txtValor19.Text = (total / 9).ToString();
-                        txtValor20.Text = (total / 9).ToString();
+                        txtValor12.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 9, 2).ToString();
                         sobra = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor12.Text = (total / 10).ToString();
-                        txtValor13.Text = (total / 10).ToString();
-                        txtValor14.Text = (total / 10).ToString();
-                        txtValor15.Text = (total / 10).ToString();
-                        txtValor16.Text = (total / 10).ToString();
-                        txtValor17.Text = (total / 10).ToString();
-                        txtValor18.Text = (total / 10).ToString();
-                        txtValor19.Text = (total / 10).ToString();
-                        txtValor20.Text = (total / 10).ToString();
-                        txtValor21.Text = (total / 10).ToString();
+                        txtValor12.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 10, 2).ToString();
                         sobra = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor12.Text = (total / 11).ToString();
-                        txtValor13.Text = (total / 11).ToString();
-                        txtValor14.Text = (total / 11).ToString();
-                        txtValor15.Text = (total / 11).ToString();
-                        txtValor16.Text = (total / 11).ToString();
-                        txtValor17.Text = (total / 11).ToString();
-                        txtValor18.Text = (total / 11).ToString();
-                        txtValor19.Text = (total / 11).ToString();
-                        txtValor20.Text = (total / 11).ToString();
-                        txtValor21.Text = (total / 11).ToString();
-                        txtValor22.Text = (total / 11).ToString();
+                        txtValor12.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 11, 2).ToString();
                         sobra = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + sobra).ToString();
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor12.Text = (total / 12).ToString();
-                        txtValor13.Text = (total / 12).ToString();
-                        txtValor14.Text = (total / 12).ToString();
-                        txtValor15.Text = (total / 12).ToString();
-                        txtValor16.Text = (total / 12).ToString();
-                        txtValor17.Text = (total / 12).ToString();
-                        txtValor18.Text = (total / 12).ToString();
-                        txtValor19.Text = (total / 12).ToString();
-                        txtValor20.Text = (total / 12).ToString();
-                        txtValor21.Text = (total / 12).ToString();
-                        txtValor22.Text = (total / 12).ToString();
-                        txtValor23.Text = (total / 12).ToString();
+                        txtValor12.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 12, 2).ToString();
                         sobra = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + sobra).ToString();
                     }
@@ -397,19 +397,19 @@ namespace BRISATEC.CADASTROS
                         // Field 24 is the last field handled. With all thirteen fields from 12 to
                         // 24 in use, each receives a thirteenth of the balance, and field 24 also
                         // takes the value somaCents returns.
-                        txtValor12.Text = (total / 13).ToString();
-                        txtValor13.Text = (total / 13).ToString();
-                        txtValor14.Text = (total / 13).ToString();
-                        txtValor15.Text = (total / 13).ToString();
-                        txtValor16.Text = (total / 13).ToString();
-                        txtValor17.Text = (total / 13).ToString();
-                        txtValor18.Text = (total / 13).ToString();
-                        txtValor19.Text = (total / 13).ToString();
-                        txtValor20.Text = (total / 13).ToString();
-                        txtValor21.Text = (total / 13).ToString();
-                        txtValor22.Text = (total / 13).ToString();
-                        txtValor23.Text = (total / 13).ToString();
-                        txtValor24.Text = (total / 13).ToString();
+                        txtValor12.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 13, 2).ToString();
                         sobra = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + sobra).ToString();
 

@@ -48,14 +48,14 @@ namespace BRISATEC.CADASTROS
 					// caso exista próxima  e o valor seja maior que zero
 					if (Convert.ToDouble(txtValor5.Text) > 0) {
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 2).ToString();
+						txtValor4.Text = Math.Round((saldo) / 2, 2).ToString();
 						// The blocks run in order, from slot 5 up to slot 24, and each one
 						// overwrites every slot from 4 up to its own. So only the block for the
 						// highest slot above zero decides the final values, and the divisor is
 						// that slot's index minus 3 (slot 5 gives 2, slot 24 gives 21). The block
 						// for slot k only writes slots 4 to k. Because of that, the check for slot
 						// k+1 still reads the value the user left there, not a share written here.
-						txtValor5.Text = (saldo / 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 2, 2).ToString();
 						// somaCents gets the index of the last slot in this block. Whatever it
 						// returns is added only to that slot, after the even split has been
 						// written to all of them. That ordering matters: if the split were written
@@ -70,12 +70,12 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor6.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 3).ToString();
+						txtValor4.Text = Math.Round((saldo) / 3, 2).ToString();
 						// A slot left at zero between two used slots is still filled here. Each
 						// block writes every slot from 4 up to its own, whatever the slots in
 						// between held.
-						txtValor5.Text = (saldo / 3).ToString();
-						txtValor6.Text = (saldo / 3).ToString();
+						txtValor5.Text = Math.Round(saldo / 3, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 3, 2).ToString();
 						// Each block calls somaCents again for its own last slot. Only the call
 						// from the final matching block reaches the result the user sees.
 						cents = somaCents(6);
@@ -89,10 +89,10 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor7.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 4).ToString();
-						txtValor5.Text = (saldo / 4).ToString();
-						txtValor6.Text = (saldo / 4).ToString();
-						txtValor7.Text = (saldo / 4).ToString();
+						txtValor4.Text = Math.Round((saldo) / 4, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 4, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 4, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 4, 2).ToString();
 						cents = somaCents(7);
 						txtValor7.Text = (Convert.ToDouble(txtValor7.Text) + cents).ToString();
 					}
@@ -101,11 +101,11 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor8.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 5).ToString();
-						txtValor5.Text = (saldo / 5).ToString();
-						txtValor6.Text = (saldo / 5).ToString();
-						txtValor7.Text = (saldo / 5).ToString();
-						txtValor8.Text = (saldo / 5).ToString();
+						txtValor4.Text = Math.Round((saldo) / 5, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 5, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 5, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 5, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 5, 2).ToString();
 						cents = somaCents(8);
 						txtValor8.Text = (Convert.ToDouble(txtValor8.Text) + cents).ToString();
 					}
@@ -114,12 +114,12 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor9.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 6).ToString();
-						txtValor5.Text = (saldo / 6).ToString();
-						txtValor6.Text = (saldo / 6).ToString();
-						txtValor7.Text = (saldo / 6).ToString();
-						txtValor8.Text = (saldo / 6).ToString();
-						txtValor9.Text = (saldo / 6).ToString();
+						txtValor4.Text = Math.Round((saldo) / 6, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 6, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 6, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 6, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 6, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 6, 2).ToString();
 						cents = somaCents(9);
 						txtValor9.Text = (Convert.ToDouble(txtValor9.Text) + cents).ToString();
 					}
@@ -128,13 +128,13 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor10.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 7).ToString();
-						txtValor5.Text = (saldo / 7).ToString();
-						txtValor6.Text = (saldo / 7).ToString();
-						txtValor7.Text = (saldo / 7).ToString();
-						txtValor8.Text = (saldo / 7).ToString();
-						txtValor9.Text = (saldo / 7).ToString();
-						txtValor10.Text = (saldo / 7).ToString();
+						txtValor4.Text = Math.Round((saldo) / 7, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 7, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 7, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 7, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 7, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 7, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 7, 2).ToString();
 						cents = somaCents(10);
 						txtValor10.Text = (Convert.ToDouble(txtValor10.Text) + cents).ToString();
 					}
@@ -143,17 +143,17 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor11.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 8).ToString();
+						txtValor4.Text = Math.Round((saldo) / 8, 2).ToString();
 						// The remainder is a double, and ToString writes it without rounding. A
 						// split such as 70 / 8 shows as 8.75, but 70 / 3 shows many decimal
 						// places, and those digits go into every box.
-						txtValor5.Text = (saldo / 8).ToString();
-						txtValor6.Text = (saldo / 8).ToString();
-						txtValor7.Text = (saldo / 8).ToString();
-						txtValor8.Text = (saldo / 8).ToString();
-						txtValor9.Text = (saldo / 8).ToString();
-						txtValor10.Text = (saldo / 8).ToString();
-						txtValor11.Text = (saldo / 8).ToString();
+						txtValor5.Text = Math.Round(saldo / 8, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 8, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 8, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 8, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 8, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 8, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 8, 2).ToString();
 						cents = somaCents(11);
 						txtValor11.Text = (Convert.ToDouble(txtValor11.Text) + cents).ToString();
 					}
@@ -162,17 +162,17 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor12.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 9).ToString();
+						txtValor4.Text = Math.Round((saldo) / 9, 2).ToString();
 						// Nothing limits this to whole cents. Each slot shows the raw quotient
 						// until the cents from somaCents are added to the last slot.
-						txtValor5.Text = (saldo / 9).ToString();
-						txtValor6.Text = (saldo / 9).ToString();
-						txtValor7.Text = (saldo / 9).ToString();
-						txtValor8.Text = (saldo / 9).ToString();
-						txtValor9.Text = (saldo / 9).ToString();
-						txtValor10.Text = (saldo / 9).ToString();
-						txtValor11.Text = (saldo / 9).ToString();
-						txtValor12.Text = (saldo / 9).ToString();
+						txtValor5.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 9, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 9, 2).ToString();
 						cents = somaCents(12);
 						txtValor12.Text = (Convert.ToDouble(txtValor12.Text) + cents).ToString();
 					}
@@ -181,16 +181,16 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor13.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 10).ToString();
-						txtValor5.Text = (saldo / 10).ToString();
-						txtValor6.Text = (saldo / 10).ToString();
-						txtValor7.Text = (saldo / 10).ToString();
-						txtValor8.Text = (saldo / 10).ToString();
-						txtValor9.Text = (saldo / 10).ToString();
-						txtValor10.Text = (saldo / 10).ToString();
-						txtValor11.Text = (saldo / 10).ToString();
-						txtValor12.Text = (saldo / 10).ToString();
-						txtValor13.Text = (saldo / 10).ToString();
+						txtValor4.Text = Math.Round((saldo) / 10, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 10, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 10, 2).ToString();
 						cents = somaCents(13);
 						txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + cents).ToString();
 					}
@@ -199,17 +199,17 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor14.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 11).ToString();
-						txtValor5.Text = (saldo / 11).ToString();
-						txtValor6.Text = (saldo / 11).ToString();
-						txtValor7.Text = (saldo / 11).ToString();
-						txtValor8.Text = (saldo / 11).ToString();
-						txtValor9.Text = (saldo / 11).ToString();
-						txtValor10.Text = (saldo / 11).ToString();
-						txtValor11.Text = (saldo / 11).ToString();
-						txtValor12.Text = (saldo / 11).ToString();
-						txtValor13.Text = (saldo / 11).ToString();
-						txtValor14.Text = (saldo / 11).ToString();
+						txtValor4.Text = Math.Round((saldo) / 11, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 11, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 11, 2).ToString();
 						cents = somaCents(14);
 						txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + cents).ToString();
 					}
@@ -218,18 +218,18 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor15.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 12).ToString();
-						txtValor5.Text = (saldo / 12).ToString();
-						txtValor6.Text = (saldo / 12).ToString();
-						txtValor7.Text = (saldo / 12).ToString();
-						txtValor8.Text = (saldo / 12).ToString();
-						txtValor9.Text = (saldo / 12).ToString();
-						txtValor10.Text = (saldo / 12).ToString();
-						txtValor11.Text = (saldo / 12).ToString();
-						txtValor12.Text = (saldo / 12).ToString();
-						txtValor13.Text = (saldo / 12).ToString();
-						txtValor14.Text = (saldo / 12).ToString();
-						txtValor15.Text = (saldo / 12).ToString();
+						txtValor4.Text = Math.Round((saldo) / 12, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 12, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 12, 2).ToString();
 						cents = somaCents(15);
 						txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + cents).ToString();
 					}
@@ -238,19 +238,19 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor16.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 13).ToString();
-						txtValor5.Text = (saldo / 13).ToString();
-						txtValor6.Text = (saldo / 13).ToString();
-						txtValor7.Text = (saldo / 13).ToString();
-						txtValor8.Text = (saldo / 13).ToString();
-						txtValor9.Text = (saldo / 13).ToString();
-						txtValor10.Text = (saldo / 13).ToString();
-						txtValor11.Text = (saldo / 13).ToString();
-						txtValor12.Text = (saldo / 13).ToString();
-						txtValor13.Text = (saldo / 13).ToString();
-						txtValor14.Text = (saldo / 13).ToString();
-						txtValor15.Text = (saldo / 13).ToString();
-						txtValor16.Text = (saldo / 13).ToString();
+						txtValor4.Text = Math.Round((saldo) / 13, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 13, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 13, 2).ToString();
 						cents = somaCents(16);
 						txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + cents).ToString();
 					}
@@ -259,20 +259,20 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor17.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 14).ToString();
-						txtValor5.Text = (saldo / 14).ToString();
-						txtValor6.Text = (saldo / 14).ToString();
-						txtValor7.Text = (saldo / 14).ToString();
-						txtValor8.Text = (saldo / 14).ToString();
-						txtValor9.Text = (saldo / 14).ToString();
-						txtValor10.Text = (saldo / 14).ToString();
-						txtValor11.Text = (saldo / 14).ToString();
-						txtValor12.Text = (saldo / 14).ToString();
-						txtValor13.Text = (saldo / 14).ToString();
-						txtValor14.Text = (saldo / 14).ToString();
-						txtValor15.Text = (saldo / 14).ToString();
-						txtValor16.Text = (saldo / 14).ToString();
-						txtValor17.Text = (saldo / 14).ToString();
+						txtValor4.Text = Math.Round((saldo) / 14, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 14, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 14, 2).ToString();
 						cents = somaCents(17);
 						txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + cents).ToString();
 					}
@@ -281,24 +281,24 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor18.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 15).ToString();
+						txtValor4.Text = Math.Round((saldo) / 15, 2).ToString();
 						// With fifteen slots in use the divisor is 15. For example, a remainder of
 						// 70 gives 4.666... in each of slots 4 to 18, before slot 18 gets the
 						// cents.
-						txtValor5.Text = (saldo / 15).ToString();
-						txtValor6.Text = (saldo / 15).ToString();
-						txtValor7.Text = (saldo / 15).ToString();
-						txtValor8.Text = (saldo / 15).ToString();
-						txtValor9.Text = (saldo / 15).ToString();
-						txtValor10.Text = (saldo / 15).ToString();
-						txtValor11.Text = (saldo / 15).ToString();
-						txtValor12.Text = (saldo / 15).ToString();
-						txtValor13.Text = (saldo / 15).ToString();
-						txtValor14.Text = (saldo / 15).ToString();
-						txtValor15.Text = (saldo / 15).ToString();
-						txtValor16.Text = (saldo / 15).ToString();
-						txtValor17.Text = (saldo / 15).ToString();
-						txtValor18.Text = (saldo / 15).ToString();
+						txtValor5.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 15, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 15, 2).ToString();
 						cents = somaCents(18);
 						txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + cents).ToString();
 					}
@@ -307,22 +307,22 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor19.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 16).ToString();
-						txtValor5.Text = (saldo / 16).ToString();
-						txtValor6.Text = (saldo / 16).ToString();
-						txtValor7.Text = (saldo / 16).ToString();
-						txtValor8.Text = (saldo / 16).ToString();
-						txtValor9.Text = (saldo / 16).ToString();
-						txtValor10.Text = (saldo / 16).ToString();
-						txtValor11.Text = (saldo / 16).ToString();
-						txtValor12.Text = (saldo / 16).ToString();
-						txtValor13.Text = (saldo / 16).ToString();
-						txtValor14.Text = (saldo / 16).ToString();
-						txtValor15.Text = (saldo / 16).ToString();
-						txtValor16.Text = (saldo / 16).ToString();
-						txtValor17.Text = (saldo / 16).ToString();
-						txtValor18.Text = (saldo / 16).ToString();
-						txtValor19.Text = (saldo / 16).ToString();
+						txtValor4.Text = Math.Round((saldo) / 16, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 16, 2).ToString();
+						txtValor19.Text = Math.Round(saldo / 16, 2).ToString();
 						cents = somaCents(19);
 						txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + cents).ToString();
 					}
@@ -331,23 +331,23 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor20.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 17).ToString();
-						txtValor5.Text = (saldo / 17).ToString();
-						txtValor6.Text = (saldo / 17).ToString();
-						txtValor7.Text = (saldo / 17).ToString();
-						txtValor8.Text = (saldo / 17).ToString();
-						txtValor9.Text = (saldo / 17).ToString();
-						txtValor10.Text = (saldo / 17).ToString();
-						txtValor11.Text = (saldo / 17).ToString();
-						txtValor12.Text = (saldo / 17).ToString();
-						txtValor13.Text = (saldo / 17).ToString();
-						txtValor14.Text = (saldo / 17).ToString();
-						txtValor15.Text = (saldo / 17).ToString();
-						txtValor16.Text = (saldo / 17).ToString();
-						txtValor17.Text = (saldo / 17).ToString();
-						txtValor18.Text = (saldo / 17).ToString();
-						txtValor19.Text = (saldo / 17).ToString();
-						txtValor20.Text = (saldo / 17).ToString();
+						txtValor4.Text = Math.Round((saldo) / 17, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor19.Text = Math.Round(saldo / 17, 2).ToString();
+						txtValor20.Text = Math.Round(saldo / 17, 2).ToString();
 						cents = somaCents(20);
 						txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + cents).ToString();
 					}
@@ -356,24 +356,24 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor21.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 18).ToString();
-						txtValor5.Text = (saldo / 18).ToString();
-						txtValor6.Text = (saldo / 18).ToString();
-						txtValor7.Text = (saldo / 18).ToString();
-						txtValor8.Text = (saldo / 18).ToString();
-						txtValor9.Text = (saldo / 18).ToString();
-						txtValor10.Text = (saldo / 18).ToString();
-						txtValor11.Text = (saldo / 18).ToString();
-						txtValor12.Text = (saldo / 18).ToString();
-						txtValor13.Text = (saldo / 18).ToString();
-						txtValor14.Text = (saldo / 18).ToString();
-						txtValor15.Text = (saldo / 18).ToString();
-						txtValor16.Text = (saldo / 18).ToString();
-						txtValor17.Text = (saldo / 18).ToString();
-						txtValor18.Text = (saldo / 18).ToString();
-						txtValor19.Text = (saldo / 18).ToString();
-						txtValor20.Text = (saldo / 18).ToString();
-						txtValor21.Text = (saldo / 18).ToString();
+						txtValor4.Text = Math.Round((saldo) / 18, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor19.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor20.Text = Math.Round(saldo / 18, 2).ToString();
+						txtValor21.Text = Math.Round(saldo / 18, 2).ToString();
 						cents = somaCents(21);
 						txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + cents).ToString();
 					}
@@ -382,25 +382,25 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor22.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 19).ToString();
-						txtValor5.Text = (saldo / 19).ToString();
-						txtValor6.Text = (saldo / 19).ToString();
-						txtValor7.Text = (saldo / 19).ToString();
-						txtValor8.Text = (saldo / 19).ToString();
-						txtValor9.Text = (saldo / 19).ToString();
-						txtValor10.Text = (saldo / 19).ToString();
-						txtValor11.Text = (saldo / 19).ToString();
-						txtValor12.Text = (saldo / 19).ToString();
-						txtValor13.Text = (saldo / 19).ToString();
-						txtValor14.Text = (saldo / 19).ToString();
-						txtValor15.Text = (saldo / 19).ToString();
-						txtValor16.Text = (saldo / 19).ToString();
-						txtValor17.Text = (saldo / 19).ToString();
-						txtValor18.Text = (saldo / 19).ToString();
-						txtValor19.Text = (saldo / 19).ToString();
-						txtValor20.Text = (saldo / 19).ToString();
-						txtValor21.Text = (saldo / 19).ToString();
-						txtValor22.Text = (saldo / 19).ToString();
+						txtValor4.Text = Math.Round((saldo) / 19, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor19.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor20.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor21.Text = Math.Round(saldo / 19, 2).ToString();
+						txtValor22.Text = Math.Round(saldo / 19, 2).ToString();
 						cents = somaCents(22);
 						txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + cents).ToString();
 					}
@@ -409,26 +409,26 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor23.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 20).ToString();
-						txtValor5.Text = (saldo / 20).ToString();
-						txtValor6.Text = (saldo / 20).ToString();
-						txtValor7.Text = (saldo / 20).ToString();
-						txtValor8.Text = (saldo / 20).ToString();
-						txtValor9.Text = (saldo / 20).ToString();
-						txtValor10.Text = (saldo / 20).ToString();
-						txtValor11.Text = (saldo / 20).ToString();
-						txtValor12.Text = (saldo / 20).ToString();
-						txtValor13.Text = (saldo / 20).ToString();
-						txtValor14.Text = (saldo / 20).ToString();
-						txtValor15.Text = (saldo / 20).ToString();
-						txtValor16.Text = (saldo / 20).ToString();
-						txtValor17.Text = (saldo / 20).ToString();
-						txtValor18.Text = (saldo / 20).ToString();
-						txtValor19.Text = (saldo / 20).ToString();
-						txtValor20.Text = (saldo / 20).ToString();
-						txtValor21.Text = (saldo / 20).ToString();
-						txtValor22.Text = (saldo / 20).ToString();
-						txtValor23.Text = (saldo / 20).ToString();
+						txtValor4.Text = Math.Round((saldo) / 20, 2).ToString();
+						txtValor5.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor19.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor20.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor21.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor22.Text = Math.Round(saldo / 20, 2).ToString();
+						txtValor23.Text = Math.Round(saldo / 20, 2).ToString();
 						cents = somaCents(23);
 						txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
 					}
@@ -437,30 +437,30 @@ namespace BRISATEC.CADASTROS
 					if (Convert.ToDouble(txtValor24.Text) > 0)
 					{
 						// informa o resto do valor do pedido
-						txtValor4.Text = ((saldo) / 21).ToString();
+						txtValor4.Text = Math.Round((saldo) / 21, 2).ToString();
 						// Slot 24 is the highest slot handled. Its block divides by 21 and runs
 						// last, so when slot 24 holds a value above zero it decides the final
 						// values of all slots from 4 to 24.
-						txtValor5.Text = (saldo / 21).ToString();
-						txtValor6.Text = (saldo / 21).ToString();
-						txtValor7.Text = (saldo / 21).ToString();
-						txtValor8.Text = (saldo / 21).ToString();
-						txtValor9.Text = (saldo / 21).ToString();
-						txtValor10.Text = (saldo / 21).ToString();
-						txtValor11.Text = (saldo / 21).ToString();
-						txtValor12.Text = (saldo / 21).ToString();
-						txtValor13.Text = (saldo / 21).ToString();
-						txtValor14.Text = (saldo / 21).ToString();
-						txtValor15.Text = (saldo / 21).ToString();
-						txtValor16.Text = (saldo / 21).ToString();
-						txtValor17.Text = (saldo / 21).ToString();
-						txtValor18.Text = (saldo / 21).ToString();
-						txtValor19.Text = (saldo / 21).ToString();
-						txtValor20.Text = (saldo / 21).ToString();
-						txtValor21.Text = (saldo / 21).ToString();
-						txtValor22.Text = (saldo / 21).ToString();
-						txtValor23.Text = (saldo / 21).ToString();
-						txtValor24.Text = (saldo / 21).ToString();
+						txtValor5.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor6.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor7.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor8.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor9.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor10.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor11.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor12.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor13.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor14.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor15.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor16.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor17.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor18.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor19.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor20.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor21.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor22.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor23.Text = Math.Round(saldo / 21, 2).ToString();
+						txtValor24.Text = Math.Round(saldo / 21, 2).ToString();
 						cents = somaCents(24);
 						// Slot 24 ends as saldo / 21 plus the cents. The other twenty slots keep
 						// the plain quotient.

@@ -38,8 +38,8 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor6.Text) > 0)
                     {
                         // With the 400 example and field 6 in use, fields 5 and 6 each get 200.
-                        txtValor5.Text = (total / 2).ToString();
-                        txtValor6.Text = (total / 2).ToString();
+                        txtValor5.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 2, 2).ToString();
                         // somaCents is given the index of the last field in use. Its result is
                         // added only to that field, so the earlier fields keep the plain even
                         // share.
@@ -54,12 +54,11 @@ namespace BRISATEC.CADASTROS
                     // the zero in field 6.
                     if (Convert.ToDouble(txtValor7.Text) > 0)
                     {
-                        // For example, 400 split three ways gives 133.333… in each field. The
-                        // share is not rounded before ToString, so the field shows every digit the
-                        // double carries.
-                        txtValor5.Text = (total / 3).ToString();
-                        txtValor6.Text = (total / 3).ToString();
-                        txtValor7.Text = (total / 3).ToString();
+                        // For example, 400 split three ways gives 133.33 in each field, as the
+                        // share is rounded to cents before ToString.
+                        txtValor5.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 3, 2).ToString();
                         // The last field in use gets the somaCents adjustment on top of its share,
                         // so its value can differ from fields 5 and 6.
                         Cents = somaCents(7);
@@ -71,10 +70,10 @@ namespace BRISATEC.CADASTROS
                     // then adds somaCents(N) to field N.
                     if (Convert.ToDouble(txtValor8.Text) > 0)
                     {
-                        txtValor5.Text = (total / 4).ToString();
-                        txtValor6.Text = (total / 4).ToString();
-                        txtValor7.Text = (total / 4).ToString();
-                        txtValor8.Text = (total / 4).ToString();
+                        txtValor5.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 4, 2).ToString();
                         Cents = somaCents(8);
                         txtValor8.Text = (Convert.ToDouble(txtValor8.Text) + Cents).ToString();
                     }
@@ -82,11 +81,11 @@ namespace BRISATEC.CADASTROS
                     // Five fields, from 5 through 9, share the remainder.
                     if (Convert.ToDouble(txtValor9.Text) > 0)
                     {
-                        txtValor5.Text = (total / 5).ToString();
-                        txtValor6.Text = (total / 5).ToString();
-                        txtValor7.Text = (total / 5).ToString();
-                        txtValor8.Text = (total / 5).ToString();
-                        txtValor9.Text = (total / 5).ToString();
+                        txtValor5.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 5, 2).ToString();
                         Cents = somaCents(9);
                         txtValor9.Text = (Convert.ToDouble(txtValor9.Text) + Cents).ToString();
                     }
@@ -94,25 +93,25 @@ namespace BRISATEC.CADASTROS
                     // Six fields, from 5 through 10, share the remainder.
                     if (Convert.ToDouble(txtValor10.Text) > 0)
                     {
-                        txtValor5.Text = (total / 6).ToString();
-                        txtValor6.Text = (total / 6).ToString();
-                        txtValor7.Text = (total / 6).ToString();
-                        txtValor8.Text = (total / 6).ToString();
-                        txtValor9.Text = (total / 6).ToString();
-                        txtValor10.Text = (total / 6).ToString();
+                        txtValor5.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 6, 2).ToString();
                         Cents = somaCents(10);
                         txtValor10.Text = (Convert.ToDouble(txtValor10.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor11.Text) > 0)
                     {
-                        txtValor5.Text = (total / 7).ToString();
-                        txtValor6.Text = (total / 7).ToString();
-                        txtValor7.Text = (total / 7).ToString();
-                        txtValor8.Text = (total / 7).ToString();
-                        txtValor9.Text = (total / 7).ToString();
-                        txtValor10.Text = (total / 7).ToString();
-                        txtValor11.Text = (total / 7).ToString();
+                        txtValor5.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 7, 2).ToString();
                         Cents = somaCents(11);
                         txtValor11.Text = (Convert.ToDouble(txtValor11.Text) + Cents).ToString();
                     }
@@ -121,29 +120,29 @@ namespace BRISATEC.CADASTROS
                     // Eight fields, from 5 through 12, share the remainder.
                     if (Convert.ToDouble(txtValor12.Text) > 0)
                     {
-                        txtValor5.Text = (total / 8).ToString();
-                        txtValor6.Text = (total / 8).ToString();
-                        txtValor7.Text = (total / 8).ToString();
-                        txtValor8.Text = (total / 8).ToString();
-                        txtValor9.Text = (total / 8).ToString();
-                        txtValor10.Text = (total / 8).ToString();
-                        txtValor11.Text = (total / 8).ToString();
-                        txtValor12.Text = (total / 8).ToString();
+                        txtValor5.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 8, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 8, 2).ToString();
                         Cents = somaCents(12);
                         txtValor12.Text = (Convert.ToDouble(txtValor12.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor13.Text) > 0)
                     {
-                        txtValor5.Text = (total / 9).ToString();
-                        txtValor6.Text = (total / 9).ToString();
-                        txtValor7.Text = (total / 9).ToString();
-                        txtValor8.Text = (total / 9).ToString();
-                        txtValor9.Text = (total / 9).ToString();
-                        txtValor10.Text = (total / 9).ToString();
-                        txtValor11.Text = (total / 9).ToString();
-                        txtValor12.Text = (total / 9).ToString();
-                        txtValor13.Text = (total / 9).ToString();
+                        txtValor5.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 9, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 9, 2).ToString();
                         Cents = somaCents(13);
                         txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + Cents).ToString();
                     }
@@ -151,33 +150,33 @@ namespace BRISATEC.CADASTROS
                     // Ten fields, from 5 through 14, share the remainder.
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        txtValor5.Text = (total / 10).ToString();
-                        txtValor6.Text = (total / 10).ToString();
-                        txtValor7.Text = (total / 10).ToString();
-                        txtValor8.Text = (total / 10).ToString();
-                        txtValor9.Text = (total / 10).ToString();
-                        txtValor10.Text = (total / 10).ToString();
-                        txtValor11.Text = (total / 10).ToString();
-                        txtValor12.Text = (total / 10).ToString();
-                        txtValor13.Text = (total / 10).ToString();
-                        txtValor14.Text = (total / 10).ToString();
+                        txtValor5.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 10, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 10, 2).ToString();
                         Cents = somaCents(14);
                         txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor5.Text = (total / 11).ToString();
-                        txtValor6.Text = (total / 11).ToString();
-                        txtValor7.Text = (total / 11).ToString();
-                        txtValor8.Text = (total / 11).ToString();
-                        txtValor9.Text = (total / 11).ToString();
-                        txtValor10.Text = (total / 11).ToString();
-                        txtValor11.Text = (total / 11).ToString();
-                        txtValor12.Text = (total / 11).ToString();
-                        txtValor13.Text = (total / 11).ToString();
-                        txtValor14.Text = (total / 11).ToString();
-                        txtValor15.Text = (total / 11).ToString();
+                        txtValor5.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 11, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 11, 2).ToString();
                         Cents = somaCents(15);
                         txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + Cents).ToString();
                     }
@@ -185,37 +184,37 @@ namespace BRISATEC.CADASTROS
                     // Twelve fields, from 5 through 16, share the remainder.
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor5.Text = (total / 12).ToString();
-                        txtValor6.Text = (total / 12).ToString();
-                        txtValor7.Text = (total / 12).ToString();
-                        txtValor8.Text = (total / 12).ToString();
-                        txtValor9.Text = (total / 12).ToString();
-                        txtValor10.Text = (total / 12).ToString();
-                        txtValor11.Text = (total / 12).ToString();
-                        txtValor12.Text = (total / 12).ToString();
-                        txtValor13.Text = (total / 12).ToString();
-                        txtValor14.Text = (total / 12).ToString();
-                        txtValor15.Text = (total / 12).ToString();
-                        txtValor16.Text = (total / 12).ToString();
+                        txtValor5.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 12, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 12, 2).ToString();
                         Cents = somaCents(16);
                         txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor5.Text = (total / 13).ToString();
-                        txtValor6.Text = (total / 13).ToString();
-                        txtValor7.Text = (total / 13).ToString();
-                        txtValor8.Text = (total / 13).ToString();
-                        txtValor9.Text = (total / 13).ToString();
-                        txtValor10.Text = (total / 13).ToString();
-                        txtValor11.Text = (total / 13).ToString();
-                        txtValor12.Text = (total / 13).ToString();
-                        txtValor13.Text = (total / 13).ToString();
-                        txtValor14.Text = (total / 13).ToString();
-                        txtValor15.Text = (total / 13).ToString();
-                        txtValor16.Text = (total / 13).ToString();
-                        txtValor17.Text = (total / 13).ToString();
+                        txtValor5.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 13, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 13, 2).ToString();
                         Cents = somaCents(17);
                         txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + Cents).ToString();
                     }
@@ -223,41 +222,41 @@ namespace BRISATEC.CADASTROS
                     // Fourteen fields, from 5 through 18, share the remainder.
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor5.Text = (total / 14).ToString();
-                        txtValor6.Text = (total / 14).ToString();
-                        txtValor7.Text = (total / 14).ToString();
-                        txtValor8.Text = (total / 14).ToString();
-                        txtValor9.Text = (total / 14).ToString();
-                        txtValor10.Text = (total / 14).ToString();
-                        txtValor11.Text = (total / 14).ToString();
-                        txtValor12.Text = (total / 14).ToString();
-                        txtValor13.Text = (total / 14).ToString();
-                        txtValor14.Text = (total / 14).ToString();
-                        txtValor15.Text = (total / 14).ToString();
-                        txtValor16.Text = (total / 14).ToString();
-                        txtValor17.Text = (total / 14).ToString();
-                        txtValor18.Text = (total / 14).ToString();
+                        txtValor5.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 14, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 14, 2).ToString();
                         Cents = somaCents(18);
                         txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor5.Text = (total / 15).ToString();
-                        txtValor6.Text = (total / 15).ToString();
-                        txtValor7.Text = (total / 15).ToString();
-                        txtValor8.Text = (total / 15).ToString();
-                        txtValor9.Text = (total / 15).ToString();
-                        txtValor10.Text = (total / 15).ToString();
-                        txtValor11.Text = (total / 15).ToString();
-                        txtValor12.Text = (total / 15).ToString();
-                        txtValor13.Text = (total / 15).ToString();
-                        txtValor14.Text = (total / 15).ToString();
-                        txtValor15.Text = (total / 15).ToString();
-                        txtValor16.Text = (total / 15).ToString();
-                        txtValor17.Text = (total / 15).ToString();
-                        txtValor18.Text = (total / 15).ToString();
-                        txtValor19.Text = (total / 15).ToString();
+                        txtValor5.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 15, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 15, 2).ToString();
                         Cents = somaCents(19);
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + Cents).ToString();
                     }
@@ -265,45 +264,45 @@ namespace BRISATEC.CADASTROS
                     // Sixteen fields, from 5 through 20, share the remainder.
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor5.Text = (total / 16).ToString();
-                        txtValor6.Text = (total / 16).ToString();
-                        txtValor7.Text = (total / 16).ToString();
-                        txtValor8.Text = (total / 16).ToString();
-                        txtValor9.Text = (total / 16).ToString();
-                        txtValor10.Text = (total / 16).ToString();
-                        txtValor11.Text = (total / 16).ToString();
-                        txtValor12.Text = (total / 16).ToString();
-                        txtValor13.Text = (total / 16).ToString();
-                        txtValor14.Text = (total / 16).ToString();
-                        txtValor15.Text = (total / 16).ToString();
-                        txtValor16.Text = (total / 16).ToString();
-                        txtValor17.Text = (total / 16).ToString();
-                        txtValor18.Text = (total / 16).ToString();
-                        txtValor19.Text = (total / 16).ToString();
-                        txtValor20.Text = (total / 16).ToString();
+                        txtValor5.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 16, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 16, 2).ToString();
                         Cents = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor5.Text = (total / 17).ToString();
-                        txtValor6.Text = (total / 17).ToString();
-                        txtValor7.Text = (total / 17).ToString();
-                        txtValor8.Text = (total / 17).ToString();
-                        txtValor9.Text = (total / 17).ToString();
-                        txtValor10.Text = (total / 17).ToString();
-                        txtValor11.Text = (total / 17).ToString();
-                        txtValor12.Text = (total / 17).ToString();
-                        txtValor13.Text = (total / 17).ToString();
-                        txtValor14.Text = (total / 17).ToString();
-                        txtValor15.Text = (total / 17).ToString();
-                        txtValor16.Text = (total / 17).ToString();
-                        txtValor17.Text = (total / 17).ToString();
-                        txtValor18.Text = (total / 17).ToString();
-                        txtValor19.Text = (total / 17).ToString();
-                        txtValor20.Text = (total / 17).ToString();
-                        txtValor21.Text = (total / 17).ToString();
+                        txtValor5.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 17, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 17, 2).ToString();
                         Cents = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + Cents).ToString();
                     }
@@ -311,49 +310,49 @@ namespace BRISATEC.CADASTROS
                     // Eighteen fields, from 5 through 22, share the remainder.
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor5.Text = (total / 18).ToString();
-                        txtValor6.Text = (total / 18).ToString();
-                        txtValor7.Text = (total / 18).ToString();
-                        txtValor8.Text = (total / 18).ToString();
-                        txtValor9.Text = (total / 18).ToString();
-                        txtValor10.Text = (total / 18).ToString();
-                        txtValor11.Text = (total / 18).ToString();
-                        txtValor12.Text = (total / 18).ToString();
-                        txtValor13.Text = (total / 18).ToString();
-                        txtValor14.Text = (total / 18).ToString();
-                        txtValor15.Text = (total / 18).ToString();
-                        txtValor16.Text = (total / 18).ToString();
-                        txtValor17.Text = (total / 18).ToString();
-                        txtValor18.Text = (total / 18).ToString();
-                        txtValor19.Text = (total / 18).ToString();
-                        txtValor20.Text = (total / 18).ToString();
-                        txtValor21.Text = (total / 18).ToString();
-                        txtValor22.Text = (total / 18).ToString();
+                        txtValor5.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 18, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 18, 2).ToString();
                         Cents = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + Cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor5.Text = (total / 19).ToString();
-                        txtValor6.Text = (total / 19).ToString();
-                        txtValor7.Text = (total / 19).ToString();
-                        txtValor8.Text = (total / 19).ToString();
-                        txtValor9.Text = (total / 19).ToString();
-                        txtValor10.Text = (total / 19).ToString();
-                        txtValor11.Text = (total / 19).ToString();
-                        txtValor12.Text = (total / 19).ToString();
-                        txtValor13.Text = (total / 19).ToString();
-                        txtValor14.Text = (total / 19).ToString();
-                        txtValor15.Text = (total / 19).ToString();
-                        txtValor16.Text = (total / 19).ToString();
-                        txtValor17.Text = (total / 19).ToString();
-                        txtValor18.Text = (total / 19).ToString();
-                        txtValor19.Text = (total / 19).ToString();
-                        txtValor20.Text = (total / 19).ToString();
-                        txtValor21.Text = (total / 19).ToString();
-                        txtValor22.Text = (total / 19).ToString();
-                        txtValor23.Text = (total / 19).ToString();
+                        txtValor5.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 19, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 19, 2).ToString();
                         Cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + Cents).ToString();
                     }
@@ -363,26 +362,26 @@ namespace BRISATEC.CADASTROS
                     // added to field 24.
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor5.Text = (total / 20).ToString();
-                        txtValor6.Text = (total / 20).ToString();
-                        txtValor7.Text = (total / 20).ToString();
-                        txtValor8.Text = (total / 20).ToString();
-                        txtValor9.Text = (total / 20).ToString();
-                        txtValor10.Text = (total / 20).ToString();
-                        txtValor11.Text = (total / 20).ToString();
-                        txtValor12.Text = (total / 20).ToString();
-                        txtValor13.Text = (total / 20).ToString();
-                        txtValor14.Text = (total / 20).ToString();
-                        txtValor15.Text = (total / 20).ToString();
-                        txtValor16.Text = (total / 20).ToString();
-                        txtValor17.Text = (total / 20).ToString();
-                        txtValor18.Text = (total / 20).ToString();
-                        txtValor19.Text = (total / 20).ToString();
-                        txtValor20.Text = (total / 20).ToString();
-                        txtValor21.Text = (total / 20).ToString();
-                        txtValor22.Text = (total / 20).ToString();
-                        txtValor23.Text = (total / 20).ToString();
-                        txtValor24.Text = (total / 20).ToString();
+                        txtValor5.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor6.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor7.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor8.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor9.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor10.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor11.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor12.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor13.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor14.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor15.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor16.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor17.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor18.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 20, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 20, 2).ToString();
                         Cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + Cents).ToString();
                     }

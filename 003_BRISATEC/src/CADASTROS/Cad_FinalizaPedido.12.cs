@@ -44,8 +44,8 @@ namespace BRISATEC.CADASTROS
                     {
                         // The divisor is the field number minus 5, which is the count of fields 6
                         // to N. With a remainder of 100 split over fields 6 and 7, each gets 50.
-                        txtValor6.Text = (diferenca / 2).ToString();
-                        txtValor7.Text = (diferenca / 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 2, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 2, 2).ToString();
                         // Only the highest field in use gets the somaCents value added, so the
                         // rounding cents from the even split go on the last instalment. Adding
                         // them before that field has been overwritten by the even share would lose
@@ -60,21 +60,21 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor8.Text) > 0.00)
                     {
                         // Worked example: a remainder of 100 over fields 6 to 8 gives 100 / 3
-                        // each, which ToString writes in full double precision as 33.3333333333333
-                        // before field 8 gets its somaCents amount.
-                        txtValor6.Text = (diferenca / 3).ToString();
-                        txtValor7.Text = (diferenca / 3).ToString();
-                        txtValor8.Text = (diferenca / 3).ToString();
+                        // each, rounded to cents as 33.33, before field 8 gets its somaCents
+                        // amount.
+                        txtValor6.Text = Math.Round(diferenca / 3, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 3, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 3, 2).ToString();
                         complemento = somaCents(8);
                         txtValor8.Text = (Convert.ToDouble(txtValor8.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor9.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 4).ToString();
-                        txtValor7.Text = (diferenca / 4).ToString();
-                        txtValor8.Text = (diferenca / 4).ToString();
-                        txtValor9.Text = (diferenca / 4).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 4, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 4, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 4, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 4, 2).ToString();
                         complemento = somaCents(9);
                         txtValor9.Text = (Convert.ToDouble(txtValor9.Text) + complemento).ToString();
                     }
@@ -84,65 +84,65 @@ namespace BRISATEC.CADASTROS
                     // somaCents(N) added.
                     if (Convert.ToDouble(txtValor10.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 5).ToString();
-                        txtValor7.Text = (diferenca / 5).ToString();
-                        txtValor8.Text = (diferenca / 5).ToString();
-                        txtValor9.Text = (diferenca / 5).ToString();
-                        txtValor10.Text = (diferenca / 5).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 5, 2).ToString();
                         complemento = somaCents(10);
                         txtValor10.Text = (Convert.ToDouble(txtValor10.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor11.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 6).ToString();
-                        txtValor7.Text = (diferenca / 6).ToString();
-                        txtValor8.Text = (diferenca / 6).ToString();
-                        txtValor9.Text = (diferenca / 6).ToString();
-                        txtValor10.Text = (diferenca / 6).ToString();
-                        txtValor11.Text = (diferenca / 6).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 6, 2).ToString();
                         complemento = somaCents(11);
                         txtValor11.Text = (Convert.ToDouble(txtValor11.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor12.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 7).ToString();
-                        txtValor7.Text = (diferenca / 7).ToString();
-                        txtValor8.Text = (diferenca / 7).ToString();
-                        txtValor9.Text = (diferenca / 7).ToString();
-                        txtValor10.Text = (diferenca / 7).ToString();
-                        txtValor11.Text = (diferenca / 7).ToString();
-                        txtValor12.Text = (diferenca / 7).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 7, 2).ToString();
                         complemento = somaCents(12);
                         txtValor12.Text = (Convert.ToDouble(txtValor12.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor13.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 8).ToString();
-                        txtValor7.Text = (diferenca / 8).ToString();
-                        txtValor8.Text = (diferenca / 8).ToString();
-                        txtValor9.Text = (diferenca / 8).ToString();
-                        txtValor10.Text = (diferenca / 8).ToString();
-                        txtValor11.Text = (diferenca / 8).ToString();
-                        txtValor12.Text = (diferenca / 8).ToString();
-                        txtValor13.Text = (diferenca / 8).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 8, 2).ToString();
                         complemento = somaCents(13);
                         txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor14.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 9).ToString();
-                        txtValor7.Text = (diferenca / 9).ToString();
-                        txtValor8.Text = (diferenca / 9).ToString();
-                        txtValor9.Text = (diferenca / 9).ToString();
-                        txtValor10.Text = (diferenca / 9).ToString();
-                        txtValor11.Text = (diferenca / 9).ToString();
-                        txtValor12.Text = (diferenca / 9).ToString();
-                        txtValor13.Text = (diferenca / 9).ToString();
-                        txtValor14.Text = (diferenca / 9).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 9, 2).ToString();
                         complemento = somaCents(14);
                         txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + complemento).ToString();
                     }
@@ -151,90 +151,90 @@ namespace BRISATEC.CADASTROS
                     // in each of fields 6 to 15.
                     if (Convert.ToDouble(txtValor15.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 10).ToString();
-                        txtValor7.Text = (diferenca / 10).ToString();
-                        txtValor8.Text = (diferenca / 10).ToString();
-                        txtValor9.Text = (diferenca / 10).ToString();
-                        txtValor10.Text = (diferenca / 10).ToString();
-                        txtValor11.Text = (diferenca / 10).ToString();
-                        txtValor12.Text = (diferenca / 10).ToString();
-                        txtValor13.Text = (diferenca / 10).ToString();
-                        txtValor14.Text = (diferenca / 10).ToString();
-                        txtValor15.Text = (diferenca / 10).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 10, 2).ToString();
                         complemento = somaCents(15);
                         txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor16.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 11).ToString();
-                        txtValor7.Text = (diferenca / 11).ToString();
-                        txtValor8.Text = (diferenca / 11).ToString();
-                        txtValor9.Text = (diferenca / 11).ToString();
-                        txtValor10.Text = (diferenca / 11).ToString();
-                        txtValor11.Text = (diferenca / 11).ToString();
-                        txtValor12.Text = (diferenca / 11).ToString();
-                        txtValor13.Text = (diferenca / 11).ToString();
-                        txtValor14.Text = (diferenca / 11).ToString();
-                        txtValor15.Text = (diferenca / 11).ToString();
-                        txtValor16.Text = (diferenca / 11).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 11, 2).ToString();
                         complemento = somaCents(16);
                         txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor17.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 12).ToString();
-                        txtValor7.Text = (diferenca / 12).ToString();
-                        txtValor8.Text = (diferenca / 12).ToString();
-                        txtValor9.Text = (diferenca / 12).ToString();
-                        txtValor10.Text = (diferenca / 12).ToString();
-                        txtValor11.Text = (diferenca / 12).ToString();
-                        txtValor12.Text = (diferenca / 12).ToString();
-                        txtValor13.Text = (diferenca / 12).ToString();
-                        txtValor14.Text = (diferenca / 12).ToString();
-                        txtValor15.Text = (diferenca / 12).ToString();
-                        txtValor16.Text = (diferenca / 12).ToString();
-                        txtValor17.Text = (diferenca / 12).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 12, 2).ToString();
                         complemento = somaCents(17);
                         txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor18.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 13).ToString();
-                        txtValor7.Text = (diferenca / 13).ToString();
-                        txtValor8.Text = (diferenca / 13).ToString();
-                        txtValor9.Text = (diferenca / 13).ToString();
-                        txtValor10.Text = (diferenca / 13).ToString();
-                        txtValor11.Text = (diferenca / 13).ToString();
-                        txtValor12.Text = (diferenca / 13).ToString();
-                        txtValor13.Text = (diferenca / 13).ToString();
-                        txtValor14.Text = (diferenca / 13).ToString();
-                        txtValor15.Text = (diferenca / 13).ToString();
-                        txtValor16.Text = (diferenca / 13).ToString();
-                        txtValor17.Text = (diferenca / 13).ToString();
-                        txtValor18.Text = (diferenca / 13).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 13, 2).ToString();
                         complemento = somaCents(18);
                         txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor19.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 14).ToString();
-                        txtValor7.Text = (diferenca / 14).ToString();
-                        txtValor8.Text = (diferenca / 14).ToString();
-                        txtValor9.Text = (diferenca / 14).ToString();
-                        txtValor10.Text = (diferenca / 14).ToString();
-                        txtValor11.Text = (diferenca / 14).ToString();
-                        txtValor12.Text = (diferenca / 14).ToString();
-                        txtValor13.Text = (diferenca / 14).ToString();
-                        txtValor14.Text = (diferenca / 14).ToString();
-                        txtValor15.Text = (diferenca / 14).ToString();
-                        txtValor16.Text = (diferenca / 14).ToString();
-                        txtValor17.Text = (diferenca / 14).ToString();
-                        txtValor18.Text = (diferenca / 14).ToString();
-                        txtValor19.Text = (diferenca / 14).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 14, 2).ToString();
                         complemento = somaCents(19);
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + complemento).ToString();
                     }
@@ -243,90 +243,90 @@ namespace BRISATEC.CADASTROS
                     // 6.66666666666667 per field before the adjustment on field 20.
                     if (Convert.ToDouble(txtValor20.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 15).ToString();
-                        txtValor7.Text = (diferenca / 15).ToString();
-                        txtValor8.Text = (diferenca / 15).ToString();
-                        txtValor9.Text = (diferenca / 15).ToString();
-                        txtValor10.Text = (diferenca / 15).ToString();
-                        txtValor11.Text = (diferenca / 15).ToString();
-                        txtValor12.Text = (diferenca / 15).ToString();
-                        txtValor13.Text = (diferenca / 15).ToString();
-                        txtValor14.Text = (diferenca / 15).ToString();
-                        txtValor15.Text = (diferenca / 15).ToString();
-                        txtValor16.Text = (diferenca / 15).ToString();
-                        txtValor17.Text = (diferenca / 15).ToString();
-                        txtValor18.Text = (diferenca / 15).ToString();
-                        txtValor19.Text = (diferenca / 15).ToString();
-                        txtValor20.Text = (diferenca / 15).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 15, 2).ToString();
                         complemento = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor21.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 16).ToString();
-                        txtValor7.Text = (diferenca / 16).ToString();
-                        txtValor8.Text = (diferenca / 16).ToString();
-                        txtValor9.Text = (diferenca / 16).ToString();
-                        txtValor10.Text = (diferenca / 16).ToString();
-                        txtValor11.Text = (diferenca / 16).ToString();
-                        txtValor12.Text = (diferenca / 16).ToString();
-                        txtValor13.Text = (diferenca / 16).ToString();
-                        txtValor14.Text = (diferenca / 16).ToString();
-                        txtValor15.Text = (diferenca / 16).ToString();
-                        txtValor16.Text = (diferenca / 16).ToString();
-                        txtValor17.Text = (diferenca / 16).ToString();
-                        txtValor18.Text = (diferenca / 16).ToString();
-                        txtValor19.Text = (diferenca / 16).ToString();
-                        txtValor20.Text = (diferenca / 16).ToString();
-                        txtValor21.Text = (diferenca / 16).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 16, 2).ToString();
                         complemento = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor22.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 17).ToString();
-                        txtValor7.Text = (diferenca / 17).ToString();
-                        txtValor8.Text = (diferenca / 17).ToString();
-                        txtValor9.Text = (diferenca / 17).ToString();
-                        txtValor10.Text = (diferenca / 17).ToString();
-                        txtValor11.Text = (diferenca / 17).ToString();
-                        txtValor12.Text = (diferenca / 17).ToString();
-                        txtValor13.Text = (diferenca / 17).ToString();
-                        txtValor14.Text = (diferenca / 17).ToString();
-                        txtValor15.Text = (diferenca / 17).ToString();
-                        txtValor16.Text = (diferenca / 17).ToString();
-                        txtValor17.Text = (diferenca / 17).ToString();
-                        txtValor18.Text = (diferenca / 17).ToString();
-                        txtValor19.Text = (diferenca / 17).ToString();
-                        txtValor20.Text = (diferenca / 17).ToString();
-                        txtValor21.Text = (diferenca / 17).ToString();
-                        txtValor22.Text = (diferenca / 17).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor22.Text = Math.Round(diferenca / 17, 2).ToString();
                         complemento = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + complemento).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor23.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 18).ToString();
-                        txtValor7.Text = (diferenca / 18).ToString();
-                        txtValor8.Text = (diferenca / 18).ToString();
-                        txtValor9.Text = (diferenca / 18).ToString();
-                        txtValor10.Text = (diferenca / 18).ToString();
-                        txtValor11.Text = (diferenca / 18).ToString();
-                        txtValor12.Text = (diferenca / 18).ToString();
-                        txtValor13.Text = (diferenca / 18).ToString();
-                        txtValor14.Text = (diferenca / 18).ToString();
-                        txtValor15.Text = (diferenca / 18).ToString();
-                        txtValor16.Text = (diferenca / 18).ToString();
-                        txtValor17.Text = (diferenca / 18).ToString();
-                        txtValor18.Text = (diferenca / 18).ToString();
-                        txtValor19.Text = (diferenca / 18).ToString();
-                        txtValor20.Text = (diferenca / 18).ToString();
-                        txtValor21.Text = (diferenca / 18).ToString();
-                        txtValor22.Text = (diferenca / 18).ToString();
-                        txtValor23.Text = (diferenca / 18).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor22.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor23.Text = Math.Round(diferenca / 18, 2).ToString();
                         complemento = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + complemento).ToString();
                     }
@@ -335,25 +335,25 @@ namespace BRISATEC.CADASTROS
                     // covers fields 6 to 24.
                     if (Convert.ToDouble(txtValor24.Text) > 0.00)
                     {
-                        txtValor6.Text = (diferenca / 19).ToString();
-                        txtValor7.Text = (diferenca / 19).ToString();
-                        txtValor8.Text = (diferenca / 19).ToString();
-                        txtValor9.Text = (diferenca / 19).ToString();
-                        txtValor10.Text = (diferenca / 19).ToString();
-                        txtValor11.Text = (diferenca / 19).ToString();
-                        txtValor12.Text = (diferenca / 19).ToString();
-                        txtValor13.Text = (diferenca / 19).ToString();
-                        txtValor14.Text = (diferenca / 19).ToString();
-                        txtValor15.Text = (diferenca / 19).ToString();
-                        txtValor16.Text = (diferenca / 19).ToString();
-                        txtValor17.Text = (diferenca / 19).ToString();
-                        txtValor18.Text = (diferenca / 19).ToString();
-                        txtValor19.Text = (diferenca / 19).ToString();
-                        txtValor20.Text = (diferenca / 19).ToString();
-                        txtValor21.Text = (diferenca / 19).ToString();
-                        txtValor22.Text = (diferenca / 19).ToString();
-                        txtValor23.Text = (diferenca / 19).ToString();
-                        txtValor24.Text = (diferenca / 19).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor22.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor23.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor24.Text = Math.Round(diferenca / 19, 2).ToString();
                         complemento = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + complemento).ToString();
                     }

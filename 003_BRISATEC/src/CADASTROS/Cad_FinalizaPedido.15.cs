@@ -39,10 +39,10 @@ namespace BRISATEC.CADASTROS
                     // sets the installment count. Zero fields below it are filled in as well.
                     if (Convert.ToDouble(txtValor11.Text) > 0)
                     {
-                        // Values are written as unrounded double text in the current culture, for
-                        // example 100 / 3 shows as 33.333333333333336.
-                        txtValor10.Text = (resto / 2).ToString();
-                        txtValor11.Text = (resto / 2).ToString();
+                        // Values are rounded to cents and written in the current culture, for
+                        // example 100 / 3 shows as 33.33.
+                        txtValor10.Text = Math.Round(resto / 2, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 2, 2).ToString();
                         // Whatever somaCents returns for this field count is added only to the
                         // last installment of the block, so the first fields keep the plain
                         // quotient.
@@ -53,9 +53,9 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor12.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 3).ToString();
-                        txtValor11.Text = (resto / 3).ToString();
-                        txtValor12.Text = (resto / 3).ToString();
+                        txtValor10.Text = Math.Round(resto / 3, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 3, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 3, 2).ToString();
                         somaParcelas = somaCents(12);
                         txtValor12.Text = (Convert.ToDouble(txtValor12.Text) + somaParcelas).ToString();
                     }
@@ -64,85 +64,85 @@ namespace BRISATEC.CADASTROS
                         // Worked example: if txtValor13 held a value above zero and nothing from
                         // 14 to 24 did, resto 60 gives 15 in each of fields 10 to 13. The result
                         // of somaCents(13) is then added to field 13.
-                        txtValor10.Text = (resto / 4).ToString();
-                        txtValor11.Text = (resto / 4).ToString();
-                        txtValor12.Text = (resto / 4).ToString();
-                        txtValor13.Text = (resto / 4).ToString();
+                        txtValor10.Text = Math.Round(resto / 4, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 4, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 4, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 4, 2).ToString();
                         somaParcelas = somaCents(13);
                         txtValor13.Text = (Convert.ToDouble(txtValor13.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 5).ToString();
-                        txtValor11.Text = (resto / 5).ToString();
-                        txtValor12.Text = (resto / 5).ToString();
-                        txtValor13.Text = (resto / 5).ToString();
-                        txtValor14.Text = (resto / 5).ToString();
+                        txtValor10.Text = Math.Round(resto / 5, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 5, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 5, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 5, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 5, 2).ToString();
                         somaParcelas = somaCents(14);
                         txtValor14.Text = (Convert.ToDouble(txtValor14.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 6).ToString();
-                        txtValor11.Text = (resto / 6).ToString();
-                        txtValor12.Text = (resto / 6).ToString();
-                        txtValor13.Text = (resto / 6).ToString();
-                        txtValor14.Text = (resto / 6).ToString();
-                        txtValor15.Text = (resto / 6).ToString();
+                        txtValor10.Text = Math.Round(resto / 6, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 6, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 6, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 6, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 6, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 6, 2).ToString();
                         somaParcelas = somaCents(15);
                         txtValor15.Text = (Convert.ToDouble(txtValor15.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 7).ToString();
-                        txtValor11.Text = (resto / 7).ToString();
-                        txtValor12.Text = (resto / 7).ToString();
-                        txtValor13.Text = (resto / 7).ToString();
-                        txtValor14.Text = (resto / 7).ToString();
-                        txtValor15.Text = (resto / 7).ToString();
-                        txtValor16.Text = (resto / 7).ToString();
+                        txtValor10.Text = Math.Round(resto / 7, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 7, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 7, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 7, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 7, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 7, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 7, 2).ToString();
                         somaParcelas = somaCents(16);
                         txtValor16.Text = (Convert.ToDouble(txtValor16.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 8).ToString();
-                        txtValor11.Text = (resto / 8).ToString();
-                        txtValor12.Text = (resto / 8).ToString();
-                        txtValor13.Text = (resto / 8).ToString();
-                        txtValor14.Text = (resto / 8).ToString();
-                        txtValor15.Text = (resto / 8).ToString();
-                        txtValor16.Text = (resto / 8).ToString();
-                        txtValor17.Text = (resto / 8).ToString();
+                        txtValor10.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 8, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 8, 2).ToString();
                         somaParcelas = somaCents(17);
                         txtValor17.Text = (Convert.ToDouble(txtValor17.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 9).ToString();
-                        txtValor11.Text = (resto / 9).ToString();
-                        txtValor12.Text = (resto / 9).ToString();
-                        txtValor13.Text = (resto / 9).ToString();
-                        txtValor14.Text = (resto / 9).ToString();
-                        txtValor15.Text = (resto / 9).ToString();
-                        txtValor16.Text = (resto / 9).ToString();
-                        txtValor17.Text = (resto / 9).ToString();
-                        txtValor18.Text = (resto / 9).ToString();
+                        txtValor10.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 9, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 9, 2).ToString();
                         somaParcelas = somaCents(18);
                         txtValor18.Text = (Convert.ToDouble(txtValor18.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 10).ToString();
-                        txtValor11.Text = (resto / 10).ToString();
-                        txtValor12.Text = (resto / 10).ToString();
-                        txtValor13.Text = (resto / 10).ToString();
-                        txtValor14.Text = (resto / 10).ToString();
-                        txtValor15.Text = (resto / 10).ToString();
-                        txtValor16.Text = (resto / 10).ToString();
-                        txtValor17.Text = (resto / 10).ToString();
-                        txtValor18.Text = (resto / 10).ToString();
-                        txtValor19.Text = (resto / 10).ToString();
+                        txtValor10.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 10, 2).ToString();
+                        txtValor19.Text = Math.Round(resto / 10, 2).ToString();
                         somaParcelas = somaCents(19);
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + somaParcelas).ToString();
                     }
@@ -152,71 +152,71 @@ namespace BRISATEC.CADASTROS
                         // field being checked. Here that is 20 − 9 = 11. Changing a divisor
                         // without also changing the list of fields written would break the even
                         // split.
-                        txtValor10.Text = (resto / 11).ToString();
-                        txtValor11.Text = (resto / 11).ToString();
-                        txtValor12.Text = (resto / 11).ToString();
-                        txtValor13.Text = (resto / 11).ToString();
-                        txtValor14.Text = (resto / 11).ToString();
-                        txtValor15.Text = (resto / 11).ToString();
-                        txtValor16.Text = (resto / 11).ToString();
-                        txtValor17.Text = (resto / 11).ToString();
-                        txtValor18.Text = (resto / 11).ToString();
-                        txtValor19.Text = (resto / 11).ToString();
-                        txtValor20.Text = (resto / 11).ToString();
+                        txtValor10.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor19.Text = Math.Round(resto / 11, 2).ToString();
+                        txtValor20.Text = Math.Round(resto / 11, 2).ToString();
                         somaParcelas = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 12).ToString();
-                        txtValor11.Text = (resto / 12).ToString();
-                        txtValor12.Text = (resto / 12).ToString();
-                        txtValor13.Text = (resto / 12).ToString();
-                        txtValor14.Text = (resto / 12).ToString();
-                        txtValor15.Text = (resto / 12).ToString();
-                        txtValor16.Text = (resto / 12).ToString();
-                        txtValor17.Text = (resto / 12).ToString();
-                        txtValor18.Text = (resto / 12).ToString();
-                        txtValor19.Text = (resto / 12).ToString();
-                        txtValor20.Text = (resto / 12).ToString();
-                        txtValor21.Text = (resto / 12).ToString();
+                        txtValor10.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor19.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor20.Text = Math.Round(resto / 12, 2).ToString();
+                        txtValor21.Text = Math.Round(resto / 12, 2).ToString();
                         somaParcelas = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 13).ToString();
-                        txtValor11.Text = (resto / 13).ToString();
-                        txtValor12.Text = (resto / 13).ToString();
-                        txtValor13.Text = (resto / 13).ToString();
-                        txtValor14.Text = (resto / 13).ToString();
-                        txtValor15.Text = (resto / 13).ToString();
-                        txtValor16.Text = (resto / 13).ToString();
-                        txtValor17.Text = (resto / 13).ToString();
-                        txtValor18.Text = (resto / 13).ToString();
-                        txtValor19.Text = (resto / 13).ToString();
-                        txtValor20.Text = (resto / 13).ToString();
-                        txtValor21.Text = (resto / 13).ToString();
-                        txtValor22.Text = (resto / 13).ToString();
+                        txtValor10.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor19.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor20.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor21.Text = Math.Round(resto / 13, 2).ToString();
+                        txtValor22.Text = Math.Round(resto / 13, 2).ToString();
                         somaParcelas = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + somaParcelas).ToString();
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor10.Text = (resto / 14).ToString();
-                        txtValor11.Text = (resto / 14).ToString();
-                        txtValor12.Text = (resto / 14).ToString();
-                        txtValor13.Text = (resto / 14).ToString();
-                        txtValor14.Text = (resto / 14).ToString();
-                        txtValor15.Text = (resto / 14).ToString();
-                        txtValor16.Text = (resto / 14).ToString();
-                        txtValor17.Text = (resto / 14).ToString();
-                        txtValor18.Text = (resto / 14).ToString();
-                        txtValor19.Text = (resto / 14).ToString();
-                        txtValor20.Text = (resto / 14).ToString();
-                        txtValor21.Text = (resto / 14).ToString();
-                        txtValor22.Text = (resto / 14).ToString();
-                        txtValor23.Text = (resto / 14).ToString();
+                        txtValor10.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor19.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor20.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor21.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor22.Text = Math.Round(resto / 14, 2).ToString();
+                        txtValor23.Text = Math.Round(resto / 14, 2).ToString();
                         somaParcelas = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + somaParcelas).ToString();
                     }
@@ -224,21 +224,21 @@ namespace BRISATEC.CADASTROS
                     {
                         // Fifteen installments, fields 10 to 24, are the most this handler fills.
                         // A value in any field beyond 24 is ignored here.
-                        txtValor10.Text = (resto / 15).ToString();
-                        txtValor11.Text = (resto / 15).ToString();
-                        txtValor12.Text = (resto / 15).ToString();
-                        txtValor13.Text = (resto / 15).ToString();
-                        txtValor14.Text = (resto / 15).ToString();
-                        txtValor15.Text = (resto / 15).ToString();
-                        txtValor16.Text = (resto / 15).ToString();
-                        txtValor17.Text = (resto / 15).ToString();
-                        txtValor18.Text = (resto / 15).ToString();
-                        txtValor19.Text = (resto / 15).ToString();
-                        txtValor20.Text = (resto / 15).ToString();
-                        txtValor21.Text = (resto / 15).ToString();
-                        txtValor22.Text = (resto / 15).ToString();
-                        txtValor23.Text = (resto / 15).ToString();
-                        txtValor24.Text = (resto / 15).ToString();
+                        txtValor10.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor11.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor12.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor13.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor14.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor15.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor16.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor17.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor18.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor19.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor20.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor21.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor22.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor23.Text = Math.Round(resto / 15, 2).ToString();
+                        txtValor24.Text = Math.Round(resto / 15, 2).ToString();
                         // The argument passed to somaCents always matches the last field written
                         // in the same block.
                         somaParcelas = somaCents(24);

@@ -48,12 +48,11 @@ namespace BRISATEC.CADASTROS
                     // ways across 13 to 17, even if 15 and 16 were zero.
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        // The split writes an unrounded double, so the text can carry many
-                        // decimals. Example: a balance of 100 over 3 fields becomes
-                        // 33.3333333333333 in each one until the leftover is added to the last
-                        // field.
-                        txtValor13.Text = ((totalFinalizar / 2)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 2)).ToString();
+                        // The split writes each share rounded to cents. Example: a balance of 100
+                        // over 3 fields becomes 33.33 in each one until the leftover is added to
+                        // the last field.
+                        txtValor13.Text = (Math.Round(totalFinalizar / 2, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 2, 2)).ToString();
                         // somaCents is given the number of the last field in this split, and
                         // whatever it returns is added only to that field. The earlier fields keep
                         // the plain quotient.
@@ -65,109 +64,109 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 3)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 3)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 3)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 3, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 3, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 3, 2)).ToString();
                         soma = somaCents(15);
                         txtValor15.Text = ((Convert.ToDouble(txtValor15.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 4)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 4)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 4)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 4)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
                         soma = somaCents(16);
                         txtValor16.Text = ((Convert.ToDouble(txtValor16.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 5)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
                         soma = somaCents(17);
                         txtValor17.Text = ((Convert.ToDouble(txtValor17.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 6)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
                         soma = somaCents(18);
                         txtValor18.Text = ((Convert.ToDouble(txtValor18.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 7)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
                         soma = somaCents(19);
                         txtValor19.Text = ((Convert.ToDouble(txtValor19.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 8)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
                         soma = somaCents(20);
                         txtValor20.Text = ((Convert.ToDouble(txtValor20.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 9)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
                         soma = somaCents(21);
                         txtValor21.Text = ((Convert.ToDouble(txtValor21.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor22.Text = ((totalFinalizar / 10)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor22.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
                         soma = somaCents(22);
                         txtValor22.Text = ((Convert.ToDouble(txtValor22.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor22.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor23.Text = ((totalFinalizar / 11)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor22.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor23.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
                         soma = somaCents(23);
                         txtValor23.Text = ((Convert.ToDouble(txtValor23.Text) + soma).ToString());
                     }
@@ -175,18 +174,18 @@ namespace BRISATEC.CADASTROS
                     // largest split this handler produces.
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor13.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor14.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor22.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor23.Text = ((totalFinalizar / 12)).ToString();
-                        txtValor24.Text = ((totalFinalizar / 12)).ToString();
+                        txtValor13.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor22.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor23.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
+                        txtValor24.Text = (Math.Round(totalFinalizar / 12, 2)).ToString();
                         soma = somaCents(24);
                         txtValor24.Text = ((Convert.ToDouble(txtValor24.Text) + soma).ToString());
                     }
@@ -240,8 +239,8 @@ namespace BRISATEC.CADASTROS
                     // typed.
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 2)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 2)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 2, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 2, 2)).ToString();
                         // The index passed to somaCents is the last field of the current split, so
                         // the leftover always lands on the highest field in use.
                         soma = somaCents(15);
@@ -249,113 +248,113 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 3)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 3)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 3)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 3, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 3, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 3, 2)).ToString();
                         soma = somaCents(16);
                         txtValor16.Text = ((Convert.ToDouble(txtValor16.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 4)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 4)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 4)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 4)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 4, 2)).ToString();
                         soma = somaCents(17);
                         txtValor17.Text = ((Convert.ToDouble(txtValor17.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 5)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 5)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 5, 2)).ToString();
                         soma = somaCents(18);
                         txtValor18.Text = ((Convert.ToDouble(txtValor18.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 6)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 6)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 6, 2)).ToString();
                         soma = somaCents(19);
                         txtValor19.Text = ((Convert.ToDouble(txtValor19.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 7)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 7)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 7, 2)).ToString();
                         soma = somaCents(20);
                         txtValor20.Text = ((Convert.ToDouble(txtValor20.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 8)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 8)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 8, 2)).ToString();
                         soma = somaCents(21);
                         txtValor21.Text = ((Convert.ToDouble(txtValor21.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 9)).ToString();
-                        txtValor22.Text = ((totalFinalizar / 9)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
+                        txtValor22.Text = (Math.Round(totalFinalizar / 9, 2)).ToString();
                         soma = somaCents(22);
                         txtValor22.Text = ((Convert.ToDouble(txtValor22.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor22.Text = ((totalFinalizar / 10)).ToString();
-                        txtValor23.Text = ((totalFinalizar / 10)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor22.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
+                        txtValor23.Text = (Math.Round(totalFinalizar / 10, 2)).ToString();
                         soma = somaCents(23);
                         txtValor23.Text = ((Convert.ToDouble(txtValor23.Text) + soma).ToString());
                     }
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor14.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor15.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor16.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor17.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor18.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor19.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor20.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor21.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor22.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor23.Text = ((totalFinalizar / 11)).ToString();
-                        txtValor24.Text = ((totalFinalizar / 11)).ToString();
+                        txtValor14.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor15.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor16.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor17.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor18.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor19.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor20.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor21.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor22.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor23.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
+                        txtValor24.Text = (Math.Round(totalFinalizar / 11, 2)).ToString();
                         soma = somaCents(24);
                         // Field 24 gets its share plus the leftover. Whether all fields add up
                         // exactly to the balance depends on what somaCents returns for the
-                        // unrounded shares written above.
+                        // rounded shares written above.
                         txtValor24.Text = ((Convert.ToDouble(txtValor24.Text) + soma).ToString());
                     }
 

@@ -38,8 +38,8 @@ namespace BRISATEC.CADASTROS
                     // writes to it.
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 2));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 2, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 2, 2));
                         // The helper is given the number of the last installment in the split. Its
                         // result is added only to that field, so the cents left over by the even
                         // division land on the last installment.
@@ -48,9 +48,9 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 3));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 3));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 3));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 3, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 3, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 3, 2));
                         somaCent = somaCents(19);
                         txtValor19.Text = Convert.ToString(Convert.ToDouble(txtValor19.Text) + somaCent);
                     }
@@ -59,56 +59,56 @@ namespace BRISATEC.CADASTROS
                     // installments 17 to 20 would each get a quarter.
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 4));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 4, 2));
                         somaCent = somaCents(20);
                         txtValor20.Text = Convert.ToString(Convert.ToDouble(txtValor20.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 5));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 5, 2));
                         somaCent = somaCents(21);
                         txtValor21.Text = Convert.ToString(Convert.ToDouble(txtValor21.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 6));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 6, 2));
                         somaCent = somaCents(22);
                         txtValor22.Text = Convert.ToString(Convert.ToDouble(txtValor22.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor23.Text = Convert.ToString(Convert.ToDouble(total / 7));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor23.Text = Convert.ToString(Math.Round(total / 7, 2));
                         somaCent = somaCents(23);
                         txtValor23.Text = Convert.ToString(Convert.ToDouble(txtValor23.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor23.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor24.Text = Convert.ToString(Convert.ToDouble(total / 8));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor23.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor24.Text = Convert.ToString(Math.Round(total / 8, 2));
                         // Eight installments at most are covered from this handler, so the
                         // smallest share is one eighth of the rest.
                         somaCent = somaCents(24);
@@ -158,8 +158,8 @@ namespace BRISATEC.CADASTROS
                     // installment 17 in use, 15, 16 and 17 each get 100.
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 2));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 2));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 2, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 2, 2));
                         // The helper result is added only to the highest field in this split,
                         // installment 16 here.
                         somaCent = somaCents(16);
@@ -167,64 +167,64 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 3));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 3));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 3));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 3, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 3, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 3, 2));
                         somaCent = somaCents(17);
                         txtValor17.Text = Convert.ToString(Convert.ToDouble(txtValor17.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 4));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 4, 2));
                         somaCent = somaCents(18);
                         txtValor18.Text = Convert.ToString(Convert.ToDouble(txtValor18.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 5));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 5, 2));
                         somaCent = somaCents(19);
                         txtValor19.Text = Convert.ToString(Convert.ToDouble(txtValor19.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 6));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 6, 2));
                         somaCent = somaCents(20);
                         txtValor20.Text = Convert.ToString(Convert.ToDouble(txtValor20.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 7));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 7, 2));
                         somaCent = somaCents(21);
                         txtValor21.Text = Convert.ToString(Convert.ToDouble(txtValor21.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 8));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 8, 2));
                         somaCent = somaCents(22);
                         txtValor22.Text = Convert.ToString(Convert.ToDouble(txtValor22.Text) + somaCent);
                     }
@@ -232,15 +232,15 @@ namespace BRISATEC.CADASTROS
                     // value, the next block replaces these with tenths.
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor23.Text = Convert.ToString(Convert.ToDouble(total / 9));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor23.Text = Convert.ToString(Math.Round(total / 9, 2));
                         somaCent = somaCents(23);
                         txtValor23.Text = Convert.ToString(Convert.ToDouble(txtValor23.Text) + somaCent);
                     }
@@ -248,16 +248,16 @@ namespace BRISATEC.CADASTROS
                     {
                         // Ten installments: a rest of 300 gives 30 per field before the helper's
                         // adjustment on installment 24.
-                        txtValor15.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor23.Text = Convert.ToString(Convert.ToDouble(total / 10));
-                        txtValor24.Text = Convert.ToString(Convert.ToDouble(total / 10));
+                        txtValor15.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor23.Text = Convert.ToString(Math.Round(total / 10, 2));
+                        txtValor24.Text = Convert.ToString(Math.Round(total / 10, 2));
                         somaCent = somaCents(24);
                         txtValor24.Text = Convert.ToString(Convert.ToDouble(txtValor24.Text) + somaCent);
                     }
@@ -299,8 +299,8 @@ namespace BRISATEC.CADASTROS
                     // this check.
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 2));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 2));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 2, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 2, 2));
                         // The adjustment goes only to installment 17, the last field in a two-way
                         // split.
                         somaCent = somaCents(17);
@@ -308,64 +308,64 @@ namespace BRISATEC.CADASTROS
                     }
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 3));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 3));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 3));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 3, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 3, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 3, 2));
                         somaCent = somaCents(18);
                         txtValor18.Text = Convert.ToString(Convert.ToDouble(txtValor18.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 4));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 4));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 4, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 4, 2));
                         somaCent = somaCents(19);
                         txtValor19.Text = Convert.ToString(Convert.ToDouble(txtValor19.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 5));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 5));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 5, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 5, 2));
                         somaCent = somaCents(20);
                         txtValor20.Text = Convert.ToString(Convert.ToDouble(txtValor20.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 6));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 6));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 6, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 6, 2));
                         somaCent = somaCents(21);
                         txtValor21.Text = Convert.ToString(Convert.ToDouble(txtValor21.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 7));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 7));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 7, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 7, 2));
                         somaCent = somaCents(22);
                         txtValor22.Text = Convert.ToString(Convert.ToDouble(txtValor22.Text) + somaCent);
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 8));
-                        txtValor23.Text = Convert.ToString(Convert.ToDouble(total / 8));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 8, 2));
+                        txtValor23.Text = Convert.ToString(Math.Round(total / 8, 2));
                         somaCent = somaCents(23);
                         txtValor23.Text = Convert.ToString(Convert.ToDouble(txtValor23.Text) + somaCent);
                     }
@@ -373,15 +373,15 @@ namespace BRISATEC.CADASTROS
                     {
                         // With every later installment in use, installments 16 to 24 each get a
                         // ninth of the rest.
-                        txtValor16.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor17.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor18.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor19.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor20.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor21.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor22.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor23.Text = Convert.ToString(Convert.ToDouble(total / 9));
-                        txtValor24.Text = Convert.ToString(Convert.ToDouble(total / 9));
+                        txtValor16.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor17.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor18.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor19.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor20.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor21.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor22.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor23.Text = Convert.ToString(Math.Round(total / 9, 2));
+                        txtValor24.Text = Convert.ToString(Math.Round(total / 9, 2));
                         // The adjustment is applied once, to installment 24, after all nine fields
                         // have been written with the plain division.
                         somaCent = somaCents(24);

@@ -39,16 +39,16 @@ namespace BRISATEC.CADASTROS
                     // at zero. If only field 20 is filled, fields 18, 19 and 20 each get a third.
                     if(Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor18.Text = (total/2).ToString();
-                        txtValor19.Text = (total / 2).ToString();
+                        txtValor18.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 2, 2).ToString();
 
                         // Only the cents added by the last block that runs remain. A later block
                         // overwrites this field again with a plain share, so earlier adjustments
                         // are discarded.
                         cents = somaCents(19);
                         // The rounding amount from somaCents goes on the last installment of the
-                        // split, so the shares should add back to the rest. ToString writes the
-                        // full double, e.g. 100 / 3 shows as 33.3333333333333 before adjustment.
+                        // split, so the shares should add back to the rest. Each share is rounded
+                        // to cents, e.g. 100 / 3 shows as 33.33 before adjustment.
                         txtValor19.Text = (Convert.ToDouble(txtValor19.Text) + cents).ToString();
                     }
 
@@ -57,42 +57,42 @@ namespace BRISATEC.CADASTROS
                     // win.
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor18.Text = (total/ 3).ToString();
-                        txtValor19.Text = (total/ 3).ToString();
-                        txtValor20.Text = (total/ 3).ToString();
+                        txtValor18.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 3, 2).ToString();
                         cents = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor18.Text = (total / 4).ToString();
-                        txtValor19.Text = (total / 4).ToString();
-                        txtValor20.Text = (total / 4).ToString();
-                        txtValor21.Text = (total / 4).ToString();
+                        txtValor18.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 4, 2).ToString();
                         cents = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor18.Text = (total / 5).ToString();
-                        txtValor19.Text = (total / 5).ToString();
-                        txtValor20.Text = (total / 5).ToString();
-                        txtValor21.Text = (total / 5).ToString();
-                        txtValor22.Text = (total / 5).ToString();
+                        txtValor18.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 5, 2).ToString();
                         cents = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor18.Text = (total / 6).ToString();
-                        txtValor19.Text = (total / 6).ToString();
-                        txtValor20.Text = (total / 6).ToString();
-                        txtValor21.Text = (total / 6).ToString();
-                        txtValor22.Text = (total / 6).ToString();
-                        txtValor23.Text = (total / 6).ToString();
+                        txtValor18.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 6, 2).ToString();
                         cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
                     }
@@ -101,13 +101,13 @@ namespace BRISATEC.CADASTROS
                     // from field 17: seven shares over fields 18 to 24.
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor18.Text = (total / 7).ToString();
-                        txtValor19.Text = (total / 7).ToString();
-                        txtValor20.Text = (total / 7).ToString();
-                        txtValor21.Text = (total / 7).ToString();
-                        txtValor22.Text = (total / 7).ToString();
-                        txtValor23.Text = (total / 7).ToString();
-                        txtValor24.Text = (total / 7).ToString();
+                        txtValor18.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor19.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 7, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 7, 2).ToString();
                         cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }
@@ -152,8 +152,8 @@ namespace BRISATEC.CADASTROS
                     txtValor19.Text = total.ToString();
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor19.Text = (total / 2).ToString();
-                        txtValor20.Text = (total / 2).ToString();
+                        txtValor19.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 2, 2).ToString();
 
                         cents = somaCents(20);
                         txtValor20.Text = (Convert.ToDouble(txtValor20.Text) + cents).ToString();
@@ -161,42 +161,42 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor19.Text = (total / 3).ToString();
-                        txtValor20.Text = (total / 3).ToString();
-                        txtValor21.Text = (total / 3).ToString();
+                        txtValor19.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 3, 2).ToString();
                         cents = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor19.Text = (total / 4).ToString();
-                        txtValor20.Text = (total / 4).ToString();
-                        txtValor21.Text = (total / 4).ToString();
-                        txtValor22.Text = (total / 4).ToString();
+                        txtValor19.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 4, 2).ToString();
                         cents = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor19.Text = (total / 5).ToString();
-                        txtValor20.Text = (total / 5).ToString();
-                        txtValor21.Text = (total / 5).ToString();
-                        txtValor22.Text = (total / 5).ToString();
-                        txtValor23.Text = (total / 5).ToString();
+                        txtValor19.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 5, 2).ToString();
                         cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor19.Text = (total / 6).ToString();
-                        txtValor20.Text = (total / 6).ToString();
-                        txtValor21.Text = (total / 6).ToString();
-                        txtValor22.Text = (total / 6).ToString();
-                        txtValor23.Text = (total / 6).ToString();
-                        txtValor24.Text = (total / 6).ToString();
+                        txtValor19.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor20.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 6, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 6, 2).ToString();
                         cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }
@@ -236,8 +236,8 @@ namespace BRISATEC.CADASTROS
                     txtValor20.Text = total.ToString();
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor20.Text = (total / 2).ToString();
-                        txtValor21.Text = (total / 2).ToString();
+                        txtValor20.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 2, 2).ToString();
 
                         cents = somaCents(21);
                         txtValor21.Text = (Convert.ToDouble(txtValor21.Text) + cents).ToString();
@@ -245,30 +245,30 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor20.Text = (total / 3).ToString();
-                        txtValor21.Text = (total / 3).ToString();
-                        txtValor22.Text = (total / 3).ToString();
+                        txtValor20.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 3, 2).ToString();
                         cents = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor20.Text = (total / 4).ToString();
-                        txtValor21.Text = (total / 4).ToString();
-                        txtValor22.Text = (total / 4).ToString();
-                        txtValor23.Text = (total / 4).ToString();
+                        txtValor20.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 4, 2).ToString();
                         cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor20.Text = (total / 5).ToString();
-                        txtValor21.Text = (total / 5).ToString();
-                        txtValor22.Text = (total / 5).ToString();
-                        txtValor23.Text = (total / 5).ToString();
-                        txtValor24.Text = (total / 5).ToString();
+                        txtValor20.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor21.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 5, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 5, 2).ToString();
                         cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }
@@ -305,8 +305,8 @@ namespace BRISATEC.CADASTROS
                     txtValor21.Text = total.ToString();
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor21.Text = (total / 2).ToString();
-                        txtValor22.Text = (total / 2).ToString();
+                        txtValor21.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 2, 2).ToString();
 
                         cents = somaCents(22);
                         txtValor22.Text = (Convert.ToDouble(txtValor22.Text) + cents).ToString();
@@ -314,19 +314,19 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor21.Text = (total / 3).ToString();
-                        txtValor22.Text = (total / 3).ToString();
-                        txtValor23.Text = (total / 3).ToString();
+                        txtValor21.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 3, 2).ToString();
                         cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
                     }
 
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor21.Text = (total / 4).ToString();
-                        txtValor22.Text = (total / 4).ToString();
-                        txtValor23.Text = (total / 4).ToString();
-                        txtValor24.Text = (total / 4).ToString();
+                        txtValor21.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor22.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 4, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 4, 2).ToString();
                         cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }
@@ -365,8 +365,8 @@ namespace BRISATEC.CADASTROS
                     txtValor22.Text = total.ToString();
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor22.Text = (total / 2).ToString();
-                        txtValor23.Text = (total / 2).ToString();
+                        txtValor22.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 2, 2).ToString();
 
                         cents = somaCents(23);
                         txtValor23.Text = (Convert.ToDouble(txtValor23.Text) + cents).ToString();
@@ -374,9 +374,9 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor22.Text = (total / 3).ToString();
-                        txtValor23.Text = (total / 3).ToString();
-                        txtValor24.Text = (total / 3).ToString();
+                        txtValor22.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor23.Text = Math.Round(total / 3, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 3, 2).ToString();
                         cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }
@@ -416,8 +416,8 @@ namespace BRISATEC.CADASTROS
                     txtValor23.Text = total.ToString();
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor23.Text = (total / 2).ToString();
-                        txtValor24.Text = (total / 2).ToString();
+                        txtValor23.Text = Math.Round(total / 2, 2).ToString();
+                        txtValor24.Text = Math.Round(total / 2, 2).ToString();
                         cents = somaCents(24);
                         txtValor24.Text = (Convert.ToDouble(txtValor24.Text) + cents).ToString();
                     }

@@ -61,8 +61,8 @@ namespace BRISATEC.CADASTROS
                         // divides by 4, which fills txtValor4 as well. The blocks only read the
                         // field they test, and no block writes a field past its own, so a block's
                         // test never sees a value put there by this pass.
-                        txtValor2.Text = (somaValorParcela / 2).ToString();
-                        txtValor3.Text = (somaValorParcela / 2).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 2, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 2, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -77,11 +77,11 @@ namespace BRISATEC.CADASTROS
                     {
                         // Three instalments share the remainder, in fields 2 to 4. Example: total
                         // 100 and first instalment 10 leave 90, which gives 30 in each. A
-                        // remainder of 100 would give 33.333333333333336, because the double is
-                        // turned into text with no rounding or fixed number of decimals.
-                        txtValor2.Text = (somaValorParcela / 3).ToString();
-                        txtValor3.Text = (somaValorParcela / 3).ToString();
-                        txtValor4.Text = (somaValorParcela / 3).ToString();
+                        // remainder of 100 gives 33.33 in each, because the quotient is
+                        // rounded to cents before it is turned into text.
+                        txtValor2.Text = Math.Round(somaValorParcela / 3, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 3, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 3, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -97,10 +97,10 @@ namespace BRISATEC.CADASTROS
                         // Four-way split over fields 2 to 5. Example: a remainder of 90 gives 22.5
                         // in each. How the field text looks depends on the current culture's
                         // decimal separator, and so does the parse on the next pass.
-                        txtValor2.Text = (somaValorParcela / 4).ToString();
-                        txtValor3.Text = (somaValorParcela / 4).ToString();
-                        txtValor4.Text = (somaValorParcela / 4).ToString();
-                        txtValor5.Text = (somaValorParcela / 4).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 4, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 4, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 4, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 4, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -116,11 +116,11 @@ namespace BRISATEC.CADASTROS
                         // Five-way split over fields 2 to 6. The divisor is always one less than
                         // the number of the last field in the block, because txtValor1 is paid
                         // separately and is not part of the split.
-                        txtValor2.Text = (somaValorParcela / 5).ToString();
-                        txtValor3.Text = (somaValorParcela / 5).ToString();
-                        txtValor4.Text = (somaValorParcela / 5).ToString();
-                        txtValor5.Text = (somaValorParcela / 5).ToString();
-                        txtValor6.Text = (somaValorParcela / 5).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 5, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 5, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 5, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 5, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 5, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -136,12 +136,12 @@ namespace BRISATEC.CADASTROS
                         // Six-way split over fields 2 to 7. Any new instalment field needs its own
                         // block in this same pattern, placed after this chain's current last block
                         // so that it overrides the smaller splits.
-                        txtValor2.Text = (somaValorParcela / 6).ToString();
-                        txtValor3.Text = (somaValorParcela / 6).ToString();
-                        txtValor4.Text = (somaValorParcela / 6).ToString();
-                        txtValor5.Text = (somaValorParcela / 6).ToString();
-                        txtValor6.Text = (somaValorParcela / 6).ToString();
-                        txtValor7.Text = (somaValorParcela / 6).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 6, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 6, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 6, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 6, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 6, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 6, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -156,13 +156,13 @@ namespace BRISATEC.CADASTROS
                     {
                         // Seven-way split over fields 2 to 8. Fields beyond txtValor8 keep their
                         // old values here unless a later block runs.
-                        txtValor2.Text = (somaValorParcela / 7).ToString();
-                        txtValor3.Text = (somaValorParcela / 7).ToString();
-                        txtValor4.Text = (somaValorParcela / 7).ToString();
-                        txtValor5.Text = (somaValorParcela / 7).ToString();
-                        txtValor6.Text = (somaValorParcela / 7).ToString();
-                        txtValor7.Text = (somaValorParcela / 7).ToString();
-                        txtValor8.Text = (somaValorParcela / 7).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 7, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 7, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 7, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 7, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 7, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 7, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 7, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -176,14 +176,14 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor9.Text) > 0)
                     {
                         // Eight-way split over fields 2 to 9.
-                        txtValor2.Text = (somaValorParcela / 8).ToString();
-                        txtValor3.Text = (somaValorParcela / 8).ToString();
-                        txtValor4.Text = (somaValorParcela / 8).ToString();
-                        txtValor5.Text = (somaValorParcela / 8).ToString();
-                        txtValor6.Text = (somaValorParcela / 8).ToString();
-                        txtValor7.Text = (somaValorParcela / 8).ToString();
-                        txtValor8.Text = (somaValorParcela / 8).ToString();
-                        txtValor9.Text = (somaValorParcela / 8).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 8, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 8, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -197,15 +197,15 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor10.Text) > 0)
                     {
                         // Nine-way split over fields 2 to 10.
-                        txtValor2.Text = (somaValorParcela / 9).ToString();
-                        txtValor3.Text = (somaValorParcela / 9).ToString();
-                        txtValor4.Text = (somaValorParcela / 9).ToString();
-                        txtValor5.Text = (somaValorParcela / 9).ToString();
-                        txtValor6.Text = (somaValorParcela / 9).ToString();
-                        txtValor7.Text = (somaValorParcela / 9).ToString();
-                        txtValor8.Text = (somaValorParcela / 9).ToString();
-                        txtValor9.Text = (somaValorParcela / 9).ToString();
-                        txtValor10.Text = (somaValorParcela / 9).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 9, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 9, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -220,16 +220,16 @@ namespace BRISATEC.CADASTROS
                     {
                         // Ten-way split over fields 2 to 11. Example: a remainder of 1000 gives
                         // 100 in each with no fractional part.
-                        txtValor2.Text = (somaValorParcela / 10).ToString();
-                        txtValor3.Text = (somaValorParcela / 10).ToString();
-                        txtValor4.Text = (somaValorParcela / 10).ToString();
-                        txtValor5.Text = (somaValorParcela / 10).ToString();
-                        txtValor6.Text = (somaValorParcela / 10).ToString();
-                        txtValor7.Text = (somaValorParcela / 10).ToString();
-                        txtValor8.Text = (somaValorParcela / 10).ToString();
-                        txtValor9.Text = (somaValorParcela / 10).ToString();
-                        txtValor10.Text = (somaValorParcela / 10).ToString();
-                        txtValor11.Text = (somaValorParcela / 10).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 10, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 10, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 11);
@@ -242,17 +242,17 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor12.Text) > 0)
                     {
                         // Eleven-way split over fields 2 to 12.
-                        txtValor2.Text = (somaValorParcela / 11).ToString();
-                        txtValor3.Text = (somaValorParcela / 11).ToString();
-                        txtValor4.Text = (somaValorParcela / 11).ToString();
-                        txtValor5.Text = (somaValorParcela / 11).ToString();
-                        txtValor6.Text = (somaValorParcela / 11).ToString();
-                        txtValor7.Text = (somaValorParcela / 11).ToString();
-                        txtValor8.Text = (somaValorParcela / 11).ToString();
-                        txtValor9.Text = (somaValorParcela / 11).ToString();
-                        txtValor10.Text = (somaValorParcela / 11).ToString();
-                        txtValor11.Text = (somaValorParcela / 11).ToString();
-                        txtValor12.Text = (somaValorParcela / 11).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 11, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -267,18 +267,18 @@ namespace BRISATEC.CADASTROS
                     {
                         // Twelve-way split over fields 2 to 13. Example: a remainder of 1200 gives
                         // 100 in each.
-                        txtValor2.Text = (somaValorParcela / 12).ToString();
-                        txtValor3.Text = (somaValorParcela / 12).ToString();
-                        txtValor4.Text = (somaValorParcela / 12).ToString();
-                        txtValor5.Text = (somaValorParcela / 12).ToString();
-                        txtValor6.Text = (somaValorParcela / 12).ToString();
-                        txtValor7.Text = (somaValorParcela / 12).ToString();
-                        txtValor8.Text = (somaValorParcela / 12).ToString();
-                        txtValor9.Text = (somaValorParcela / 12).ToString();
-                        txtValor10.Text = (somaValorParcela / 12).ToString();
-                        txtValor11.Text = (somaValorParcela / 12).ToString();
-                        txtValor12.Text = (somaValorParcela / 12).ToString();
-                        txtValor13.Text = (somaValorParcela / 12).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 12, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -292,19 +292,19 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
                         // Thirteen-way split over fields 2 to 14.
-                        txtValor2.Text = (somaValorParcela / 13).ToString();
-                        txtValor3.Text = (somaValorParcela / 13).ToString();
-                        txtValor4.Text = (somaValorParcela / 13).ToString();
-                        txtValor5.Text = (somaValorParcela / 13).ToString();
-                        txtValor6.Text = (somaValorParcela / 13).ToString();
-                        txtValor7.Text = (somaValorParcela / 13).ToString();
-                        txtValor8.Text = (somaValorParcela / 13).ToString();
-                        txtValor9.Text = (somaValorParcela / 13).ToString();
-                        txtValor10.Text = (somaValorParcela / 13).ToString();
-                        txtValor11.Text = (somaValorParcela / 13).ToString();
-                        txtValor12.Text = (somaValorParcela / 13).ToString();
-                        txtValor13.Text = (somaValorParcela / 13).ToString();
-                        txtValor14.Text = (somaValorParcela / 13).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 13, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -318,20 +318,20 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
                         // Fourteen-way split over fields 2 to 15.
-                        txtValor2.Text = (somaValorParcela / 14).ToString();
-                        txtValor3.Text = (somaValorParcela / 14).ToString();
-                        txtValor4.Text = (somaValorParcela / 14).ToString();
-                        txtValor5.Text = (somaValorParcela / 14).ToString();
-                        txtValor6.Text = (somaValorParcela / 14).ToString();
-                        txtValor7.Text = (somaValorParcela / 14).ToString();
-                        txtValor8.Text = (somaValorParcela / 14).ToString();
-                        txtValor9.Text = (somaValorParcela / 14).ToString();
-                        txtValor10.Text = (somaValorParcela / 14).ToString();
-                        txtValor11.Text = (somaValorParcela / 14).ToString();
-                        txtValor12.Text = (somaValorParcela / 14).ToString();
-                        txtValor13.Text = (somaValorParcela / 14).ToString();
-                        txtValor14.Text = (somaValorParcela / 14).ToString();
-                        txtValor15.Text = (somaValorParcela / 14).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 14, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 15);
@@ -345,21 +345,21 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
                         // Fifteen-way split over fields 2 to 16.
-                        txtValor2.Text = (somaValorParcela / 15).ToString();
-                        txtValor3.Text = (somaValorParcela / 15).ToString();
-                        txtValor4.Text = (somaValorParcela / 15).ToString();
-                        txtValor5.Text = (somaValorParcela / 15).ToString();
-                        txtValor6.Text = (somaValorParcela / 15).ToString();
-                        txtValor7.Text = (somaValorParcela / 15).ToString();
-                        txtValor8.Text = (somaValorParcela / 15).ToString();
-                        txtValor9.Text = (somaValorParcela / 15).ToString();
-                        txtValor10.Text = (somaValorParcela / 15).ToString();
-                        txtValor11.Text = (somaValorParcela / 15).ToString();
-                        txtValor12.Text = (somaValorParcela / 15).ToString();
-                        txtValor13.Text = (somaValorParcela / 15).ToString();
-                        txtValor14.Text = (somaValorParcela / 15).ToString();
-                        txtValor15.Text = (somaValorParcela / 15).ToString();
-                        txtValor16.Text = (somaValorParcela / 15).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 15, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 15, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS
@@ -373,22 +373,22 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
                         // Sixteen-way split over fields 2 to 17.
-                        txtValor2.Text = (somaValorParcela / 16).ToString();
-                        txtValor3.Text = (somaValorParcela / 16).ToString();
-                        txtValor4.Text = (somaValorParcela / 16).ToString();
-                        txtValor5.Text = (somaValorParcela / 16).ToString();
-                        txtValor6.Text = (somaValorParcela / 16).ToString();
-                        txtValor7.Text = (somaValorParcela / 16).ToString();
-                        txtValor8.Text = (somaValorParcela / 16).ToString();
-                        txtValor9.Text = (somaValorParcela / 16).ToString();
-                        txtValor10.Text = (somaValorParcela / 16).ToString();
-                        txtValor11.Text = (somaValorParcela / 16).ToString();
-                        txtValor12.Text = (somaValorParcela / 16).ToString();
-                        txtValor13.Text = (somaValorParcela / 16).ToString();
-                        txtValor14.Text = (somaValorParcela / 16).ToString();
-                        txtValor15.Text = (somaValorParcela / 16).ToString();
-                        txtValor16.Text = (somaValorParcela / 16).ToString();
-                        txtValor17.Text = (somaValorParcela / 16).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 16, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 16, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 17);
@@ -401,23 +401,23 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
                         // Seventeen-way split over fields 2 to 18.
-                        txtValor2.Text = (somaValorParcela / 17).ToString();
-                        txtValor3.Text = (somaValorParcela / 17).ToString();
-                        txtValor4.Text = (somaValorParcela / 17).ToString();
-                        txtValor5.Text = (somaValorParcela / 17).ToString();
-                        txtValor6.Text = (somaValorParcela / 17).ToString();
-                        txtValor7.Text = (somaValorParcela / 17).ToString();
-                        txtValor8.Text = (somaValorParcela / 17).ToString();
-                        txtValor9.Text = (somaValorParcela / 17).ToString();
-                        txtValor10.Text = (somaValorParcela / 17).ToString();
-                        txtValor11.Text = (somaValorParcela / 17).ToString();
-                        txtValor12.Text = (somaValorParcela / 17).ToString();
-                        txtValor13.Text = (somaValorParcela / 17).ToString();
-                        txtValor14.Text = (somaValorParcela / 17).ToString();
-                        txtValor15.Text = (somaValorParcela / 17).ToString();
-                        txtValor16.Text = (somaValorParcela / 17).ToString();
-                        txtValor17.Text = (somaValorParcela / 17).ToString();
-                        txtValor18.Text = (somaValorParcela / 17).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 17, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 17, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 18);
@@ -430,24 +430,24 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
                         // Eighteen-way split over fields 2 to 19.
-                        txtValor2.Text = (somaValorParcela / 18).ToString();
-                        txtValor3.Text = (somaValorParcela / 18).ToString();
-                        txtValor4.Text = (somaValorParcela / 18).ToString();
-                        txtValor5.Text = (somaValorParcela / 18).ToString();
-                        txtValor6.Text = (somaValorParcela / 18).ToString();
-                        txtValor7.Text = (somaValorParcela / 18).ToString();
-                        txtValor8.Text = (somaValorParcela / 18).ToString();
-                        txtValor9.Text = (somaValorParcela / 18).ToString();
-                        txtValor10.Text = (somaValorParcela / 18).ToString();
-                        txtValor11.Text = (somaValorParcela / 18).ToString();
-                        txtValor12.Text = (somaValorParcela / 18).ToString();
-                        txtValor13.Text = (somaValorParcela / 18).ToString();
-                        txtValor14.Text = (somaValorParcela / 18).ToString();
-                        txtValor15.Text = (somaValorParcela / 18).ToString();
-                        txtValor16.Text = (somaValorParcela / 18).ToString();
-                        txtValor17.Text = (somaValorParcela / 18).ToString();
-                        txtValor18.Text = (somaValorParcela / 18).ToString();
-                        txtValor19.Text = (somaValorParcela / 18).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 18, 2).ToString();
+                        txtValor19.Text = Math.Round(somaValorParcela / 18, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 19);
@@ -460,25 +460,25 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
                         // Nineteen-way split over fields 2 to 20.
-                        txtValor2.Text = (somaValorParcela / 19).ToString();
-                        txtValor3.Text = (somaValorParcela / 19).ToString();
-                        txtValor4.Text = (somaValorParcela / 19).ToString();
-                        txtValor5.Text = (somaValorParcela / 19).ToString();
-                        txtValor6.Text = (somaValorParcela / 19).ToString();
-                        txtValor7.Text = (somaValorParcela / 19).ToString();
-                        txtValor8.Text = (somaValorParcela / 19).ToString();
-                        txtValor9.Text = (somaValorParcela / 19).ToString();
-                        txtValor10.Text = (somaValorParcela / 19).ToString();
-                        txtValor11.Text = (somaValorParcela / 19).ToString();
-                        txtValor12.Text = (somaValorParcela / 19).ToString();
-                        txtValor13.Text = (somaValorParcela / 19).ToString();
-                        txtValor14.Text = (somaValorParcela / 19).ToString();
-                        txtValor15.Text = (somaValorParcela / 19).ToString();
-                        txtValor16.Text = (somaValorParcela / 19).ToString();
-                        txtValor17.Text = (somaValorParcela / 19).ToString();
-                        txtValor18.Text = (somaValorParcela / 19).ToString();
-                        txtValor19.Text = (somaValorParcela / 19).ToString();
-                        txtValor20.Text = (somaValorParcela / 19).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor19.Text = Math.Round(somaValorParcela / 19, 2).ToString();
+                        txtValor20.Text = Math.Round(somaValorParcela / 19, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 20);
@@ -491,26 +491,26 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
                         // Twenty-way split over fields 2 to 21.
-                        txtValor2.Text = (somaValorParcela / 20).ToString();
-                        txtValor3.Text = (somaValorParcela / 20).ToString();
-                        txtValor4.Text = (somaValorParcela / 20).ToString();
-                        txtValor5.Text = (somaValorParcela / 20).ToString();
-                        txtValor6.Text = (somaValorParcela / 20).ToString();
-                        txtValor7.Text = (somaValorParcela / 20).ToString();
-                        txtValor8.Text = (somaValorParcela / 20).ToString();
-                        txtValor9.Text = (somaValorParcela / 20).ToString();
-                        txtValor10.Text = (somaValorParcela / 20).ToString();
-                        txtValor11.Text = (somaValorParcela / 20).ToString();
-                        txtValor12.Text = (somaValorParcela / 20).ToString();
-                        txtValor13.Text = (somaValorParcela / 20).ToString();
-                        txtValor14.Text = (somaValorParcela / 20).ToString();
-                        txtValor15.Text = (somaValorParcela / 20).ToString();
-                        txtValor16.Text = (somaValorParcela / 20).ToString();
-                        txtValor17.Text = (somaValorParcela / 20).ToString();
-                        txtValor18.Text = (somaValorParcela / 20).ToString();
-                        txtValor19.Text = (somaValorParcela / 20).ToString();
-                        txtValor20.Text = (somaValorParcela / 20).ToString();
-                        txtValor21.Text = (somaValorParcela / 20).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor19.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor20.Text = Math.Round(somaValorParcela / 20, 2).ToString();
+                        txtValor21.Text = Math.Round(somaValorParcela / 20, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 21);
@@ -523,27 +523,27 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
                         // Twenty-one-way split over fields 2 to 22.
-                        txtValor2.Text = (somaValorParcela / 21).ToString();
-                        txtValor3.Text = (somaValorParcela / 21).ToString();
-                        txtValor4.Text = (somaValorParcela / 21).ToString();
-                        txtValor5.Text = (somaValorParcela / 21).ToString();
-                        txtValor6.Text = (somaValorParcela / 21).ToString();
-                        txtValor7.Text = (somaValorParcela / 21).ToString();
-                        txtValor8.Text = (somaValorParcela / 21).ToString();
-                        txtValor9.Text = (somaValorParcela / 21).ToString();
-                        txtValor10.Text = (somaValorParcela / 21).ToString();
-                        txtValor11.Text = (somaValorParcela / 21).ToString();
-                        txtValor12.Text = (somaValorParcela / 21).ToString();
-                        txtValor13.Text = (somaValorParcela / 21).ToString();
-                        txtValor14.Text = (somaValorParcela / 21).ToString();
-                        txtValor15.Text = (somaValorParcela / 21).ToString();
-                        txtValor16.Text = (somaValorParcela / 21).ToString();
-                        txtValor17.Text = (somaValorParcela / 21).ToString();
-                        txtValor18.Text = (somaValorParcela / 21).ToString();
-                        txtValor19.Text = (somaValorParcela / 21).ToString();
-                        txtValor20.Text = (somaValorParcela / 21).ToString();
-                        txtValor21.Text = (somaValorParcela / 21).ToString();
-                        txtValor22.Text = (somaValorParcela / 21).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor19.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor20.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor21.Text = Math.Round(somaValorParcela / 21, 2).ToString();
+                        txtValor22.Text = Math.Round(somaValorParcela / 21, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 22);
@@ -556,28 +556,28 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
                         // Twenty-two-way split over fields 2 to 23.
-                        txtValor2.Text = (somaValorParcela / 22).ToString();
-                        txtValor3.Text = (somaValorParcela / 22).ToString();
-                        txtValor4.Text = (somaValorParcela / 22).ToString();
-                        txtValor5.Text = (somaValorParcela / 22).ToString();
-                        txtValor6.Text = (somaValorParcela / 22).ToString();
-                        txtValor7.Text = (somaValorParcela / 22).ToString();
-                        txtValor8.Text = (somaValorParcela / 22).ToString();
-                        txtValor9.Text = (somaValorParcela / 22).ToString();
-                        txtValor10.Text = (somaValorParcela / 22).ToString();
-                        txtValor11.Text = (somaValorParcela / 22).ToString();
-                        txtValor12.Text = (somaValorParcela / 22).ToString();
-                        txtValor13.Text = (somaValorParcela / 22).ToString();
-                        txtValor14.Text = (somaValorParcela / 22).ToString();
-                        txtValor15.Text = (somaValorParcela / 22).ToString();
-                        txtValor16.Text = (somaValorParcela / 22).ToString();
-                        txtValor17.Text = (somaValorParcela / 22).ToString();
-                        txtValor18.Text = (somaValorParcela / 22).ToString();
-                        txtValor19.Text = (somaValorParcela / 22).ToString();
-                        txtValor20.Text = (somaValorParcela / 22).ToString();
-                        txtValor21.Text = (somaValorParcela / 22).ToString();
-                        txtValor22.Text = (somaValorParcela / 22).ToString();
-                        txtValor23.Text = (somaValorParcela / 22).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor19.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor20.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor21.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor22.Text = Math.Round(somaValorParcela / 22, 2).ToString();
+                        txtValor23.Text = Math.Round(somaValorParcela / 22, 2).ToString();
 
                         // aqui ele verifica os CENTAVOS
                         cents = somaCents(aux = 23);
@@ -595,29 +595,29 @@ namespace BRISATEC.CADASTROS
                         // this method. The value from somaCents is added only to txtValor24, so
                         // whatever it returns for field 24 ends up in that field alone. The other
                         // instalments stay at the plain quotient.
-                        txtValor2.Text = (somaValorParcela / 23).ToString();
-                        txtValor3.Text = (somaValorParcela / 23).ToString();
-                        txtValor4.Text = (somaValorParcela / 23).ToString();
-                        txtValor5.Text = (somaValorParcela / 23).ToString();
-                        txtValor6.Text = (somaValorParcela / 23).ToString();
-                        txtValor7.Text = (somaValorParcela / 23).ToString();
-                        txtValor8.Text = (somaValorParcela / 23).ToString();
-                        txtValor9.Text = (somaValorParcela / 23).ToString();
-                        txtValor10.Text = (somaValorParcela / 23).ToString();
-                        txtValor11.Text = (somaValorParcela / 23).ToString();
-                        txtValor12.Text = (somaValorParcela / 23).ToString();
-                        txtValor13.Text = (somaValorParcela / 23).ToString();
-                        txtValor14.Text = (somaValorParcela / 23).ToString();
-                        txtValor15.Text = (somaValorParcela / 23).ToString();
-                        txtValor16.Text = (somaValorParcela / 23).ToString();
-                        txtValor17.Text = (somaValorParcela / 23).ToString();
-                        txtValor18.Text = (somaValorParcela / 23).ToString();
-                        txtValor19.Text = (somaValorParcela / 23).ToString();
-                        txtValor20.Text = (somaValorParcela / 23).ToString();
-                        txtValor21.Text = (somaValorParcela / 23).ToString();
-                        txtValor22.Text = (somaValorParcela / 23).ToString();
-                        txtValor23.Text = (somaValorParcela / 23).ToString();
-                        txtValor24.Text = (somaValorParcela / 23).ToString();
+                        txtValor2.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor3.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor4.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor5.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor6.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor7.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor8.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor9.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor10.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor11.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor12.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor13.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor14.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor15.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor16.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor17.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor18.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor19.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor20.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor21.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor22.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor23.Text = Math.Round(somaValorParcela / 23, 2).ToString();
+                        txtValor24.Text = Math.Round(somaValorParcela / 23, 2).ToString();
 
 
                         // aqui ele verifica os CENTAVOS

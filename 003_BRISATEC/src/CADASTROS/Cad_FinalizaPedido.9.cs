@@ -47,8 +47,8 @@ namespace BRISATEC.CADASTROS
                         // The divisor is always the field number minus two, because field 3 is the
                         // first one to share the remainder. With 100 still owed and field 4
                         // filled, fields 3 and 4 each get 50.
-                        txtValor3.Text = (diferenca / 2).ToString();
-                        txtValor4.Text = (diferenca / 2).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 2, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 2, 2).ToString();
 
                         // The argument is the number of the last field in this split. Whatever
                         // somaCents returns is added only to that last field, so the other fields
@@ -63,17 +63,16 @@ namespace BRISATEC.CADASTROS
                     }
 
                     // Field 5 being filled replaces the two-way split just written with a
-                    // three-way one. With 100 still owed, fields 3 to 5 each show 33.3333333333333
+                    // three-way one. With 100 still owed, fields 3 to 5 each show 33.33
                     // before the adjustment from somaCents(5) goes on field 5.
                     if (Convert.ToDouble(txtValor5.Text) > 0)
                     {
 
-                        // The quotient is written with the full precision of a double and is not
-                        // rounded to cents here. An amount such as 100 / 3 fills the box with many
-                        // decimal places.
-                        txtValor3.Text = (diferenca / 3).ToString();
-                        txtValor4.Text = (diferenca / 3).ToString();
-                        txtValor5.Text = (diferenca / 3).ToString();
+                        // The quotient is rounded to cents before it is written, so 100 / 3
+                        // shows as 33.33.
+                        txtValor3.Text = Math.Round(diferenca / 3, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 3, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 3, 2).ToString();
 
                         // The adjustment is taken after all the shares for this split are written,
                         // so the value somaCents returns here refers to fields 3 to 5 and is added
@@ -89,10 +88,10 @@ namespace BRISATEC.CADASTROS
                     // the split even.
                     if (Convert.ToDouble(txtValor6.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 4).ToString();
-                        txtValor4.Text = (diferenca / 4).ToString();
-                        txtValor5.Text = (diferenca / 4).ToString();
-                        txtValor6.Text = (diferenca / 4).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 4, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 4, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 4, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 4, 2).ToString();
 
                         diferenca2 = somaCents(6);
 
@@ -101,11 +100,11 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor7.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 5).ToString();
-                        txtValor4.Text = (diferenca / 5).ToString();
-                        txtValor5.Text = (diferenca / 5).ToString();
-                        txtValor6.Text = (diferenca / 5).ToString();
-                        txtValor7.Text = (diferenca / 5).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 5, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 5, 2).ToString();
 
 
                         diferenca2 = somaCents(7);
@@ -118,12 +117,12 @@ namespace BRISATEC.CADASTROS
                     if (Convert.ToDouble(txtValor8.Text) > 0)
                     {
 
-                        txtValor3.Text = (diferenca / 6).ToString();
-                        txtValor4.Text = (diferenca / 6).ToString();
-                        txtValor5.Text = (diferenca / 6).ToString();
-                        txtValor6.Text = (diferenca / 6).ToString();
-                        txtValor7.Text = (diferenca / 6).ToString();
-                        txtValor8.Text = (diferenca / 6).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 6, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 6, 2).ToString();
 
                         diferenca2 = somaCents(8);
 
@@ -132,13 +131,13 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor9.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 7).ToString();
-                        txtValor4.Text = (diferenca / 7).ToString();
-                        txtValor5.Text = (diferenca / 7).ToString();
-                        txtValor6.Text = (diferenca / 7).ToString();
-                        txtValor7.Text = (diferenca / 7).ToString();
-                        txtValor8.Text = (diferenca / 7).ToString();
-                        txtValor9.Text = (diferenca / 7).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 7, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 7, 2).ToString();
 
                         diferenca2 = somaCents(9);
 
@@ -149,14 +148,14 @@ namespace BRISATEC.CADASTROS
                     // The adjustment from somaCents(10) is added to field 10 only.
                     if (Convert.ToDouble(txtValor10.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 8).ToString();
-                        txtValor4.Text = (diferenca / 8).ToString();
-                        txtValor5.Text = (diferenca / 8).ToString();
-                        txtValor6.Text = (diferenca / 8).ToString();
-                        txtValor7.Text = (diferenca / 8).ToString();
-                        txtValor8.Text = (diferenca / 8).ToString();
-                        txtValor9.Text = (diferenca / 8).ToString();
-                        txtValor10.Text = (diferenca / 8).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 8, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 8, 2).ToString();
 
                         diferenca2 = somaCents(10);
 
@@ -166,15 +165,15 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor11.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 9).ToString();
-                        txtValor4.Text = (diferenca / 9).ToString();
-                        txtValor5.Text = (diferenca / 9).ToString();
-                        txtValor6.Text = (diferenca / 9).ToString();
-                        txtValor7.Text = (diferenca / 9).ToString();
-                        txtValor8.Text = (diferenca / 9).ToString();
-                        txtValor9.Text = (diferenca / 9).ToString();
-                        txtValor10.Text = (diferenca / 9).ToString();
-                        txtValor11.Text = (diferenca / 9).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 9, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 9, 2).ToString();
 
                         diferenca2 = somaCents(11);
 
@@ -186,16 +185,16 @@ namespace BRISATEC.CADASTROS
                     // from somaCents(12) is added to field 12.
                     if (Convert.ToDouble(txtValor12.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 10).ToString();
-                        txtValor4.Text = (diferenca / 10).ToString();
-                        txtValor5.Text = (diferenca / 10).ToString();
-                        txtValor6.Text = (diferenca / 10).ToString();
-                        txtValor7.Text = (diferenca / 10).ToString();
-                        txtValor8.Text = (diferenca / 10).ToString();
-                        txtValor9.Text = (diferenca / 10).ToString();
-                        txtValor10.Text = (diferenca / 10).ToString();
-                        txtValor11.Text = (diferenca / 10).ToString();
-                        txtValor12.Text = (diferenca / 10).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 10, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 10, 2).ToString();
 
                         diferenca2 = somaCents(12);
 
@@ -204,17 +203,17 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor13.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 11).ToString();
-                        txtValor4.Text = (diferenca / 11).ToString();
-                        txtValor5.Text = (diferenca / 11).ToString();
-                        txtValor6.Text = (diferenca / 11).ToString();
-                        txtValor7.Text = (diferenca / 11).ToString();
-                        txtValor8.Text = (diferenca / 11).ToString();
-                        txtValor9.Text = (diferenca / 11).ToString();
-                        txtValor10.Text = (diferenca / 11).ToString();
-                        txtValor11.Text = (diferenca / 11).ToString();
-                        txtValor12.Text = (diferenca / 11).ToString();
-                        txtValor13.Text = (diferenca / 11).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 11, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 11, 2).ToString();
 
                         diferenca2 = somaCents(13);
 
@@ -225,18 +224,18 @@ namespace BRISATEC.CADASTROS
                     // somaCents(14) goes on field 14 only.
                     if (Convert.ToDouble(txtValor14.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 12).ToString();
-                        txtValor4.Text = (diferenca / 12).ToString();
-                        txtValor5.Text = (diferenca / 12).ToString();
-                        txtValor6.Text = (diferenca / 12).ToString();
-                        txtValor7.Text = (diferenca / 12).ToString();
-                        txtValor8.Text = (diferenca / 12).ToString();
-                        txtValor9.Text = (diferenca / 12).ToString();
-                        txtValor10.Text = (diferenca / 12).ToString();
-                        txtValor11.Text = (diferenca / 12).ToString();
-                        txtValor12.Text = (diferenca / 12).ToString();
-                        txtValor13.Text = (diferenca / 12).ToString();
-                        txtValor14.Text = (diferenca / 12).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 12, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 12, 2).ToString();
 
                         diferenca2 = somaCents(14);
 
@@ -245,19 +244,19 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor15.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 13).ToString();
-                        txtValor4.Text = (diferenca / 13).ToString();
-                        txtValor5.Text = (diferenca / 13).ToString();
-                        txtValor6.Text = (diferenca / 13).ToString();
-                        txtValor7.Text = (diferenca / 13).ToString();
-                        txtValor8.Text = (diferenca / 13).ToString();
-                        txtValor9.Text = (diferenca / 13).ToString();
-                        txtValor10.Text = (diferenca / 13).ToString();
-                        txtValor11.Text = (diferenca / 13).ToString();
-                        txtValor12.Text = (diferenca / 13).ToString();
-                        txtValor13.Text = (diferenca / 13).ToString();
-                        txtValor14.Text = (diferenca / 13).ToString();
-                        txtValor15.Text = (diferenca / 13).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 13, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 13, 2).ToString();
 
                         diferenca2 = somaCents(15);
 
@@ -266,20 +265,20 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor16.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 14).ToString();
-                        txtValor4.Text = (diferenca / 14).ToString();
-                        txtValor5.Text = (diferenca / 14).ToString();
-                        txtValor6.Text = (diferenca / 14).ToString();
-                        txtValor7.Text = (diferenca / 14).ToString();
-                        txtValor8.Text = (diferenca / 14).ToString();
-                        txtValor9.Text = (diferenca / 14).ToString();
-                        txtValor10.Text = (diferenca / 14).ToString();
-                        txtValor11.Text = (diferenca / 14).ToString();
-                        txtValor12.Text = (diferenca / 14).ToString();
-                        txtValor13.Text = (diferenca / 14).ToString();
-                        txtValor14.Text = (diferenca / 14).ToString();
-                        txtValor15.Text = (diferenca / 14).ToString();
-                        txtValor16.Text = (diferenca / 14).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 14, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 14, 2).ToString();
 
                         diferenca2 = somaCents(16);
 
@@ -288,21 +287,21 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor17.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 15).ToString();
-                        txtValor4.Text = (diferenca / 15).ToString();
-                        txtValor5.Text = (diferenca / 15).ToString();
-                        txtValor6.Text = (diferenca / 15).ToString();
-                        txtValor7.Text = (diferenca / 15).ToString();
-                        txtValor8.Text = (diferenca / 15).ToString();
-                        txtValor9.Text = (diferenca / 15).ToString();
-                        txtValor10.Text = (diferenca / 15).ToString();
-                        txtValor11.Text = (diferenca / 15).ToString();
-                        txtValor12.Text = (diferenca / 15).ToString();
-                        txtValor13.Text = (diferenca / 15).ToString();
-                        txtValor14.Text = (diferenca / 15).ToString();
-                        txtValor15.Text = (diferenca / 15).ToString();
-                        txtValor16.Text = (diferenca / 15).ToString();
-                        txtValor17.Text = (diferenca / 15).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 15, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 15, 2).ToString();
 
                         diferenca2 = somaCents(17);
 
@@ -311,22 +310,22 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor18.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 16).ToString();
-                        txtValor4.Text = (diferenca / 16).ToString();
-                        txtValor5.Text = (diferenca / 16).ToString();
-                        txtValor6.Text = (diferenca / 16).ToString();
-                        txtValor7.Text = (diferenca / 16).ToString();
-                        txtValor8.Text = (diferenca / 16).ToString();
-                        txtValor9.Text = (diferenca / 16).ToString();
-                        txtValor10.Text = (diferenca / 16).ToString();
-                        txtValor11.Text = (diferenca / 16).ToString();
-                        txtValor12.Text = (diferenca / 16).ToString();
-                        txtValor13.Text = (diferenca / 16).ToString();
-                        txtValor14.Text = (diferenca / 16).ToString();
-                        txtValor15.Text = (diferenca / 16).ToString();
-                        txtValor16.Text = (diferenca / 16).ToString();
-                        txtValor17.Text = (diferenca / 16).ToString();
-                        txtValor18.Text = (diferenca / 16).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 16, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 16, 2).ToString();
 
                         diferenca2 = somaCents(18);
 
@@ -335,23 +334,23 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor19.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 17).ToString();
-                        txtValor4.Text = (diferenca / 17).ToString();
-                        txtValor5.Text = (diferenca / 17).ToString();
-                        txtValor6.Text = (diferenca / 17).ToString();
-                        txtValor7.Text = (diferenca / 17).ToString();
-                        txtValor8.Text = (diferenca / 17).ToString();
-                        txtValor9.Text = (diferenca / 17).ToString();
-                        txtValor10.Text = (diferenca / 17).ToString();
-                        txtValor11.Text = (diferenca / 17).ToString();
-                        txtValor12.Text = (diferenca / 17).ToString();
-                        txtValor13.Text = (diferenca / 17).ToString();
-                        txtValor14.Text = (diferenca / 17).ToString();
-                        txtValor15.Text = (diferenca / 17).ToString();
-                        txtValor16.Text = (diferenca / 17).ToString();
-                        txtValor17.Text = (diferenca / 17).ToString();
-                        txtValor18.Text = (diferenca / 17).ToString();
-                        txtValor19.Text = (diferenca / 17).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 17, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 17, 2).ToString();
 
                         diferenca2 = somaCents(19);
 
@@ -362,24 +361,24 @@ namespace BRISATEC.CADASTROS
                     // somaCents(20) goes on field 20 only.
                     if (Convert.ToDouble(txtValor20.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 18).ToString();
-                        txtValor4.Text = (diferenca / 18).ToString();
-                        txtValor5.Text = (diferenca / 18).ToString();
-                        txtValor6.Text = (diferenca / 18).ToString();
-                        txtValor7.Text = (diferenca / 18).ToString();
-                        txtValor8.Text = (diferenca / 18).ToString();
-                        txtValor9.Text = (diferenca / 18).ToString();
-                        txtValor10.Text = (diferenca / 18).ToString();
-                        txtValor11.Text = (diferenca / 18).ToString();
-                        txtValor12.Text = (diferenca / 18).ToString();
-                        txtValor13.Text = (diferenca / 18).ToString();
-                        txtValor14.Text = (diferenca / 18).ToString();
-                        txtValor15.Text = (diferenca / 18).ToString();
-                        txtValor16.Text = (diferenca / 18).ToString();
-                        txtValor17.Text = (diferenca / 18).ToString();
-                        txtValor18.Text = (diferenca / 18).ToString();
-                        txtValor19.Text = (diferenca / 18).ToString();
-                        txtValor20.Text = (diferenca / 18).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 18, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 18, 2).ToString();
 
                         diferenca2 = somaCents(20);
 
@@ -388,25 +387,25 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor21.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 19).ToString();
-                        txtValor4.Text = (diferenca / 19).ToString();
-                        txtValor5.Text = (diferenca / 19).ToString();
-                        txtValor6.Text = (diferenca / 19).ToString();
-                        txtValor7.Text = (diferenca / 19).ToString();
-                        txtValor8.Text = (diferenca / 19).ToString();
-                        txtValor9.Text = (diferenca / 19).ToString();
-                        txtValor10.Text = (diferenca / 19).ToString();
-                        txtValor11.Text = (diferenca / 19).ToString();
-                        txtValor12.Text = (diferenca / 19).ToString();
-                        txtValor13.Text = (diferenca / 19).ToString();
-                        txtValor14.Text = (diferenca / 19).ToString();
-                        txtValor15.Text = (diferenca / 19).ToString();
-                        txtValor16.Text = (diferenca / 19).ToString();
-                        txtValor17.Text = (diferenca / 19).ToString();
-                        txtValor18.Text = (diferenca / 19).ToString();
-                        txtValor19.Text = (diferenca / 19).ToString();
-                        txtValor20.Text = (diferenca / 19).ToString();
-                        txtValor21.Text = (diferenca / 19).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 19, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 19, 2).ToString();
 
                         diferenca2 = somaCents(21);
 
@@ -415,26 +414,26 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 20).ToString();
-                        txtValor4.Text = (diferenca / 20).ToString();
-                        txtValor5.Text = (diferenca / 20).ToString();
-                        txtValor6.Text = (diferenca / 20).ToString();
-                        txtValor7.Text = (diferenca / 20).ToString();
-                        txtValor8.Text = (diferenca / 20).ToString();
-                        txtValor9.Text = (diferenca / 20).ToString();
-                        txtValor10.Text = (diferenca / 20).ToString();
-                        txtValor11.Text = (diferenca / 20).ToString();
-                        txtValor12.Text = (diferenca / 20).ToString();
-                        txtValor13.Text = (diferenca / 20).ToString();
-                        txtValor14.Text = (diferenca / 20).ToString();
-                        txtValor15.Text = (diferenca / 20).ToString();
-                        txtValor16.Text = (diferenca / 20).ToString();
-                        txtValor17.Text = (diferenca / 20).ToString();
-                        txtValor18.Text = (diferenca / 20).ToString();
-                        txtValor19.Text = (diferenca / 20).ToString();
-                        txtValor20.Text = (diferenca / 20).ToString();
-                        txtValor21.Text = (diferenca / 20).ToString();
-                        txtValor22.Text = (diferenca / 20).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 20, 2).ToString();
+                        txtValor22.Text = Math.Round(diferenca / 20, 2).ToString();
 
                         diferenca2 = somaCents(22);
 
@@ -443,27 +442,27 @@ namespace BRISATEC.CADASTROS
 
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 21).ToString();
-                        txtValor4.Text = (diferenca / 21).ToString();
-                        txtValor5.Text = (diferenca / 21).ToString();
-                        txtValor6.Text = (diferenca / 21).ToString();
-                        txtValor7.Text = (diferenca / 21).ToString();
-                        txtValor8.Text = (diferenca / 21).ToString();
-                        txtValor9.Text = (diferenca / 21).ToString();
-                        txtValor10.Text = (diferenca / 21).ToString();
-                        txtValor11.Text = (diferenca / 21).ToString();
-                        txtValor12.Text = (diferenca / 21).ToString();
-                        txtValor13.Text = (diferenca / 21).ToString();
-                        txtValor14.Text = (diferenca / 21).ToString();
-                        txtValor15.Text = (diferenca / 21).ToString();
-                        txtValor16.Text = (diferenca / 21).ToString();
-                        txtValor17.Text = (diferenca / 21).ToString();
-                        txtValor18.Text = (diferenca / 21).ToString();
-                        txtValor19.Text = (diferenca / 21).ToString();
-                        txtValor20.Text = (diferenca / 21).ToString();
-                        txtValor21.Text = (diferenca / 21).ToString();
-                        txtValor22.Text = (diferenca / 21).ToString();
-                        txtValor23.Text = (diferenca / 21).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor22.Text = Math.Round(diferenca / 21, 2).ToString();
+                        txtValor23.Text = Math.Round(diferenca / 21, 2).ToString();
 
                         diferenca2 = somaCents(23);
 
@@ -474,28 +473,28 @@ namespace BRISATEC.CADASTROS
                     // is read or written.
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor3.Text = (diferenca / 22).ToString();
-                        txtValor4.Text = (diferenca / 22).ToString();
-                        txtValor5.Text = (diferenca / 22).ToString();
-                        txtValor6.Text = (diferenca / 22).ToString();
-                        txtValor7.Text = (diferenca / 22).ToString();
-                        txtValor8.Text = (diferenca / 22).ToString();
-                        txtValor9.Text = (diferenca / 22).ToString();
-                        txtValor10.Text = (diferenca / 22).ToString();
-                        txtValor11.Text = (diferenca / 22).ToString();
-                        txtValor12.Text = (diferenca / 22).ToString();
-                        txtValor13.Text = (diferenca / 22).ToString();
-                        txtValor14.Text = (diferenca / 22).ToString();
-                        txtValor15.Text = (diferenca / 22).ToString();
-                        txtValor16.Text = (diferenca / 22).ToString();
-                        txtValor17.Text = (diferenca / 22).ToString();
-                        txtValor18.Text = (diferenca / 22).ToString();
-                        txtValor19.Text = (diferenca / 22).ToString();
-                        txtValor20.Text = (diferenca / 22).ToString();
-                        txtValor21.Text = (diferenca / 22).ToString();
-                        txtValor22.Text = (diferenca / 22).ToString();
-                        txtValor23.Text = (diferenca / 22).ToString();
-                        txtValor24.Text = (diferenca / 22).ToString();
+                        txtValor3.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor4.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor5.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor6.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor7.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor8.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor9.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor10.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor11.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor12.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor13.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor14.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor15.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor16.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor17.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor18.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor19.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor20.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor21.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor22.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor23.Text = Math.Round(diferenca / 22, 2).ToString();
+                        txtValor24.Text = Math.Round(diferenca / 22, 2).ToString();
 
                         // The last field is adjusted here just as in every smaller split:
                         // somaCents(24) is added to field 24 after all twenty-two shares are
