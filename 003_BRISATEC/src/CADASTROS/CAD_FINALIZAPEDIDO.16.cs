@@ -29,9 +29,9 @@ namespace BRISATEC.CADASTROS
                 // total of 100 and fields 1 to 10 summing to 40, the balance is 60.
                 total = total - somaValores;
 
-                // If fields 1 to 10 already cover the order or exceed it, the following fields
-                // keep their current values.
-                if (total > 0)
+                // If fields 1 to 10 cover the order exactly, the following fields get zero. If
+                // they exceed it, the following fields keep their current values.
+                if (total >= 0)
                 {
                     // This is the single-field case. The whole balance goes to field 11, and each
                     // later block below replaces it when a further field is in use.
@@ -248,8 +248,8 @@ namespace BRISATEC.CADASTROS
                 // balance of 60 is split across field 12 and the later fields in use.
                 total = total - somaValores;
 
-                // A balance of zero or less leaves fields 12 to 24 as they are.
-                if (total > 0)
+                // A balance of zero writes zero in fields 12 to 24; a negative one leaves them.
+                if (total >= 0)
                 {
                     // This is the single-field case for field 12. Each later positive field widens
                     // the split and overwrites this value.

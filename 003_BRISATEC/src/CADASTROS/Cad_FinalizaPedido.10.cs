@@ -37,9 +37,9 @@ namespace BRISATEC.CADASTROS
 				// subtrai os três primeiros valores
 				saldo -= (Convert.ToDouble(txtValor1.Text) + Convert.ToDouble(txtValor2.Text) + Convert.ToDouble(txtValor3.Text));
 
-				// When the first three slots already cover the total or go past it, nothing below
-				// runs. Slots 4 and up then keep whatever they held before.
-				if (saldo > 0)
+				// When the first three slots cover the total exactly, slots 4 and up get zero. When
+				// they go past it, nothing below runs and those slots keep what they held.
+				if (saldo >= 0)
 				{
 					// Slot 4 takes the whole remainder first. This is what stays when no slot from
 					// 5 on holds a value above zero.

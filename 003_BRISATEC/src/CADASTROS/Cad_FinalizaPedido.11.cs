@@ -8,8 +8,8 @@ namespace BRISATEC.CADASTROS
         /// <summary>
         /// Runs when focus leaves the fourth payment field. It spreads whatever fields 1 to 4 leave
         /// unpaid over fields 5 to 24. Only fields that already hold a value above zero count, and
-        /// the highest such field sets the split. If nothing is left to pay, fields 5 onward are
-        /// not touched and keep their old values.
+        /// the highest such field sets the split. If exactly nothing is left to pay, fields 5
+        /// onward get zero; if fields 1 to 4 pay more, fields 5 onward keep their old values.
         /// </summary>
         private void txtValor4_Leave(object sender, EventArgs e)
         {
@@ -22,9 +22,9 @@ namespace BRISATEC.CADASTROS
                 // The amount left to pay. For example, an order of 1000 with 200, 200, 100 and 100
                 // already entered leaves 400 to split.
                 total -= valorSomado;
-                // A zero or negative remainder means fields 1 to 4 cover the order. The later
-                // fields are then left as they were rather than cleared or set to zero.
-                if (total > 0)
+                // A zero remainder means fields 1 to 4 cover the order, and the later fields get
+                // zero. A negative remainder leaves the later fields as they were.
+                if (total >= 0)
                 {
                     // Default when no later field is in use: field 5 alone takes the whole
                     // remainder. Each block below overwrites this when a higher field is in use.

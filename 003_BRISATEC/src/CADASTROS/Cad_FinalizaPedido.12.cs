@@ -26,9 +26,9 @@ namespace BRISATEC.CADASTROS
                 // split.
                 diferenca = diferenca - valorPago;
 
-                // When the remainder is zero or negative (exact payment or overpayment), no
+                // An exact payment writes zero in the later instalment fields. On overpayment no
                 // instalment field is changed and earlier values stay on screen.
-                if (diferenca > 0.00)
+                if (diferenca >= 0.00)
                 {
 
                     // Field 6 always receives the whole remainder first. It keeps that value only

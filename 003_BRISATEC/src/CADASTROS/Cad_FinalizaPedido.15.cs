@@ -26,9 +26,9 @@ namespace BRISATEC.CADASTROS
                 // resto is worked out once and never read back from the boxes. Each block below
                 // divides this same amount and does not split what an earlier block wrote.
                 resto -= valorPagamento;
-                // When payments cover or exceed the total, no installment field is changed, not
-                // even txtValor10.
-                if (resto > 0)
+                // When payments cover the total exactly, the later fields get zero. When they
+                // exceed it, no installment field is changed, not even txtValor10.
+                if (resto >= 0)
                 {
                     // With no later installment field above zero, the whole balance goes to the
                     // tenth field. In the example, txtValor10 becomes 60.

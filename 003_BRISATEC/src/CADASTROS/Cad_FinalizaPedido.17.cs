@@ -32,10 +32,9 @@ namespace BRISATEC.CADASTROS
                 totalFinalizar -= valorPedido;
 
 
-                // A balance of zero or less leaves fields 13 to 24 as they are. Amounts already
-                // entered are not cleared or reduced when the first twelve fields already cover or
-                // exceed the order total.
-                if (totalFinalizar > 0)
+                // A balance of zero writes zero in fields 13 to 24. Amounts already entered are
+                // not cleared or reduced when the first twelve fields exceed the order total.
+                if (totalFinalizar >= 0)
                 {
 
                     // With no later field above zero, the whole remaining balance goes into field
@@ -228,7 +227,7 @@ namespace BRISATEC.CADASTROS
                 totalFinalizar -= valorPedido;
 
 
-                if (totalFinalizar > 0)
+                if (totalFinalizar >= 0)
                 {
 
                     // Field 13 is not changed from here on. Only fields 14 to 24 receive the

@@ -25,9 +25,9 @@ namespace BRISATEC.CADASTROS
                 // This is what is still unpaid. With an order of 500 and installments summing to
                 // 400, the value is 100.
                 total = total - somaValores;
-                // When nothing is left, or the installments already exceed the order, fields 17 to
-                // 24 keep whatever they held.
-                if (total > 0)
+                // When nothing is left, fields 17 to 24 get zero. When the installments already
+                // exceed the order, fields 17 to 24 keep whatever they held.
+                if (total >= 0)
                 {
                     // This covers the case where no later installment is in use: the whole rest
                     // goes into installment 17.
@@ -147,8 +147,8 @@ namespace BRISATEC.CADASTROS
                 // Example: an order of 1000 with installments 1 to 14 summing to 700 leaves 300
                 // for installments 15 onward.
                 total = total - somaValores;
-                // A rest of zero or below leaves installments 15 to 24 untouched.
-                if (total > 0)
+                // A rest of zero writes zero in installments 15 to 24; below zero leaves them.
+                if (total >= 0)
                 {
                     // When no later installment holds a positive value, installment 15 takes the
                     // whole rest.
@@ -290,7 +290,7 @@ namespace BRISATEC.CADASTROS
                 // The rest may have a fraction. 100.01 split over three fields gives about 33.3367
                 // each before the adjustment.
                 total = total - somaValores;
-                if (total > 0)
+                if (total >= 0)
                 {
                     // When no later installment is in use, the whole rest goes into installment
                     // 16.

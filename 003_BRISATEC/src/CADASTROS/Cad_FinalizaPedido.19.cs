@@ -26,9 +26,9 @@ namespace BRISATEC.CADASTROS
                 // summing 400 leaves 600 to spread.
                 total = total - valoresPositivos;
 
-                // When the entered installments already reach or pass the order total, the later
-                // fields are left exactly as they were; nothing is zeroed.
-                if (total > 0)
+                // When the entered installments reach the order total exactly, the later fields
+                // are zeroed. When they pass it, the later fields are left as they were.
+                if (total >= 0)
                 {
                     // With no later field filled in, the whole rest goes to the next installment
                     // on its own.
@@ -145,7 +145,7 @@ namespace BRISATEC.CADASTROS
 
                 total = total - valoresPositivos;
 
-                if (total > 0)
+                if (total >= 0)
                 {
                     // Example: a rest of 600 with fields 20 and 22 filled in gives 150 to each of
                     // fields 19 to 22, plus the somaCents amount on field 22.
@@ -229,7 +229,7 @@ namespace BRISATEC.CADASTROS
 
                 total = total - valoresPositivos;
 
-                if (total > 0)
+                if (total >= 0)
                 {
                     // As in the other handlers, any later field above zero pulls every field
                     // before it into the split.
@@ -300,7 +300,7 @@ namespace BRISATEC.CADASTROS
 
                 total = total - valoresPositivos;
 
-                if (total > 0)
+                if (total >= 0)
                 {
                     txtValor21.Text = total.ToString();
                     if (Convert.ToDouble(txtValor22.Text) > 0)
@@ -360,7 +360,7 @@ namespace BRISATEC.CADASTROS
 
                 total = total - valoresPositivos;
 
-                if (total > 0)
+                if (total >= 0)
                 {
                     txtValor22.Text = total.ToString();
                     if (Convert.ToDouble(txtValor23.Text) > 0)
@@ -411,7 +411,7 @@ namespace BRISATEC.CADASTROS
 
                 total = total - valoresPositivos;
 
-                if (total > 0)
+                if (total >= 0)
                 {
                     txtValor23.Text = total.ToString();
                     if (Convert.ToDouble(txtValor24.Text) > 0)
@@ -449,7 +449,7 @@ namespace BRISATEC.CADASTROS
 
                 total = total - valoresPositivos;
 
-                if (total > 0)
+                if (total >= 0)
                 {
                     // Any value the user had typed in field 24 is replaced, not added to.
                     txtValor24.Text = total.ToString();

@@ -38,9 +38,9 @@ namespace BRISATEC.CADASTROS
                 somaValorParcela = somaValorParcela - Convert.ToDouble(txtValor1.Text);
 
 
-                // When the first instalment covers the whole total or more, nothing is
-                // redistributed. The other fields keep whatever they held before.
-                if (somaValorParcela > 0)
+                // When the first instalment covers the whole total exactly, the blocks below
+                // write zero in the other fields. When it covers more, nothing is redistributed.
+                if (somaValorParcela >= 0)
                 {
                     // Reset to zero on each pass so the cents from an earlier pass never carry
                     // over. Each block overwrites it before using it.

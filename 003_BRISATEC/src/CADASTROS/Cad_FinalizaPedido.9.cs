@@ -27,10 +27,10 @@ namespace BRISATEC.CADASTROS
 
                 diferenca = diferenca - v1;
 
-                // When the first two payments cover the total or go over it, diferenca is zero or
-                // negative and every field from 3 to 24 keeps the value it had. Nothing is cleared
-                // or rebalanced in that case.
-                if (diferenca > 0)
+                // When the first two payments cover the total exactly, diferenca is zero and the
+                // blocks below write zero in fields 3 to 24. When they go over it, every field from
+                // 3 to 24 keeps the value it had.
+                if (diferenca >= 0)
                 {
                     // With no later field filled in, field 3 takes the whole remainder and no
                     // cents adjustment is applied. For example, a total of 300 with 120 and 80 in
