@@ -94,18 +94,17 @@ namespace BRISATEC.CADASTROS
                 II_Composic.c_dissqn = txtDebissqn.Text;
                 II_Composic.c_dpiscpa = txtDebpiscpa.Text;
                 II_Composic.c_dpisvda = txtDebpisvda.Text;
-                // Unlike the group history codes above, these tax history codes are not stripped
-                // of dots. A masked value such as "1.234" makes Convert.ToInt32 throw and the save
-                // is aborted.
-                II_Composic.c_hcofcpa = txtHcofcpa.Text == "" ? 0 : Convert.ToInt32(txtHcofcpa.Text);
-                II_Composic.c_hcofvda = txtHcofvda.Text == "" ? 0 : Convert.ToInt32(txtHcofvda.Text);
-                II_Composic.c_hicmcpa = txtHisicmcpa.Text == "" ? 0 : Convert.ToInt32(txtHisicmcpa.Text);
-                II_Composic.c_hicmvda = txtHicmvda.Text == "" ? 0 : Convert.ToInt32(txtHicmvda.Text);
-                II_Composic.c_hipicpa = txtHipicpa.Text == "" ? 0 : Convert.ToInt32(txtHipicpa.Text);
-                II_Composic.c_hipivda = txtHipivda.Text == "" ? 0 : Convert.ToInt32(txtHipivda.Text);
-                II_Composic.c_hissqn = txtHissqn.Text == "" ? 0 : Convert.ToInt32(txtHissqn.Text);
-                II_Composic.c_hpiscpa = txtHpiscpa.Text == "" ? 0 : Convert.ToInt32(txtHpiscpa.Text);
-                II_Composic.c_hpisvda = txtHpisvda.Text == "" ? 0 : Convert.ToInt32(txtHpisvda.Text);
+                // Like the group history codes above, these tax history codes are stripped of
+                // dots, so a masked value such as "1.234" becomes 1234. An empty field maps to 0.
+                II_Composic.c_hcofcpa = txtHcofcpa.Text == "" ? 0 : Convert.ToInt32(txtHcofcpa.Text.Replace(".", ""));
+                II_Composic.c_hcofvda = txtHcofvda.Text == "" ? 0 : Convert.ToInt32(txtHcofvda.Text.Replace(".", ""));
+                II_Composic.c_hicmcpa = txtHisicmcpa.Text == "" ? 0 : Convert.ToInt32(txtHisicmcpa.Text.Replace(".", ""));
+                II_Composic.c_hicmvda = txtHicmvda.Text == "" ? 0 : Convert.ToInt32(txtHicmvda.Text.Replace(".", ""));
+                II_Composic.c_hipicpa = txtHipicpa.Text == "" ? 0 : Convert.ToInt32(txtHipicpa.Text.Replace(".", ""));
+                II_Composic.c_hipivda = txtHipivda.Text == "" ? 0 : Convert.ToInt32(txtHipivda.Text.Replace(".", ""));
+                II_Composic.c_hissqn = txtHissqn.Text == "" ? 0 : Convert.ToInt32(txtHissqn.Text.Replace(".", ""));
+                II_Composic.c_hpiscpa = txtHpiscpa.Text == "" ? 0 : Convert.ToInt32(txtHpiscpa.Text.Replace(".", ""));
+                II_Composic.c_hpisvda = txtHpisvda.Text == "" ? 0 : Convert.ToInt32(txtHpisvda.Text.Replace(".", ""));
                 II_Composic.com_mensagem = txtMensagem.Text.Trim();
                 II_Composic.com_vend = txtVend.Text.Trim();
 
@@ -890,7 +889,7 @@ namespace BRISATEC.CADASTROS
         }
         /// <summary>
         /// Reads txtHisicmcpa and fills txtDeshisicmcpa. The lookup removes dots before converting,
-        /// which the save path in btn_confirma_Click does not do for this same field.
+        /// as the save path in btn_confirma_Click also does for this same field.
         /// </summary>
         private void txthicmvd_Leave(object sender, EventArgs e)
         {
