@@ -197,14 +197,14 @@ namespace BRISATEC.CADASTROS {
                 if (txtHpiscpa.Text != "") {
                     CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txtHpiscpa.Text.Replace(".", "")), con);
                     if (historico != null) {
-                        txtHisicmcpa.Text = historico.his_nome1.ToString();
+                        txtDeshispiscpa.Text = historico.his_nome1.ToString();
                     }
                     else {
-                        txtHisicmcpa.Text = "";
+                        txtDeshispiscpa.Text = "";
                     }
                 }
                 else {
-                    txtHisicmcpa.Text = "";
+                    txtDeshispiscpa.Text = "";
                 }
 
             }
