@@ -207,13 +207,14 @@ namespace BRISATEC.CADASTROS
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
                 request.Credentials = new NetworkCredential(usuario, senha);
 
-                WebResponse response = request.GetResponse();
-
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-                // Any listing text that contains the folder name counts as present. In that case
-                // no MakeDirectory request is sent.
-                bool diretorioExiste = reader.ReadToEnd().Contains(empresa);
+                bool diretorioExiste;
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    // Any listing text that contains the folder name counts as present. In that case
+                    // no MakeDirectory request is sent.
+                    diretorioExiste = reader.ReadToEnd().Contains(empresa);
+                }
 
                 if (diretorioExiste)
                 {
@@ -223,11 +224,12 @@ namespace BRISATEC.CADASTROS
                 request = (FtpWebRequest)WebRequest.Create(url + empresa);
                 request.Method = WebRequestMethods.Ftp.MakeDirectory;
                 request.Credentials = new NetworkCredential(usuario, senha);
-                FtpWebResponse responseFtp = (FtpWebResponse)request.GetResponse();
-
-                if (responseFtp.StatusDescription.Contains("directory created"))
+                using (FtpWebResponse responseFtp = (FtpWebResponse)request.GetResponse())
                 {
-                    return true;
+                    if (responseFtp.StatusDescription.Contains("directory created"))
+                    {
+                        return true;
+                    }
                 }
 
                 return false;
