@@ -210,6 +210,8 @@ namespace BRISATEC.CADASTROS
 
         private void txtmedioi_Leave(object sender, EventArgs e)
         {
+            try
+            {
             if (altera == 1)
             {
                 // Both the initial quantity and the initial average cost must be non-zero.
@@ -230,10 +232,18 @@ namespace BRISATEC.CADASTROS
                     }
                 }
             }
+            }
+            catch (Exception ex)
+            {
+                NEGOCIO.NG_Funcoes.gravaErro(ex.ToString(), con);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void txtlucro_Leave(object sender, EventArgs e)
         {
+            try
+            {
             // Companies with this issuer code price from the unit cost field (txtvulten). All
             // others price from the average cost (txtmedio).
             if (objEmpresa.emp_emissor == "ZENRINO")
@@ -270,6 +280,12 @@ namespace BRISATEC.CADASTROS
                     }
                 }
             }
+            }
+            catch (Exception ex)
+            {
+                NEGOCIO.NG_Funcoes.gravaErro(ex.ToString(), con);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -278,6 +294,8 @@ namespace BRISATEC.CADASTROS
         /// </summary>
         private void txtvulten_Leave(object sender, EventArgs e)
         {
+            try
+            {
             if (objEmpresa.emp_emissor == "ZENRINO")
             {
                 if (txtvulten.Text != "0")
@@ -293,6 +311,12 @@ namespace BRISATEC.CADASTROS
                         txtpcven.Text = vlPreco.ToString();
                     }
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                NEGOCIO.NG_Funcoes.gravaErro(ex.ToString(), con);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
