@@ -87,7 +87,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             if (resposta == DialogResult.Yes)
                             {
                                 // p_cgc is set here from the formatted number. The own-issue
-                                // branch below overwrites it with the raw unformatted digits.
+                                // branch below reads the recipient's number again and formats it
+                                // the same way.
                                 objFornec.p_cgc = cgc;
                                 objFornec.p_cliente = "N";
                                 objFornec.p_fornec = "S";
@@ -100,6 +101,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                 if (txtEmissaoProp.Text.Trim() == "S")
                                 {
                                     cgc = (objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.CNPJ != null ? objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.CNPJ : objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.CPF);
+                                    cgc = (cgc.Length == 11 ? Convert.ToUInt64(cgc).ToString(@"000\.000\.000\-00") : (cgc.Length == 14 ? Convert.ToUInt64(cgc).ToString(@"00\.000\.000\/0000\-00") : cgc));
                                     objFornec.p_cgc = cgc;
                                     objFornec.p_nome = (objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.xNome == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.xNome).ToUpper());
                                     objFornec.p_fantas = (objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.xFant == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.xFant).ToUpper());
@@ -298,8 +300,9 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                         DialogResult resposta = MessageBox.Show("Participante não cadastrado. Deseja cadastrar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (resposta == DialogResult.Yes)
                         {
-                            // Customer registration always copies data from the recipient, even
-                            // when the number came from the emitter. Unlike the supplier path, it
+                            // Customer registration copies data from the recipient, or from the
+                            // emitter when the number came from the emitter; the country is
+                            // always taken from the recipient. Unlike the supplier path, it
                             // leaves the consumer, status and date fields unset.
                             objFornec = new CL_Particip();
                             objFornec.p_cgc = cgc;
@@ -327,6 +330,22 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                 objFornec.p_pais = "1058";
                             }
                             objFornec.p_fone = (objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.Endereco.fone == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Destinatario.Endereco.fone.ToUpper()));
+                            if (txtEmissaoProp.Text.Trim() != "S")
+                            {
+                                objFornec.p_nome = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.xNome == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.xNome).ToUpper());
+                                objFornec.p_fantas = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.xFant == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.xFant).ToUpper());
+                                objFornec.p_iest = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.IE == null ? "" : objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.IE.ToUpper());
+                                objFornec.p_imunic = "";
+                                objFornec.p_ende = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.xLgr == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.xLgr.ToUpper()));
+                                objFornec.p_ende = (objFornec.p_ende.Length > 45 ? objFornec.p_ende.Substring(0, 45) : objFornec.p_ende);
+                                objFornec.p_nr = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.nro == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.nro.ToUpper()));
+                                objFornec.p_bairro = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.xBairro == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.xBairro.ToUpper()));
+                                objFornec.p_ibge = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.cMun == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.cMun.ToUpper()));
+                                objFornec.p_cida = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.xMun == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.xMun.ToUpper()));
+                                objFornec.p_est = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.UF == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.UF.ToUpper()));
+                                objFornec.p_cep = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.CEP == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.CEP.ToUpper()));
+                                objFornec.p_fone = (objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.fone == null ? "" : NG_Funcoes.removeAcento(objNfe.NotaFiscalEletronica.InformacoesNFe.Emitente.Endereco.fone.ToUpper()));
+                            }
                             string resultadoCadCliente = NG_Particip.incluiParticip(objFornec, con);
                             // Uses the same "OK"+code result format as the supplier registration.
                             if (resultadoCadCliente.Substring(0, 2) == "OK")
