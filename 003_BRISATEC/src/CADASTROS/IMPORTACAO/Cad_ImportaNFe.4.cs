@@ -75,9 +75,10 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
 
                                     if (objGrupo.gru_cfxml == "")
                                     {
-                                        // Close() does not stop the loop or the method. Reading
-                                        // carries on after this message.
+                                        // Close() alone does not stop the loop, so the method
+                                        // returns after this message.
                                         MessageBox.Show("CFOP de importação não informada no cadastro de CFOP, favor informar na CFOP: " + objNFe.conteudo, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error); Close();
+                                        return;
                                     }                                    
                                 }
                                 else
@@ -131,7 +132,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             // so it can be read as a number. conteudo is used here before its null
                             // check on the next line.
                             String retiraespecial = NG_Funcoes.removeLetra(objNFe.conteudo.Replace("/", "").Replace("-", "").Replace(":", "").Replace(",", "").Trim());
-                            long result = objNFe.conteudo != null && objNFe.conteudo != "" ? Convert.ToInt64(retiraespecial.Replace(".", "")) : 0;
+                            long result = 0;
+                            if (objNFe.conteudo != null && objNFe.conteudo != "") long.TryParse(retiraespecial.Replace(".", ""), out result);
 
                             // Numbers above 999999999 are stored as 0 so Convert.ToInt32 cannot
                             // overflow. For example 1234567890 becomes 0, and the check on the
