@@ -1725,6 +1725,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             else
                             {
                                 MessageBox.Show("Não foi possível buscar a CFOP do item: " + quantAux.ToString("000"), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                buscaOK = false;
                                 // Close() does not leave the loop, so the remaining items are
                                 // still read.
                                 Close();
@@ -1733,6 +1734,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                         else
                         {
                             MessageBox.Show("Não foi possível buscar o item: " + quantAux.ToString("000"), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            buscaOK = false;
                             Close();
                         }
                     }
