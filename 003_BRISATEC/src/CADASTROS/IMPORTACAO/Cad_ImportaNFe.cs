@@ -208,8 +208,9 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                         else
                             OC = Convert.ToInt32(txtNrOC.Text.Replace(".", ""));
                     }
-                    // Only one batch is recorded per line. lstLote is not reset when a line has no
-                    // rastro, so that line carries the previous line's batch list.
+                    // Only one batch is recorded per line. lstLote is reset for each line, so a
+                    // line with no rastro carries no batch list.
+                    lstLote = null;
                     if (x.Produto.rastro != null)
                     {
                         lstLote = new List<CL_Lote>();
@@ -528,6 +529,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             // The totals are recomputed here and override the earlier ones. ST
                             // counts toward the accounting value only when the header has an ST
                             // total.
+                            qContabil = 0.00;
                             if (qContabil == 0.00)
                                 qContabil = val;
                             qIsento = 0.00;
@@ -937,10 +939,10 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     else
                                     {
                                         MessageBox.Show("Não foi possível buscar o parametro do icms do item: " + x.nItem, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                        // Close is requested but the loop continues and the method
-                                        // still returns objMovnf. Callers cannot tell from the
-                                        // return value that this happened.
+                                        // Close is requested and the method returns null so the
+                                        // import stops.
                                         this.Close();
+                                        return null;
                                     }
                                 }
                             }
@@ -1135,10 +1137,10 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                     }
                     #endregion
 
-                    // For entries (tipo 1), an output IPI CST above 50 is mapped to its entry
+                    // For entries (tipo 1), an output IPI CST of 50 or above is mapped to its entry
                     // counterpart by subtracting 50, for example 99 becomes 49. A non-numeric CST
                     // throws.
-                    if (cst_ipi != null && cst_ipi != "" && tipo == 1 && (Convert.ToInt32(cst_ipi) - 50) > 0)
+                    if (cst_ipi != null && cst_ipi != "" && tipo == 1 && (Convert.ToInt32(cst_ipi) - 50) >= 0)
                     {
                         int i_o = Convert.ToInt32(cst_ipi) - 50;
                         cst_ipi = i_o.ToString("00");
