@@ -158,6 +158,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                         else
                                             this.txtCst.Text = "102";
                                     }
+                                    strib = this.txtCst.Text.Trim();
                                     // A group marked "N" for PIS drops the item's PIS from the
                                     // invoice total and sets CST "08". COFINS below follows the
                                     // same rule.
