@@ -509,7 +509,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                     }
                 }
 
-                if (conf)
+                if (conf && btnNaoImportar.Enabled)
                 {
                     btnConfirma.Enabled = true;
                 }
