@@ -213,7 +213,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     // base. Only the code and name from the dialog and the screen
                                     // fields replace its values, so stored data the screen does
                                     // not show is kept.
-                                    crudEst = objEstPesq;
+                                    crudEst = new NG_Est().buscaProd(cod, con) ?? objEstPesq;
                                     crudEst.est_cod = cod;
                                     crudEst.est_nome = nome;
                                     crudEst.est_ngrupo = Convert.ToInt32(txtNGrupo.Text.Replace(".", ","));
