@@ -137,7 +137,7 @@ namespace BRISATEC.CONSULTAS
             else
             {
                 MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Close();
+                Load += (s, ev) => Close();
             }
         }
 

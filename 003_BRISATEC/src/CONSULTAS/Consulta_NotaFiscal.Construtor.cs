@@ -42,7 +42,7 @@ namespace BRISATEC.CONSULTAS
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    this.Load += (s, ev) => this.Close();
                     return;
                 }
                 objEmpctb = new NG_Empctb().buscaEmpctb(con);

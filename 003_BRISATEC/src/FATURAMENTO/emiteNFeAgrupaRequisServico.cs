@@ -137,7 +137,7 @@ namespace BRISATEC.FATURAMENTO
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa","ERRO",MessageBoxButtons.OK,MessageBoxIcon.Error);
-                    Close();
+                    this.Load += (s, ev) => this.Close();
                 }
                 else
                 {

@@ -34,7 +34,7 @@ namespace BRISATEC.FATURAMENTO
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    Load += (s, ev) => Close();
                     return;
                 }
                 List<CL_Centrocustos> centros = new NG_Centrocustos().listar(con, "") ?? new List<CL_Centrocustos>();

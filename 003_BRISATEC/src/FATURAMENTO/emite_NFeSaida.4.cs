@@ -596,7 +596,8 @@ namespace BRISATEC.FATURAMENTO
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
+                    return;
                 }
                 #endregion
                 objListEstEstoque = new List<CL_Est>();

@@ -40,7 +40,7 @@ namespace BRISATEC.KART
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    Load += (s, ev) => Close();
                 }
                 // The lap-reading reset button is shown only to the two accounts compared here.
                 if (objDalbetor.u_email == "operator@raceway.example" || objDalbetor.u_email == "admin@raceway.example")

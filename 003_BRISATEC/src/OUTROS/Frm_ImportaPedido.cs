@@ -66,13 +66,13 @@ namespace BRISATEC.OUTROS
                     else
                     {
                         MessageBox.Show("Não foi possível buscar os dados das filiais", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        Close();
+                        Load += (s, ev) => Close();
                     }
                 }
                 else
                 {
                     MessageBox.Show("Erro ao buscar os dados da empresa", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    Load += (s, ev) => Close();
                 }
             }
             catch (Exception ex)

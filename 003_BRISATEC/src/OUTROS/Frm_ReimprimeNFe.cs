@@ -84,7 +84,7 @@ namespace BRISATEC.OUTROS
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                     return;
                 }
                 txtNf.Focus();

@@ -28,7 +28,7 @@ namespace BRISATEC.SINCRONIZACOES
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    Load += (s, ev) => Close();
                 }
                 else
                 {

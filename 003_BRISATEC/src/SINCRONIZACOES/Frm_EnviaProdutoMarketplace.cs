@@ -37,7 +37,7 @@ namespace BRISATEC.SINCRONIZACOES
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }
             }
             catch (Exception ex)

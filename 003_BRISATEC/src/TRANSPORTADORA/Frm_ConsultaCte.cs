@@ -46,7 +46,7 @@ namespace BRISATEC.TRANSPORTADORA
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    Load += (s, ev) => Close();
                 }
 
                 InitializeComponent();

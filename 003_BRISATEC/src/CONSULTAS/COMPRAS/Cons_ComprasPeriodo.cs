@@ -27,7 +27,7 @@ namespace BRISATEC.CONSULTAS.COMPRAS
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, e) => this.Close();
                     return;
                 }
 
@@ -50,8 +50,17 @@ namespace BRISATEC.CONSULTAS.COMPRAS
             // An empty mask reads as "  /  /" after Trim, so any date that is not fully typed
             // falls back to an open bound. The fallback strings are day-first and are parsed with
             // the current culture.
-            DateTime dataI =  txtDataI.Text.Trim().Length == 10 ? Convert.ToDateTime(txtDataI.Text) : Convert.ToDateTime("01/01/1900");
-            DateTime dataF =  txtDataF.Text.Trim().Length == 10 ? Convert.ToDateTime(txtDataF.Text) : Convert.ToDateTime("31/12/2099");
+            DateTime dataI, dataF;
+            try
+            {
+                dataI =  txtDataI.Text.Trim().Length == 10 ? Convert.ToDateTime(txtDataI.Text) : Convert.ToDateTime("01/01/1900");
+                dataF =  txtDataF.Text.Trim().Length == 10 ? Convert.ToDateTime(txtDataF.Text) : Convert.ToDateTime("31/12/2099");
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Data inválida", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             // Dots are stripped so a value shown with separators, e.g. "1.234", parses as 1234.
             int grupoI = Convert.ToInt32(txtGrupI.Text.Replace(".", ""));

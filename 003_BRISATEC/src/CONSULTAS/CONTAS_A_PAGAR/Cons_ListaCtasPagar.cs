@@ -112,7 +112,7 @@ namespace BRISATEC.CONSULTAS.CONTAS_A_PAGAR
                 else
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }                
             }
             catch (Exception ex)

@@ -268,16 +268,16 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // Close runs inside the constructor, before the form is shown. The constructor
+                    // Close waits for Load, as the window does not exist yet. The constructor
                     // keeps going after this line, so the accounting lookup below still runs.
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }
 
                 objEmpctb = new NEGOCIO.NG_Empctb().buscaEmpctb(con);
                 if (objEmpctb == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da contabilidade", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }
             }
             catch (Exception ex)

@@ -44,14 +44,14 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                     return;
                 }
                 objEmpctb = new NG_Empctb().buscaEmpctb(con);
                 if (objEmpctb == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da contabilidade", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }
             }
             catch (Exception ex)

@@ -106,7 +106,7 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                 else
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }
             }
             catch (Exception erro)

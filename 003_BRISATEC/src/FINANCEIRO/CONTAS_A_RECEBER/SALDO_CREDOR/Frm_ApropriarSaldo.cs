@@ -42,7 +42,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa",
                                     "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (s, ev) => this.Close();
                 }
                 else
                 {

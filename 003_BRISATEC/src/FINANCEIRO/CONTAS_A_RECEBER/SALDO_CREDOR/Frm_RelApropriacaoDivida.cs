@@ -42,7 +42,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                 else
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    Load += (s, ev) => Close();
                 }
             }
             catch (Exception erro) 
