@@ -259,6 +259,7 @@ namespace BRISATEC.CONSULTAS.CONTAS_A_RECEBER
             }
             catch (Exception ex)
             {
+                objListCheques = null;
                 NG_Funcoes.gravaErro(ex.ToString(), con);
                 MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -275,6 +276,7 @@ namespace BRISATEC.CONSULTAS.CONTAS_A_RECEBER
             }
             catch (Exception ex)
             {
+                objListDuppag = null;
                 NG_Funcoes.gravaErro(ex.ToString(), con);
                 MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -291,6 +293,7 @@ namespace BRISATEC.CONSULTAS.CONTAS_A_RECEBER
             }
             catch (Exception ex)
             {
+                objListDuprec = null;
                 NG_Funcoes.gravaErro(ex.ToString(), con);
                 MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
