@@ -30,7 +30,7 @@ namespace BRISATEC.CONSULTAS.CONTAS_A_RECEBER
                 if (this.objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.Close();
+                    this.Load += (sender, args) => this.Close();
                 }
             }
             catch (Exception ex)
