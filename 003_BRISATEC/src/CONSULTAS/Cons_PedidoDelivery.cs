@@ -465,6 +465,10 @@ namespace BRISATEC.CONSULTAS
                         // stored now. This also replaces objEmpresa, which every later check in
                         // this form reads.
                         verificaSerieNumNota();
+                        if (notaNFCe == null)
+                        {
+                            return;
+                        }
                         string emissao = "N";
                         // Model 65 is the NFC-e consumer invoice, and consfinal "S" marks a final
                         // consumer.
@@ -718,7 +722,7 @@ namespace BRISATEC.CONSULTAS
                                             // already used. Tax histories and product notes share
                                             // this list, so a code's text goes into compl once per
                                             // note.
-                                            if (!histnf.Contains(objStb.s_histnf.ToString() + ","))
+                                            if (!("," + histnf).Contains("," + objStb.s_histnf.ToString() + ","))
                                             {
                                                 histnf += objStb.s_histnf.ToString() + ",";
                                                 CL_Histnf hist = new NG_Histnf().buscaHist(objStb.s_histnf, con);
@@ -734,7 +738,7 @@ namespace BRISATEC.CONSULTAS
                                         }
                                         if (objProd.est_cobs != 0)
                                         {
-                                            if (!histnf.Contains(objProd.est_cobs.ToString() + ","))
+                                            if (!("," + histnf).Contains("," + objProd.est_cobs.ToString() + ","))
                                             {
                                                 histnf += objProd.est_cobs.ToString() + ",";
                                                 CL_Histnf hist = new NG_Histnf().buscaHist(objProd.est_cobs, con);
@@ -778,7 +782,7 @@ namespace BRISATEC.CONSULTAS
                                         // pass, so after the last item it covers all items plus
                                         // nf_frete.
                                         objMovnf.nf_totiten = Math.Round((double)objMovnf.nf_totiten + (double)objMovest.mov_valor1, 2);
-                                        objMovnf.nf_totserv = (double)objMovest.mov_vlissq != 0.0 ? Math.Round((double)objMovnf.nf_totserv + (double)objMovest.mov_valor1, 2) : 0.0;
+                                        objMovnf.nf_totserv = (double)objMovest.mov_vlissq != 0.0 ? Math.Round((double)objMovnf.nf_totserv + (double)objMovest.mov_valor1, 2) : (double)objMovnf.nf_totserv;
                                         objMovnf.nf_baseicm = Math.Round((double)objMovnf.nf_baseicm + (double)objMovest.mov_base, 2);
                                         objMovnf.nf_baseicmefet = Math.Round((double)objMovnf.nf_baseicmefet + (double)objMovest.mov_baseefet, 2);
                                         objMovnf.nf_toticm = Math.Round((double)objMovnf.nf_toticm + (double)objMovest.mov_imp, 2);
@@ -790,9 +794,9 @@ namespace BRISATEC.CONSULTAS
                                         objMovnf.nf_totpis = Math.Round((double)objMovnf.nf_totpis + (double)objMovest.mov_vlpis, 2);
                                         objMovnf.nf_totcof = Math.Round((double)objMovnf.nf_totcof + (double)objMovest.mov_vlcof, 2);
                                         objMovnf.nf_totissq = Math.Round((double)objMovnf.nf_totissq + (double)objMovest.mov_vlissq, 2);
-                                        objMovnf.nf_baseiss = objMovest.mov_vlissq != 0.0 ? Math.Round((double)objMovnf.nf_baseiss + (double)objMovest.mov_valor1, 2) : 0.0;
-                                        objMovnf.nf_aliqiss = Math.Round((double)objMovnf.nf_aliqiss + (double)objTribut.tri_pcissq, 2);
-                                        objMovnf.nf_totnota = Math.Round((double)objMovnf.nf_totiten + (double)objMovnf.nf_totipi + (double)objMovnf.nf_icmsub + (double)objMovnf.nf_totserv + (double)objMovnf.nf_frete, 2);
+                                        objMovnf.nf_baseiss = objMovest.mov_vlissq != 0.0 ? Math.Round((double)objMovnf.nf_baseiss + (double)objMovest.mov_valor1, 2) : (double)objMovnf.nf_baseiss;
+                                        objMovnf.nf_aliqiss = (double)objTribut.tri_pcissq != 0.0 ? Math.Round((double)objTribut.tri_pcissq, 2) : (double)objMovnf.nf_aliqiss;
+                                        objMovnf.nf_totnota = Math.Round((double)objMovnf.nf_totiten + (double)objMovnf.nf_totipi + (double)objMovnf.nf_icmsub + (double)objMovnf.nf_frete, 2);
                                     }
                                     else
                                     {
@@ -1168,6 +1172,7 @@ namespace BRISATEC.CONSULTAS
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    notaNFCe = null;
                     Close();
                 }
                 else
@@ -1209,6 +1214,7 @@ namespace BRISATEC.CONSULTAS
                         else
                         {
                             MessageBox.Show("Não foi possível localizar a série a utilizar", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            notaNFCe = null;
                             Close();
                         }
                     }

@@ -405,14 +405,9 @@ namespace BRISATEC.FATURAMENTO
                                                 objListMovest.Add(objMovest);
 
                                                 objMovnf.nf_totiten = Math.Round(objMovnf.nf_totiten + objMovest.mov_valor1, 2);
-                                                // Service total and ISS base are reset to zero
-                                                // whenever a line has no ISS. So they only keep the
-                                                // run of service lines after the last non-service
-                                                // line.
+                                                // Service total and ISS base add up the lines with ISS.
                                                 if (objMovest.mov_vlissq != 0)
                                                     objMovnf.nf_totserv = Math.Round(objMovnf.nf_totserv + objMovest.mov_valor1, 2);
-                                                else
-                                                    objMovnf.nf_totserv = 0;
                                                 objMovnf.nf_baseicm = Math.Round(objMovnf.nf_baseicm + objMovest.mov_base, 2);
                                                 objMovnf.nf_baseicmefet = Math.Round(objMovnf.nf_baseicmefet + objMovest.mov_baseefet, 2);
                                                 objMovnf.nf_toticm = Math.Round(objMovnf.nf_toticm + objMovest.mov_imp, 2);
@@ -426,8 +421,6 @@ namespace BRISATEC.FATURAMENTO
                                                 objMovnf.nf_totissq = Math.Round(objMovnf.nf_totissq + objMovest.mov_vlissq, 2);
                                                 if (objMovest.mov_vlissq != 0)
                                                     objMovnf.nf_baseiss = Math.Round(objMovnf.nf_baseiss + objMovest.mov_valor1, 2);
-                                                else
-                                                    objMovnf.nf_baseiss = 0;
                                                 // ISS rate comes from the last line's taxation.
                                                 objMovnf.nf_aliqiss = Math.Round(objTribut.tri_pcissq, 2);
 
@@ -663,8 +656,6 @@ namespace BRISATEC.FATURAMENTO
                                                 objMovnf.nf_totiten = Math.Round(objMovnf.nf_totiten + objMovest.mov_valor1, 2);
                                                 if (objMovest.mov_vlissq != 0)
                                                     objMovnf.nf_totserv = Math.Round(objMovnf.nf_totserv + objMovest.mov_valor1, 2);
-                                                else
-                                                    objMovnf.nf_totserv = 0;
                                                 objMovnf.nf_baseicm = Math.Round(objMovnf.nf_baseicm + objMovest.mov_base, 2);
                                                 objMovnf.nf_baseicmefet = Math.Round(objMovnf.nf_baseicmefet + objMovest.mov_baseefet, 2);
                                                 objMovnf.nf_toticm = Math.Round(objMovnf.nf_toticm + objMovest.mov_imp, 2);
@@ -678,8 +669,6 @@ namespace BRISATEC.FATURAMENTO
                                                 objMovnf.nf_totissq = Math.Round(objMovnf.nf_totissq + objMovest.mov_vlissq, 2);
                                                 if (objMovest.mov_vlissq != 0)
                                                     objMovnf.nf_baseiss = Math.Round(objMovnf.nf_baseiss + objMovest.mov_valor1, 2);
-                                                else
-                                                    objMovnf.nf_baseiss = 0;
                                                 objMovnf.nf_aliqiss = Math.Round(objTribut.tri_pcissq, 2);
 
                                                 // On the service path the header total also adds the
