@@ -381,16 +381,16 @@ namespace BRISATEC.CONSULTAS
                                 bool contaContab = false;
                                 foreach (CL_Movim itMovimD in listMovimDebito)
                                 {
-                                    if (movimC.mv_conta == itMovimD.mv_conta)
+                                    if (movimD.mv_conta == itMovimD.mv_conta)
                                     {
-                                        itMovimD.mv_valor += movimC.mv_valor;
+                                        itMovimD.mv_valor += movimD.mv_valor;
                                         contaContab = true;
                                     }
                                 }
 
                                 if (!contaContab)
                                 {
-                                    listMovimDebito.Add(movimC);
+                                    listMovimDebito.Add(movimD);
                                 }
                             }
 
@@ -401,26 +401,26 @@ namespace BRISATEC.CONSULTAS
                                 historico2 = historico2.Substring(0, historico2.Length - 2);
                                 if (historico2.Length <= 60)
                                 {
-                                    movimD.mv_hist2 = historico2;
+                                    movimC.mv_hist2 = historico2;
                                 }
                                 else if (historico2.Length >= 60 && historico2.Length <= 120)
                                 {
-                                    movimD.mv_hist2 = historico2.Substring(0, 60);
-                                    movimD.mv_hist3 = historico2.Substring(60);
+                                    movimC.mv_hist2 = historico2.Substring(0, 60);
+                                    movimC.mv_hist3 = historico2.Substring(60);
                                 }
                                 else if (historico2.Length >= 120 && historico2.Length <= 180)
                                 {
-                                    movimD.mv_hist2 = historico2.Substring(0, 60);
-                                    movimD.mv_hist3 = historico2.Substring(60, 60);
-                                    movimD.mv_hist4 = historico2.Substring(120);
+                                    movimC.mv_hist2 = historico2.Substring(0, 60);
+                                    movimC.mv_hist3 = historico2.Substring(60, 60);
+                                    movimC.mv_hist4 = historico2.Substring(120);
                                 }
                             }
 
                             #endregion
 
-                            // The entry held in movimD is saved first. The list entries are saved
+                            // The entry held in movimC is saved first. The list entries are saved
                             // only when it succeeds.
-                            String vRetorno = NG_Movim.gravaLcto(movimD, null, objDalbetor.u_email, 0, con);
+                            String vRetorno = NG_Movim.gravaLcto(movimC, null, objDalbetor.u_email, 0, con);
                             if (vRetorno != "OK")
                             {
                                 MessageBox.Show("Não foi possível gravar os lançamentos na contabilidade. Erro: " + vRetorno, "Erro",
@@ -533,22 +533,22 @@ namespace BRISATEC.CONSULTAS
                                 bool contaContab = false;
                                 foreach (CL_Movim itMovimC in listMovimCredito)
                                 {
-                                    if (movimC.mv_conta == itMovimC.mv_conta)
+                                    if (movimD.mv_conta == itMovimC.mv_conta)
                                     {
-                                        itMovimC.mv_valor += movimC.mv_valor;
+                                        itMovimC.mv_valor += movimD.mv_valor;
                                         contaContab = true;
                                     }
                                 }
 
                                 if (!contaContab)
                                 {
-                                    listMovimCredito.Add(movimC);
+                                    listMovimCredito.Add(movimD);
                                 }
                             }
 
-                            // The entry held in movimD is saved first, and the list follows only
+                            // The entry held in movimC is saved first, and the list follows only
                             // on success.
-                            String vRetorno = NG_Movim.gravaLcto(movimD, null, objDalbetor.u_email, 0, con);
+                            String vRetorno = NG_Movim.gravaLcto(movimC, null, objDalbetor.u_email, 0, con);
                             if (vRetorno != "OK")
                             {
                                 MessageBox.Show("Não foi possível gravar os lançamentos na contabilidade. Erro: " + vRetorno, "Erro",
