@@ -26,7 +26,7 @@ namespace BRISATEC.CONSULTAS.VENDAS
             if (objEmpresa == null)
             {
                 MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.Close();
+                this.Load += (s, e) => this.Close();
             }
         }
 
