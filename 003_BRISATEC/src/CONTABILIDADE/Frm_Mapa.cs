@@ -1206,7 +1206,7 @@ namespace BRISATEC.CONTABILIDADE
                             viniInic141 += itemMovest.mov_saldo;
                             entraInic141 += itemMovest.mov_entradas;
                             saidaInic141 += itemMovest.mov_saidas;
-                            saldoInic141 = itemMovest.mov_qtdade;
+                            saldoInic141 += itemMovest.mov_qtdade;
                         }
                         else if (itemMovest.est_ngrupo == 15 && itemMovest.est_nsgrup == 1)
                         {
