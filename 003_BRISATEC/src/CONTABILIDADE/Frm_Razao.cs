@@ -24,7 +24,7 @@ namespace BRISATEC.CONTABILIDADE
                 if (objEmpresa == null)
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Close();
+                    this.Load += (s, ev) => this.Close();
                 }
                 InitializeComponent();
 
@@ -254,10 +254,10 @@ namespace BRISATEC.CONTABILIDADE
                                         }
                                         objListMovim.Add(r);
                                     }
-                                    // This is overwritten for each account, so after the loop it
-                                    // holds only the closing balance of the last account with
+                                    // Each account's closing balance is added, so after the loop it
+                                    // holds the sum of the closing balances of the accounts with
                                     // entries. The standard layout passes 0 instead.
-                                    vlTotal = saldo;
+                                    vlTotal += saldo;
                                 }
                                 else
                                 {
