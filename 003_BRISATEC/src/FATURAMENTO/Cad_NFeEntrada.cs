@@ -29,7 +29,7 @@ namespace BRISATEC.FATURAMENTO
                 {
                     MessageBox.Show("Não foi possível buscar os dados da empresa", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                    Close();
+                    this.Load += (s, ev) => this.Close();
                 }
                 else
                 {
@@ -490,6 +490,7 @@ namespace BRISATEC.FATURAMENTO
                     {
                         MessageBox.Show("Produto com movimentação bloqueada", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         txtEstCod.Text = "";
+                        objEst = null;
                     }
                     else
                     {
@@ -748,7 +749,7 @@ namespace BRISATEC.FATURAMENTO
                         objMov.mov_eantri = objEst.est_eanTri;
                         objMov.mov_ende = objParticip.p_ende;
                         objMov.mov_fornec = objParticip.p_clicod;
-                        objMov.mov_icmsub = Convert.ToDouble(txtBaseST.Text);
+                        objMov.mov_icmsub = Convert.ToDouble(txtValorST.Text);
                         objMov.mov_iest = objParticip.p_iest;
                         objMov.mov_imp = Convert.ToDouble(txtVlrIcms.Text);
                         objMov.mov_ipi = Convert.ToDouble(txtValorIpi.Text);
@@ -960,7 +961,7 @@ namespace BRISATEC.FATURAMENTO
                         objMovnf.nf_totipi = objMovnf.nf_totipi + x.mov_ipi;
                         objMovnf.nf_totiten = objMovnf.nf_totiten + (x.mov_issqn == "S" ? 0 : x.mov_vbruto * x.mov_qtdade);
                         objMovnf.nf_totserv = objMovnf.nf_totserv + (x.mov_issqn == "S" ? x.mov_vbruto * x.mov_qtdade : 0);
-                        objMovnf.nf_totnota = objMovnf.nf_totnota + x.mov_valor1 + x.mov_ipi + (x.est.est_subtri == "S" ? x.mov_icmsub : 0);
+                        objMovnf.nf_totnota = objMovnf.nf_totnota + x.mov_valor1;
                         // PIS and COFINS are rounded to cents per item before summing, so the
                         // total can differ from rounding the sum.
                         objMovnf.nf_totpis = objMovnf.nf_totpis + Math.Round(x.mov_vlpis, 2);
@@ -1007,16 +1008,26 @@ namespace BRISATEC.FATURAMENTO
 
                     if (objMovnf.nf_tipo == 1)
                     {
+                        Dictionary<string, double[]> saldos = new Dictionary<string, double[]>();
+
                         foreach(CL_Movest x in objListMovest)
                         {
-                            // Stock and average are read fresh from the database, not taken from
-                            // the item. A product no longer found gets no cost update. This local
-                            // hides the objEst field.
+                            // Stock and average are read fresh from the database, then carried
+                            // between lines of the same product, not taken from the item. A
+                            // product no longer found gets no cost update. This local hides the
+                            // objEst field.
                             CL_Est objEst = new NG_Est().buscaProd(x.est_cod, con);
 
                             if(objEst != null)
                             {
-                                double qtde = objEst.est_qtde + x.mov_qtdade;
+                                double[] saldo;
+                                if (!saldos.TryGetValue(x.est_cod ?? "", out saldo))
+                                {
+                                    saldo = new double[] { objEst.est_qtde, objEst.est_medio };
+                                    saldos.Add(x.est_cod ?? "", saldo);
+                                }
+
+                                double qtde = saldo[0] + x.mov_qtdade;
                                 double custo = 0;
 
                                 // When current stock and the entry add up to zero, the average
@@ -1026,12 +1037,15 @@ namespace BRISATEC.FATURAMENTO
                                 {
                                     // Weighted average cost after the entry: 30 in stock at 18
                                     // plus 10 arriving at 22.2 gives (222 + 540) / 40 = 19.05.
-                                    custo = ((x.mov_qtdade * x.mov_vcussd) + (objEst.est_qtde * objEst.est_medio)) / qtde;
+                                    custo = ((x.mov_qtdade * x.mov_vcussd) + (saldo[0] * saldo[1])) / qtde;
                                 }
                                 else
                                 {
                                     custo = x.mov_vcussd;
                                 }
+
+                                saldo[0] = qtde;
+                                saldo[1] = custo;
 
                                 // One UPDATE per product is appended here and run by gravaNF
                                 // together with the note. Decimal commas from the current culture
