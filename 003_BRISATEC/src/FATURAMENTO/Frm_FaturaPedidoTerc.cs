@@ -105,7 +105,7 @@ namespace BRISATEC.FATURAMENTO
                 else
                 {
                     internet = false;
-                    this.timer1.Enabled = false;
+                    this.timer1.Enabled = true;
                     lbConexao.Text = "Sem Conexão";
                     lbConexao.ForeColor = Color.Red;
                 }
@@ -562,7 +562,7 @@ namespace BRISATEC.FATURAMENTO
                                                                         sumValorAcesss = Math.Round(sumValorAcesss + objMovest.mov_frete, 2);
                                                                         if (objStribest.s_histnf != 0)
                                                                         {
-                                                                            if (!s_p.Contains(objStribest.s_histnf.ToString() + ","))
+                                                                            if (!("," + s_p).Contains("," + objStribest.s_histnf.ToString() + ","))
                                                                             {
                                                                                 s_p = s_p + objStribest.s_histnf.ToString() + ",";
                                                                                 CL_Histnf hist = new NG_Histnf().buscaHist(objStribest.s_histnf, con);
@@ -574,7 +574,7 @@ namespace BRISATEC.FATURAMENTO
                                                                         }
                                                                         if (objEst.est_cobs != 0)
                                                                         {
-                                                                            if (!s_p.Contains(objEst.est_cobs.ToString() + ","))
+                                                                            if (!("," + s_p).Contains("," + objEst.est_cobs.ToString() + ","))
                                                                             {
                                                                                 s_p = s_p + objEst.est_cobs.ToString() + ",";
                                                                                 CL_Histnf hist = new NG_Histnf().buscaHist(objEst.est_cobs, this.con);
@@ -604,9 +604,9 @@ namespace BRISATEC.FATURAMENTO
                                                                         objMovnf.nf_totcof = objMovnf.nf_totcof + Math.Round(objMovest.mov_vlcof, 2);
                                                                         objMovnf.nf_totissq = objMovnf.nf_totissq + Math.Round(objMovest.mov_vlissq, 2);
                                                                         objMovnf.nf_baseiss = objMovnf.nf_baseiss + (objMovest.mov_vlissq != 0 ? objMovest.mov_valor1 : 0);
-                                                                        objMovnf.nf_aliqiss = objMovnf.nf_aliqiss + Math.Round(objTribut.tri_pcissq, 2);
+                                                                        objMovnf.nf_aliqiss = objTribut.tri_pcissq != 0 ? Math.Round(objTribut.tri_pcissq, 2) : objMovnf.nf_aliqiss;
 
-                                                                        objMovnf.nf_totnota = Math.Round((objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_totserv + objMovnf.nf_frete), 2);
+                                                                        objMovnf.nf_totnota = Math.Round((objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_frete), 2);
                                                                     }
                                                                     else
                                                                     {
@@ -1040,7 +1040,7 @@ namespace BRISATEC.FATURAMENTO
                                                                     continue;
                                                                 }
 
-                                                                if (nfoi == "N" && (objEmpresa.emp_tpemis == "C" || objEmpresa.emp_tpemis == "4.00NC") && msg == "OK")
+                                                                if (nfoi == "N" && (objEmpresa.emp_tpemis == "C" || objEmpresa.emp_tpemis == "E" || objEmpresa.emp_tpemis == "4.00-N" || objEmpresa.emp_tpemis == "4.00NC") && msg == "OK")
                                                                 {
                                                                     sqlAtt = "set datestyle to 'DMY'; ";
                                                                     string sqlCli;
@@ -1295,6 +1295,7 @@ namespace BRISATEC.FATURAMENTO
             catch (Exception e)
             {
                 NG_Funcoes.gravaErro(e.ToString(), this.con);
+                this.timer1.Enabled = true;
             }
         }
 
