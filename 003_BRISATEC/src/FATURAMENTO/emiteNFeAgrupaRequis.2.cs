@@ -18,7 +18,7 @@ namespace BRISATEC.FATURAMENTO
                 List<CL_Movest> objListMovest = new List<CL_Movest>();
 
                 string dataEmissao = "";
-                string temp = "";
+                string temp = ",";
                 string obs = txtObs1.Text.Trim() + " " + txtObs2.Text.Trim();
 
                 double aliquotaIss = 0;
@@ -243,10 +243,9 @@ namespace BRISATEC.FATURAMENTO
                                                 {
                                                     // temp holds history codes already added, each
                                                     // followed by a comma, so a text shared by several
-                                                    // items goes into the notes only once. The check
-                                                    // works on text, so a code such as 1 also matches
-                                                    // inside 11 or 21, and that text is then left out.
-                                                    if (!temp.Contains(objStribest.s_histnf.ToString() + ","))
+                                                    // items goes into the notes only once. temp starts
+                                                    // with a comma, so each code is matched whole.
+                                                    if (!temp.Contains("," + objStribest.s_histnf.ToString() + ","))
                                                     {
                                                         temp += objStribest.s_histnf.ToString() + ",";
 
@@ -266,7 +265,7 @@ namespace BRISATEC.FATURAMENTO
                                                 //observação
                                                 if (objEst.est_cobs != 0)
                                                 {
-                                                    if (!temp.Contains(objEst.est_cobs.ToString() + ","))
+                                                    if (!temp.Contains("," + objEst.est_cobs.ToString() + ","))
                                                     {
                                                         temp += objEst.est_cobs.ToString() + ",";
 
@@ -466,8 +465,7 @@ namespace BRISATEC.FATURAMENTO
                                 objEmpresa.emp_emissor == "OBMEFEN")
                             {
                                 // For these issuers the instalments are dropped. The instalment
-                                // count check below then runs on a null list whenever the
-                                // condition is "S".
+                                // count check below treats a null list as having no instalments.
                                 objMovnf.nf_dupl = 0;
                                 objListDuprec = null;
                             }
@@ -476,7 +474,7 @@ namespace BRISATEC.FATURAMENTO
 
                         // The user may still go on with a credit condition that has no due dates.
                         // Answering No stops the emission.
-                        if (objCondic.c_dupl == "S" && objListDuprec.Count == 0)
+                        if (objCondic.c_dupl == "S" && (objListDuprec == null || objListDuprec.Count == 0))
                         {
                             DialogResult perg = MessageBox.Show("Condição de faturamento a prazo e sem vencimentos informados. Deseja continuar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                             if (perg == DialogResult.No)
@@ -525,13 +523,13 @@ namespace BRISATEC.FATURAMENTO
                                         string sql1 = "set datestyle to 'DMY'; ";
                                         foreach (CL_Oserv os in objListOserv)
                                         {
-                                            // On this path the orders are marked as invoiced only
-                                            // when the issuer is "VARGAS". For any other issuer
-                                            // the batch holds just the date style command.
-                                            if (os.o_faturar && objEmpresa.emp_emissor == "VARGAS")
+                                            // Every order being billed is marked as invoiced. The
+                                            // requisitions get the note number only for the
+                                            // "VARGAS" issuer.
+                                            if (os.o_faturar)
                                             {
                                                 sql1 += "UPDATE oserv set o_fim='" + DateTime.Now.ToString("yyyy-MM-dd") + "', o_situac='F', o_nota=" + objMovnf.nf_nota + ", o_serie='" + (objMovnf.nf_serie ?? "").Replace("'", "''") + "' WHERE o_cod=" + os.o_cod + "; " +
-                                                        "UPDATE requis SET req_nota=" + objMovnf.nf_nota + " WHERE req_oserv=" + os.o_cod + ";";
+                                                        (objEmpresa.emp_emissor == "VARGAS" ? "UPDATE requis SET req_nota=" + objMovnf.nf_nota + " WHERE req_oserv=" + os.o_cod + ";" : "");
                                             }
                                         }
 
