@@ -422,6 +422,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo1.Text != "0")
                 {
                     double total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     // Thousand-separator dots are stripped before parsing, so "1.000" counts as
                     // 1000 days. Text that still isn't an integer goes to the catch.
                     txtDt1.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo1.Text.Replace(".", ""))).ToShortDateString();
@@ -432,7 +436,7 @@ namespace BRISATEC.FATURAMENTO
                     // match.
                     if (txtValor1.Text == "0,00")
                     {
-                        // The first installment takes the whole total from txtTotal, without the
+                        // The first installment takes the whole total from txtTotal, with the
                         // IPI deduction applied in verificaDuplicata.
                         txtValor1.Text = (Math.Round((total), 2)).ToString();
                     }
@@ -451,10 +455,13 @@ namespace BRISATEC.FATURAMENTO
             {
                 if (txtPrazo2.Text != "0")
                 {
-                    // The total is read gross from txtTotal. The split here divides it without the
-                    // IPI deduction, but somaCents does subtract IPI when c_ipidupl is "N". In
-                    // that case the last installment absorbs the IPI difference.
+                    // The total is read gross from txtTotal. As in somaCents, IPI is taken out
+                    // when c_ipidupl is "N" before the split.
                     double total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt2.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo2.Text.Replace(".", ""))).ToShortDateString();
                     // Entering term n with an empty amount splits the total evenly across
                     // installments 1..n. Any amounts already in those installments are
@@ -483,6 +490,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo3.Text != "0")
                 {
                     double total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt3.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo3.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor3.Text == "0,00")
                     {
@@ -509,6 +520,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo4.Text != "0")
                 {
                     double total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt4.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo4.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor4.Text == "0,00")
                     {
@@ -534,6 +549,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo5.Text != "0")
                 {
                     double total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt5.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo5.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor5.Text == "0,00")
                     {
@@ -560,6 +579,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo6.Text != "0")
                 {
                     double total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt6.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo6.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor6.Text == "0,00")
                     {

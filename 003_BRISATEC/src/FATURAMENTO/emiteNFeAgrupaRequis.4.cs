@@ -27,6 +27,10 @@ namespace BRISATEC.FATURAMENTO
                     // parsed also prevents the date from being filled. The handlers for terms 9,
                     // 10 and 11 parse the total only inside the split branch.
                     double valFinal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        valFinal = valFinal - Convert.ToDouble(txtIpi.Text);
+                    }
                     // The dots are stripped because a masked or thousands-grouped term such as
                     // "1.000" would otherwise fail Convert.ToInt32. The count is in calendar days
                     // from today, not from any issue date.
@@ -37,8 +41,8 @@ namespace BRISATEC.FATURAMENTO
                     // even 0 in another format, is left alone, and no redistribution happens.
                     if (txtValor7.Text == "0,00")
                     {
-                        // This splits the whole total, including the excise tax, unlike the
-                        // value-edit handlers, which can exclude it. Math.Round uses banker's
+                        // This splits the total, less the excise tax when c_ipidupl is "N".
+                        // Math.Round uses banker's
                         // rounding by default. For example, 100,00 / 7 = 14,2857... gives 14,29
                         // seven times, which sums to 100,03. The difference is passed to somaCents
                         // along with the last box.
@@ -77,6 +81,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo8.Text != "0")
                 {
                     double valFinal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        valFinal = valFinal - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt8.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo8.Text.Replace(".", ""))).ToShortDateString();
 
                     if (txtValor8.Text == "0,00")
@@ -119,6 +127,10 @@ namespace BRISATEC.FATURAMENTO
                         // The total is parsed only when a split is needed. A bad total therefore
                         // does not block the due date from being set.
                         double valFinal = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            valFinal = valFinal - Convert.ToDouble(txtIpi.Text);
+                        }
                         // For example, 100,00 / 9 = 11,111... gives 11,11, and nine of them sum to
                         // 99,99.
                         txtValor1.Text = Math.Round(valFinal / 9, 2).ToString();
@@ -156,6 +168,10 @@ namespace BRISATEC.FATURAMENTO
                     if (txtValor10.Text == "0,00")
                     {
                         double valFinal = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            valFinal = valFinal - Convert.ToDouble(txtIpi.Text);
+                        }
                         txtValor1.Text = Math.Round(valFinal / 10, 2).ToString();
                         txtValor2.Text = Math.Round(valFinal / 10, 2).ToString();
                         txtValor3.Text = Math.Round(valFinal / 10, 2).ToString();
@@ -192,6 +208,10 @@ namespace BRISATEC.FATURAMENTO
                     if (txtValor11.Text == "0,00")
                     {
                         double valFinal = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            valFinal = valFinal - Convert.ToDouble(txtIpi.Text);
+                        }
                         txtValor1.Text = Math.Round(valFinal / 11, 2).ToString();
                         txtValor2.Text = Math.Round(valFinal / 11, 2).ToString();
                         txtValor3.Text = Math.Round(valFinal / 11, 2).ToString();
@@ -226,6 +246,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo12.Text != "0")
                 {
                     double valFinal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        valFinal = valFinal - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt12.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo12.Text.Replace(".", ""))).ToShortDateString();
 
                     if (txtValor12.Text == "0,00")
