@@ -234,7 +234,7 @@ namespace BRISATEC.FATURAMENTO
                                                     // from being appended to the observation more than
                                                     // once, whether it comes from the ICMS parameter or
                                                     // from the product.
-                                                    if (!nf_infcpl.Contains(objStribest.s_histnf.ToString() + ","))
+                                                    if (!("," + nf_infcpl).Contains("," + objStribest.s_histnf.ToString() + ","))
                                                     {
                                                         nf_infcpl += objStribest.s_histnf.ToString() + ",";
                                                         CL_Histnf objHistnf = new NG_Histnf().buscaHist(objStribest.s_histnf, con);
@@ -254,7 +254,7 @@ namespace BRISATEC.FATURAMENTO
 
                                                     if (objEst.est_cobs != 0)
                                                     {
-                                                        if (!nf_infcpl.Contains(objEst.est_cobs.ToString() + ","))
+                                                        if (!("," + nf_infcpl).Contains("," + objEst.est_cobs.ToString() + ","))
                                                         {
                                                             nf_infcpl += objEst.est_cobs.ToString() + ",";
                                                             CL_Histnf objHistnf = new NG_Histnf().buscaHist(objEst.est_cobs, con);
@@ -780,10 +780,11 @@ namespace BRISATEC.FATURAMENTO
                                                         if (atualiza != "OK")
                                                         {
                                                             MessageBox.Show("Não foi possível atualizar o preço do Item: " + objRequis.req_estcod + " Lcto: " + objRequis.req_lcto, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                                            // The break leaves only the current order's item
-                                                            // loop. Later orders are still processed, and the
-                                                            // failed item keeps its old price.
-                                                            break;
+                                                            // The failed item keeps its old price and still
+                                                            // counts in the product total; the remaining items
+                                                            // and orders are still processed.
+                                                            valorServico += (objRequis.req_qtdade * objRequis.req_preco);
+                                                            continue;
                                                         }
                                                         objRequis.req_preco = preco;
                                                     }
