@@ -401,6 +401,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo1.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total -= Convert.ToDouble(txtIpi.Text);
+                    }
                     // Periods are removed before parsing, so a grouped display such as "1.000"
                     // reads as 1000 days.
                     txtDt1.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo1.Text.Replace(".", ""))).ToShortDateString();
@@ -408,8 +412,7 @@ namespace BRISATEC.FATURAMENTO
                     // the box shows exactly that form. A box reset to "0" by limpaVcto does not
                     // match.
                     if(txtValor1.Text == "0,00"){
-                      // This uses the full txtTotal, including IPI, whether or not c_ipidupl is
-                      // "N".
+                      // This uses txtTotal, less the IPI when c_ipidupl is "N".
                       txtValor1.Text = Math.Round(total,2).ToString();
                     }
                 }
@@ -434,12 +437,15 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo2.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total -= Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt2.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo2.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor2.Text == "0,00")
                     {
-                        // Here total is the full txtTotal. somaCents may then subtract the IPI
-                        // from its target, in which case the last instalment absorbs the IPI
-                        // difference and not just cents.
+                        // Here total follows the same IPI rule as somaCents, so the last
+                        // instalment absorbs only the rounding cents.
                         txtValor1.Text = Math.Round(total / 2, 2).ToString();
                         txtValor2.Text = Math.Round(total / 2, 2).ToString();
                         somaCents(2, txtValor2);
@@ -460,6 +466,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo3.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt3.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo3.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor3.Text == "0,00")
                     {
@@ -484,6 +494,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo4.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt4.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo4.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor4.Text == "0,00")
                     {
@@ -509,6 +523,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo5.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt5.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo5.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor5.Text == "0,00")
                     {
@@ -535,6 +553,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo6.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt6.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo6.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor6.Text == "0,00")
                     {
@@ -564,6 +586,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo7.Text != "0")
                 {
                     var total = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        total = total - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt7.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo7.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor7.Text == "0,00")
                     {

@@ -20,6 +20,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo8.Text != "0")
                 {
                     var s = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        s = s - Convert.ToDouble(txtIpi.Text);
+                    }
 
                     // The dots are removed before parsing, so a term shown as "1.000" is read as
                     // 1000 days. The due date counts from today's clock, not from an issue date.
@@ -75,6 +79,10 @@ namespace BRISATEC.FATURAMENTO
                         // The total is read only when a split is needed, so a filled installment 9
                         // never depends on txtTotal parsing.
                         var s = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            s = s - Convert.ToDouble(txtIpi.Text);
+                        }
                         txtValor1.Text = Math.Round(s / 9.0, 2).ToString();
                         txtValor2.Text = Math.Round(s / 9.0, 2).ToString();
                         txtValor3.Text = Math.Round(s / 9.0, 2).ToString();
@@ -107,6 +115,10 @@ namespace BRISATEC.FATURAMENTO
                     {
                         // Ten equal parts rounded to 2 decimals. For 1000.00, each part is 100.00.
                         var s = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            s = s - Convert.ToDouble(txtIpi.Text);
+                        }
                         txtValor1.Text = Math.Round(s / 10.0, 2).ToString();
                         txtValor2.Text = Math.Round(s / 10.0, 2).ToString();
                         txtValor3.Text = Math.Round(s / 10.0, 2).ToString();
@@ -141,6 +153,10 @@ namespace BRISATEC.FATURAMENTO
                         // Eleven equal parts rounded to 2 decimals. For 100.00, each part is 9.09
                         // and the parts add up to 99.99.
                         var s = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            s = s - Convert.ToDouble(txtIpi.Text);
+                        }
                         txtValor1.Text = Math.Round(s / 11.0, 2).ToString();
                         txtValor2.Text = Math.Round(s / 11.0, 2).ToString();
                         txtValor3.Text = Math.Round(s / 11.0, 2).ToString();
@@ -172,6 +188,10 @@ namespace BRISATEC.FATURAMENTO
                     // As in the handler for installment 8, the total is parsed before the
                     // zero-value check.
                     var s = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        s = s - Convert.ToDouble(txtIpi.Text);
+                    }
 
                     txtDt12.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo12.Text.Replace(".", ""))).ToShortDateString();
 
