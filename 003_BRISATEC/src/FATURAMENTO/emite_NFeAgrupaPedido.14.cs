@@ -43,29 +43,29 @@ namespace BRISATEC.FATURAMENTO
                     // both above zero, the remainder is split four ways, not two.
                     if (Convert.ToDouble(txtValor22.Text) > 0)
                     {
-                        // The halves are not rounded here, so 100,01 / 2 is written as 50,005. The
+                        // Each half is rounded to cents, so 100,01 / 2 is written as 50 in each box. The
                         // last box is then passed to somaCents with the count of boxes used.
-                        txtValor21.Text = (vrTotal / 2).ToString();
-                        txtValor22.Text = (vrTotal / 2).ToString();
+                        txtValor21.Text = Math.Round(vrTotal / 2, 2).ToString();
+                        txtValor22.Text = Math.Round(vrTotal / 2, 2).ToString();
                         // Box 22 is parsed after box 21 has been written. If it holds no number,
                         // box 21 keeps the new value while the catch reports the error.
                         somaCents(22, txtValor22);
                     }
                     if (Convert.ToDouble(txtValor23.Text) > 0)
                     {
-                        // Splitting 100 three ways writes 33,3333333333333 into each box. These
-                        // long values are parsed again as entered instalments on the next Leave.
-                        txtValor21.Text = (vrTotal / 3).ToString();
-                        txtValor22.Text = (vrTotal / 3).ToString();
-                        txtValor23.Text = (vrTotal / 3).ToString();
+                        // Splitting 100 three ways writes 33,33 into each box. These values are
+                        // parsed again as entered instalments on the next Leave.
+                        txtValor21.Text = Math.Round(vrTotal / 3, 2).ToString();
+                        txtValor22.Text = Math.Round(vrTotal / 3, 2).ToString();
+                        txtValor23.Text = Math.Round(vrTotal / 3, 2).ToString();
                         somaCents(23, txtValor23);
                     }
                     if (Convert.ToDouble(txtValor24.Text) > 0)
                     {
-                        txtValor21.Text = (vrTotal / 4).ToString();
-                        txtValor22.Text = (vrTotal / 4).ToString();
-                        txtValor23.Text = (vrTotal / 4).ToString();
-                        txtValor24.Text = (vrTotal / 4).ToString();
+                        txtValor21.Text = Math.Round(vrTotal / 4, 2).ToString();
+                        txtValor22.Text = Math.Round(vrTotal / 4, 2).ToString();
+                        txtValor23.Text = Math.Round(vrTotal / 4, 2).ToString();
+                        txtValor24.Text = Math.Round(vrTotal / 4, 2).ToString();
                         somaCents(24, txtValor24);
                     }
                 }
@@ -220,11 +220,13 @@ namespace BRISATEC.FATURAMENTO
 
         /// <summary>
         /// The freight value is saved on entering the box so there is a value from before the edit.
-        /// Text that is not a number throws here and is not caught.
+        /// Text that is not a number is saved as zero.
         /// </summary>
         private void txtFrete_Enter(object sender, EventArgs e)
         {
-            valorFrete = Convert.ToDouble(txtFrete.Text);
+            double frete;
+            double.TryParse(txtFrete.Text, out frete);
+            valorFrete = frete;
         }
 
         /// <summary>
@@ -238,6 +240,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo1.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     // The due date is today plus the entered number of days. Dots are removed
                     // first, so a term typed as "1.000" counts as 1000 days. The current time of
                     // day is kept in the date, but only the short date is shown.
@@ -270,6 +276,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo2.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo2.Text.Replace(".", "")));
                     txtDt2.Text = vrData.ToShortDateString();
                     if (txtValor2.Text == "0,00")
@@ -301,6 +311,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo3.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo3.Text.Replace(".", "")));
                     txtDt3.Text = vrData.ToShortDateString();
                     if (txtValor3.Text == "0,00")
@@ -327,6 +341,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo4.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo4.Text.Replace(".", "")));
                     txtDt4.Text = vrData.ToShortDateString();
                     if (txtValor4.Text == "0,00")
@@ -353,6 +371,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo5.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo5.Text.Replace(".", "")));
                     txtDt5.Text = vrData.ToShortDateString();
                     if (txtValor5.Text == "0,00")
@@ -380,6 +402,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo6.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo6.Text.Replace(".", "")));
                     txtDt6.Text = vrData.ToShortDateString();
                     if (txtValor6.Text == "0,00")
@@ -408,6 +434,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo7.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo7.Text.Replace(".", "")));
                     txtDt7.Text = vrData.ToShortDateString();
                     if (txtValor7.Text == "0,00")
@@ -437,6 +467,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo8.Text != "0")
                 {
                     double vrTotal = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                    }
                     DateTime vrData = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo8.Text.Replace(".", "")));
                     txtDt8.Text = vrData.ToShortDateString();
                     if (txtValor8.Text == "0,00")
@@ -475,6 +509,10 @@ namespace BRISATEC.FATURAMENTO
                     if (txtValor9.Text == "0,00")
                     {
                         double vrTotal = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                        }
                         // For example, 100 / 9 rounds to 11,11 nine times, which sums to 99,99.
                         txtValor1.Text = Math.Round(vrTotal / 9, 2).ToString();
                         txtValor2.Text = Math.Round(vrTotal / 9, 2).ToString();
@@ -511,6 +549,10 @@ namespace BRISATEC.FATURAMENTO
                     if (txtValor10.Text == "0,00")
                     {
                         double vrTotal = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            vrTotal = vrTotal - Convert.ToDouble(txtIpi.Text);
+                        }
                         // For example, 1000,05 / 10 gives 100,005, which rounds to 100 (rounding
                         // goes to the even digit). Ten parts then sum to 1000, which is 0,05 short
                         // of the total.

@@ -55,6 +55,10 @@ namespace BRISATEC.FATURAMENTO
                     if (txtValor11.Text == "0,00")
                     {
                         var t = Convert.ToDouble(txtTotal.Text);
+                        if (objCondic.c_ipidupl == "N")
+                        {
+                            t = t - Convert.ToDouble(txtIpi.Text);
+                        }
                         // Math.Round uses banker's rounding by default, and the value is a double.
                         // For example, 100,00 / 11 = 9.0909…, shown as 9,09, and eleven of those
                         // add up to 99,99. That is one cent short of the total, which is left for
@@ -103,6 +107,10 @@ namespace BRISATEC.FATURAMENTO
                     // The total is parsed even when the split is skipped, so txtTotal must hold a
                     // number in the current culture for the due date to be set at all.
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     // Dots are removed so "1.000" is read as 1000 days. A negative term gives a
                     // date in the past.
                     txtDt12.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo12.Text.Replace(".", ""))).ToShortDateString();
@@ -152,6 +160,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo13.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt13.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo13.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor13.Text == "0,00")
                     {
@@ -195,6 +207,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo14.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt14.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo14.Text.Replace(".", ""))).ToShortDateString();
                     // The split only happens when instalment 14 reads exactly "0,00".
                     if (txtValor14.Text == "0,00")
@@ -242,6 +258,10 @@ namespace BRISATEC.FATURAMENTO
                     // The total is parsed before the date, so a bad total aborts before txtDt15
                     // changes.
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt15.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo15.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor15.Text == "0,00")
                     {
@@ -287,6 +307,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo16.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt16.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo16.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor16.Text == "0,00")
                     {
@@ -332,6 +356,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo17.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt17.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo17.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor17.Text == "0,00")
                     {
@@ -378,6 +406,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo18.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt18.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo18.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor18.Text == "0,00")
                     {
@@ -425,6 +457,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo19.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt19.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo19.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor19.Text == "0,00")
                     {
@@ -473,6 +509,10 @@ namespace BRISATEC.FATURAMENTO
                 if (txtPrazo20.Text != "0")
                 {
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt20.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo20.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor20.Text == "0,00")
                     {
@@ -524,6 +564,10 @@ namespace BRISATEC.FATURAMENTO
                 {
                     // A total that cannot be parsed throws here, before txtDt21 is written.
                     var t = Convert.ToDouble(txtTotal.Text);
+                    if (objCondic.c_ipidupl == "N")
+                    {
+                        t = t - Convert.ToDouble(txtIpi.Text);
+                    }
                     txtDt21.Text = DateTime.Now.AddDays(Convert.ToInt32(txtPrazo21.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor21.Text == "0,00")
                     {
