@@ -297,7 +297,7 @@ namespace BRISATEC.FATURAMENTO
                                                             // codHistNF records which fiscal texts were already
                                                             // appended, so each text is added to the invoice
                                                             // notes once.
-                                                            if (!codHistNF.Contains(objStribest.s_histnf + ","))
+                                                            if (!("," + codHistNF).Contains("," + objStribest.s_histnf + ","))
                                                             {
                                                                 codHistNF += objStribest.s_histnf + ",";
 
@@ -316,7 +316,7 @@ namespace BRISATEC.FATURAMENTO
 
                                                         if (objEst.est_cobs != 0)
                                                         {
-                                                            if (!codHistNF.Contains(objEst.est_cobs + ","))
+                                                            if (!("," + codHistNF).Contains("," + objEst.est_cobs + ","))
                                                             {
                                                                 codHistNF += objEst.est_cobs + ",";
 
@@ -336,6 +336,7 @@ namespace BRISATEC.FATURAMENTO
                                                     else
                                                     {
                                                         MessageBox.Show("Não foi possível buscar os dados do pedido: " + objPed.ped_cod, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                        gera = false;
                                                     }
 
                                                     // bloq starts as "S", so the item goes on the
@@ -485,8 +486,8 @@ namespace BRISATEC.FATURAMENTO
                                                         objMovnf.nf_totissq += Math.Round(objMovest.mov_vlissq, 2);
                                                         objMovnf.nf_baseiss += (objMovest.mov_vlissq != 0) ? objMovest.mov_valor1 : 0;
 
-                                                        objMovnf.nf_aliqiss += Math.Round(objTribut.tri_pcissq, 2);
-                                                        objMovnf.nf_totnota = Math.Round(objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_totserv + objMovnf.nf_frete, 2);
+                                                        objMovnf.nf_aliqiss = objTribut.tri_pcissq != 0 ? Math.Round(objTribut.tri_pcissq, 2) : objMovnf.nf_aliqiss;
+                                                        objMovnf.nf_totnota = Math.Round(objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_frete, 2);
                                                     }
                                                     else
                                                     {

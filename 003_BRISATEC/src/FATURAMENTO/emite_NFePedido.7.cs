@@ -327,9 +327,8 @@ namespace BRISATEC.FATURAMENTO
                                                 {
                                                     // hist holds the note codes already added as
                                                     // "code,". Each note text is appended to hist1 only
-                                                    // once. A code that ends another listed code, such
-                                                    // as 2 after 12, also matches and is skipped.
-                                                    if (!hist.Contains(objStribest.s_histnf + ","))
+                                                    // once. Each code is matched whole.
+                                                    if (!("," + hist).Contains("," + objStribest.s_histnf + ","))
                                                     {
                                                         hist = hist + objStribest.s_histnf + ",";
                                                         CL_Histnf objHistnf = new NG_Histnf().buscaHist(objStribest.s_histnf, con);
@@ -345,7 +344,7 @@ namespace BRISATEC.FATURAMENTO
                                                 }
                                                 if (objEst.est_cobs != 0)
                                                 {
-                                                    if (!hist.Contains(objEst.est_cobs + ","))
+                                                    if (!("," + hist).Contains("," + objEst.est_cobs + ","))
                                                     {
                                                         hist = hist + objEst.est_cobs + ",";
                                                         CL_Histnf objHistnf = new NG_Histnf().buscaHist(objEst.est_cobs, con);
@@ -424,9 +423,8 @@ namespace BRISATEC.FATURAMENTO
                                                 // ISS rate comes from the last line's taxation.
                                                 objMovnf.nf_aliqiss = Math.Round(objTribut.tri_pcissq, 2);
 
-                                                // Header total is rebuilt on every line. On this
-                                                // order path it leaves out the service total, unlike
-                                                // the service-order path.
+                                                // Header total is rebuilt on every line. It leaves
+                                                // out the service total, which nf_totiten holds.
                                                 objMovnf.nf_totnota = Math.Round(objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_frete, 2);
                                             }
                                             else
@@ -600,7 +598,7 @@ namespace BRISATEC.FATURAMENTO
 
                                                 if (objStribest.s_histnf != 0)
                                                 {
-                                                    if (!hist.Contains(objStribest.s_histnf + ","))
+                                                    if (!("," + hist).Contains("," + objStribest.s_histnf + ","))
                                                     {
                                                         hist = hist + objStribest.s_histnf + ",";
                                                         CL_Histnf objHistnf = new NG_Histnf().buscaHist(objStribest.s_histnf, con);
@@ -616,7 +614,7 @@ namespace BRISATEC.FATURAMENTO
                                                 }
                                                 if (objEst.est_cobs != 0)
                                                 {
-                                                    if (!hist.Contains(objEst.est_cobs + ","))
+                                                    if (!("," + hist).Contains("," + objEst.est_cobs + ","))
                                                     {
                                                         hist = hist + objEst.est_cobs + ",";
                                                         CL_Histnf objHistnf = new NG_Histnf().buscaHist(objEst.est_cobs, con);
@@ -671,9 +669,8 @@ namespace BRISATEC.FATURAMENTO
                                                     objMovnf.nf_baseiss = Math.Round(objMovnf.nf_baseiss + objMovest.mov_valor1, 2);
                                                 objMovnf.nf_aliqiss = Math.Round(objTribut.tri_pcissq, 2);
 
-                                                // On the service path the header total also adds the
-                                                // service total.
-                                                objMovnf.nf_totnota = Math.Round(objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_totserv + objMovnf.nf_frete, 2);
+                                                // nf_totiten already holds the service lines.
+                                                objMovnf.nf_totnota = Math.Round(objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_frete, 2);
                                             }
                                             else
                                             {

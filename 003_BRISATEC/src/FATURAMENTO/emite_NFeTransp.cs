@@ -244,9 +244,8 @@ namespace BRISATEC.FATURAMENTO
                         {
                             // histInseridos holds the codes already used, as a comma-separated
                             // list, so each observation text is added only once even when several
-                            // items share it. The match is a plain substring test: code 1 followed
-                            // by a comma also matches inside "11,".
-                            if (!histInseridos.Contains(objMovest.stribest.s_histnf + ","))
+                            // items share it. Each code is matched whole.
+                            if (!("," + histInseridos).Contains("," + objMovest.stribest.s_histnf + ","))
                             {
                                 // The code is recorded before the lookup. A code whose lookup
                                 // fails is therefore not tried again for later items, and the
@@ -273,7 +272,7 @@ namespace BRISATEC.FATURAMENTO
                             // Tax-history codes and product observation codes share one list of
                             // used codes. The same number coming from both sources is added only
                             // once.
-                            if (!histInseridos.Contains(objMovest.est.est_cobs + ","))
+                            if (!("," + histInseridos).Contains("," + objMovest.est.est_cobs + ","))
                             {
                                 histInseridos = histInseridos + objMovest.est.est_cobs + ",";
 
