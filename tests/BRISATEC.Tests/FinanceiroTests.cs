@@ -113,6 +113,10 @@ namespace BRISATEC.Tests
             Assert.StartsWith("OK", ret);
             int id = Convert.ToInt32(ret.Substring(2));
             Assert.Equal(75, Convert.ToDouble(exec("SELECT cp_valor FROM cheques_pedido WHERE cp_cheque=@p0 AND cp_pedido=@p1", id, pedido)), 2);
+            ch.ch_cod = id;
+            ch.ch_valor = 80;
+            Assert.Equal("OK", NG_Cheque.gravaCheque(ch, 1, con));
+            Assert.Equal(80, Convert.ToDouble(exec("SELECT ch_valor FROM cheques WHERE ch_cod=@p0", id)), 2);
             ch.ch_agencia = 0;
             Assert.Equal("Preencher Agência", NG_Cheque.gravaCheque(ch, 0, con));
         }
