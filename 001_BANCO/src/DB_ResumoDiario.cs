@@ -35,10 +35,10 @@ namespace BANCO
             c += " ORDER BY r_data";
             List<CL_ResumoDiario> oLista = new List<CL_ResumoDiario>();
             NpgsqlCommand cmd = new NpgsqlCommand(c, Conn);
-            // The dates are sent as yyyy-MM-dd text, so any time of day is dropped. For example, a
-            // dataF of 2020-03-31 at 18:00 still includes every row dated the 31st.
-            cmd.Parameters.AddWithValue("dataI", dataI.ToString("yyyy-MM-dd"));
-            cmd.Parameters.AddWithValue("dataF", dataF.ToString("yyyy-MM-dd"));
+            // The dates are sent without their time of day. For example, a dataF of 2020-03-31
+            // at 18:00 still includes every row dated the 31st.
+            cmd.Parameters.AddWithValue("dataI", dataI.Date);
+            cmd.Parameters.AddWithValue("dataF", dataF.Date);
             // The filial parameter is always added, even when the query text has no @filial
             // placeholder because filial is zero or less.
             cmd.Parameters.AddWithValue("filial", filial);
