@@ -200,6 +200,15 @@ namespace BRISATEC.Tests
             Assert.Equal(80, razao.Single(m => m.mr_duplic == cod).mr_valor, 2);
         }
 
+        // Frm_Razao with two cost centres: the opening balance counts both centres' debits and credits.
+        [Fact]
+        public void Razao_opening_balance_with_two_cost_centres_counts_both_centres()
+        {
+            string conta = "9" + rnd.Next(100000, 999999);
+            exec("INSERT INTO movim (mv_conta, mv_data, mv_tipo, mv_valor, mv_dpto) VALUES (@p0, '2024-01-10', 'D', 100, 1), (@p0, '2024-01-10', 'D', 50, 2), (@p0, '2024-01-10', 'C', 30, 2)", conta);
+            Assert.Equal(120, NG_Movim.calculaSaldoInicial(conta, new DateTime(2024, 2, 1), 1, 2, con), 2);
+        }
+
         [Fact]
         public void ApropriarSaldo_baixa_lowers_only_the_stored_balance_of_the_deposit()
         {
