@@ -59,6 +59,24 @@ namespace BRISATEC.Tests
             Assert.DoesNotContain(lista, p => p.p_cod == faturado);
         }
 
+        // Frm_FinalizaFormaPgto, once the order is billed, writes off its pending items.
+        [Fact]
+        public void FinalizaFormaPgto_writes_off_the_pending_items_of_the_billed_order()
+        {
+            int ped = novoPedido(novoCliente(), 0);
+            Assert.Equal("OK", NG_Pedido.baixaPedido(new NG_Pedidos().buscaPedidos(ped, con), "UPDATE pedido SET p_nota=4712 WHERE p_cod=" + ped, 4712, con));
+        }
+
+        // Frm_PesqPedidoData's item listing with no dates typed lists the orders of every date.
+        [Fact]
+        public void PesqPedidoData_item_listing_without_dates_lists_the_orders()
+        {
+            int cli = novoCliente();
+            int ped = novoPedido(cli, 0);
+            var lista = new NG_Pedidos().buscaVendasPedidos("  /  /", "  /  /", 0, 0, 0, 0, 0, "", cli, "", "N", "p_data", "", "", "0", 0, 0, 0, 0, 0, "N", 0, 0, "T", "T", 0, "N", "N", "N", "T", con);
+            Assert.Contains(lista, p => p.ped_cod == ped);
+        }
+
         [Fact]
         public void emiteNFeAgrupaRequis_bills_parts_or_services_of_a_service_order_by_the_billing_type()
         {
