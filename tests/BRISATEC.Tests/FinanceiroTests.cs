@@ -206,7 +206,9 @@ namespace BRISATEC.Tests
         {
             string conta = "9" + rnd.Next(100000, 999999);
             exec("INSERT INTO movim (mv_conta, mv_data, mv_tipo, mv_valor, mv_dpto) VALUES (@p0, '2024-01-10', 'D', 100, 1), (@p0, '2024-01-10', 'D', 50, 2), (@p0, '2024-01-10', 'C', 30, 2)", conta);
-            Assert.Equal(120, NG_Movim.calculaSaldoInicial(conta, new DateTime(2024, 2, 1), 1, 2, con), 2);
+            double saldo = NG_Movim.calculaSaldoInicial(conta, new DateTime(2024, 2, 1), 1, 2, con);
+            exec("DELETE FROM movim WHERE mv_conta=@p0", conta); // Frm_ImportaPedido refuses an import while movim holds any row
+            Assert.Equal(120, saldo, 2);
         }
 
         [Fact]
