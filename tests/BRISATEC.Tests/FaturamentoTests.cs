@@ -121,6 +121,19 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void Consulta_NotaFiscal_loads_the_cents_of_the_notes_FCP_ST_and_rural_contribution()
+        {
+            int cli = novoCliente();
+            long nota = rnd.Next(200000000, 299999999);
+            var nf = new CL_Movnf { nf_nota = nota, nf_serie = "1", nf_moddoc = "55", nf_tipo = 2, nf_clicod = cli, nf_data = DateTime.Today, nf_emissao = DateTime.Today, nf_totnota = 150, nf_tfcpst = 1.25, nf_funru = 2.5 };
+            var itens = new List<CL_Movest> { new CL_Movest { est_cod = "FAT1", mov_qtdade = 3, mov_valor = 50, mov_valor1 = 150, mov_nfisc = nota, mov_serie = "1", mov_tipo = 2, mov_fornec = cli, mov_data = DateTime.Today } };
+            Assert.Equal("OK", NG_Movnf.gravaNF(nf, itens, new List<CL_Duprec>(), null, new List<CL_FormaPgto>(), "", null, null, null, con));
+            var lida = new NG_Movnf().buscaNf("WHERE nf_nota=" + nota + " AND nf_tipo=2 AND nf_clicod=" + cli, con);
+            Assert.Equal(1.25, lida.nf_tfcpst);
+            Assert.Equal(2.5, lida.nf_funru);
+        }
+
+        [Fact]
         public void Frm_NotaRef_offers_only_authorised_notes_of_the_participant()
         {
             int cli = novoCliente();
