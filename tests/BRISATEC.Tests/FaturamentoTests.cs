@@ -134,6 +134,15 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void emite_NFePedido_costs_a_partly_delivered_item_by_its_pending_quantity()
+        {
+            var mov = new CL_Movest();
+            mov.convertePedido(new CL_Est { est_medio = 2 }, new CL_Clasite(), new CL_Tribut(), new CL_Stribest(), new CL_Pedidos { ped_qtdade = 10, ped_qtpend = 4, ped_preco = 5 },
+                new CL_Pedido(), new CL_Movnf(), new CL_Condic(), new CL_Particip(), new CL_Empresa(), "", 0, 0, 0, "N");
+            Assert.Equal(8, mov.mov_totcus);
+        }
+
+        [Fact]
         public void Frm_NotaRef_offers_only_authorised_notes_of_the_participant()
         {
             int cli = novoCliente();
