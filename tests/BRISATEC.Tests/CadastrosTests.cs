@@ -176,6 +176,8 @@ namespace BRISATEC.Tests
             digita(imp, "txtEmissao", "10/05/2024");
             object nfe = chama(imp, "leXml", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nfe_importacao.xml")));
             object nf = chama(imp, "leDadosMovest", nfe, chama(imp, "leDadosMovnf", nfe, null));
+            // The supplier's output IPI CST 50 enters as its entry code 00.
+            Assert.Equal("00", ((List<CL_Movest>)campo(imp, "objListMovest"))[0].mov_cstipi);
             // Cad_ImportaNFeAltera: the first item, unknown to the supplier's codes, saved under a code of ours.
             Assert.Empty(tela(() => chama(new BRISATEC.CADASTROS.IMPORTACAO.Cad_ImportaNFeAltera(), "ShowDialog", campo(imp, "objListMovest"), nf, campo(imp, "objEmpresa"), fornec, "", 1234L, null, 1, usuario, new List<CL_FormaPgto>(), "N", con), f =>
             {
