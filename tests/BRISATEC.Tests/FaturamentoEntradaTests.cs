@@ -51,6 +51,30 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void Cad_NFeEntrada_with_a_product_on_two_lines_totals_the_lines_and_averages_both()
+        {
+            int forn = novoParticip("S");
+            long nota = rnd.Next(400000000, 499999999);
+            string prod = "ENT" + nota;
+            exec("INSERT INTO est (est_cod, est_nome, est_qtde, est_medio, est_ngrupo, est_nsgrup) VALUES (@p0, 'ENTRADA', 30, 18, 0, 0)", prod);
+
+            var frm = new Cad_NFeEntrada(con, new CL_Dalbetor { u_codigo = 1, u_email = "teste" });
+            campo(frm, "objParticip", new NG_Particip().buscaParticip(forn.ToString(), con));
+            // The unit cost (and so mov_valor1) already holds the IPI of 10.
+            foreach (double custo in new[] { 21.0, 24.0 })
+                ((List<CL_Movest>)campo(frm, "objListMovest")).Add(new CL_Movest { est = new CL_Est(), est_cod = prod, est_nome = "ENTRADA", mov_qtdade = 10, mov_vbruto = 20,
+                    mov_valor1 = 10 * custo, mov_vcussd = custo, mov_ipi = custo == 21 ? 10 : 0, mov_nfisc = nota, mov_serie = "1", mov_tipo = 1, mov_mvesto = "S", mov_fornec = forn, mov_ntoper = "1.102", mov_data = DateTime.Today });
+            digita(frm, "txtNf", nota.ToString());
+            digita(frm, "txtDtEntrada", DateTime.Today.ToShortDateString());
+            digita(frm, "txtEmis", DateTime.Today.ToShortDateString());
+            tela(() => chama(frm, "btnFinalizar_Click", null, EventArgs.Empty), f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+
+            Assert.Equal(450m, Convert.ToDecimal(exec("SELECT nf_totnota FROM movnf WHERE nf_nota=@p0 AND nf_clicod=@p1", nota, forn)));
+            // (10 x 21 + 30 x 18) / 40 = 18.75, then (10 x 24 + 40 x 18.75) / 50
+            Assert.Equal(19.8m, Convert.ToDecimal(exec("SELECT est_medio FROM est WHERE est_cod=@p0", prod)));
+        }
+
+        [Fact]
         public void Frm_FaturaPedidoTerc_lists_the_waiting_orders_with_their_branch_after_billing_another_branch()
         {
             int id = rnd.Next(100000, 999999), fil = rnd.Next(100000, 999999);
