@@ -97,7 +97,7 @@ namespace BRISATEC.FATURAMENTO
                         objHist.h_descrica = "Alterado condição de faturamento da OS: " + objOserv.o_cod +
                             " para: " + num;
                         objHist.h_usuario = objDalbetor.u_email;
-                        objHist.h_docum = objPedido.p_cod;
+                        objHist.h_docum = objOserv.o_cod;
                         string ret = NEGOCIO.NG_HistUsuario.gravaHistUsuario(objHist, con);
                     }
                 }
@@ -230,10 +230,11 @@ namespace BRISATEC.FATURAMENTO
                     CLASSE.CL_HistUsuario ObjHist = new CLASSE.CL_HistUsuario();
                     ObjHist.h_arquivo = "pedidos, movnf";
                     ObjHist.h_data = DateTime.Now;
-                    ObjHist.h_descrica = "Alterado cliente de faturamento do pedido: " + objPedido.p_cod +
+                    ObjHist.h_descrica = "Alterado cliente de faturamento " +
+                        (objPedido != null ? "do pedido: " + objPedido.p_cod : "da OS: " + objOserv.o_cod) +
                         " para: " + this.objParticipFaturar.p_clicod;
                     ObjHist.h_usuario = this.objDalbetor.u_email;
-                    ObjHist.h_docum = objPedido.p_cod;
+                    ObjHist.h_docum = objPedido != null ? objPedido.p_cod : objOserv.o_cod;
                     string ret = NEGOCIO.NG_HistUsuario.gravaHistUsuario(ObjHist, con);
                 }
 
