@@ -172,11 +172,12 @@ namespace BRISATEC.FATURAMENTO
                                 // Commission amount per item. Example: pending 10 at 20.00 with 5%
                                 // commission gives 10.00.
                                 valorBase = itensTemp.ped_qtpend * itensTemp.ped_preco * itensTemp.ped_comis / 100;
-                                // Holds only the current item's value, so the value passed to
-                                // criaDuprec below comes from the last item in the list.
-                                totalBaseCom = itensTemp.ped_qtpend * itensTemp.ped_preco * itensTemp.ped_comprom / 100;
+                                // Accumulates over all items, so the value passed to
+                                // criaDuprec below covers the whole order.
+                                double valorBaseCom = itensTemp.ped_qtpend * itensTemp.ped_preco * itensTemp.ped_comprom / 100;
+                                totalBaseCom += valorBaseCom;
                                 totalCom += valorBase;
-                                totalBaseComVend += totalBaseCom;
+                                totalBaseComVend += valorBaseCom;
                                 // A fixed discount value takes priority. The percentage is used
                                 // only when no fixed value is set.
                                 if (itensTemp.ped_vldesc != 0)
@@ -190,10 +191,10 @@ namespace BRISATEC.FATURAMENTO
                                     double valorDesc = itensTemp.ped_qtpend * itensTemp.ped_preco * itensTemp.ped_desc / 100;
                                     totalDesc += valorDesc;
                                 }
-                                if (totalDesc != 0)
-                                {
-                                    totalBase -= totalDesc;
-                                }
+                            }
+                            if (totalDesc != 0)
+                            {
+                                totalBase -= totalDesc;
                             }
                             long contador = 0;
                             // With emp_tpdupl "T", instalments are numbered from the company
