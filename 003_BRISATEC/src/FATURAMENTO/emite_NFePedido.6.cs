@@ -27,7 +27,7 @@ namespace BRISATEC.FATURAMENTO {
                 } else {
                     consumi = "N";
                     // Only "F" counts as final consumer. Any other known type becomes R.
-                    if (objParticip.p_consumid == "F") {
+                    if (dest_cpf == "F") {
                         consumi = "S";
                     } else {
                         consumi = "R";
