@@ -105,6 +105,7 @@ namespace BRISATEC.FATURAMENTO
                 if (valorcomp != 0)
                 {
                     valprod = valorprod - valorcomp;
+                    valdif = compreendido;
                 }
                 else
                 {
@@ -193,8 +194,8 @@ namespace BRISATEC.FATURAMENTO
                         // subtracts it from the net value.
                         if (objTribut.tri_retssq == "S")
                         {
-                            valdif = vlrissqn;
-                            vlrissqnret = valdif;
+                            valdif += vlrissqn;
+                            vlrissqnret = vlrissqn;
                             totvldescprod += vlrissqn;
                         }
                     }
@@ -211,8 +212,8 @@ namespace BRISATEC.FATURAMENTO
                 }
                 // Recomputes the net value from the gross amount, leaving out whatever was netted
                 // earlier. The three withheld amounts and the last value left in valdif are
-                // subtracted. valdif is the last amount written to it: the percent or typed
-                // discount, the IR withholding, or the retained ISSQN when that branch ran. For
+                // subtracted. valdif holds the percent or typed discount or the IR withholding,
+                // plus the retained ISSQN when that branch ran. For
                 // example, gross 100.00 with 1.00 withheld PIS and a 5.00 discount gives 94.00.
                 valprod = valorprod - cofretido - pisretido - vlcsl - valdif;
                 if (Convert.ToDouble(txtComis.Text) != 0)
@@ -767,10 +768,12 @@ namespace BRISATEC.FATURAMENTO
                                 {
                                     txtTotIcmsst.Text = (Convert.ToDouble(txtTotIcmsst.Text) + objMovest.mov_icmsub).ToString();
                                 }
-                                // The stored discount is replaced by the typed amount before the
-                                // totals are updated. Computed discounts such as withholdings or
-                                // percent discounts do not reach txtTotDesc.
-                                objMovest.mov_vldesc = Convert.ToDouble(txtVlDesc.Text);
+                                // The typed amount is stored only when no computed discount was
+                                // recorded, and the stored discount is then added to txtTotDesc.
+                                if (objMovest.mov_vldesc == 0)
+                                {
+                                    objMovest.mov_vldesc = Convert.ToDouble(txtVlDesc.Text);
+                                }
                                 txtTotDesc.Text = (Convert.ToDouble(txtTotDesc.Text) + objMovest.mov_vldesc).ToString();
                                 txtTotComis.Text = (Convert.ToDouble(txtTotComis.Text) + comis).ToString();
                                 // ST and ST-FCP are added to the invoice total only when the
