@@ -319,7 +319,7 @@ namespace BRISATEC.FATURAMENTO
                                 if (objEst.bico.b_vlrabastec > 0)
                                 {
                                     // calcula a quantidade com base no preco de venda x valor digitado pelo usuario
-                                    double qtde = Math.Round(objEst.bico.b_vlrabastec / objEst.est_pcven, 3);
+                                    double qtde = Math.Round(objEst.bico.b_vlrabastec / Convert.ToDouble(txtVlrUnit.Text), 3);
                                     txtQtde.Text = qtde.ToString();
                                 }
                                 else
@@ -526,15 +526,25 @@ namespace BRISATEC.FATURAMENTO
                     if (objParticip.p_est != objEmpresa.emp_est)
                     {
                         // An out-of-state participant replaces objGrupo with the condition's
-                        // interstate fiscal group. If that lookup returns null, objGrupo stays
-                        // null, txtCfop keeps its old text, and the gru_tplct check further down
-                        // reads through the null group.
-                        objGrupo = new NG_Grupo().buscaGrupo(objCondic.c_cfiscuf, con);
+                        // interstate fiscal group. If that lookup returns null, objGrupo is kept
+                        // and the participant is cleared.
+                        var objGrupoUf = new NG_Grupo().buscaGrupo(objCondic.c_cfiscuf, con);
 
                         // VERIFICA SE GRUPO NÃO É NULO
-                        if (objGrupo != null)
+                        if (objGrupoUf != null)
                         {
+                            objGrupo = objGrupoUf;
                             txtCfop.Text = objGrupo.gru_cfisc + " - " + objGrupo.gru_nome;
+                        }
+                        else
+                        {
+                            MessageBox.Show("Grupo fiscal interestadual da condição não cadastrado", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            codend = 0;
+                            objParticip = null;
+                            objPartCompl = null;
+                            txtParticip.Text = "";
+                            txtNomeEndereco.Text = "";
+                            return;
                         }
                     }
 
@@ -707,17 +717,17 @@ namespace BRISATEC.FATURAMENTO
                             }
                         }
                     }
+                }
 
-                    // VERIFICA SE CAMPOS NÃO É VAZIO
-                    if (campos != "")
-                    {
-                        objParticip = null;
-                        objPartCompl = null;
-                        codend = 0;
-                        txtParticip.Text = "";
-                        txtNomeEndereco.Text = "";
-                        MessageBox.Show("Cadastro do participante incompleto. Faça as seguintes correções: " + campos, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    }
+                // VERIFICA SE CAMPOS NÃO É VAZIO
+                if (campos != "")
+                {
+                    objParticip = null;
+                    objPartCompl = null;
+                    codend = 0;
+                    txtParticip.Text = "";
+                    txtNomeEndereco.Text = "";
+                    MessageBox.Show("Cadastro do participante incompleto. Faça as seguintes correções: " + campos, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception ex)
