@@ -346,7 +346,7 @@ namespace BRISATEC.FATURAMENTO
                 if (objCondic != null && objGrupo != null)
                 {
                     // Outside returns, nfsubtri is always set, to "S" or "N". On returns, entdevl
-                    // is only ever set to "S" here, never back to "N".
+                    // is always set, to "S" or "N".
                     if (tipooperacao != "DV")
                     {
                         if (objGrupo.gru_tplct == "T")
@@ -358,6 +358,8 @@ namespace BRISATEC.FATURAMENTO
                     {
                         if (objGrupo.gru_tplct == "T")
                             entdevl = "S";
+                        else
+                            entdevl = "N";
                     }
                     if (tipooperacao == "VS")
                     {
