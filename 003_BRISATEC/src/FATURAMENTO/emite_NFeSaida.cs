@@ -180,8 +180,11 @@ namespace BRISATEC.FATURAMENTO
                                 else if (r.mov_cstipi == "50")
                                     r.mov_cstipi = "00";
 
-                                r.mov_stpis = objTribut.tri_stpis;
-                                r.mov_stcof = objTribut.tri_stcof;
+                                if (objEmpresa.emp_tpest != "S")
+                                {
+                                    r.mov_stpis = objTribut.tri_stpis;
+                                    r.mov_stcof = objTribut.tri_stcof;
+                                }
                                 // From here on mov_qtdade holds the returned quantity. Every
                                 // proportional calculation above depends on the original value, so
                                 // this assignment must stay after them.
@@ -238,7 +241,7 @@ namespace BRISATEC.FATURAMENTO
                             //Dados da NF de Referencia apra devolução
                             objNf.nf_notaref = n.nf_nota;
                             objNf.nf_chvref = n.nf_chavenf;
-                            objNf.nf_serref = n.nf_serref;
+                            objNf.nf_serref = n.nf_serie;
                             objNf.nf_tiporef = n.nf_tipo;
                         }
                     }
