@@ -53,9 +53,8 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                 // third, so 300 each from 900.
                 if (txtDt3.Text.Trim().Length == 10)
                 {
-                    // ToString uses the current culture and the default double format, so the
-                    // values are not rounded to cents. For example, 900 / 7 would show as
-                    // 128.571428571429.
+                    // ToString uses the current culture and the default double format. The
+                    // shares are rounded to cents after the last block.
                     txtVlr1.Text = ((dividorPAG) / 3).ToString();
                     txtVlr2.Text = ((dividorPAG) / 3).ToString();;
                     txtVlr3.Text = ((dividorPAG) / 3).ToString();;
@@ -88,9 +87,6 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                     txtVlr5.Text = ((dividorPAG) / 6).ToString(); ;
                     txtVlr6.Text = ((dividorPAG) / 6).ToString(); ;
                 }
-                // Splits that do not divide evenly leave long decimals, for example
-                // 128.571428571429 for 900 / 7. The displayed shares may not sum back to the
-                // remainder to the cent.
                 if (txtDt7.Text.Trim().Length == 10)
                 {
                     txtVlr1.Text = ((dividorPAG) / 7).ToString();
@@ -431,6 +427,16 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                     txtVlr23.Text = ((dividorPAG) / 24).ToString(); ;
                     txtVlr24.Text = ((dividorPAG) / 24).ToString(); ;
                 }
+                // The shares are rounded to cents, and the last one takes what the rounding leaves,
+                // so they sum back to the remainder. For example, 900 / 7 gives six of 128.57 and
+                // one of 128.58.
+                MaskedTextBox[] datas = { txtDt1, txtDt2, txtDt3, txtDt4, txtDt5, txtDt6, txtDt7, txtDt8, txtDt9, txtDt10, txtDt11, txtDt12, txtDt13, txtDt14, txtDt15, txtDt16, txtDt17, txtDt18, txtDt19, txtDt20, txtDt21, txtDt22, txtDt23, txtDt24 };
+                NumericBox.NumericBox[] valores = { txtVlr1, txtVlr2, txtVlr3, txtVlr4, txtVlr5, txtVlr6, txtVlr7, txtVlr8, txtVlr9, txtVlr10, txtVlr11, txtVlr12, txtVlr13, txtVlr14, txtVlr15, txtVlr16, txtVlr17, txtVlr18, txtVlr19, txtVlr20, txtVlr21, txtVlr22, txtVlr23, txtVlr24 };
+                int n = 0;
+                for (int i = 0; i < datas.Length; i++)
+                    if (datas[i].Text.Trim().Length == 10) n = i + 1;
+                for (int i = 0; i < n; i++)
+                    valores[i].Text = (i < n - 1 ? Math.Round(dividorPAG / n, 2) : Math.Round(dividorPAG - (n - 1) * Math.Round(dividorPAG / n, 2), 2)).ToString();
             }
             catch (Exception p)
             {
