@@ -474,11 +474,10 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                                                 }
                                                 objMovim.mv_valor = item.dup_valor;
                                                 objMovim.mv_hist1 = String.Concat("Dupl. ", item.dup_cod, "-", item.dup_parc);
-                                                // The debit's counter-account is always the
-                                                // supplier's p_ctacre, even when the credit side
-                                                // below uses an overriding account from
-                                                // txtCtaCtbCredExt.
-                                                objMovim.mv_ccontra = objParticip.p_ctacre;
+                                                // The debit's counter-account is the account the
+                                                // credit side below uses: txtCtaCtbCredExt when
+                                                // typed, otherwise the supplier's p_ctacre.
+                                                objMovim.mv_ccontra = !String.IsNullOrEmpty(txtCtaCtbCredExt.Text) ? txtCtaCtbCredExt.Text : objParticip.p_ctacre;
                                                 objMovim.mv_altera = "N";
                                                 objMovim.mv_arquiva = objEmpctb.emp_arquiv;
                                                 objMovim.mv_dalbetor = objDalbetor.u_email;
@@ -512,10 +511,9 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_PAGAR
                                                 }
                                                 objMovim1.mv_valor = item.dup_valor;
                                                 objMovim1.mv_hist1 = String.Concat("Dupl. ", item.dup_cod, "-", item.dup_parc);
-                                                // The credit's counter-account is always t_compra,
-                                                // even when the debit side uses an overriding
-                                                // account from txtCtaCtbDebExt.
-                                                objMovim1.mv_ccontra = objEmpresa.timporta.t_compra;
+                                                // The credit's counter-account is the account the
+                                                // debit side uses.
+                                                objMovim1.mv_ccontra = objMovim.mv_conta;
                                                 objMovim1.mv_altera = "N";
                                                 objMovim1.mv_arquiva = objEmpctb.emp_arquiv;
                                                 objMovim1.mv_dalbetor = objDalbetor.u_email;
