@@ -131,15 +131,14 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                                         objMovnf.nf_totcof += Math.Round(objMov.mov_vlcof, 2);
                                         objMovnf.nf_totissq += Math.Round(objMov.mov_vlissq, 2);
                                         objMovnf.nf_baseiss += objMov.mov_vlissq != 0 ? objMov.mov_valor1 : 0;
-                                        // The ISS rate is summed across items instead of being
-                                        // kept as a single rate. With two items at 5, nf_aliqiss
-                                        // ends up as 10.
-                                        objMovnf.nf_aliqiss += Math.Round(objTrib.tri_pcissq, 2);
-                                        // The running nf_icmsub total is added to nf_totnota on
-                                        // every pass, so earlier items are counted again. With
-                                        // item ST values of 10 and 20, nf_icmsub becomes 30 but
-                                        // nf_totnota gains 10 + 30 = 40.
-                                        objMovnf.nf_totnota += Math.Round(objMovnf.nf_icmsub, 2);
+                                        // The ISS rate is kept as a single rate, taken from the
+                                        // items that carry one. With two items at 5, nf_aliqiss
+                                        // stays 5.
+                                        objMovnf.nf_aliqiss = objTrib.tri_pcissq != 0 ? Math.Round(objTrib.tri_pcissq, 2) : objMovnf.nf_aliqiss;
+                                        // Each item's own ST value is added to nf_totnota. With
+                                        // item ST values of 10 and 20, nf_icmsub becomes 30 and
+                                        // nf_totnota gains 10 + 20 = 30.
+                                        objMovnf.nf_totnota += Math.Round(objMov.mov_icmsub, 2);
                                         objListMovest.Add(objMov);
 
                                     }
