@@ -114,8 +114,8 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                 objPedido.p_dalbetor = objDalbetor.u_email;
                 objPedido.p_movdig = DateTime.Now;
                     // Only the "OBMEFEN" emitter copies the 12 screen installments onto the
-                    // order. The p_vlr4 to p_vlr24 values read later therefore come from whatever
-                    // the order already held for other emitters.
+                    // order. For other emitters the order keeps whatever installment values it
+                    // already held.
                     if (objEmpresa.emp_emissor == "OBMEFEN")
                     {
                         // A date box holding only its mask slashes or spaces counts as empty and
@@ -248,149 +248,148 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                                 if(Convert.ToDouble(txtValor4.Text) != 0)
                                 {
                                     // From the fourth installment on, the commission share is
-                                    // taken from the order's stored p_vlrN while the title value
-                                    // still comes from the screen box.
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr4));
+                                    // taken from the screen box, like the title value.
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor4.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt4.Text, Convert.ToDouble(txtValor4.Text), objEmpresa.emp_dupl, 0, 4, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit4.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor5.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr5));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor5.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt5.Text, Convert.ToDouble(txtValor5.Text), objEmpresa.emp_dupl, 0, 5, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit5.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor6.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr6));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor6.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt6.Text, Convert.ToDouble(txtValor6.Text), objEmpresa.emp_dupl, 0, 6, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit6.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                  if (Convert.ToDouble(txtValor7.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr7));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor7.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt7.Text, Convert.ToDouble(txtValor7.Text), objEmpresa.emp_dupl, 0, 7, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit7.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor8.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr8));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor8.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt8.Text, Convert.ToDouble(txtValor8.Text), objEmpresa.emp_dupl, 0, 8, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit8.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                  if (Convert.ToDouble(txtValor9.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr9));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor9.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt9.Text, Convert.ToDouble(txtValor9.Text), objEmpresa.emp_dupl, 0, 9, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit9.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor10.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr10));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor10.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt10.Text, Convert.ToDouble(txtValor10.Text), objEmpresa.emp_dupl, 0, 10, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit10.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor11.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr11));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor11.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt11.Text, Convert.ToDouble(txtValor11.Text), objEmpresa.emp_dupl, 0, 11, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit11.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor12.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr12));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor12.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt12.Text, Convert.ToDouble(txtValor12.Text), objEmpresa.emp_dupl, 0, 12, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit12.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor13.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr13));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor13.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt13.Text, Convert.ToDouble(txtValor13.Text), objEmpresa.emp_dupl, 0, 13, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit13.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor14.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr14));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor14.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt14.Text, Convert.ToDouble(txtValor14.Text), objEmpresa.emp_dupl, 0, 14, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit14.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor15.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr15));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor15.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt15.Text, Convert.ToDouble(txtValor15.Text), objEmpresa.emp_dupl, 0, 15, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit15.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor16.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr16));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor16.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt16.Text, Convert.ToDouble(txtValor16.Text), objEmpresa.emp_dupl, 0, 16, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit16.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor17.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr17));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor17.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt17.Text, Convert.ToDouble(txtValor17.Text), objEmpresa.emp_dupl, 0, 17, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit17.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor18.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr18));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor18.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt18.Text, Convert.ToDouble(txtValor18.Text), objEmpresa.emp_dupl, 0, 18, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit18.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor19.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr19));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor19.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt19.Text, Convert.ToDouble(txtValor19.Text), objEmpresa.emp_dupl, 0, 19, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit19.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor20.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr20));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor20.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt20.Text, Convert.ToDouble(txtValor20.Text), objEmpresa.emp_dupl, 0, 20, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit20.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor21.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr21));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor21.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt21.Text, Convert.ToDouble(txtValor21.Text), objEmpresa.emp_dupl, 0, 21, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit21.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor22.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr22));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor22.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt22.Text, Convert.ToDouble(txtValor22.Text), objEmpresa.emp_dupl, 0, 22, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit22.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor23.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr23));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor23.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt23.Text, Convert.ToDouble(txtValor23.Text), objEmpresa.emp_dupl, 0, 23, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit23.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
                                 }
                                 if (Convert.ToDouble(txtValor24.Text) != 0)
                                 {
-                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(objPedido.p_vlr24));
+                                    double comissao = (totalcomis / tot) * (Convert.ToDouble(txtValor24.Text));
                                     objListDuprec = CL_Duprec.criaDuprec(objListDuprec, txtDt24.Text, Convert.ToDouble(txtValor24.Text), objEmpresa.emp_dupl, 0, 24, DateTime.Now.ToShortDateString(),
                                      objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, tot, objDalbetor.u_email, comiss, comissao, txtSit24.Text.Trim(), objParticip, nLctoVcto, objEmpresa.emp_emissor, 0, 0, 0, "");
                                     nLctoVcto++;
@@ -828,8 +827,9 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                     else
                         {
                             // When an earlier posting failed, gravaLcto is not "OK" and the order
-                            // is still closed, unlike the failure paths inside.
-                            gravaMov = "S";
+                            // is left open, like the failure paths inside.
+                            gravaMov = "N";
+                            MessageBox.Show("Não foi possível gravar os lançamentos no movim. Erro: " + gravaLcto, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
 
                         // Only "S" marks the order closed; any failure above that set "N" leaves
