@@ -38,11 +38,8 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                     // the only filled date, value 1 receives the whole remainder.
                     if (txtDt1.Text.Trim().Length == 10)
                     {
-                        // ToString on a double uses the current culture and up to full precision.
-                        // For example, 600 / 7 shows as 85.71428571428571, or with a comma
-                        // separator under a culture that uses one. The shown share is not rounded
-                        // to cents, so the parts may not display as an amount that sums back to
-                        // novo on screen.
+                        // ToString on a double uses the current culture. The shares are rounded
+                        // to cents after the last block.
                         this.txtValor1.Text = novo.ToString();
                     }
 
@@ -66,8 +63,6 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                     if (txtDt3.Text.Trim().Length == 10)
                     {
 
-                        // An uneven remainder gives repeating fractions. For example, 100 / 3
-                        // shows as 33.333333333333336 in each of the three values.
                         this.txtValor1.Text = (novo / 3).ToString();
                         this.txtValor2.Text = (novo / 3).ToString();
                         this.txtValor3.Text = (novo / 3).ToString();
@@ -111,7 +106,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
 
                     }
 
-                    // Seven dates give 600 / 7 = 85.71428571428571 per slot.
+                    // Seven dates give 600 / 7 per slot.
                     if (txtDt7.Text.Trim().Length == 10)
                     {
 
@@ -209,7 +204,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
 
                     }
 
-                    // Thirteen dates give 600 / 13 per slot, a repeating fraction.
+                    // Thirteen dates give 600 / 13 per slot.
                     if (txtDt13.Text.Trim().Length == 10)
                     {
 
@@ -510,6 +505,17 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                         this.txtValor23.Text = (novo / 24).ToString();
                         this.txtValor24.Text = (novo / 24).ToString();
                     }
+
+                    // The shares are rounded to cents, and the last one takes what the rounding
+                    // leaves, so they sum back to novo. For example, 100 / 3 gives 33.33, 33.33
+                    // and 33.34.
+                    MaskedTextBox[] datas = { txtDt1, txtDt2, txtDt3, txtDt4, txtDt5, txtDt6, txtDt7, txtDt8, txtDt9, txtDt10, txtDt11, txtDt12, txtDt13, txtDt14, txtDt15, txtDt16, txtDt17, txtDt18, txtDt19, txtDt20, txtDt21, txtDt22, txtDt23, txtDt24 };
+                    NumericBox.NumericBox[] valores = { txtValor1, txtValor2, txtValor3, txtValor4, txtValor5, txtValor6, txtValor7, txtValor8, txtValor9, txtValor10, txtValor11, txtValor12, txtValor13, txtValor14, txtValor15, txtValor16, txtValor17, txtValor18, txtValor19, txtValor20, txtValor21, txtValor22, txtValor23, txtValor24 };
+                    int n = 0;
+                    for (int i = 0; i < datas.Length; i++)
+                        if (datas[i].Text.Trim().Length == 10) n = i + 1;
+                    for (int i = 0; i < n; i++)
+                        valores[i].Text = (i < n - 1 ? Math.Round(novo / n, 2) : Math.Round(novo - (n - 1) * Math.Round(novo / n, 2), 2)).ToString();
                 }
 
             }
