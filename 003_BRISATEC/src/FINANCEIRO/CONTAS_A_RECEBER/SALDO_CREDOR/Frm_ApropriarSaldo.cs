@@ -435,6 +435,13 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                 // flat marks an order number already in lpedidos, so each order is
                                 // queried only once even when several titles share it.
                                 bool flat = false;
+                                if (Convert.ToInt32(pedido.Trim()) == 0)
+                                {
+                                    MessageBox.Show("Título " + objDuprec.dup_cod + " com número de pedido zerado",
+                                                        "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    s1 = "N";
+                                    continue;
+                                }
                                 foreach (CL_Pedido objPedido in lpedidos)
                                 {
                                     // A zero order number sets s1 to "N". break only leaves the
@@ -768,6 +775,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                 
                                 if (rdbNormal.Checked)
                                 {
+                                    bool jurosLancado = false;
                                     foreach (CL_MovCreditos objCred in lMovCredito)
                                     {
                                         if (objCred.cr_saldoatual > 0)
@@ -799,6 +807,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                             // loop.
                                             if (strmov.Substring(0, 2) != "OK")
                                             {
+                                                s1 = "N";
                                                 MessageBox.Show("Não foi possível realizar os lançamentos na conta credora. Erro: " + strmov,
                                                                 "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 break;
@@ -848,8 +857,9 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                             // entries are made only for positive interest.
                                             // Negative interest is recorded only through
                                             // lMovjuros.
-                                            if (obj.dup_juros != 0 && obj.dup_juros > 0 )
+                                            if (obj.dup_juros != 0 && obj.dup_juros > 0 && !jurosLancado)
                                             {
+                                                jurosLancado = true;
                                                 CL_MovCreditos objMovCredJur = new CL_MovCreditos();
                                                 objMovCredJur.cr_clicod = objParticip.p_clicod;
                                                 objMovCredJur.cr_ctacre = objEmpresa.timporta.t_jurcli;
@@ -869,6 +879,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                                 string strmv = NG_MovCreditos.gravaMovCredito(objMovCredJur, null, null, 0, con);
                                                 if (strmv.Substring(0, 2) != "OK")
                                                 {
+                                                    s1 = "N";
                                                     MessageBox.Show("Não foi possível realizar os lançamentos de juros na conta credora. Erro: " + strmv,
                                                                     "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     break;
@@ -958,13 +969,14 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
 
                                     // This runs once per marked title, each time with the whole
                                     // lMovCredito holding that title's portions in cr_saldoatual.
-                                    // A failure only shows a message. s1 is not changed, so
-                                    // processing continues.
+                                    // A failure shows a message and sets s1 to "N", so
+                                    // processing stops.
                                     string strbaixa = NG_MovCreditos.baixaSaldoPedidos(lMovCredito, con);
                                     if (strbaixa != "OK")
                                     {
                                         MessageBox.Show("Não foi possível realizar as baixas dos saldos dos pedidos",
                                                         "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        s1 = "N";
                                     }
                                 }
                                 else
@@ -991,6 +1003,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                     string strmov = NG_MovCreditos.gravaMovCredito(objMovCred, null, null, 0, con);
                                     if (strmov.Substring(0,2) != "OK")
                                     {
+                                        s1 = "N";
                                         MessageBox.Show("Não foi possível realizar os lançamentos na conta credora. Erro: " + strmov,
                                                         "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         break;
@@ -1047,6 +1060,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                         string strmv = NG_MovCreditos.gravaMovCredito(objMovCredJur, null, null, 0, con);
                                         if (strmv.Substring(0, 2) != "OK")
                                         {
+                                            s1 = "N";
                                             MessageBox.Show("Não foi possível realizar os lançamentos de juros na conta credora. Erro: " + strmv,
                                                             "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             break;
@@ -1189,9 +1203,11 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                             {
                                 MessageBox.Show("Não foi possível realizar os lançamentos de juros na conta credora. Erro: " + strmov,
                                                 "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
                             }
                             else
                             {
+                                objMovCred.cr_id = Convert.ToInt32(strmov.Replace("OK", "").Trim());
                                 // Every settlement row from every title points to this single
                                 // credit movement.
                                 foreach(CL_Movduprec obj in lMovduprec)
