@@ -504,6 +504,38 @@ namespace BRISATEC
                         {
                             versao = "FAT 1.3.01";
                         }
+                        else if (versao == "FAT 1.3.2")
+                        {
+                            versao = "FAT 1.3.02";
+                        }
+                        else if (versao == "FAT 1.3.3")
+                        {
+                            versao = "FAT 1.3.03";
+                        }
+                        else if (versao == "FAT 1.3.4")
+                        {
+                            versao = "FAT 1.3.04";
+                        }
+                        else if (versao == "FAT 1.3.5")
+                        {
+                            versao = "FAT 1.3.05";
+                        }
+                        else if (versao == "FAT 1.3.6")
+                        {
+                            versao = "FAT 1.3.06";
+                        }
+                        else if (versao == "FAT 1.3.7")
+                        {
+                            versao = "FAT 1.3.07";
+                        }
+                        else if (versao == "FAT 1.3.8")
+                        {
+                            versao = "FAT 1.3.08";
+                        }
+                        else if (versao == "FAT 1.3.9")
+                        {
+                            versao = "FAT 1.3.09";
+                        }
 
                         // Applies the same padding to the running version. Both sides must be in
                         // the same form before they are compared.
