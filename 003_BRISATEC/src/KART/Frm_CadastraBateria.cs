@@ -701,8 +701,9 @@ namespace BRISATEC.KART
                         txtResponsavel.Text = "";
                         txtKart.Text = "0";
 
-                        // After loading a race, the id box takes the id from buscaCod, while
-                        // altera decides whether the next confirm inserts.
+                        // After loading a race, the id box takes the id from buscaCod, and
+                        // altera returns to insert unless delete mode is on.
+                        altera = (altera == 2 ? 2 : 0);
                         CL_Bateria objBateriaAux = new NG_Bateria().buscaCod(con);
                         if (objBateriaAux != null)
                         {
