@@ -253,8 +253,10 @@ namespace BRISATEC.KART
             catch (Exception ex)
             {
                 // The error is logged before the message box is shown.
+                timer1.Stop();
                 NG_Funcoes.gravaErro(ex.ToString(), con);
                 MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                timer1.Start();
             }
 
 
