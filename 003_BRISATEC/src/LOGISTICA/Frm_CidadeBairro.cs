@@ -13,11 +13,11 @@ namespace BRISATEC.LOGISTICA
         #region Propriedades
             /// <summary>
             /// altera selects what gravaRota does: 0 insert, 1 edit, 2 delete, matching the
-            /// messages in btn_confirma_Click. Both static fields are shared by every open instance
+            /// messages in btn_confirma_Click. Both fields belong to each open instance
             /// of this form.
             /// </summary>
-            static Int32 altera;
-            static List<CL_RotaCidade> objListRota;
+            Int32 altera;
+            List<CL_RotaCidade> objListRota;
             string con;
         #endregion
         #region Métodos
