@@ -472,21 +472,21 @@ namespace BRISATEC.LOGISTICA
                     // The create payload carries p_clicod as alternativeIdentifier. The update
                     // payload omits it and passes the code to attDadosApp as a separate argument.
                     string associado = "data=<serviceLocal>" +
-                         "<description>" + objParticip.p_nome + "</description>" +
+                         "<description>" + campoXml(objParticip.p_nome) + "</description>" +
                          "<active>true</active>" +
                          "<alternativeIdentifier>" + objParticip.p_clicod + "</alternativeIdentifier>" +
-                         "<corporateName>" + objParticip.p_fantas + "</corporateName>" +
-                         "<country>" + objParticip.trocaPais(objParticip.p_pais) + "</country>" +
-                     "<state>" + objParticip.p_est + "</state>" +
-                    "<city>" + objParticip.p_cida + "</city>" +
-                     "<cityNeighborhood>" + objParticip.p_bairro + "</cityNeighborhood>" +
-                     "<street>" + objParticip.p_ende + "</street>" +
-                     "<streetNumber>" + objParticip.trocaNum(objParticip.p_nr).Trim() + "</streetNumber>" +
-                     "<streetComplement>" + objParticip.p_comend + "</streetComplement>" +
-                         "<zipCode>" + objParticip.p_cep.Trim() + "</zipCode>" +
-                         "<cellphoneNumber>" + objParticip.acertaCel() + "</cellphoneNumber>" +
-                         "<phoneNumber>" + objParticip.acertaTel() + "</phoneNumber>" +
-                         "<email>" + objParticip.p_email + "</email>" +
+                         "<corporateName>" + campoXml(objParticip.p_fantas) + "</corporateName>" +
+                         "<country>" + campoXml(objParticip.trocaPais(objParticip.p_pais)) + "</country>" +
+                     "<state>" + campoXml(objParticip.p_est) + "</state>" +
+                    "<city>" + campoXml(objParticip.p_cida) + "</city>" +
+                     "<cityNeighborhood>" + campoXml(objParticip.p_bairro) + "</cityNeighborhood>" +
+                     "<street>" + campoXml(objParticip.p_ende) + "</street>" +
+                     "<streetNumber>" + campoXml(objParticip.trocaNum(objParticip.p_nr).Trim()) + "</streetNumber>" +
+                     "<streetComplement>" + campoXml(objParticip.p_comend) + "</streetComplement>" +
+                         "<zipCode>" + campoXml(objParticip.p_cep.Trim()) + "</zipCode>" +
+                         "<cellphoneNumber>" + campoXml(objParticip.acertaCel()) + "</cellphoneNumber>" +
+                         "<phoneNumber>" + campoXml(objParticip.acertaTel()) + "</phoneNumber>" +
+                         "<email>" + campoXml(objParticip.p_email) + "</email>" +
                          "</serviceLocal>";
                     string retorno = NEGOCIO.NG_Umov.sincronizaApp(objEmpresa.emp_token, "serviceLocal", associado);
                     if (retorno == "OK")
@@ -518,20 +518,20 @@ namespace BRISATEC.LOGISTICA
                 if (objParticip.p_situac == "A") //Se senão, se a situação estiver ALTERADO
                 {
                     string associado = "data=<serviceLocal>" +
-                        "<description>" + objParticip.p_nome + "</description>" +
+                        "<description>" + campoXml(objParticip.p_nome) + "</description>" +
                         "<active>true</active>" +
-                        "<corporateName>" + objParticip.p_fantas + "</corporateName>" +
-                        "<country>" + objParticip.trocaPais(objParticip.p_pais) + "</country>" +
-                    "<state>" + objParticip.p_est + "</state>" +
-                   "<city>" + objParticip.p_cida + "</city>" +
-                    "<cityNeighborhood>" + objParticip.p_bairro + "</cityNeighborhood>" +
-                    "<street>" + objParticip.p_ende + "</street>" +
-                    "<streetNumber>" + objParticip.trocaNum(objParticip.p_nr).Trim() + "</streetNumber>" +
-                    "<streetComplement>" + objParticip.p_comend + "</streetComplement>" +
-                        "<zipCode>" + objParticip.p_cep.Trim() + "</zipCode>" +
-                        "<cellphoneNumber>" + objParticip.acertaCel() + "</cellphoneNumber>" +
-                        "<phoneNumber>" + objParticip.acertaTel() + "</phoneNumber>" +
-                        "<email>" + objParticip.p_email + "</email>" +
+                        "<corporateName>" + campoXml(objParticip.p_fantas) + "</corporateName>" +
+                        "<country>" + campoXml(objParticip.trocaPais(objParticip.p_pais)) + "</country>" +
+                    "<state>" + campoXml(objParticip.p_est) + "</state>" +
+                   "<city>" + campoXml(objParticip.p_cida) + "</city>" +
+                    "<cityNeighborhood>" + campoXml(objParticip.p_bairro) + "</cityNeighborhood>" +
+                    "<street>" + campoXml(objParticip.p_ende) + "</street>" +
+                    "<streetNumber>" + campoXml(objParticip.trocaNum(objParticip.p_nr).Trim()) + "</streetNumber>" +
+                    "<streetComplement>" + campoXml(objParticip.p_comend) + "</streetComplement>" +
+                        "<zipCode>" + campoXml(objParticip.p_cep.Trim()) + "</zipCode>" +
+                        "<cellphoneNumber>" + campoXml(objParticip.acertaCel()) + "</cellphoneNumber>" +
+                        "<phoneNumber>" + campoXml(objParticip.acertaTel()) + "</phoneNumber>" +
+                        "<email>" + campoXml(objParticip.p_email) + "</email>" +
                         "</serviceLocal>";
                     string retorno = NEGOCIO.NG_Umov.attDadosApp(objEmpresa.emp_token, "serviceLocal", associado, objParticip.p_clicod.ToString());
                     if (retorno == "OK")
@@ -572,6 +572,11 @@ namespace BRISATEC.LOGISTICA
                 MessageBox.Show(ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+        }
+        private static string campoXml(object valor)
+        {
+            // NG_Umov.envia URL-encodes the whole form, so only the XML is escaped here.
+            return System.Security.SecurityElement.Escape(Convert.ToString(valor)) ?? "";
         }
     }
 }
