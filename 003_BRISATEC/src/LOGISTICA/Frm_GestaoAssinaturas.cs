@@ -425,10 +425,11 @@ namespace BRISATEC.LOGISTICA
         {
 
             // A length of 10 means the mask "00/00/0000" is completely filled. Anything shorter
-            // falls back to the current date.
-            if (txtData.Text.Trim().Length == 10)
+            // falls back to the current date, and so does a date that cannot exist.
+            DateTime dataDigitada;
+            if (txtData.Text.Trim().Length == 10 && DateTime.TryParse(txtData.Text, out dataDigitada))
             {
-                database = Convert.ToDateTime(txtData.Text);
+                database = dataDigitada;
                 carregarGrid();
             }
             else
@@ -461,6 +462,10 @@ namespace BRISATEC.LOGISTICA
 
                 // In alter and delete modes, leaving the Id box loads that record. An empty box, 0
                 // or an unknown id resets the form to idle.
+                if (altera == 0)
+                {
+                    return;
+                }
                 if (txtId.Text != "" && txtId.Text != "0")
                 {
                     CL_Entrega objEntregas = new NG_Entrega().buscaEntregaId(Convert.ToInt32(txtId.Text.Replace(".", "")), con);
