@@ -255,6 +255,10 @@ namespace BRISATEC.LOGISTICA
                                     MessageBox.Show("Não foi possível ler todas as entregas", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                             }
+                            else
+                            {
+                                MessageBox.Show("Verificar Data", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            }
                         }
                         else
                         {
