@@ -191,6 +191,7 @@ namespace BRISATEC.LOGISTICA
                                     int entreg3Assin = 0;
                                     double valorEnt3Assin = 0;
                                     int entreg3AssinNome = 0;       // CASO FOR UM ENTREGADOR ATRIBUIR A NENHUM 3ª APENAS
+                                    Dictionary<int, int> entregasAssin = new Dictionary<int, int>();
 
                                     foreach(CL_Entrega c in listRetorno)
                                     {
@@ -200,24 +201,27 @@ namespace BRISATEC.LOGISTICA
                                         // so any other stored value skips this path.
                                         if(c.entregador.mec_vlrassina == 999.99)
                                         {
-                                            // Only the id from the last matching row is kept, but
-                                            // the count below adds up the deliveries of every
-                                            // matching row.
+                                            // Only the id from the last matching row is kept in
+                                            // entreg3AssinNome. Deliveries are also counted per
+                                            // courier in entregasAssin.
                                             entreg3AssinNome = c.E_idEntregador;
                                             entreg3Assin += (c.e_abril + c.e_tres);
                                             valorEnt3Assin = 185;
+                                            int qtdeAssin;
+                                            entregasAssin.TryGetValue(c.E_idEntregador, out qtdeAssin);
+                                            entregasAssin[c.E_idEntregador] = qtdeAssin + c.e_abril + c.e_tres;
                                         }
                                     }
                                     // This rewrite must run before the totals loop, because the
                                     // totals read e_vlrassina. The rewritten rows are also the
                                     // report's data source, so the report shows the split value.
                                     // Example: 185 over 37 deliveries gives 5.00 per delivery.
-                                    if(entreg3AssinNome > 0)
+                                    if(entregasAssin.Count > 0)
                                     {
                                         foreach(CL_Entrega d in listRetorno)
                                         {
-                                            if(d.E_idEntregador == entreg3AssinNome)
-                                                d.e_vlrassina = valorEnt3Assin / entreg3Assin;
+                                            if(d.E_idEntregador > 0 && entregasAssin.ContainsKey(d.E_idEntregador))
+                                                d.e_vlrassina = valorEnt3Assin / entregasAssin[d.E_idEntregador];
                                         }
                                     }
 
