@@ -242,8 +242,8 @@ namespace BRISATEC.MARKETPLACE
                 {
                     NG_PlugParametros obj = new NG_PlugParametros();
                     CLASSE.Plug4Market.CL_PlugParametros objPlugParametros = obj.buscaPlugParametros(System.Convert.ToInt32(txtId.Text.Replace(".","")), con);
-                    // The entry is shown only if it belongs to the selected type. Otherwise the
-                    // mode falls back to insert (0), so Confirma then inserts with the typed id.
+                    // The entry is shown only if it belongs to the selected type. Otherwise an
+                    // alter or delete is cancelled and the form returns to browse mode.
                     if (objPlugParametros != null && objPlugParametros.pp_tipo == ctipo)
                     {
                         setDados(objPlugParametros);
@@ -253,9 +253,10 @@ namespace BRISATEC.MARKETPLACE
                             btnConfirma.Focus();
                         }
                     }
-                    else
+                    else if (altera != 0)
                     {
-                        altera = 0;
+                        preparaNovo();
+                        btnAbandona.Focus();
                     }
                 }
                 else
