@@ -32,7 +32,7 @@ namespace BRISATEC.OUTROS
                 txtAliqST.Text = objMovest.mov_aliqst.ToString();
                 txtValorST.Text = objMovest.mov_icmsub.ToString();
 
-                txtBaseIPI.Text = objMovest.mov_base.ToString();
+                txtBaseIPI.Text = objMovest.mov_basei.ToString();
                 txtAliqIPI.Text = objMovest.mov_alipi.ToString();
                 txtValorIPI.Text = objMovest.mov_ipi.ToString();
 
@@ -80,6 +80,7 @@ namespace BRISATEC.OUTROS
 
                 objMovest.mov_basest = Convert.ToDouble(txtBaseST.Text);
                 objMovest.mov_subtri = Convert.ToDouble(txtBaseST.Text);
+                objMovest.mov_aliqst = Convert.ToDouble(txtAliqST.Text);
                 objMovest.mov_icmsub = Convert.ToDouble(txtValorST.Text);
 
                 objMovest.mov_basei = Convert.ToDouble(txtBaseIPI.Text);
@@ -108,15 +109,17 @@ namespace BRISATEC.OUTROS
         /// </summary>
         private void txtAliqIcm_Leave(object sender, EventArgs e)
         {
-            double vBase = Convert.ToDouble(txtBaseIcm.Text); 
-            double vAliq = Convert.ToDouble(txtAliqIcm.Text);
+            double vBase, vAliq;
+            if (!double.TryParse(txtBaseIcm.Text, out vBase) || !double.TryParse(txtAliqIcm.Text, out vAliq))
+                return;
             txtValorIcm.Text = ((vBase * vAliq) / 100).ToString();
         }
 
         private void txtAliqIPI_Leave(object sender, EventArgs e)
         {
-            double vBase = Convert.ToDouble(txtBaseIPI.Text);
-            double vAliq = Convert.ToDouble(txtAliqIPI.Text);
+            double vBase, vAliq;
+            if (!double.TryParse(txtBaseIPI.Text, out vBase) || !double.TryParse(txtAliqIPI.Text, out vAliq))
+                return;
             txtValorIPI.Text = ((vBase * vAliq) / 100).ToString();
         }
     }
