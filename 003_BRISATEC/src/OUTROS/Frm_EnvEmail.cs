@@ -122,6 +122,8 @@ namespace BRISATEC.OUTROS
 
 
                                 MailMessage mens = new MailMessage();
+                                try
+                                {
                                 mens.From = new MailAddress(objDalbetor.u_email, objDalbetor.u_nome, System.Text.Encoding.UTF8);
 
                                 string[] emails = txtDestinatario.Text.Trim().Split(';');
@@ -152,6 +154,12 @@ namespace BRISATEC.OUTROS
                                 mens.Priority = MailPriority.High;
 
                                 li_client.Send(mens);
+                                }
+                                finally
+                                {
+                                    mens.Dispose();
+                                    li_client.Dispose();
+                                }
 
                                 MessageBox.Show("E-mail enviado com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 this.Close();
