@@ -497,6 +497,7 @@ namespace BRISATEC.OUTROS
                                   MessageBoxButtons.OK, MessageBoxIcon.Error);
                             ret = "ERRO";
                             this.Close();
+                            return;
                         }
                     }
                     else {
@@ -872,13 +873,13 @@ namespace BRISATEC.OUTROS
                                     movestAux.mov_conta = objMovdup.mv_conta;
                                     bool blexiste = false;
                                     foreach (CLASSE.CL_Movim objmovimAux in objAux) {
-                                        if (objMovfinan.mv_conta == objmovimAux.mv_conta) {
-                                            objmovimAux.mv_valor += objMovfinan.mv_valor;
+                                        if (objMovdup.mv_conta == objmovimAux.mv_conta) {
+                                            objmovimAux.mv_valor += objMovdup.mv_valor;
                                             blexiste = true;
                                         }
                                     }
                                     if (!blexiste) {
-                                        objAux.Add(objMovfinan);
+                                        objAux.Add(objMovdup);
                                     }
 
                                 }
@@ -899,7 +900,7 @@ namespace BRISATEC.OUTROS
                                     }
                                 }
 
-                                string strretorno = NG_Movim.gravaLcto(objMovdup, null, objDalbetor.u_email, 0, con);
+                                string strretorno = NG_Movim.gravaLcto(objMovfinan, null, objDalbetor.u_email, 0, con);
 
                                 if (strretorno != "OK") {
                                     MessageBox.Show("Não foi possível gravar os lançamentos na contabilidade. Erro: " + strretorno, "Erro",
@@ -978,18 +979,18 @@ namespace BRISATEC.OUTROS
                                     movestAux.mov_conta = objMovdup.mv_conta;
                                     bool blexiste = false;
                                     foreach (CLASSE.CL_Movim objmovimAux in objAux) {
-                                        if (objMovfinan.mv_conta == objmovimAux.mv_conta) {
-                                            objmovimAux.mv_valor += objMovfinan.mv_valor;
+                                        if (objMovdup.mv_conta == objmovimAux.mv_conta) {
+                                            objmovimAux.mv_valor += objMovdup.mv_valor;
                                             blexiste = true;
                                         }
                                     }
                                     if (!blexiste) {
-                                        // Lança crédito na conta do cliente
-                                        objAux.Add(objMovfinan);
+                                        // Lança débito na Conta de Devolução
+                                        objAux.Add(objMovdup);
                                     }
                                 }
-                                //Lança débito na Conta de Devolução
-                                string strretorno = NG_Movim.gravaLcto(objMovdup, null, objDalbetor.u_email, 0, con);
+                                //Lança crédito na conta do cliente
+                                string strretorno = NG_Movim.gravaLcto(objMovfinan, null, objDalbetor.u_email, 0, con);
 
                                 if (strretorno != "OK") {
                                     MessageBox.Show("Não foi possível gravar os lançamentos na contabilidade. Erro: " + strretorno, "Erro",
