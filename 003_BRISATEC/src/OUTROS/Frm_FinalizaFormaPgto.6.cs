@@ -219,7 +219,7 @@ namespace BRISATEC.OUTROS {
 
                 // The argument is replaced by a new instance, so every instalment gets its own
                 // object and the caller's object is never changed. If a later step throws, the
-                // partly filled new object is returned.
+                // error is passed on to getPrazos, which logs and shows it.
                 objDuprec = new CL_Duprec();
                 objDuprec.particip = objParticip;
                 // Dots are removed before parsing, so "1.234" becomes 1234.
@@ -244,10 +244,8 @@ namespace BRISATEC.OUTROS {
 
                 return objDuprec;
 
-            } catch (Exception ex) {
-                NG_Funcoes.gravaErro(ex.ToString(), con);
-                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return objDuprec;
+            } catch (Exception) {
+                throw;
             }
 
         }
