@@ -228,10 +228,10 @@ namespace BRISATEC.OUTROS
                             versaoNova = versaoNova.Substring(0, (versaoNova.Length - 2));
                             if (versaoNova != "")
                             {
-                                // Versions compare as text, not numerically, so "FAT 1.10.0" sorts
-                                // before "FAT 1.9.0". The update dialog opens only when the stored
+                                // Versions compare numerically part by part, so "FAT 1.9.0" sorts
+                                // before "FAT 1.10.0". The update dialog opens only when the stored
                                 // version sorts before the running one.
-                                if (versao.CompareTo(versaoNova) == -1)
+                                if (comparaVersao(versao, versaoNova) < 0)
                                 {
                                     SERVICOS.Frm_AtualizaVersao frm = new BRISATEC.SERVICOS.Frm_AtualizaVersao();
                                     frm.ShowDialog(con, versao);
@@ -260,6 +260,26 @@ namespace BRISATEC.OUTROS
                 NEGOCIO.NG_Funcoes.gravaErro(ex.ToString(), con);
                 MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        private static int comparaVersao(string a, string b)
+        {
+            string[] pa = a.Substring(3).Trim().Split('.');
+            string[] pb = b.Substring(3).Trim().Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                string sa = i < pa.Length ? pa[i].Trim() : "0";
+                string sb = i < pb.Length ? pb[i].Trim() : "0";
+                int na, nb;
+                if (int.TryParse(sa, out na) && int.TryParse(sb, out nb))
+                {
+                    if (na != nb)
+                        return na.CompareTo(nb);
+                }
+                else if (sa != sb)
+                    return sa.CompareTo(sb);
+            }
+            return 0;
         }
 
         /// <summary>
