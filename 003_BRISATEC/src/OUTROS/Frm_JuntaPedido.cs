@@ -147,7 +147,7 @@ namespace BRISATEC.OUTROS
                             else if (i == 23) codPed = Convert.ToInt32(txtPed23.Text.Replace(".", ""));
                             else if (i == 24) codPed = Convert.ToInt32(txtPed24.Text.Replace(".", ""));
 
-                            if (codPed != 0)
+                            if (codPed != 0 && codPed != objPedido1.p_cod && !cod.Contains(codPed))
                             {
                                 // The code is recorded before the lookup, so the report receives
                                 // every nonzero box even when no order is found for it.
@@ -224,7 +224,7 @@ namespace BRISATEC.OUTROS
                             Frm_ExibeRelatorio juntaPedido = new Frm_ExibeRelatorio(con);
                             // The report gets the gathered items, the nonzero box codes in box
                             // order and the customer's name.
-                            juntaPedido.ShowDialog(pedidos, objEmpresa, cod, objParticip.p_nome);
+                            juntaPedido.ShowDialog(pedidos, objEmpresa, cod, objParticip != null ? objParticip.p_nome : "");
                         }
                     }
                 }
@@ -500,6 +500,31 @@ namespace BRISATEC.OUTROS
                     // print mode the boxes are left for the user to fill.
                     if (tipo == "JUNTAR")
                     {
+                        txtPed1.Text = "0";
+                        txtPed2.Text = "0";
+                        txtPed3.Text = "0";
+                        txtPed4.Text = "0";
+                        txtPed5.Text = "0";
+                        txtPed6.Text = "0";
+                        txtPed7.Text = "0";
+                        txtPed8.Text = "0";
+                        txtPed9.Text = "0";
+                        txtPed10.Text = "0";
+                        txtPed11.Text = "0";
+                        txtPed12.Text = "0";
+                        txtPed13.Text = "0";
+                        txtPed14.Text = "0";
+                        txtPed15.Text = "0";
+                        txtPed16.Text = "0";
+                        txtPed17.Text = "0";
+                        txtPed18.Text = "0";
+                        txtPed19.Text = "0";
+                        txtPed20.Text = "0";
+                        txtPed21.Text = "0";
+                        txtPed22.Text = "0";
+                        txtPed23.Text = "0";
+                        txtPed24.Text = "0";
+
                         foreach (CL_Pedido objPedido in listPedidos)
                         {
                             if (i == 1)
