@@ -209,12 +209,21 @@ namespace BRISATEC.OUTROS
                     // The same base path plus "\teste\" plus key is rebuilt again below. Any
                     // change to the folder or suffix must be made in every place.
                     XmlTextWriter myXmlTextWriter = new XmlTextWriter(this.objEmpresa.emp_pstnfe + @"\teste\" + id_Evento + "-ped-eve.xml", null);
+                    XmlTextWriter xmlOriginal = myXmlTextWriter;
                     myXmlTextWriter.WriteStartDocument();
                     myXmlTextWriter.WriteStartElement("envEvento");
                     myXmlTextWriter.WriteAttributeString("versao", "1.00");
                     myXmlTextWriter.WriteAttributeString("xmlns", "http://www.portalfiscal.inf.br/nfe");
                     //atribue informacoes para o xml
-                    myXmlTextWriter = NG_ManifestoNf.geraXmlManifestacao(myXmlTextWriter, objManifestacao, this.objEmpresa, this.con);
+                    try
+                    {
+                        myXmlTextWriter = NG_ManifestoNf.geraXmlManifestacao(myXmlTextWriter, objManifestacao, this.objEmpresa, this.con);
+                    }
+                    catch
+                    {
+                        xmlOriginal.Close();
+                        throw;
+                    }
                     if (myXmlTextWriter != null)
                     {
                         myXmlTextWriter.WriteEndElement();
@@ -254,8 +263,7 @@ namespace BRISATEC.OUTROS
                     else
                     {
                         //fecha o xml
-                        myXmlTextWriter.WriteEndElement();
-                        myXmlTextWriter.Close();
+                        xmlOriginal.Close();
 
                         this.Close();
                     }
