@@ -135,7 +135,7 @@ namespace BRISATEC.OUTROS
                             else
                             {
                                 MessageBox.Show("Não foi possível buscar os dados do item: " + mov.est_cod, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                break;
+                                return;
                             }
                         }
 
@@ -218,12 +218,14 @@ namespace BRISATEC.OUTROS
                                 {
                                     ErroInterno = "ERRO";
                                     this.Close();
+                                    return;
                                 }
                             }
                             else
                             {
                                 ErroInterno = "ERRO";
                                 this.Close();
+                                return;
                             }
 
 
