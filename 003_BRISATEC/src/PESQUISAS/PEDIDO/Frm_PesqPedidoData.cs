@@ -888,10 +888,6 @@ namespace BRISATEC.PESQUISAS.PEDIDO
 
                         conFilial       = MD5Crypt.Criptografar(conFilial);
 
-                        // Set before the transfer runs. objPedido is the same object as the list
-                        // row, so this value stays in memory even when a later step stops. Only
-                        // the final local UPDATE stores it.
-                        objPedido.p_filial = objFilial.f_codigo;
                         string strAtualizaValores = "";
 
                         int p_conforia = 0;
@@ -1002,6 +998,7 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                                                 // royalty on the local order are zeroed here and
                                                 // rebuilt item by item below.
                                                 double frete = objPedido.p_frete;
+                                                double royalty = objPedido.p_royalty;
                                                 objPedido.p_royalty = 0;
                                                 objPedido.p_frete = 0;
 
@@ -1148,11 +1145,11 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                                                             }
                                                         
                                                             // Running total of the branch order: goods, plus
-                                                            // IPI, plus the item's est_frete.
-                                                            objPedAtt.p_total = objPedAtt.p_total + (objItem.ped_qtdade * objItem.ped_preco) + objItem.ped_vlripi + objItem.est.est_frete;
+                                                            // IPI, plus the item's freight for its quantity.
+                                                            objPedAtt.p_total = objPedAtt.p_total + (objItem.ped_qtdade * objItem.ped_preco) + objItem.ped_vlripi + Math.Round(objItem.est.est_frete * objItem.ped_qtdade, 2);
                                                         
                                                             objPedido.p_royalty = objPedido.p_royalty + objItem.ped_royalty;
-                                                            objPedido.p_frete = objPedido.p_frete + objPedAtt.p_frete;
+                                                            objPedido.p_frete = objPedAtt.p_frete;
 
                                                             // A non-zero c_tribut on the branch condition wins.
                                                             // Otherwise the product's code is used, taking
@@ -1398,99 +1395,99 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                                                         if(nrParcela > 0)
                                                         {
                                                             double vlrParcelas = Math.Round(objPedAtt.p_total / nrParcela,2);
-                                                            if(nrParcela <= 1)
+                                                            if(nrParcela >= 1)
                                                             {
                                                                 objPedAtt.p_vlr1 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 2)
+                                                            if(nrParcela >= 2)
                                                             {
                                                                 objPedAtt.p_vlr2 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 3)
+                                                            if(nrParcela >= 3)
                                                             {
                                                                 objPedAtt.p_vlr3 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 4)
+                                                            if(nrParcela >= 4)
                                                             {
                                                                 objPedAtt.p_vlr4 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 5)
+                                                            if(nrParcela >= 5)
                                                             {
                                                                 objPedAtt.p_vlr5 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 6)
+                                                            if(nrParcela >= 6)
                                                             {
                                                                 objPedAtt.p_vlr6 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 7)
+                                                            if(nrParcela >= 7)
                                                             {
                                                                 objPedAtt.p_vlr7 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 8)
+                                                            if(nrParcela >= 8)
                                                             {
                                                                 objPedAtt.p_vlr8 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 9)
+                                                            if(nrParcela >= 9)
                                                             {
                                                                 objPedAtt.p_vlr9 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 10)
+                                                            if(nrParcela >= 10)
                                                             {
                                                                 objPedAtt.p_vlr10 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 11)
+                                                            if(nrParcela >= 11)
                                                             {
                                                                 objPedAtt.p_vlr11 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 12)
+                                                            if(nrParcela >= 12)
                                                             {
                                                                 objPedAtt.p_vlr12 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 13)
+                                                            if(nrParcela >= 13)
                                                             {
                                                                 objPedAtt.p_vlr13 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 14)
+                                                            if(nrParcela >= 14)
                                                             {
                                                                 objPedAtt.p_vlr14 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 15)
+                                                            if(nrParcela >= 15)
                                                             {
                                                                 objPedAtt.p_vlr15 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 16)
+                                                            if(nrParcela >= 16)
                                                             {
                                                                 objPedAtt.p_vlr16 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 17)
+                                                            if(nrParcela >= 17)
                                                             {
                                                                 objPedAtt.p_vlr17 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 18)
+                                                            if(nrParcela >= 18)
                                                             {
                                                                 objPedAtt.p_vlr18 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 19)
+                                                            if(nrParcela >= 19)
                                                             {
                                                                 objPedAtt.p_vlr19 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 20)
+                                                            if(nrParcela >= 20)
                                                             {
                                                                 objPedAtt.p_vlr20 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 21)
+                                                            if(nrParcela >= 21)
                                                             {
                                                                 objPedAtt.p_vlr21 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 22)
+                                                            if(nrParcela >= 22)
                                                             {
                                                                 objPedAtt.p_vlr22 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 23)
+                                                            if(nrParcela >= 23)
                                                             {
                                                                 objPedAtt.p_vlr23 = vlrParcelas;
                                                             }
-                                                            if(nrParcela <= 24)
+                                                            if(nrParcela >= 24)
                                                             {
                                                                 objPedAtt.p_vlr24 = vlrParcelas;
                                                             }
@@ -1506,13 +1503,24 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                                                             // royalty, and replaces p_total with the branch
                                                             // order's total. The collected item UPDATEs are
                                                             // appended and run in the same call.
-                                                            string upd = "UPDATE pedido SET p_pedfil=" + objPedAtt.p_cod + ",p_filial=" + objPedido.p_filial + 
+                                                            string upd = "UPDATE pedido SET p_pedfil=" + objPedAtt.p_cod + ",p_filial=" + objFilial.f_codigo + 
                                                                 ", p_frete=" + objPedido.p_frete.ToString("F2").Replace(",", ".") + ",p_royalty=" + 
                                                                 objPedido.p_royalty.ToString("F2").Replace(",", ".");
                                                             upd = upd + ", p_total=" + objPedAtt.p_total.ToString("F2").Replace(",", ".");
                                                             upd = upd + " WHERE p_cod=" + objPedido.p_cod + ";";
                                                             upd = upd + strAtualizaValores;
-                                                            NG_Funcoes.att(upd, this.con);
+                                                            string resultUpd = NG_Funcoes.att(upd, this.con);
+                                                            if (resultUpd != "OK")
+                                                            {
+                                                                excluiPedido(nexCod, conFilial);
+                                                                restauraPedido(frete, royalty);
+                                                                MessageBox.Show("Não foi possível atualizar o pedido. Erro: " + resultUpd, "Atenção",
+                                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                                return;
+                                                            }
+                                                            // Set only once the local order is updated. objPedido is the
+                                                            // same object as the list row.
+                                                            objPedido.p_filial = objFilial.f_codigo;
 
                                                             var dlg = MessageBox.Show("Pedido enviado. Deseja imprimir?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                                             if (dlg == DialogResult.Yes)
@@ -1535,6 +1543,7 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                                                             // Header save failed, so excluiPedido is called for
                                                             // nexCod in the branch before the error is shown.
                                                             excluiPedido(nexCod, conFilial);
+                                                            restauraPedido(frete, royalty);
                                                             MessageBox.Show("Não foi possível gravar o pedido. Erro: " + resultPed, "Atenção",
                                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                         }
@@ -1542,11 +1551,13 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                                                     else
                                                     {
                                                         excluiPedido(nexCod, conFilial);
+                                                        restauraPedido(frete, royalty);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     excluiPedido(nexCod, conFilial);
+                                                    restauraPedido(frete, royalty);
                                                 }
                                             }
                                             else
@@ -1587,6 +1598,17 @@ namespace BRISATEC.PESQUISAS.PEDIDO
                 NG_Funcoes.gravaErro(ex.ToString(), this.con);
                 MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Puts back the loaded order's freight and royalty and reloads its items after a
+        /// transfer that did not complete.
+        /// </summary>
+        private void restauraPedido(double frete, double royalty)
+        {
+            objPedido.p_frete = frete;
+            objPedido.p_royalty = royalty;
+            setDadosPedido(objPedido);
         }
 
         /// <summary>
