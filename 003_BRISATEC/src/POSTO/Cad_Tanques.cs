@@ -115,17 +115,17 @@ namespace BRISATEC.POSTO
                 int numeroTan = Convert.ToInt32(txtTanque.Text.Replace(".", ""));
                 if (numeroTan > 0) {
                     CL_Tanque objTanque = new NG_Tanque().buscaTanque(numeroTan, con);
-                    // An unknown tank clears the fields and falls back to insert mode.
+                    // An unknown tank clears the fields and falls back to insert mode unless deleting.
                     if (objTanque != null) {
                         txtestcod.Text = objTanque.t_estcod;
                         // The product comes from the tank and is locked here. preparaNovo unlocks
                         // it for the next entry.
                         txtestcod.Enabled = false;
                         btnPesquisa.Enabled = false;
-                        // In delete mode nothing needs editing, so focus jumps straight to
-                        // Confirma.
-                        if (altera == 2) { btnConfirma.Focus(); } else { txtData.Focus(); }
-                    } else { altera = 0; limparTxt(); }
+                        // The date is needed to find the day's record in every mode, so focus
+                        // goes to it.
+                        txtData.Focus();
+                    } else { if (altera != 2) altera = 0; limparTxt(); }
                 }
                 else { limparTxt(); btnAbandona.Focus(); }
             }
@@ -202,9 +202,17 @@ namespace BRISATEC.POSTO
                     else
                     {
                         // No record exists for this tank, product and date, so confirming inserts
-                        // a new one.
-                        altera = 0;
-                        txtAbertura.Focus();
+                        // a new one. In delete mode there is nothing to delete.
+                        if (altera == 2)
+                        {
+                            MessageBox.Show("Movimento nao encontrado: ", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            txtData.Focus();
+                        }
+                        else
+                        {
+                            altera = 0;
+                            txtAbertura.Focus();
+                        }
                     }
                 }
                 else preparaNovo();
