@@ -407,6 +407,12 @@ namespace BRISATEC
             // closed, so con and objDalbetor stay alive for the reduced menu. Something else has to
             // show or close this form again.
             Frm_MenuReduzido menuUI = new Frm_MenuReduzido(user, con, objDalbetor);
+            // A reduced menu that could not load closes itself in its constructor, which disposes
+            // it; the main menu then stays as it is.
+            if (menuUI.IsDisposed)
+            {
+                return;
+            }
             menuUI.Show();
             this.Hide();
         }
