@@ -15,12 +15,12 @@ namespace BRISATEC.S3
     /// </summary>
     public class Cad_Safra : Form
     {
-        private static List<CL_Safra> objListSafra;
+        private List<CL_Safra> objListSafra;
         /// <summary>
-        /// Operation mode passed to gravaSafra: 0 new, 1 edit, 2 delete. Being static, it is shared
-        /// by every open instance of this form, as is the list above.
+        /// Operation mode passed to gravaSafra: 0 new, 1 edit, 2 delete. Each open instance of this
+        /// form keeps its own mode, as it does its own list above.
         /// </summary>
-        private static int altera;
+        private int altera;
         private String con;
 
         private IContainer components;
