@@ -217,9 +217,8 @@ namespace BRISATEC.TELA_RELATORIO
                     ReportParameter param1 = new ReportParameter("emp_ende", objEmpresa.emp_ende + ", " + objEmpresa.emp_nr + " - " + objEmpresa.emp_cida + " / " + objEmpresa.emp_est);
                     ReportParameter param2 = new ReportParameter("emp_cgc", "CNPJ: " + objEmpresa.emp_cgc + " I.E: " + objEmpresa.emp_iscest + "  Telefone: " + objEmpresa.emp_fone);
                     ReportParameter param3 = new ReportParameter("img", objEmpresa.emp_foto);
-                    // This "periodo" parameter is built here but never passed to SetParameters, so
-                    // the report gets its own default value for it. The same happens in the
-                    // salesperson trip report.
+                    // This "periodo" parameter carries the chosen date range to the report. The
+                    // same happens in the salesperson trip report.
                     ReportParameter param4 = new ReportParameter("periodo", "Período: " + dataI.ToShortDateString() + " à " + dataF.ToShortDateString());
                     ReportParameter param5 = new ReportParameter("totFrete", totvalor.ToString());
                     ReportParameter param6 = new ReportParameter("totKm", totkm.ToString());
@@ -230,6 +229,7 @@ namespace BRISATEC.TELA_RELATORIO
                     this.rptvRelatorio.LocalReport.SetParameters(param1);
                     this.rptvRelatorio.LocalReport.SetParameters(param2);
                     this.rptvRelatorio.LocalReport.SetParameters(param3);
+                    this.rptvRelatorio.LocalReport.SetParameters(param4);
                     this.rptvRelatorio.LocalReport.SetParameters(param6);
 
                     ReportDataSource datasource = new ReportDataSource("dsViagem", objListDespesa);
@@ -269,6 +269,7 @@ namespace BRISATEC.TELA_RELATORIO
                     ReportParameter param2 = new ReportParameter("emp_cgc", "CNPJ: " + objEmpresa.emp_cgc + " I.E: " + objEmpresa.emp_iscest + "  Telefone: " + objEmpresa.emp_fone);
                     ReportParameter param3 = new ReportParameter("img", objEmpresa.emp_foto);
                     ReportParameter param4 = new ReportParameter("periodo", "Período: " + dataI.ToShortDateString() + " à " + dataF.ToShortDateString());
+                    this.rptvRelatorio.LocalReport.SetParameters(param4);
                     this.rptvRelatorio.LocalReport.SetParameters(param);
                     this.rptvRelatorio.LocalReport.SetParameters(param1);
                     this.rptvRelatorio.LocalReport.SetParameters(param2);
