@@ -114,6 +114,7 @@ namespace BRISATEC.TELA_RELATORIO
                     rptvRelatorio.LocalReport.DataSources.Add(dsFotos);
 
                     rptvRelatorio.LocalReport.Refresh();
+                    base.ShowDialog();
                 }
                 else
                 {
