@@ -68,7 +68,7 @@ namespace BRISATEC.OUTROS
                 {
                     txtAssunto.Text = "Orçamento: " + cod + " - " + objEmpresa.emp_nome;
                     txtMsg.Text = "Segue em anexo orçamento: " + cod;
-                    txtAnexo1.Text = objEmpresa.emp_pasta + "Dorlanex\\Orcamentos\\orcamento_" + objOrcamento.orc_cod + "-" + objOrcamento.particip.p_nome + ".pdf";
+                    txtAnexo1.Text = objEmpresa.emp_pasta + "Dorlanex\\Orcamentos\\orcamento_" + objOrcamento.orc_cod + "-" + string.Concat((objOrcamento.particip.p_nome ?? "").Split(System.IO.Path.GetInvalidFileNameChars())) + ".pdf";
                 }
                
             }

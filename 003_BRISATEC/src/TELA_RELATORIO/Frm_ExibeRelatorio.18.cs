@@ -129,7 +129,7 @@ namespace BRISATEC.TELA_RELATORIO
                     }
 
                     // cria novo arquivo e faz o sava far do PDF.
-                    nomearquivopdf = nomearquivopdf + @"\orcamento_"+ o.orc_cod +"-"+o.particip.p_nome+".pdf";
+                    nomearquivopdf = nomearquivopdf + @"\orcamento_"+ o.orc_cod +"-"+string.Concat((o.particip.p_nome ?? "").Split(Path.GetInvalidFileNameChars()))+".pdf";
                     FileInfo ObjArquivo = new FileInfo(nomearquivopdf);
                     // Any earlier PDF for the same quote and customer is removed, so the file
                     // always holds the latest render.
