@@ -359,7 +359,7 @@ namespace BRISATEC.TELA_RELATORIO
                 rptvRelatorio.LocalReport.SetParameters(vfone);
                 rptvRelatorio.LocalReport.SetParameters(vcnpj);
                 rptvRelatorio.LocalReport.SetParameters(vper);
-                rptvRelatorio.LocalReport.SetParameters(vfone);
+                rptvRelatorio.LocalReport.SetParameters(vemp);
                 rptvRelatorio.LocalReport.SetParameters(vvendedor);
                 rptvRelatorio.LocalReport.SetParameters(vnr);
                 rptvRelatorio.LocalReport.SetParameters(vimg);
