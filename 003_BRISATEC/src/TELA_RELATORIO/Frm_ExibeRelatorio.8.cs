@@ -52,14 +52,14 @@ namespace BRISATEC.TELA_RELATORIO
                 // The logo path is emp_pasta followed by "dorlanex\" and emp_foto with ".jpg", so
                 // emp_pasta must end with a path separator.
                 ReportParameter pp_img = new ReportParameter("img", objCL_Empresa.emp_pasta + "dorlanex\\" + objCL_Empresa.emp_foto + ".jpg");
-                // pp_tipo is built but never passed to SetParameters, so the report does not
-                // receive the title computed above.
+                // pp_tipo carries the title computed above to the report.
                 ReportParameter pp_tipo = new ReportParameter("tipo", tipo);
                 ReportParameter pp_vend = new ReportParameter("vend", vend);
 
                 rptvRelatorio.LocalReport.SetParameters(pp_emp_nome);
                 rptvRelatorio.LocalReport.SetParameters(pp_emp_cgc);
                 rptvRelatorio.LocalReport.SetParameters(pp_img);
+                rptvRelatorio.LocalReport.SetParameters(pp_tipo);
                 rptvRelatorio.LocalReport.SetParameters(pp_vend);
 
                 // double.ToString uses the current culture, so the decimal separator follows the
