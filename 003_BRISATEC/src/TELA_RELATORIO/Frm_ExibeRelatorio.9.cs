@@ -361,9 +361,9 @@ namespace BRISATEC.TELA_RELATORIO
                     else if (objEmpresa.emp_emissor == "CONTABIL_BETA")
                     {
                         // The code compares the service town's IBGE code with the issuer's own
-                        // code to choose between "tax due inside the town" (5.x) and "tax due
-                        // outside" (6.x).
-                        if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge)
+                        // code (an empty code means the issuer's town) to choose between "tax due
+                        // inside the town" (5.x) and "tax due outside" (6.x).
+                        if (objMovnf.nf_ibgeser == "" || objMovnf.nf_ibgeser == objEmpresa.emp_ibge)
                         {
                             foreach (CL_Movest mov in objMovnf.movest)
                             {
