@@ -110,8 +110,8 @@ namespace BRISATEC.TELA_RELATORIO
 							using (System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes))
 							{
 								image = System.Drawing.Image.FromStream(ms);
+								image.Save(filename);
 							}
-							image.Save(filename);
 							path = filename;
 						}
 
@@ -190,7 +190,7 @@ namespace BRISATEC.TELA_RELATORIO
 					ReportParameter param1 = new ReportParameter("emp_ende", objEmpresa.emp_ende + ", " + objEmpresa.emp_nr);
 					ReportParameter param2 = new ReportParameter("emp_cida", objEmpresa.emp_cida);
 
-					ReportParameter param4 = new ReportParameter("nomevend", objPedido.vendedor.con_codnome);
+					ReportParameter param4 = new ReportParameter("nomevend", objPedido.vendedor == null ? "" : objPedido.vendedor.con_codnome);
 					ReportParameter param3 = new ReportParameter("clinome", objPedido.particip.p_codNome);
 					ReportParameter param5 = new ReportParameter("clifone", objPedido.particip.p_fone);
 					ReportParameter param6 = new ReportParameter("cliende", objPedido.particip.p_ende + "," + objPedido.particip.p_nr + " " + objPedido.particip.p_comend);
@@ -277,17 +277,8 @@ namespace BRISATEC.TELA_RELATORIO
 						}
 						else
 						{
-							cond += objPedido.p_pz1.ToString();
-							cond += objPedido.p_pz2.ToString();
-							cond += objPedido.p_pz3.ToString();
-							cond += objPedido.p_pz4.ToString();
-							cond += objPedido.p_pz5.ToString();
-							cond += objPedido.p_pz6.ToString();
-							cond += objPedido.p_pz7.ToString();
-							cond += objPedido.p_pz8.ToString();
-							cond += objPedido.p_pz9.ToString();
-							cond += objPedido.p_pz10.ToString();
-							cond += objPedido.p_pz11.ToString();
+							int[] pz = { objPedido.p_pz1, objPedido.p_pz2, objPedido.p_pz3, objPedido.p_pz4, objPedido.p_pz5, objPedido.p_pz6, objPedido.p_pz7, objPedido.p_pz8, objPedido.p_pz9, objPedido.p_pz10, objPedido.p_pz11 };
+							cond += string.Join(" / ", pz.Take(Array.FindLastIndex(pz, x => x != 0) + 1));
 						}
 
 						ReportParameter param4 = new ReportParameter("condic", cond);
@@ -703,6 +694,8 @@ namespace BRISATEC.TELA_RELATORIO
 								{
 									mostraTotal = "N";
 								}
+								rptvPedido.LocalReport.SetParameters(new ReportParameter("mostraTotal", mostraTotal));
+								rptvPedido.LocalReport.SetParameters(new ReportParameter("mostraCabecalho", "S"));
 
 								rptvPedido.LocalReport.DataSources.Clear();
 
@@ -730,6 +723,7 @@ namespace BRISATEC.TELA_RELATORIO
 									{
 										mostraTotal = "S";
 									}
+									rptvPedido.LocalReport.SetParameters(new ReportParameter("mostraTotal", mostraTotal));
 
 									rptvPedido.LocalReport.DataSources.Clear();
 
@@ -744,6 +738,7 @@ namespace BRISATEC.TELA_RELATORIO
 									if (listPedidos3 != null)
 									{
 										mostraTotal = "S";
+										rptvPedido.LocalReport.SetParameters(new ReportParameter("mostraTotal", mostraTotal));
 
 										rptvPedido.LocalReport.DataSources.Clear();
 										rds = new ReportDataSource("dsPedido", listPedidos3);
@@ -768,8 +763,8 @@ namespace BRISATEC.TELA_RELATORIO
 				}
 				else
 				{
-					// The preview always binds the full item list, so the page lists built above
-					// are not used on this path.
+					// The preview binds the full item list, or the merged lines for NINFA in mode
+					// "N", so the page lists built above are not used on this path.
 					double totalped = objPedido.pedidos.Sum(x => x.ped_total);
 					double totalqtde = objPedido.pedidos.Sum(x => x.ped_qtdade);
 
@@ -783,7 +778,7 @@ namespace BRISATEC.TELA_RELATORIO
 					ReportParameter param37 = new ReportParameter("mostraTotal", mostraTotal);
 					rptvPedido.LocalReport.SetParameters(param37);
 
-					rds = new ReportDataSource("dsPedido", objPedido.pedidos);
+					rds = new ReportDataSource("dsPedido", objEmpresa.emp_emissor == "NINFA" && objEmpresa.parametros.p_impped == "N" ? listPed : objPedido.pedidos);
 					rptvPedido.LocalReport.DataSources.Add(rds);
 					rptvPedido.LocalReport.Refresh();
 
