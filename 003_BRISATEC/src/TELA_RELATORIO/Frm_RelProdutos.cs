@@ -122,7 +122,7 @@ namespace BRISATEC.TELA_RELATORIO
             // Page size and margins for rendering are fixed here in inches. pageSettings is
             // applied only to the PrintDocument below.
             string deviceInfo =
-                string.Format(@"<DeviceInfo>
+                string.Format(System.Globalization.CultureInfo.InvariantCulture, @"<DeviceInfo>
                 <OutputFormat>EMF</OutputFormat>
                 <PageWidth>{0}in</PageWidth>
                 <PageHeight>{1}in</PageHeight>
