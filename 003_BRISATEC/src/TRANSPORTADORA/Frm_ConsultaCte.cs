@@ -171,6 +171,10 @@ namespace BRISATEC.TRANSPORTADORA
                             Close();
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show(retorno, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
             }
             catch(Exception erro)
