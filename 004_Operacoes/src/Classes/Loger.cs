@@ -191,17 +191,39 @@ namespace Operacoes.Classes
 
                 //salva o arquivo
                 workbook.Save();
-
-                //fecha o arquivo, pelo Excel...
-                workbook.Close(false, Type.Missing, System.Reflection.Missing.Value);
-                // Save already ran, so Close passes false to skip saving again; Quit then ends the
-                // hidden Excel instance.
-                excel.Quit();
-
             }
             catch { }
             finally
             {
+                //fecha o arquivo, pelo Excel...
+                try
+                {
+                    if (workbook != null)
+                    {
+                        workbook.Close(false, Type.Missing, System.Reflection.Missing.Value);
+                    }
+                }
+                catch { }
+                // Close passes false so nothing is saved again; Quit then ends the
+                // hidden Excel instance.
+                try
+                {
+                    if (excel != null)
+                    {
+                        excel.Quit();
+                    }
+                }
+                catch { }
+                if (workSheet != null)
+                {
+                    Marshal.ReleaseComObject(workSheet);
+                }
+                workSheet = null;
+                if (workbook != null)
+                {
+                    Marshal.ReleaseComObject(workbook);
+                }
+                workbook = null;
                 // Releases the Application COM reference on success or failure.
                 if (excel != null)
                 {
