@@ -35,14 +35,17 @@ namespace Operacoes.Classes
                 settings.ValidationType = ValidationType.Schema;
 
                 // Obtém o Stream do documento XML
-                FileStream fs = new FileStream(xmlPath, FileMode.Open, FileAccess.Read);
+                using (FileStream fs = new FileStream(xmlPath, FileMode.Open, FileAccess.Read))
+                {
+                    // Cria o leitor XML com o Stream do XML e as configurações de validação
+                    using (XmlReader xml = XmlReader.Create(fs, settings))
+                    {
+                        XmlDocument xmlDoc = new XmlDocument();
+                        xmlDoc.Load(xml);
 
-                // Cria o leitor XML com o Stream do XML e as configurações de validação
-                XmlReader xml = XmlReader.Create(fs, settings);
-                XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(xml);
-
-                return xmlDoc;
+                        return xmlDoc;
+                    }
+                }
             }
             catch (Exception ex)
             {
