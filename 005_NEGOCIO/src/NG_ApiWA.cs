@@ -168,9 +168,8 @@ namespace NEGOCIO
                 CL_ApiWAImage objApi = new CL_ApiWAImage();
                 objApi.to = "55" + p_fone;
                 objApi.caption = msg;
-                // The image URL is sent lower-cased, so it must still resolve in lower case. A
-                // null imagem throws here, and the caller gets the exception text.
-                objApi.url = imagem.ToLower();
+                // The image URL is sent exactly as given. A null imagem is sent as a null url.
+                objApi.url = imagem;
 
                 var body = JsonConvert.SerializeObject(objApi);
                 var request = new RestRequest(Method.POST);

@@ -105,8 +105,7 @@ namespace NEGOCIO
 
 
         /// <summary>
-        /// No empty-token shortcut. imagem is sent as given, without the lower-casing that
-        /// NG_ApiWA.enviaImagem applies.
+        /// No empty-token shortcut. imagem is sent as given, as NG_ApiWA.enviaImagem also does.
         /// </summary>
         public static string enviaImagem(string msg, string p_fone, string imagem, string e_token, string e_instancia, string p_clitokwhats)
         {
