@@ -217,13 +217,13 @@ namespace NEGOCIO
                                 }
                             }
                             reader.Close(); reader = null;
-                            // On 135 the call recurses without incrementing time and leaves the
+                            // On 135 the call recurses with time incremented and leaves the
                             // return file in place, so the next pass looks again for the
                             // authorized file. Any other code deletes the file and returns
                             // xMotivo.
                             if (codRetorno == 135)
                             {
-                                return buscaRetornoValidar(c_chave, emp_pstnfe, time, pasta, c_nota, c_serie, emp_tpemis, objCCe, con);
+                                return buscaRetornoValidar(c_chave, emp_pstnfe, time + 1, pasta, c_nota, c_serie, emp_tpemis, objCCe, con);
                             }
                             else { File.Delete(fileEnvio); return "Não foi possível emitir a CC-e. Erro: " + msg; }
                         }

@@ -510,11 +510,11 @@ namespace NEGOCIO
                                 consulta = null;
 
                                 // A cStat of 135 leaves the event file in place and restarts the
-                                // envio check with the same time, so the processed event file is
-                                // looked for again.
+                                // envio check with one more attempt counted, so the processed event
+                                // file is looked for again.
                                 if (cStat_time == 135)
                                 {
-                                    return buscaRetornoAValidar(nf_chavenf, emp_pstnfe, time, pasta, tipo, nota, notaEmpresa, tpemis, objMovnf, objListMovest,
+                                    return buscaRetornoAValidar(nf_chavenf, emp_pstnfe, time + 1, pasta, tipo, nota, notaEmpresa, tpemis, objMovnf, objListMovest,
                                         emp_tempesp, objConhec, exibeMsg, excluiMovest, con);
                                 }
 
