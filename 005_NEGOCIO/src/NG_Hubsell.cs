@@ -127,9 +127,13 @@ namespace NEGOCIO
                         if (composic != null)
                             {
                             composic.com_idpai = com_id;
-                            // The subgroup result is overwritten by the brand or product step
-                            // without being checked.
+                            // A failed subgroup stops the product from being sent.
                             rec = verificaGrupo(composic, objEmpresa, con);
+                            if (rec != "OK")
+                                {
+                                MessageBox.Show("Não foi possível cadastrar/alterar dados do sub grupo do produto: " + obj.est_cod + " - " + obj.est_nome + "\n" + rec, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return "ERRO";
+                                }
                             // enviaProduto reads the category id from obj.composic, so it must be
                             // set before that call.
                             obj.composic = composic;
