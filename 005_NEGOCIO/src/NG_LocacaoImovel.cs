@@ -44,8 +44,8 @@ namespace NEGOCIO
 
         /// <summary>
         /// Writes a fixed-width ASCII file: a "DIMOB" header, one R01 company line, one R02 line
-        /// per lease and a T9 trailer. The file is opened for append, so running the same period
-        /// twice adds a second copy, and an "ERRO" return leaves the lines already written.
+        /// per lease and a T9 trailer. The file is overwritten, so running the same period again
+        /// replaces it, and an "ERRO" return leaves the lines already written.
         /// </summary>
         public static string geraDimob(CL_Empresa objEmpresa, List<CL_LocacaoImovel> objListLocacao, DateTime dataI, DateTime dataF, string con)
         {
@@ -59,7 +59,7 @@ namespace NEGOCIO
                 }
                 // The name uses the current culture's short date with "/" replaced by "-", so it
                 // changes with regional settings.
-                SW = new StreamWriter(objEmpresa.emp_pasta + "Nexoria\\Dimob\\Dimob__" + dataI.ToShortDateString().Replace("/", "-") + "_" + dataF.ToShortDateString().Replace("/", "-") + ".txt", true, System.Text.Encoding.ASCII);
+                SW = new StreamWriter(objEmpresa.emp_pasta + "Nexoria\\Dimob\\Dimob__" + dataI.ToShortDateString().Replace("/", "-") + "_" + dataF.ToShortDateString().Replace("/", "-") + ".txt", false, System.Text.Encoding.ASCII);
                 //primeira linha
                 SW.Write("DIMOB");
                 // "DIMOB" plus 369 spaces makes a 374-character header.
