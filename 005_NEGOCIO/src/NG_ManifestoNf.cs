@@ -44,9 +44,9 @@ namespace NEGOCIO
                 xmlManifesto.WriteAttributeString("xmlns", "http://www.portalfiscal.inf.br/nfe");
 
                 xmlManifesto.WriteStartElement("infEvento");
-                // Built from the event type, the access key and the sequence "1"; tpEvento and
-                // nSeqEvento below must carry the same values.
-                xmlManifesto.WriteAttributeString("Id", "ID" + objManifesto.m_motivo + objManifesto.m_chavenf + "1");
+                // Built from the event type, the access key and the sequence as two digits ("01");
+                // tpEvento and nSeqEvento below must carry the same values.
+                xmlManifesto.WriteAttributeString("Id", "ID" + objManifesto.m_motivo + objManifesto.m_chavenf + "01");
 
                 xmlManifesto.WriteElementString("cOrgao", "91");
                 // "P" writes tpAmb 1; any other value writes 2.
@@ -260,11 +260,11 @@ namespace NEGOCIO
                             }
                             xmlReader1.Close();
                             xmlReader1 = null;
-                            // time is not incremented on this path, so the full cycle restarts
-                            // with the same count.
+                            // time is incremented on this path too, so the full cycle restarts
+                            // with one more attempt counted.
                             if (cStat1 == 135)
                             {
-                                return buscaRetornoValidar(objManifesto, objEmpresa, time, pasta, con);
+                                return buscaRetornoValidar(objManifesto, objEmpresa, time + 1, pasta, con);
                             }
                             else
                             {
