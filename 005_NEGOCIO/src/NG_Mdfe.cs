@@ -1312,7 +1312,7 @@ namespace NEGOCIO
                                         // reply is left in place for that pass.
                                         if (cStat == 135)//CANCELADA COM SUCESSO. VALIDAR PARA SALVAR A STRING XML
                                         {
-                                            return buscaRetornoValidar(m_chave, emp_pstnfe, time, pasta, tipo, nota, m_serie, emp_tpemis, objMdfe, objEmpresa, mdfeEmpresa, con);
+                                            return buscaRetornoValidar(m_chave, emp_pstnfe, time + 1, pasta, tipo, nota, m_serie, emp_tpemis, objMdfe, objEmpresa, mdfeEmpresa, con);
                                         }
                                         else
                                         {//NAO CANCELADA
@@ -1427,20 +1427,22 @@ namespace NEGOCIO
                             }
                             else if (tipo == "EN")
                             { // ENCERRAMENTO
-                                // For a close, only the reason is read. It is returned as the
-                                // result even when the close succeeded, and the reply is deleted.
+                                // For a close, the status, reason and protocol are read. A status
+                                // of 135 stores the protocol and returns "OK"; otherwise the reason
+                                // is returned. The reply is deleted.
                                 arquivo = emp_pstnfe + "\\retorno\\" + m_chave + "-eve.xml";
                                 if (File.Exists(arquivo))
                                 {
                                     if (abreArquivo(arquivo, objEmpresa, 0, con))
                                     {
                                         XmlTextReader textReader1 = new XmlTextReader(arquivo);
+                                        string protocol = "";
                                         while (textReader1.Read())
                                         {
                                             switch (textReader1.NodeType)
                                             {
                                                 case XmlNodeType.Element:
-                                                    if (textReader1.Name == "xMotivo")
+                                                    if (textReader1.Name == "xMotivo" || textReader1.Name == "cStat" || textReader1.Name == "nProt")
                                                     {
                                                         a = textReader1.Name;
                                                     }
@@ -1454,6 +1456,14 @@ namespace NEGOCIO
                                                     {
                                                         xMotivo = textReader1.Value.ToString().ToUpper();
                                                     }
+                                                    else if (a == "cStat")
+                                                    {
+                                                        cStat = Convert.ToInt32(textReader1.Value);
+                                                    }
+                                                    else if (a == "nProt")
+                                                    {
+                                                        protocol = textReader1.Value.ToString().ToUpper();
+                                                    }
                                                     break;
                                                 case XmlNodeType.EndElement:
                                                     a = "";
@@ -1462,6 +1472,11 @@ namespace NEGOCIO
                                         }
                                         textReader1.Close();
                                         File.Delete(arquivo);
+                                        if (cStat == 135)
+                                        {
+                                            BANCO.DB_Mdfe.atualizaProtocolo(objMdfe.m_codigo, objMdfe.m_serie, protocol, "ENCERRA", con);
+                                            return "OK";
+                                        }
                                         return xMotivo;
                                     }
                                     else
@@ -1502,12 +1517,11 @@ namespace NEGOCIO
                             }
                             else
                             {
-                                // Yes restarts polling from the validation stage with the counter
-                                // at 0, not from this stage.
+                                // Yes restarts polling from this stage with the counter at 0.
                                 if (MessageBox.Show("Deseja aguardar mais tempo?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {//AGUARDANDO MAIS TEMPO PARA RETORNO DO ENVIO
                                     time = 0;
-                                    return buscaRetornoValidar(objMdfe.m_chave, objEmpresa.emp_pstnfe, 0, "avalidar", tipo, objMdfe.m_codigo, objMdfe.m_serie, objEmpresa.emp_tpemis, objMdfe, objEmpresa, mdfeEmpresa, con);
+                                    return buscaRetornoValidar(objMdfe.m_chave, objEmpresa.emp_pstnfe, 0, "envio", tipo, objMdfe.m_codigo, objMdfe.m_serie, objEmpresa.emp_tpemis, objMdfe, objEmpresa, mdfeEmpresa, con);
                                 }
                                 else
                                 {
