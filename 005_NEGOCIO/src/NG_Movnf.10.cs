@@ -146,7 +146,7 @@ namespace NEGOCIO
                 {
                     // Every tipo other than "E", "C" and "EN" lands here and gets the voiding file
                     // name.
-                    return Path.Combine(pastaDFe, "retorno", objMovnf.nf_chavenf + "-ped-inu-ret.xml");
+                    return Path.Combine(pastaDFe, "retorno", (objMovnf != null ? objMovnf.nf_chavenf : objConhec.cn_chavect) + "-ped-inu-ret.xml");
                 }
             }
             else if (pasta == "envio")
