@@ -63,7 +63,7 @@ namespace NEGOCIO
                         }
                         // The series is cut to three characters, so "ABCDE" becomes "ABC". Shorter
                         // values pass unchanged.
-                        carga = objMovnf.nf_serie.Length > 3 ? objMovnf.nf_serie.Substring(0, 3) : objMovnf.nf_serie;
+                        carga = objMovnf.nf_serie == "DANFE" ? "1" : (objMovnf.nf_serie.Length > 3 ? objMovnf.nf_serie.Substring(0, 3) : objMovnf.nf_serie);
                         string Finalidade;
                         string st;
 
@@ -327,15 +327,15 @@ namespace NEGOCIO
                         string hora = "";
                         string dhCont = "";
                         // Contingency data are written only when emp_eminfe is not "1". Model 65
-                        // gets a timezone offset and fixed justification text. Other models need a
-                        // non-empty emp_eminfe, get no offset and use emp_justif. Month and day
-                        // are not zero-padded here, unlike dhEmi.
+                        // gets fixed justification text. Other models need a non-empty emp_eminfe
+                        // and use emp_justif. Both get a timezone offset, and month and day are
+                        // zero-padded as in dhEmi.
                         if (objMovnf.nf_moddoc == "65" && objEmpresa.emp_eminfe != "1")
                         {
                             string dt = DateTime.Now.ToShortDateString();
-                            ano = Convert.ToDateTime(dt).Year.ToString();
-                            mes = Convert.ToDateTime(dt).Month.ToString();
-                            dia = Convert.ToDateTime(dt).Day.ToString();
+                            ano = Convert.ToDateTime(dt).Year.ToString("0000");
+                            mes = Convert.ToDateTime(dt).Month.ToString("00");
+                            dia = Convert.ToDateTime(dt).Day.ToString("00");
                             hora = DateTime.Now.ToLongTimeString();
                             if (objEmpresa.emp_horario == "S")
                             {
@@ -352,12 +352,12 @@ namespace NEGOCIO
                         else if (objEmpresa.emp_eminfe != "1" && objEmpresa.emp_eminfe != "")
                         {
                             string dt = DateTime.Now.ToShortDateString();
-                            ano = Convert.ToDateTime(dt).Year.ToString();
-                            mes = Convert.ToDateTime(dt).Month.ToString();
-                            dia = Convert.ToDateTime(dt).Day.ToString();
+                            ano = Convert.ToDateTime(dt).Year.ToString("0000");
+                            mes = Convert.ToDateTime(dt).Month.ToString("00");
+                            dia = Convert.ToDateTime(dt).Day.ToString("00");
                             hora = DateTime.Now.ToLongTimeString();
 
-                            dhCont = ano + "-" + mes + "-" + dia + "T" + hora;
+                            dhCont = ano + "-" + mes + "-" + dia + "T" + hora + (objEmpresa.emp_horario == "S" ? "-02:00" : "-03:00");
 
                             xmlNota.WriteElementString("dhCont", dhCont);
                             xmlNota.WriteElementString("xJust", objEmpresa.emp_justif);
@@ -451,7 +451,7 @@ namespace NEGOCIO
                         }
                         xmlNota.WriteEndElement();
 
-                        xmlNota.WriteElementString("IE", objEmpresa.emp_iscest.Replace("/", "").Replace("-", "").Replace(" ", "").Trim());
+                        xmlNota.WriteElementString("IE", objEmpresa.emp_iscest.Replace(".", "").Replace("/", "").Replace("-", "").Replace(" ", "").Trim());
                         xmlNota.WriteElementString("CRT", objEmpresa.emp_crt);
                         xmlNota.WriteEndElement();
 

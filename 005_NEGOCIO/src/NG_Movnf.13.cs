@@ -175,7 +175,7 @@ namespace NEGOCIO
                             xmlNota.WriteElementString("CPF", objEmpresa.emp_cgc.Replace(".", "").Replace("/", "").Replace("-", ""));
                         }
 
-                        xmlNota.WriteElementString("IE", objEmpresa.emp_iscest.Replace("/", "").Replace("-", "").Replace(" ", "").Trim());
+                        xmlNota.WriteElementString("IE", objEmpresa.emp_iscest.Replace(".", "").Replace("/", "").Replace("-", "").Replace(" ", "").Trim());
                         xmlNota.WriteElementString("CRT", objEmpresa.emp_crt);
                         // In homologation ("H"), the name is replaced by the fixed no-fiscal-value
                         // text. tpAmb above is "1" only for "P", so every other value is marked as

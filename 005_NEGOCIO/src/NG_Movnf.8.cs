@@ -342,10 +342,9 @@ namespace NEGOCIO
 
                         string xcont = "";
                         string dataContingen = "";
-                        // Contingency on model 65 uses a timezone offset and a fixed
-                        // justification. Other models get dhCont without an offset and the
-                        // company's own justification, and only when emp_eminfe is neither "1" nor
-                        // empty.
+                        // Contingency on model 65 uses a fixed justification. Other models get
+                        // the company's own justification, and only when emp_eminfe is neither
+                        // "1" nor empty. Both get a timezone offset.
                         if (objMovnf.nf_moddoc == "65" && objEmpresa.emp_eminfe != "1")
                         {
                             string strDataAtual = DateTime.Now.ToShortDateString();
@@ -378,7 +377,7 @@ namespace NEGOCIO
                                 string dia = Convert.ToDateTime(strDataAtual).Day.ToString("00");
 
                                 xcont = DateTime.Now.ToLongTimeString();
-                                dataContingen = ano + "-" + mes + "-" + dia + "T" + xcont;
+                                dataContingen = ano + "-" + mes + "-" + dia + "T" + xcont + (objEmpresa.emp_horario == "S" ? "-02:00" : "-03:00");
                                 xmlNota.WriteElementString("dhCont", dataContingen);
                                 xmlNota.WriteElementString("xJust", objEmpresa.emp_justif);
                             }
@@ -474,7 +473,7 @@ namespace NEGOCIO
                             xmlNota.WriteElementString("fone", objEmpresa.emp_fone.Replace("(", "").Replace(")", "").Replace("-", "").Trim());
                         }
                         xmlNota.WriteEndElement();
-                        xmlNota.WriteElementString("IE", objEmpresa.emp_iscest.Replace("/", "").Replace("-", "").Replace(" ", "").Trim());
+                        xmlNota.WriteElementString("IE", objEmpresa.emp_iscest.Replace(".", "").Replace("/", "").Replace("-", "").Replace(" ", "").Trim());
                         xmlNota.WriteElementString("CRT", objEmpresa.emp_crt);
                         xmlNota.WriteEndElement();
 
