@@ -292,9 +292,9 @@ namespace NEGOCIO
                             //somatorio
                             if (objMovest.mov_issqn == "S")
                             {
-                                va_totbrutoiss += objMovest.mov_vbruto;
+                                va_totbrutoiss += (objMovest.mov_valor1 - objMovest.mov_vldesc);
                             }
-                            va_totbruto += objMovest.mov_vbruto;
+                            va_totbruto += (objMovest.mov_valor1 - objMovest.mov_vldesc);
                         }
 
                     }
@@ -431,6 +431,7 @@ namespace NEGOCIO
                                     {
                                         xmlNota.WriteElementString("pFCP", objStribest.s_fcp.ToString("F2").Replace(",", "."));
                                         xmlNota.WriteElementString("vFCP", objMovest.mov_vfcp.ToString("F2").Replace(",", "."));
+                                        va_totfcp = va_totfcp + Math.Round(objMovest.mov_vfcp, 2);
                                     }
                                     xmlNota.WriteEndElement();
                                 }
@@ -460,6 +461,7 @@ namespace NEGOCIO
                                     {
                                         xmlNota.WriteElementString("pFCP", objStribest.s_fcp.ToString("F2").Replace(",", "."));
                                         xmlNota.WriteElementString("vFCP", objMovest.mov_vfcp.ToString("F2").Replace(",", "."));
+                                        va_totfcp = va_totfcp + Math.Round(objMovest.mov_vfcp, 2);
                                     }
                                     xmlNota.WriteEndElement();
                                 }
@@ -493,7 +495,7 @@ namespace NEGOCIO
 
                                     xmlNota.WriteStartElement("ICMSSN");
                                     xmlNota.WriteElementString("CST", va_csticm);
-                                    xmlNota.WriteElementString("CST", "1");
+                                    xmlNota.WriteElementString("indSN", "1");
                                     xmlNota.WriteEndElement();
                                 }
                             }
