@@ -150,12 +150,12 @@ namespace NEGOCIO
                         {
                             string dataAtual = DateTime.Now.ToShortDateString();
 
-                            ano = Convert.ToDateTime(dataAtual).Year.ToString();
-                            mes = Convert.ToDateTime(dataAtual).Month.ToString();
-                            dia = Convert.ToDateTime(dataAtual).Day.ToString();
+                            ano = Convert.ToDateTime(dataAtual).Year.ToString("0000");
+                            mes = Convert.ToDateTime(dataAtual).Month.ToString("00");
+                            dia = Convert.ToDateTime(dataAtual).Day.ToString("00");
 
                             horaContigencia = DateTime.Now.ToLongTimeString();
-                            dataContigencia = ano + "-" + mes + "-" + dia + "T" + horaContigencia;
+                            dataContigencia = ano + "-" + mes + "-" + dia + "T" + horaContigencia + ((objEmpresa.emp_horario == "S") ? "-02:00" : "-03:00");
 
                             xmlNota.WriteElementString("dhCont", dataContigencia);
                             xmlNota.WriteElementString("xJust", objEmpresa.emp_justif);
