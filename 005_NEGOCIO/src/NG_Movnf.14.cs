@@ -438,9 +438,9 @@ namespace NEGOCIO
 
                             if (mov.mov_issqn == "S")
                             {
-                                totalbasei = totalbasei + mov.mov_vbruto;
+                                totalbasei = totalbasei + (mov.mov_valor1 - mov.mov_vldesc);
                             }
-                            totalservi = totalservi + mov.mov_vbruto;
+                            totalservi = totalservi + (mov.mov_valor1 - mov.mov_vldesc);
                         }
                     }
                     else
@@ -1737,7 +1737,8 @@ namespace NEGOCIO
                 valor_icmsub = objMovnf.nf_icmsub.ToString("F2").Replace(",", ".");
 
                 valor_totiten = "";
-                // For type 2, vProd is the sum of mov_vbruto over the items not flagged as ISSQN.
+                // For type 2, vProd is the sum of the item totals (mov_vbruto, or value less
+                // discount when there is none) over the items not flagged as ISSQN.
                 // Example: goods 300.00 plus service 100.00 gives 300.00.
                 if (objMovnf.nf_tipo == 2)
                 {
