@@ -65,6 +65,12 @@ namespace NEGOCIO
                         if (objMovtef == null)
                             objMovtef = new CL_Movtef();
 
+                        // The receipt texts are rebuilt from the file on every read.
+                        CL_Movtef vazio = new CL_Movtef();
+                        objMovtef.t_recresumido = vazio.t_recresumido;
+                        objMovtef.t_crecibo = vazio.t_crecibo;
+                        objMovtef.t_creciboestab = vazio.t_creciboestab;
+
                         //SE O ARQUIVO EXISTIR
                         //Lê o arquivo
                         using (StreamReader sr = new StreamReader(arquivo))
@@ -431,6 +437,9 @@ namespace NEGOCIO
                         {
                             while ((linha = sr.ReadLine()) != null)
                             {
+                                if (linha.Length < 7)
+                                    linha = linha.PadRight(7, ' ');
+
                                 // Only 000-000 is read; if it repeats, the last value is kept in
                                 // t_confirma.
                                 if (linha.Substring(0, 7) == "000-000")
