@@ -472,7 +472,7 @@ namespace NEGOCIO
                         xmlNota.WriteElementString("Endereco", NG_Funcoes.removeAcento(objPartcomplende.pc_ende));
                         xmlNota.WriteElementString("Numero", objPartcomplende.pc_nr);
 
-                        if (objMovnf.particip.p_comend != "")
+                        if (!string.IsNullOrEmpty(objPartcomplende.pc_compl))
                         {
                             xmlNota.WriteElementString("Complemento", NG_Funcoes.removeAcento(objPartcomplende.pc_compl));
                         }

@@ -318,9 +318,7 @@ namespace NEGOCIO
                         xmlNota.WriteStartElement("Endereco");
                         xmlNota.WriteElementString("Endereco", NG_Funcoes.removeAcento(objPartComplende.pc_ende));
                         xmlNota.WriteElementString("Numero", objPartComplende.pc_nr);
-                        // Whether Complemento is written depends on the participant's p_comend,
-                        // not on pc_compl, even in this branch.
-                        if (objMovnf.particip.p_comend != "")
+                        if (!string.IsNullOrEmpty(objPartComplende.pc_compl))
                         {
                             xmlNota.WriteElementString("Complemento", NG_Funcoes.removeAcento(objPartComplende.pc_compl));
                         }
@@ -547,7 +545,7 @@ namespace NEGOCIO
                         xmlNota.WriteStartElement("Endereco");
                         xmlNota.WriteElementString("Endereco", objPartComplende.pc_ende);
                         xmlNota.WriteElementString("Numero", objPartComplende.pc_nr);
-                        if (objMovnf.particip.p_comend != "")
+                        if (!string.IsNullOrEmpty(objPartComplende.pc_compl))
                         {
                             xmlNota.WriteElementString("Complemento", objPartComplende.pc_compl);
                         }

@@ -245,7 +245,7 @@ namespace NEGOCIO
                         xmlNota.WriteStartElement("Endereco");
                         xmlNota.WriteElementString("Endereco", partenderc.pc_ende);
                         xmlNota.WriteElementString("Numero", partenderc.pc_nr);
-                        if (objMovnf.particip.p_comend != "")
+                        if (!string.IsNullOrEmpty(partenderc.pc_compl))
                         {
                             xmlNota.WriteElementString("Complemento", partenderc.pc_compl);
                         }
