@@ -412,10 +412,20 @@ namespace NEGOCIO
                                     }
                                 }
 
-                                // The update's result is not checked here; "OK" is returned
-                                // regardless.
-                                DB_Movnf.atualizaProtocolo(cStat, xMotivo, dhRecbto, nProt, nf_chavenf, numLote, nRec, nota, notaEmpresa,
+                                // The note is authorised, so "OK" is returned even when the update
+                                // fails (callers delete the note on any other answer); the dialog
+                                // reports the failure.
+                                string msg = DB_Movnf.atualizaProtocolo(cStat, xMotivo, dhRecbto, nProt, nf_chavenf, numLote, nRec, nota, notaEmpresa,
                                     tipo, tpemis, objMovnf, objListMovest, objConhec, excluiMovest, con);
+
+                                if (msg != "OK")
+                                {
+                                    if (exibeMsg == "S")
+                                    {
+                                        MessageBox.Show("Não foi possível atualizar o protocolo da nota. " + msg,
+                                            "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
+                                }
 
                                 return "OK";
                             }
