@@ -75,7 +75,7 @@ namespace NEGOCIO
                 else
                 {
                     String nop = "52";
-                    if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge)
+                    if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge || objMovnf.nf_ibgeser == "")
                     {
                         
                         // Both loops break on their first pass, so only the first movest item's
@@ -252,8 +252,7 @@ namespace NEGOCIO
                 xmlNota.WriteElementString("CodigoCnae", CNAE);
                 xmlNota.WriteElementString("Discriminacao", NG_Funcoes.removeAcento(Discriminacao));
                 // An empty nf_ibgeser falls back to the company's municipality. NaturezaOperacao
-                // above compares the raw value, so the empty case there goes to the branch for
-                // differing municipalities unless emp_ibge is also empty.
+                // above also treats the empty case as the company's municipality.
                 if (objMovnf.nf_ibgeser == "")
                 {
                     xmlNota.WriteElementString("CodigoMunicipio", objEmpresa.emp_ibge);
@@ -398,7 +397,7 @@ namespace NEGOCIO
                 // No UTC offset is appended in this layout. The time again comes from the current
                 // clock in the culture's long time format.
                 xmlNota.WriteElementString("DataEmissao", dEmi + "T" + System.DateTime.Now.ToLongTimeString());
-                if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge)
+                if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge || objMovnf.nf_ibgeser == "")
                 {
                     xmlNota.WriteElementString("NaturezaOperacao", "101");
                 }

@@ -489,9 +489,9 @@ namespace NEGOCIO
                 {
                     xmlNota.WriteStartElement("lista");
 
-                    // When the service happens in the company's municipality, the provider's city
-                    // is sent with flag 1. Otherwise the customer's city is sent with flag 0.
-                    if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge)
+                    // When the service happens in the company's municipality (or none is given), the
+                    // provider's city is sent with flag 1. Otherwise the customer's city is sent with flag 0.
+                    if (objMovnf.nf_ibgeser == objEmpresa.emp_ibge || objMovnf.nf_ibgeser == "")
                     {
                         xmlNota.WriteElementString("tributa_municipio_prestador", "1");
                         xmlNota.WriteElementString("codigo_local_prestacao_servico", mCidadeP.ToString());
