@@ -365,7 +365,7 @@ namespace NEGOCIO
 
                         // Each referenced invoice gives one NFref. Models 55 and 65 are referenced
                         // by access key and model 04 as a producer invoice.
-                        if (objMovnf.nf_notaref != 0 || (objMovnf.notaref != null && objMovnf.notaref.Count > 0))
+                        if (objMovnf.notaref != null && (objMovnf.nf_notaref != 0 || objMovnf.notaref.Count > 0))
                         {
                             foreach (CL_Movnf nf in objMovnf.notaref)
                             {

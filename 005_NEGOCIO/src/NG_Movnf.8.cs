@@ -63,7 +63,7 @@ namespace NEGOCIO
                         }
                         // The series is cut to its first three characters, so "ABCDE" becomes
                         // "ABC".
-                        xserie = objMovnf.nf_serie.Length > 3 ? objMovnf.nf_serie.Substring(0, 3) : objMovnf.nf_serie;
+                        xserie = objMovnf.nf_serie == "DANFE" ? "1" : objMovnf.nf_serie.Length > 3 ? objMovnf.nf_serie.Substring(0, 3) : objMovnf.nf_serie;
 
                         int chkEnd = objMovnf.nf_codend;
 
@@ -384,7 +384,7 @@ namespace NEGOCIO
                         }
                         // Each referenced invoice produces one NFref. Models 55 and 65 are
                         // referenced by access key and model 04 by a refNFP block.
-                        if (objMovnf.nf_notaref != 0 || (objMovnf.notaref != null && objMovnf.notaref.Count > 0))
+                        if (objMovnf.notaref != null && (objMovnf.nf_notaref != 0 || objMovnf.notaref.Count > 0))
                         {
                             foreach (CL_Movnf notaRef in objMovnf.notaref)
                             {
