@@ -190,6 +190,9 @@ namespace NEGOCIO
                 string mICMS_NA_NS = "";
 
                 double mAliqIss = 0;
+                double mTotFederal = 0;
+                double mTotEstadual = 0;
+                double mTotMunicipal = 0;
 
                 foreach (CL_Movest x in objMovnf.movest)
                 {
@@ -252,9 +255,12 @@ namespace NEGOCIO
                         // The estimated tax is the item value times the rate over 100, with a dot
                         // as the decimal mark because the current culture may print a comma. For
                         // example, 200.00 at 13.45 gives "26.90".
-                        mVlFederal = ((x.mov_valor1) * (x.clasite.cf_aliqnac / 100)).ToString("F2").Replace(",", ".").Trim();
-                        mVlEstadual = ((x.mov_valor1) * (x.clasite.cf_aliqest / 100)).ToString("F2").Replace(",", ".").Trim();
-                        mVlMunicipal = ((x.mov_valor1) * (x.clasite.cf_aliqmun / 100)).ToString("F2").Replace(",", ".").Trim();
+                        mTotFederal += Convert.ToDouble((x.mov_valor1) * (x.clasite.cf_aliqnac / 100));
+                        mTotEstadual += Convert.ToDouble((x.mov_valor1) * (x.clasite.cf_aliqest / 100));
+                        mTotMunicipal += Convert.ToDouble((x.mov_valor1) * (x.clasite.cf_aliqmun / 100));
+                        mVlFederal = mTotFederal.ToString("F2").Replace(",", ".").Trim();
+                        mVlEstadual = mTotEstadual.ToString("F2").Replace(",", ".").Trim();
+                        mVlMunicipal = mTotMunicipal.ToString("F2").Replace(",", ".").Trim();
 
                     }
                 }
