@@ -243,6 +243,9 @@ namespace NEGOCIO
                     #endregion
                     // Closes det, so the total group that follows is written outside the item.
                     xmlNota.WriteEndElement();//Fecha DET
+                    cont++;
+                    // The total, transp, pag and infAdic groups are written once, after the last item.
+                    if (cont <= objListMovest.Count) continue;
 
                     #region   TOTAL
                     xmlNota.WriteStartElement("total");
@@ -500,8 +503,11 @@ namespace NEGOCIO
                     xmlNota.WriteEndElement();
                     xmlNota.WriteEndElement();
                     #endregion
-                    // Closes det. total, transp, pag and infAdic are then written outside it.
+                    // Closes det. total, transp, pag and infAdic are then written outside it,
+                    // once, after the last item.
                     xmlNota.WriteEndElement();
+                    cont++;
+                    if (cont <= objListMovest.Count) continue;
 
                     #region   TOTAL
                     xmlNota.WriteStartElement("total");
