@@ -630,7 +630,7 @@ namespace NEGOCIO
                                 }
                                 else
                                 {
-                                    if (NG_Particip.atrasodia < objDup.dup_atraso)
+                                    if (NG_Particip.atrasodia < objDup.dup_atraso * (-1))
                                     {
                                         NG_Particip.atrasodia = objDup.dup_atraso * (-1);
                                     }
