@@ -22,7 +22,7 @@ namespace NEGOCIO
             {
                 CL_VeroTransaction objVero = new CL_VeroTransaction();
                 // The amount is sent as cents in text; for example, valor 15.5 gives "1550".
-                objVero.amount = (valor * 100).ToString();
+                objVero.amount = ((long)Math.Round(valor * 100)).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 // An invoice number takes precedence over an order number. When neither is above
                 // zero, no comment is sent.
                 if (nota > 0)
