@@ -55,5 +55,31 @@ namespace BRISATEC.Tests
             Assert.Equal(2L, Convert.ToInt64(exec("SELECT COUNT(*) FROM abastecimentos WHERE a_bico=@p0 AND a_nota=@p1 AND a_serie=@p2 AND a_datanf=CURRENT_DATE", m, (long)m, serie)));
             Assert.Equal(50m, Convert.ToDecimal(exec("SELECT b_venda FROM bico WHERE b_cod=@p0 AND b_data=CURRENT_DATE", m)));
         }
+
+        // Cad_Tanques in delete mode: a tank number first mistyped, then a day without a record,
+        // then the day of the record. Confirming deletes that day's record and writes none.
+        [Fact]
+        public void Cad_Tanques_delete_mode_deletes_the_days_record_and_writes_none_for_other_days()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+            int m = new Random().Next(100000, 999999);
+            exec("INSERT INTO tanque (t_tanque, t_estcod, t_data, t_abertura, t_entrada, t_disponi, t_saida, t_escrit, t_perda, t_ganho, t_fechafis) VALUES (@p0, 'TQ', '2026-01-15', 1000, 0, 1000, 0, 1000, 0, 0, 1000)", m);
+            var frm = new BRISATEC.POSTO.Cad_Tanques(con);
+            var textos = tela(delegate
+            {
+                chama(frm, "btnExclusao_Click", null, EventArgs.Empty);
+                digita(frm, "txtTanque", (m + 1000000).ToString());
+                chama(frm, "txtTanque_Leave", null, EventArgs.Empty);
+                digita(frm, "txtTanque", m.ToString());
+                chama(frm, "txtTanque_Leave", null, EventArgs.Empty);
+                digita(frm, "txtData", "16/01/2026");
+                chama(frm, "txtData_Leave", null, EventArgs.Empty);
+                digita(frm, "txtData", "15/01/2026");
+                chama(frm, "txtData_Leave", null, EventArgs.Empty);
+                chama(frm, "btnConfirma_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { "Movimento nao encontrado: " }, textos);
+            Assert.Equal(0L, Convert.ToInt64(exec("SELECT COUNT(*) FROM tanque WHERE t_tanque=@p0", m)));
+        }
     }
 }
