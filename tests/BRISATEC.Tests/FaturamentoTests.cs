@@ -407,5 +407,36 @@ namespace BRISATEC.Tests
             exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_qtrec, ped_qtpend, ped_preco, ped_cfisc, ped_tribut) VALUES (@p0, @p1, 2, 0, 2, 10, @p1, @p2)", ped, prod, m);
             return ped;
         }
+
+        // Frm_PesqPedidoData sends an order with three due dates to a branch (here the same
+        // database): the branch order's total is split over those three instalments, no others.
+        [Fact]
+        public void PesqPedidoData_sends_an_order_with_three_due_dates_to_the_branch_in_three_instalments()
+        {
+            int m = rnd.Next(100000, 999999), fil = rnd.Next(1000, 9999);
+            exec("INSERT INTO filial (f_codigo, f_nome, f_host, f_porta, f_user, f_senhadb, f_bd) VALUES (@p0, 'FILIAL', '127.0.0.1', '5432', 'postgres', 'postgres', @p1)", fil, banco);
+            int cli = Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc, p_est, p_cliente) VALUES ('FIL', @p0, 'SP', 'S') RETURNING p_cod", "77" + m + "000100"));
+            exec("INSERT INTO condic (c_cod, c_nome, c_cfisc, c_venda) VALUES (@p0, '30/60/90', '5102', 'S')", m);
+            exec("INSERT INTO est (est_cod, est_nome, est_unid) VALUES (@p0, 'PRODUTO', 'UN')", "FIL" + m);
+            int ped = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_ccondi, p_total, p_nota, p_data, p_dt1, p_dt2, p_dt3) VALUES (@p0, @p1, 300, 0, CURRENT_DATE, CURRENT_DATE + 30, CURRENT_DATE + 60, CURRENT_DATE + 90) RETURNING p_cod", cli, m));
+            exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_qtrec, ped_qtpend, ped_preco) VALUES (@p0, @p1, 3, 0, 3, 100)", ped, "FIL" + m);
+            CL_Pedido pedido = new NG_Pedido().buscaPedido(ped, "", con);
+            pedido.particip = new NG_Particip().buscaParticip(cli.ToString(), con);
+            pedido.pedidos = new NG_Pedidos().buscaPedidos(ped, con);
+            var frm = new BRISATEC.PESQUISAS.PEDIDO.Frm_PesqPedidoData(con, new CL_Dalbetor { u_email = "admin@localhost" });
+            tela(delegate
+            {
+                frm.Show();
+                campo(frm, "objPedido", pedido);
+                var filiais = (List<CL_Filial>)campo(frm, "objListFilial");
+                ((System.Windows.Forms.ComboBox)campo(frm, "cmbFilial")).SelectedIndex = filiais.FindIndex(f => f.f_codigo == fil);
+                chama(frm, "btnAttFilial_Click", null, EventArgs.Empty);
+                frm.Close();
+            }, f => f.GetType().GetProperty("condic").SetValue(f, new NG_Condic().buscaCondic(m, con)));
+            long filialPed = Convert.ToInt64(exec("SELECT p_pedfil FROM pedido WHERE p_cod=@p0", ped));
+            var vlr = new List<decimal>();
+            for (int i = 1; i <= 4; i++) vlr.Add(Convert.ToDecimal(exec("SELECT COALESCE(p_vlr" + i + ", 0) FROM pedido WHERE p_cod=@p0", (int)filialPed)));
+            Assert.Equal(new[] { 100m, 100m, 100m, 0m }, vlr);
+        }
     }
 }
