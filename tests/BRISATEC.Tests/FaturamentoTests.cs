@@ -438,5 +438,25 @@ namespace BRISATEC.Tests
             for (int i = 1; i <= 4; i++) vlr.Add(Convert.ToDecimal(exec("SELECT COALESCE(p_vlr" + i + ", 0) FROM pedido WHERE p_cod=@p0", (int)filialPed)));
             Assert.Equal(new[] { 100m, 100m, 100m, 0m }, vlr);
         }
+
+        // emite_NFeSaida takes an item of 100.00 whose taxation withholds 1 % PIS and nothing
+        // else: the item's net value is 99.00.
+        [Fact]
+        public void emite_NFeSaida_item_with_only_PIS_withheld_is_net_of_it_once()
+        {
+            var frm = new BRISATEC.FATURAMENTO.emite_NFeSaida(con, "V", 2, new CL_Dalbetor { u_serieusa = "" });
+            campo(frm, "objEst", new CL_Est { est_cod = "RET1", est_nome = "SERVICO" });
+            campo(frm, "objTribut", new CL_Tribut { tri_pis = "S", tri_prpis = 1 });
+            campo(frm, "objStribest", new CL_Stribest { grupo = new CL_Grupo() });
+            campo(frm, "objNcm", new CL_Clasite());
+            campo(frm, "objGrupo", new CL_Grupo());
+            campo(frm, "objParticip", new CL_Particip { p_est = "SP" });
+            campo(frm, "objCondic", new CL_Condic { c_cfisc = "5102" });
+            digita(frm, "txtQtde", "1");
+            digita(frm, "txtVlrUnit", "100");
+            var textos = tela(() => chama(frm, "gravaProduto"));
+            Assert.Equal(new string[0], textos);
+            Assert.Equal(99, ((List<CL_Movest>)campo(frm, "objListMovest")).Single().mov_valor1, 2);
+        }
     }
 }
