@@ -155,6 +155,7 @@ namespace BRISATEC.OFICINA
             try
             {
                 txtcod.Text = "";
+                objEst = null;
                 txtEstcod.Text = "";
                 txtNome.Text = "";
                 txtVlrunit.Text = "0";
@@ -177,6 +178,7 @@ namespace BRISATEC.OFICINA
                 // becomes 1, 1 stays 1, and 2 stays 2.
                 altera = altera != 2 ? 1 : 2;
                 txtcod.Text = objTpserv.ts_cod;
+                objEst = null;
                 txtEstcod.Text = objTpserv.ts_estcod;
                 txtNome.Text = objTpserv.ts_nome;
                 txtVlrunit.Text = objTpserv.ts_vlrunit.ToString();
@@ -226,7 +228,7 @@ namespace BRISATEC.OFICINA
                 CLASSE.CL_Tpserv objTpserv = new CLASSE.CL_Tpserv();
 
                 objTpserv.ts_cod = txtcod.Text.Trim();
-                objTpserv.ts_estcod = txtEstcod.Text.Trim();
+                objTpserv.ts_estcod = objEst != null ? objEst.est_cod : txtEstcod.Text.Trim();
                 objTpserv.ts_nome = txtNome.Text.Trim();
                 objTpserv.ts_vlrunit = Convert.ToDouble(txtVlrunit.Text);
                 // Stored as "S" or "N", matching what setDados reads back.
