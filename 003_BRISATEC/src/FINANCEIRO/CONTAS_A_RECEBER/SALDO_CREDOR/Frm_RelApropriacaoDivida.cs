@@ -149,7 +149,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                             {
                                 foreach (CL_MovCreditos objSaldoCredor in listSaldoCredor)
                                 {
-                                    List<CL_Movduprec> objSaldoDevedor = new NG_Movduprec().listar(0, 0, 0, data_I, data_F, f_cliente, f_cliente, "TODOS", 0, 0, objSaldoCredor.cr_id, string_con);
+                                    List<CL_Movduprec> objSaldoDevedor = new NG_Movduprec().listar(0, 0, 0, data_I, data_F, 0, 0, "TODOS", 0, 0, objSaldoCredor.cr_id, string_con);
                                     if (objSaldoDevedor != null)
                                     {
                                         foreach (CL_Movduprec objMovduprec in objSaldoDevedor)
