@@ -66,5 +66,23 @@ namespace BRISATEC.Tests
             limite.Stop();
             Assert.True(terminou);
         }
+
+        [Fact]
+        public void New_menu_that_cannot_start_leaves_the_main_menu_open()
+        {
+            var menu = new BRISATEC.Frm_Menu(con, login("admin"), new NG_Empresa().buscaEmpresa(con));
+            exec("UPDATE empresa SET emp_versao=''");
+            try
+            {
+                menu.Show();
+                tela(() => chama(menu, "btnMenuNovo_Click", null, EventArgs.Empty));
+                Assert.True(menu.Visible);
+            }
+            finally
+            {
+                exec("UPDATE empresa SET emp_versao='LOCAL 1.0'");
+                menu.Dispose();
+            }
+        }
     }
 }
