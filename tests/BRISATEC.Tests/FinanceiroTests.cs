@@ -254,5 +254,20 @@ namespace BRISATEC.Tests
             Assert.Equal(-300, saldoant, 2);
             Assert.Equal(new[] { saldoant, -380 }, razao.Select(m => Math.Round(m.mr_valor, 2)).ToArray());
         }
+
+        static BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.Frm_DigCtasPagar digCtasPagar()
+        {
+            return new BRISATEC.FINANCEIRO.CONTAS_A_PAGAR.Frm_DigCtasPagar(con, new CL_Dalbetor { u_email = "teste" });
+        }
+
+        [Fact]
+        public void DigCtasPagar_abandoning_an_entry_clears_instalment_13()
+        {
+            var frm = digCtasPagar();
+            digita(frm, "txtDt13", "10/05/2024");
+            digita(frm, "txtVlr13", "50");
+            tela(() => chama(frm, "btnAbandona_Click", null, EventArgs.Empty));
+            Assert.Equal("0", ((System.Windows.Forms.Control)campo(frm, "txtVlr13")).Text);
+        }
     }
 }
