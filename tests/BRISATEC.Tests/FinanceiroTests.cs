@@ -269,5 +269,17 @@ namespace BRISATEC.Tests
             tela(() => chama(frm, "btnAbandona_Click", null, EventArgs.Empty));
             Assert.Equal("0", ((System.Windows.Forms.Control)campo(frm, "txtVlr13")).Text);
         }
+
+        [Fact]
+        public void DigCtasPagar_splits_900_over_seven_dates_in_cents_that_add_up()
+        {
+            var frm = digCtasPagar();
+            digita(frm, "txtValorTotal", "900");
+            digita(frm, "txtEntrada", "0");
+            for (int i = 1; i <= 7; i++) digita(frm, "txtDt" + i, "10/0" + i + "/2024");
+            tela(() => chama(frm, "recalculaPrazos"));
+            Assert.Equal(new[] { 128.57, 128.57, 128.57, 128.57, 128.57, 128.57, 128.58 },
+                Enumerable.Range(1, 7).Select(i => Convert.ToDouble(((System.Windows.Forms.Control)campo(frm, "txtVlr" + i)).Text)).ToArray());
+        }
     }
 }
