@@ -250,5 +250,20 @@ namespace BRISATEC.Tests
             Assert.Equal("OK", NG_Conhec.gravaConhec(obj, 1, "", con));
             Assert.Equal("AV" + marca, new NG_Conhec().buscaConhec(0, cod, "", con).cn_averb);
         }
+
+        [Fact]
+        public void TipoServico_saves_the_bare_code_of_the_product_picked_in_the_screen()
+        {
+            string cod = "S" + marca.Substring(1, 5), est = "OF" + marca;
+            exec("INSERT INTO est (est_cod, est_nome) VALUES (@p0, 'FILTRO DE OLEO')", est);
+            var frm = new BRISATEC.OFICINA.Cad_TipoServico(new CL_Dalbetor { u_email = "teste" }, con);
+            chama(frm, "btnManutencao_Click", null, EventArgs.Empty);
+            digita(frm, "txtcod", cod);
+            digita(frm, "txtNome", "TROCA DE FILTRO");
+            digita(frm, "txtEstcod", est);
+            tela(() => chama(frm, "txtEstcod_Leave", null, EventArgs.Empty));
+            tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty));
+            Assert.Equal(est, new NG_Tpserv().buscaTpserv(cod, con).ts_estcod);
+        }
     }
 }
