@@ -92,5 +92,20 @@ namespace BRISATEC.Tests
             var canais = new NEGOCIO.NG_PlugProdutosVenda().listarProdutosVenda(cod, con);
             Assert.Equal("Mercado Livre", canais.Single().p_nomecanal);
         }
+
+        // Frm_TipoMarketplace: an id that does not exist, typed in alter mode, writes nothing.
+        [Fact]
+        public void TipoMarketplace_alter_of_an_unknown_id_writes_no_record()
+        {
+            int id = NG_PlugParametros.buscaCod(con) + 1000;
+            var frm = new BRISATEC.MARKETPLACE.Frm_TipoMarketplace(con);
+            ((System.Windows.Forms.ComboBox)campo(frm, "cbTipo")).SelectedIndex = 0;
+            tela(() => chama(frm, "Pesquisar"));
+            chama(frm, "btnAlteracao_Click", null, EventArgs.Empty);
+            digita(frm, "txtId", id.ToString());
+            tela(() => chama(frm, "txtId_Leave", null, EventArgs.Empty));
+            tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty));
+            Assert.Null(new NG_PlugParametros().buscaPlugParametros(id, con));
+        }
     }
 }
