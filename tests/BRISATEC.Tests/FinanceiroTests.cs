@@ -281,5 +281,29 @@ namespace BRISATEC.Tests
             Assert.Equal(new[] { 128.57, 128.57, 128.57, 128.57, 128.57, 128.57, 128.58 },
                 Enumerable.Range(1, 7).Select(i => Convert.ToDouble(((System.Windows.Forms.Control)campo(frm, "txtVlr" + i)).Text)).ToArray());
         }
+
+        // Frm_ApropriarSaldo, normal mode: an overdue title whose order deposit sits in two
+        // credit records posts its interest once.
+        [Fact]
+        public void ApropriarSaldo_posts_the_interest_of_a_title_once_across_two_deposits()
+        {
+            int cli = novoParticip("C");
+            int pedido = rnd.Next(800000, 900000);
+            exec("INSERT INTO mov_creditos (cr_data, cr_clicod, cr_tipo, cr_valor, cr_saldodisp, cr_pedido) VALUES ('2024-03-01', @p0, 'C', 60, 60, @p1), ('2024-03-02', @p0, 'C', 40, 40, @p1)", cli, pedido);
+            var dup = new CL_Duprec { dup_cod = novoCodigo(), dup_parc = 1, dup_codcli = cli, dup_valor = 100, dup_emis = DateTime.Today.AddDays(-60), dup_vcto = DateTime.Today.AddDays(-30), dup_pedidos = "Pedido: " + pedido, dup_dalbetor = "teste" };
+            Assert.Equal("OK", NG_Duprec.gravaDuprec(new List<CL_Duprec> { dup }, "", 0, con));
+
+            var frm = new BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR.Frm_ApropriarSaldo(con, new CL_Dalbetor { u_email = "teste" });
+            campo(frm, "objParticip", new NG_Particip().buscaParticip(cli.ToString(), con));
+            digita(frm, "txtPerJur", "3");
+            tela(() => chama(frm, "carregarGrid"));
+            ((List<CL_Duprec>)campo(frm, "objListDuprec")).Single().dup_receber = true;
+            tela(() => chama(frm, "calculaTotal"));
+            digita(frm, "txtTotalApropriar", "100");
+            tela(() => chama(frm, "btnApropriar_Click", null, EventArgs.Empty));
+            exec("DELETE FROM movim WHERE mv_clicod=@p0", cli); // Frm_ImportaPedido refuses an import while movim holds any row
+
+            Assert.Equal(1L, exec("SELECT COUNT(*) FROM mov_creditos WHERE cr_clicod=@p0 AND cr_histori LIKE 'JUROS%'", cli));
+        }
     }
 }
