@@ -265,5 +265,23 @@ namespace BRISATEC.Tests
             tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty));
             Assert.Equal(est, new NG_Tpserv().buscaTpserv(cod, con).ts_estcod);
         }
+
+        [Fact]
+        public void CadastraBateria_inserts_a_new_driver_after_a_heat_was_picked_and_another_race_loaded()
+        {
+            int cli = Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "PILOTO " + marca));
+            CL_Bateria nova = new NG_Bateria().buscaCod(con);
+            Assert.StartsWith("OK", NG_Bateria.gravaBateria(new CL_Bateria { b_corrida = nova.b_corrida, b_bateria = 1, b_data = new DateTime(2024, 9, 7), b_horai = "10:00", b_horaf = "10:15", b_kart = 4, b_particip = cli }, 0, con));
+            var frm = new BRISATEC.KART.Frm_CadastraBateria(con, new CL_Dalbetor { u_email = "teste" });
+            digita(frm, "txtCorrida", nova.b_corrida.ToString());
+            tela(() => chama(frm, "txtCorrida_Leave", null, EventArgs.Empty));
+            tela(() => chama(frm, "gvBateria_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0)));
+            digita(frm, "txtCorrida", (nova.b_corrida + 1).ToString());
+            tela(() => chama(frm, "txtCorrida_Leave", null, EventArgs.Empty));
+            campo(frm, "objParticip", new NG_Particip().buscaParticip(cli.ToString(), con));
+            digita(frm, "txtKart", "7");
+            tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty));
+            Assert.Equal(new[] { 7 }, new NG_Bateria().listar("", "", nova.b_corrida + 1, con).Select(x => x.b_kart).ToArray());
+        }
     }
 }
