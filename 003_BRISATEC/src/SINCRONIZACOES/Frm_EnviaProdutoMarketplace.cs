@@ -413,8 +413,8 @@ namespace BRISATEC.SINCRONIZACOES
 
                     // This replaces the process-wide Json.NET defaults on every pass and affects
                     // every later JsonConvert call in the program. Because default values are
-                    // dropped, the JSON omits costPrice 0, crossDockingDays 0, warranty 0, and
-                    // active false when stock is zero or less.
+                    // dropped, the JSON omits costPrice 0, crossDockingDays 0 and warranty 0;
+                    // active and stock are put back below, so false and 0 are sent too.
                     JsonConvert.DefaultSettings = () => new JsonSerializerSettings
                     {
                         NullValueHandling = NullValueHandling.Ignore,
@@ -442,7 +442,10 @@ namespace BRISATEC.SINCRONIZACOES
                     request.AddHeader("Content-Type", "application/json");
                     request.AddHeader("Authorization", "Bearer " + objEmpresa.parametros.p_access);
 
-                    string dados = JsonConvert.SerializeObject(eProduto);
+                    Newtonsoft.Json.Linq.JObject jProduto = Newtonsoft.Json.Linq.JObject.FromObject(eProduto, JsonSerializer.CreateDefault());
+                    jProduto["active"] = eProduto.active;
+                    jProduto["stock"] = eProduto.stock;
+                    string dados = jProduto.ToString(Formatting.None);
 
                     request.AddParameter("application/json", dados, ParameterType.RequestBody);
 
