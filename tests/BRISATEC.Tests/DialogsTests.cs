@@ -66,5 +66,17 @@ namespace BRISATEC.Tests
             Assert.False(new NG_Funcoes().confereSenhaGer(marca, "S", "S", "N", "N", "N", con));
             Assert.False(new NG_Funcoes().confereSenhaGer(marca + "x", "S", "N", "S", "N", "N", con));
         }
+
+        // Frm_DigImpostoProduto (the item's taxes in the sale screen): the IPI base box starts at
+        // the item's own IPI base, and a typed ST rate is kept.
+        [Fact]
+        public void DigImpostoProduto_keeps_the_IPI_base_and_the_typed_ST_rate()
+        {
+            var frm = new BRISATEC.OUTROS.Frm_DigImpostoProduto(con, new CL_Movest { mov_base = 100, mov_basei = 80, mov_alipi = 10, mov_ipi = 8 });
+            digita(frm, "txtAliqST", "12");
+            Assert.Empty(tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty)));
+            Assert.Equal(80, frm.movest.mov_basei);
+            Assert.Equal(12, frm.movest.mov_aliqst);
+        }
     }
 }
