@@ -458,5 +458,23 @@ namespace BRISATEC.Tests
             Assert.Equal(new string[0], textos);
             Assert.Equal(99, ((List<CL_Movest>)campo(frm, "objListMovest")).Single().mov_valor1, 2);
         }
+
+        // Frm_JuntaPedido: box 1's order typed again in another box is not merged into itself, so
+        // it keeps its header and takes the other order once.
+        [Fact]
+        public void Frm_JuntaPedido_keeps_the_target_order_typed_again_in_another_box()
+        {
+            int cli = novoCliente();
+            int ped = novoPedido(cli, 0), outro = novoPedido(cli, 0);
+            var frm = new BRISATEC.OUTROS.Frm_JuntaPedido(con, "JUNTAR", new CL_Dalbetor { u_email = "junta@teste" });
+            digita(frm, "txtPed1", ped.ToString());
+            digita(frm, "txtPed2", ped.ToString());
+            digita(frm, "txtPed3", outro.ToString());
+            digita(frm, "txtPed4", outro.ToString());
+
+            Assert.Equal(new[] { "Pedidos agrupados" }, tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty)));
+            Assert.Equal(300m, exec("SELECT p_total FROM pedido WHERE p_cod=@p0", ped));
+            Assert.Equal(2L, exec("SELECT COUNT(*) FROM pedidos WHERE ped_cod=@p0", ped));
+        }
     }
 }
