@@ -71,5 +71,57 @@ namespace BRISATEC.Tests
             string id = System.Text.RegularExpressions.Regex.Match(lista, "entry id=\"(\\d+)\"").Groups[1].Value;
             Assert.Contains("<description>ANA LIMA</description>", app("serviceLocal/" + id + ".xml"));
         }
+
+        // Frm_EntregaManual's recipient send (conferePartip): a name with "&" reaches the app as written.
+        [Fact]
+        public void EntregaManual_sends_a_recipient_whose_name_has_an_ampersand()
+        {
+            int cod = Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_fantas, p_ende, p_nr, p_cida, p_est, p_pais, p_cep, p_cgc, p_situac) " +
+                                           "VALUES ('PAES & DOCES', 'P&D', 'RUA A', '10', 'CANOAS', 'RS', 'BRASIL', '92000-000', '1', 'I') RETURNING p_cod"));
+            BRISATEC.LOGISTICA.Frm_EntregaManual frm = null;
+            tela(() => frm = new BRISATEC.LOGISTICA.Frm_EntregaManual(con)); // warns while no courier is registered
+            ((CL_Empresa)campo(frm, "objEmpresa")).emp_token = token;
+            object ok = null;
+            tela(() => ok = chama(frm, "conferePartip", new NG_Particip().buscaParticip(cod.ToString(), con)));
+
+            Assert.Equal(true, ok);
+            string id = System.Text.RegularExpressions.Regex.Match(app("serviceLocal.xml?alternativeIdentifier=" + cod), "entry id=\"(\\d+)\"").Groups[1].Value;
+            Assert.Contains("<description>PAES &amp; DOCES</description>", app("serviceLocal/" + id + ".xml"));
+        }
+
+        // Frm_EnviaProdutoMarketplace: a product sent again after its marketplace stock ran out
+        // goes to the hub inactive with stock 0.
+        [Fact]
+        public void EnviaProdutoMarketplace_updates_a_product_out_of_stock_as_inactive_with_stock_0()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int porta = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var hub = new MarketplaceLocal.Servidor(porta);
+            hub.Inicia();
+            try
+            {
+                string cod = "MS" + token;
+                int sku = new Random().Next(900000, 999999);
+                exec("INSERT INTO est (est_cod, est_nome, est_unid, est_ativomkt, est_qtdmkt, est_pcmkt) VALUES (@p0, 'CANECA', 'UN', 'S', 5, 30)", cod);
+                exec("INSERT INTO plug_sku (s_id, s_sku, s_estcod, s_nome, s_nomesku) VALUES (@p1, @p1, @p0, 'CANECA', 'CANECA AZUL')", cod, sku);
+                exec("INSERT INTO plug_produtosvenda (p_id, p_canal, p_estcod, p_preco, p_precopromo) VALUES (@p1, 1, @p0, 30, 0)", cod, sku);
+                var frm = new BRISATEC.SINCRONIZACOES.Frm_EnviaProdutoMarketplace(con, null);
+                CL_Empresa emp = (CL_Empresa)campo(frm, "objEmpresa");
+                emp.parametros.p_apiadress = hub.Endereco;
+                emp.parametros.p_access = "tok";
+                digita(frm, "txtEst", cod);
+                Action envia = () => { chama(frm, "btnBuscar_Click", null, EventArgs.Empty); chama(frm, "btnEnviar_Click", null, EventArgs.Empty); };
+
+                Assert.Equal(new[] { "Sincronização finalizada" }, tela(envia));
+                Assert.Equal(5, (int)hub.Busca("products", cod)["stock"]);
+                exec("UPDATE est SET est_qtdmkt=0 WHERE est_cod=@p0", cod);
+                Assert.Equal(new[] { "Sincronização finalizada" }, tela(envia));
+                Assert.Equal(0, (int?)hub.Busca("products", cod)["stock"]);
+                Assert.Equal(false, (bool?)hub.Busca("products", cod)["active"]);
+            }
+            finally { hub.Para(); }
+        }
     }
 }
