@@ -283,5 +283,26 @@ namespace BRISATEC.Tests
             tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty));
             Assert.Equal(new[] { 7 }, new NG_Bateria().listar("", "", nova.b_corrida + 1, con).Select(x => x.b_kart).ToArray());
         }
+
+        // Frm_PrevisaoGanho's subscription report: each courier paid the fixed 185 (rate marker
+        // 999.99) has it split over their own deliveries.
+        [Fact]
+        public void PrevisaoGanho_splits_the_fixed_pay_of_each_courier_over_their_own_deliveries()
+        {
+            DateTime dia = new DateTime(2100, 1, 1).AddDays(rnd.Next(0, 700000));
+            int a = novoEntregador(), b = novoEntregador();
+            exec("UPDATE mecanico SET mec_vlrassina=999.99, mec_vlrensac=0 WHERE mec_cod IN (@p0, @p1)", a, b);
+            exec("INSERT INTO entregas (e_awb, e_dataenco, e_datastat, e_modelo, e_identreg, e_abril, e_tres) VALUES (@p3, @p0, @p0, 'ASSINATURA', @p1, 8, 2), (@p3, @p0, @p0, 'ASSINATURA', @p2, 4, 1)", dia, a, b, marca + "G");
+            var frm = new Frm_PrevisaoGanho(con);
+            ((ComboBox)campo(frm, "cmbModelo")).SelectedItem = "ASSINATURA";
+            ((ComboBox)campo(frm, "cmbOrdem")).SelectedValue = "T";
+            digita(frm, "txtDataI", dia.ToShortDateString());
+            digita(frm, "txtDataF", dia.ToShortDateString());
+
+            Assert.Empty(tela(() => chama(frm, "btnPesquisa_Click", null, EventArgs.Empty)));
+            var linhas = (List<CL_Entrega>)((Microsoft.Reporting.WinForms.ReportViewer)campo(frm, "rptvPrev")).LocalReport.DataSources.Single().Value;
+            Assert.Equal(18.5, linhas.Single(x => x.E_idEntregador == a).e_vlrassina, 2);
+            Assert.Equal(37, linhas.Single(x => x.E_idEntregador == b).e_vlrassina, 2);
+        }
     }
 }
