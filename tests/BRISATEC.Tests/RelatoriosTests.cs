@@ -52,6 +52,26 @@ namespace BRISATEC.Tests
             Assert.Null(new NG_DespViagem().buscaViagem(-7, con));
         }
 
+        // The report screens' own ShowDialog overloads, chosen by the types of what is handed over.
+        static void mostra(object frm, params object[] args)
+        {
+            frm.GetType().GetMethod("ShowDialog", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(frm, args);
+        }
+
+        // Frm_ExibeRelatorio, a quote saved as PDF: a customer named "ACME S/A" still gets the PDF in
+        // <emp_pasta>Dorlanex\Orcamentos, the slash left out of the file name, and the preview opens.
+        [Fact]
+        public void Orcamento_pdf_is_saved_for_a_customer_named_with_a_slash()
+        {
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "orc" + marca) + "/";
+            var o = new CL_Orcament { orc_cod = 7, particip = new CL_Particip { p_nome = "ACME S/A" }, vendedor = new CL_Convenio { con_nome = "VEND" } };
+            int vistas = 0;
+            var msgs = tela(() => mostra(new BRISATEC.TELA_RELATORIO.Frm_ExibeRelatorio(con), new System.Collections.Generic.List<CL_Orcament> { o }, new CL_Empresa { emp_pasta = pasta }, "S"), f => vistas++);
+            Assert.Empty(msgs);
+            Assert.Equal(1, vistas);
+            Assert.True(System.IO.File.Exists(pasta + "Dorlanex/Orcamentos/orcamento_7-ACME SA.pdf"));
+        }
+
         // Frm_RelProdutos printed without preview (its LocalReportExtensions.Print): the products list
         // that the screen builds goes to the default printer, the PDF printer (cups-pdf, writing to
         // ~/PDF) that .ci/run sets up, as one job whose one page is the report's picture.
