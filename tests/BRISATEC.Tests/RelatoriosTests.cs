@@ -72,6 +72,17 @@ namespace BRISATEC.Tests
             Assert.True(System.IO.File.Exists(pasta + "Dorlanex/Orcamentos/orcamento_7-ACME SA.pdf"));
         }
 
+        // Frm_ExibeRelatorio, a service order of the PRIMUS issuer: the preview opens.
+        [Fact]
+        public void Oserv_of_the_PRIMUS_issuer_opens_its_preview()
+        {
+            var os = new CL_Oserv { o_cod = 3, tecnico = new CL_Mecanico(), particip = new CL_Particip(), equip = new CL_Equipamento(), fotos = new System.Collections.Generic.List<CL_Oserv_fotos>() };
+            int vistas = 0;
+            var msgs = tela(() => mostra(new BRISATEC.TELA_RELATORIO.Frm_ExibeRelatorio(con), os, new System.Collections.Generic.List<CL_Requis>(), new CL_Particip(), new CL_Empresa { emp_emissor = "PRIMUS" }), f => vistas++);
+            Assert.Empty(msgs);
+            Assert.Equal(1, vistas);
+        }
+
         // Frm_RelProdutos printed without preview (its LocalReportExtensions.Print): the products list
         // that the screen builds goes to the default printer, the PDF printer (cups-pdf, writing to
         // ~/PDF) that .ci/run sets up, as one job whose one page is the report's picture.
