@@ -83,6 +83,20 @@ namespace BRISATEC.Tests
             Assert.Equal(1, vistas);
         }
 
+        // Frm_Pedido, the non-fiscal print (p_impped "N") of an order with no salesperson: the
+        // preview opens, with an empty salesperson.
+        [Fact]
+        public void Pedido_non_fiscal_print_without_a_salesperson_opens_its_preview()
+        {
+            var ped = new CL_Pedido { p_cod = 5, p_data = DateTime.Today, p_hora = "10:00", particip = new CL_Particip(), condic = new CL_Condic(), pedidos = new System.Collections.Generic.List<CL_Pedidos>() };
+            var emp = new CL_Empresa { emp_emissor = "" };
+            emp.parametros.p_impped = "N";
+            int vistas = 0;
+            var msgs = tela(() => mostra(new BRISATEC.TELA_RELATORIO.Frm_Pedido(), ped, emp, con), f => vistas++);
+            Assert.Empty(msgs);
+            Assert.Equal(1, vistas);
+        }
+
         // Frm_RelProdutos printed without preview (its LocalReportExtensions.Print): the products list
         // that the screen builds goes to the default printer, the PDF printer (cups-pdf, writing to
         // ~/PDF) that .ci/run sets up, as one job whose one page is the report's picture.
