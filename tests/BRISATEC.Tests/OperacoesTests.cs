@@ -28,6 +28,21 @@ namespace BRISATEC.Tests
             Assert.ThrowsAny<Exception>(() => loger.RegistrarLog(bloqueado, "bombas", "x"));
         }
 
+        // An XML that its schema refuses: the error reaches the caller and the file is free
+        // again, so it can be rewritten.
+        [Fact]
+        public void ValidarXMLSchema_refused_file_is_not_left_open()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "xml" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string xsd = Path.Combine(dir, "nota.xsd"), xml = Path.Combine(dir, "nota.xml");
+            File.WriteAllText(xsd, "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"nota\" type=\"xs:int\"/></xs:schema>");
+            File.WriteAllText(xml, "<nota>x</nota>");
+            Assert.ThrowsAny<Exception>(() => new ValidacaoXML().ValidarXMLSchema(xml, xsd));
+            File.WriteAllText(xml, "<nota>1</nota>");
+            Assert.NotNull(new ValidacaoXML().ValidarXMLSchema(xml, xsd));
+        }
+
         [Fact]
         public void MascaraNumeroLicenca_groups_by_three_four_four()
         {
