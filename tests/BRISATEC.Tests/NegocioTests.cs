@@ -110,5 +110,30 @@ namespace BRISATEC.Tests
             Assert.True(File.Exists(Path.Combine(pasta, "Boleto_5001_2.html")));
             Assert.False(File.Exists(Path.Combine(pasta, "Boleto_5001_3.html")));
         }
+
+        // Frm_FinalizaFormaPgto: an ICMS transfer note (TI) and a tax-substitution return (DS) of
+        // two items number them 1 and 2 and close with one total group.
+        [Theory]
+        [InlineData("TI")]
+        [InlineData("DS")]
+        public void Transfer_and_substitution_return_notes_number_each_item_and_write_the_total_once(string modxml)
+        {
+            var sw = new StringWriter();
+            var xml = new System.Xml.XmlTextWriter(sw);
+            xml.WriteStartElement("infNFe");
+            var itens = new List<CL_Movest>
+            {
+                new CL_Movest { est_cod = "A", est_nome = "ITEM A", mov_ntoper = "5.152" },
+                new CL_Movest { est_cod = "B", est_nome = "ITEM B", mov_ntoper = "5.152" }
+            };
+            var nf = new CL_Movnf { nf_totiten = 20, nf_totnota = 20 };
+            var emp = new CL_Empresa { emp_verxml = "4.00", emp_crt = "3" };
+            Assert.Empty(tela(() => xml = modxml == "TI" ? NG_Movnf.nfetransficms310(con, xml, itens, nf, emp) : NG_Movnf.nfedevsubstit310(con, xml, itens, nf, emp)));
+            xml.WriteEndElement();
+            xml.Flush();
+            var nota = System.Xml.Linq.XElement.Parse(sw.ToString());
+            Assert.Equal(new[] { "1", "2" }, nota.Elements("det").Select(d => (string)d.Attribute("nItem")).ToArray());
+            Assert.Single(nota.Elements("total"));
+        }
     }
 }
