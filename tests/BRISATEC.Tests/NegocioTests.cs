@@ -135,5 +135,24 @@ namespace BRISATEC.Tests
             Assert.Equal(new[] { "1", "2" }, nota.Elements("det").Select(d => (string)d.Attribute("nItem")).ToArray());
             Assert.Single(nota.Elements("total"));
         }
+
+        // Frm_ValidaNFceNaoAutorizada sends again a note read back from the database: it keeps the
+        // referenced note's number but no list of referenced notes. Its series is the DANFE
+        // marker, sent as series 1.
+        [Fact]
+        public void Cabecnfe310_writes_a_stored_note_with_a_referenced_number_and_the_danfe_series_as_1()
+        {
+            string grupo = "5" + rnd.Next(100000, 999999);
+            exec("INSERT INTO grupo (gru_cod, gru_nome) VALUES (@p0, 'VENDA')", grupo);
+            CL_Particip cli = new NG_Particip().buscaParticip(novoParticip().ToString(), con);
+            var nf = new CL_Movnf { nf_nota = 10, nf_serie = "DANFE", nf_moddoc = "65", nf_grupo = grupo, nf_data = DateTime.Today, nf_chavenf = "35240100000000000000650010000000101000000105", nf_cgc = "", nf_notaref = 9, particip = cli };
+            var sw = new StringWriter();
+            var xml = new System.Xml.XmlTextWriter(sw);
+            xml.WriteStartElement("infNFe");
+            Assert.Empty(tela(() => xml = NG_Movnf.cabecnfe310(new NG_Empresa().buscaEmpresa(con), nf, cli, xml, new CL_Condic { c_usacfop = "S", c_dupl = "N", c_modxml = "N" }, "S", con)));
+            xml.WriteEndElement();
+            xml.Flush();
+            Assert.Equal("1", (string)System.Xml.Linq.XElement.Parse(sw.ToString()).Element("ide").Element("serie"));
+        }
     }
 }
