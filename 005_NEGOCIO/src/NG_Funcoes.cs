@@ -931,12 +931,12 @@ namespace NEGOCIO
             }
 
             // Adiciona "REAIS" ou "REAL"
-            resultado += (resultado == "" ? "" : " ") + ((inteiro == 1) ? "REAL" : "REAIS");
+            if (inteiro > 0) resultado += (resultado == "" ? "" : " ") + ((inteiro == 1) ? "REAL" : "REAIS");
 
             // Adiciona os centavos, se houver
             if (centavos > 0)
             {
-                resultado += " E ";
+                resultado += (resultado == "" ? "" : " E ");
                 resultado += escreva_parte(centavos);
                 resultado += (centavos == 1) ? " CENTAVO" : " CENTAVOS";
             }
