@@ -19,6 +19,21 @@ namespace BRISATEC.Tests
         static readonly string marca = "N" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
         static readonly Random rnd = new Random();
 
+        // Pedido / venda: a customer whose oldest overdue bill is past the company's delay limit
+        // is held, whatever the order of the bills.
+        [Fact]
+        public void Verif_credito_holds_the_customer_by_the_longest_delay_of_the_overdue_bills()
+        {
+            int cli = novoParticip();
+            long dup = 910000000L + rnd.Next(1, 9999999);
+            exec("INSERT INTO duprec (dup_cod, dup_parc, dup_codcli, dup_valor, dup_vlpgto, dup_vcto) VALUES (@p0, 1, @p1, 100, 0, CURRENT_DATE - 5), (@p0, 2, @p1, 100, 0, CURRENT_DATE - 40)", dup, cli);
+            var part = new CL_Particip { p_clicod = cli, p_lcred = 1000000 };
+            var emp = new CL_Empresa { emp_pont1 = 30, emp_pont2 = 1, emp_emissor = "" };
+
+            Assert.Equal("N", NG_Particip.verif_credito(part, new CL_Condic { c_dupl = "N" }, emp, "V", con));
+            Assert.Equal(40, NG_Particip.atrasodia);
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
