@@ -34,6 +34,22 @@ namespace BRISATEC.Tests
             Assert.Equal(40, NG_Particip.atrasodia);
         }
 
+        // Frm_ManifestacaoDest: the event Id is "ID" + event type + access key + two-digit sequence.
+        [Fact]
+        public void GeraXmlManifestacao_writes_the_event_id_with_a_two_digit_sequence()
+        {
+            string chave = "35" + new string('1', 42);
+            var sw = new StringWriter();
+            var xml = new System.Xml.XmlTextWriter(sw);
+            xml.WriteStartElement("envEvento");
+            NG_ManifestoNf.geraXmlManifestacao(xml, new CL_ManisfestoNf { m_id = 1, m_motivo = "210210", m_chavenf = chave, m_emissao = DateTime.Today, m_descevent = "Ciencia da Operacao", m_justific = "" }, new CL_Empresa { emp_cgc = "11.222.333/0001-81" }, con);
+            xml.WriteEndElement();
+            xml.Close();
+
+            var inf = System.Xml.Linq.XDocument.Parse(sw.ToString()).Descendants().First(e => e.Name.LocalName == "infEvento");
+            Assert.Equal("ID210210" + chave + "01", (string)inf.Attribute("Id"));
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
