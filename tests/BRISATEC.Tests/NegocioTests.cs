@@ -50,6 +50,25 @@ namespace BRISATEC.Tests
             Assert.Equal("ID210210" + chave + "01", (string)inf.Attribute("Id"));
         }
 
+        // MDF-e close: the authority's reply with status 135 stores the closing protocol and answers OK.
+        [Fact]
+        public void Mdfe_close_reply_135_stores_the_closing_protocol()
+        {
+            int cod = rnd.Next(800000, 899999);
+            string chave = "35" + cod + new string('2', 36);
+            exec("INSERT INTO mdfe (m_codigo, m_serie, m_chave) VALUES (@p0, '9', @p1)", cod, chave);
+            string pasta = Path.Combine(Path.GetTempPath(), "mdfe" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(pasta, "retorno"));
+            File.WriteAllText(Path.Combine(pasta, "retorno", chave + "-eve.xml"), "<retEventoMDFe><infEvento><cStat>135</cStat><xMotivo>Evento registrado e vinculado a MDF-e</xMotivo><nProt>935000000000123</nProt></infEvento></retEventoMDFe>");
+            CL_Empresa emp = new NG_Empresa().buscaEmpresa(con);
+            emp.emp_pstnfe = pasta;
+            emp.parametros.p_tempoesp = 5;
+            var mdfe = new CL_Mdfe { m_codigo = cod, m_serie = "9", m_chave = chave };
+
+            Assert.Equal("OK", NG_Mdfe.buscaRetornoValidar(chave, pasta, 0, "envio", "EN", cod, "9", "1", mdfe, emp, "", con));
+            Assert.Equal("935000000000123", exec("SELECT m_protenc FROM mdfe WHERE m_codigo=@p0 AND m_serie='9'", cod));
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
