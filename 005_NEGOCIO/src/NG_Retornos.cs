@@ -1,7 +1,7 @@
 namespace NEGOCIO
 {
     /// <summary>
-    /// Named by NG_Movnf.13.cs in a "using static" line; that file takes no member from it, so the
+    /// Named by NG_Movnf.CabecalhoNFCom.cs in a "using static" line; that file takes no member from it, so the
     /// class holds none.
     /// </summary>
     internal static class NG_Retornos
