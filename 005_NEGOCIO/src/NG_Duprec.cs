@@ -864,7 +864,7 @@ namespace NEGOCIO
                         {
                             // Code 9999 carries the fine percentage. PercMulta and DataMulta are
                             // set too, with the fine starting on the due date.
-                            instrucao = new Instrucao_Sicoob(9999, (double)item.dup_multa);
+                            instrucao = new Instrucao_Sicoob(9999, item.dup_multa);
                             boleto.Instrucoes.Add(instrucao);
                             boleto.PercMulta = Convert.ToDecimal(item.dup_multa);
                             boleto.DataMulta = boleto.DataVencimento;
@@ -876,13 +876,13 @@ namespace NEGOCIO
                             // The two paths fill different properties.
                             if (objBanco.bco_tpjuros == "A")
                             {
-                                instrucao = new Instrucao_Sicoob(9997, (double)item.dup_mora);
+                                instrucao = new Instrucao_Sicoob(9997, item.dup_mora);
                                 boleto.JurosMora = Convert.ToDecimal(item.dup_mora);
                                 boleto.CodJurosMora = "1";//VALOR FIXO DIARIO
                             }
                             else
                             {
-                                instrucao = new Instrucao_Sicoob(9998, (double)item.dup_mora);
+                                instrucao = new Instrucao_Sicoob(9998, item.dup_mora);
                                 boleto.PercJurosMora = Convert.ToDecimal(item.dup_mora);
                                 boleto.CodJurosMora = "2";//TAXA MENSAL
                             }
@@ -1529,7 +1529,7 @@ namespace NEGOCIO
                         if (item.dup_multa > 0)
                         {
                             boleto.PercMulta = Convert.ToDecimal(item.dup_multa);
-                            instrucao = new Instrucao_Bradesco((Int32)901, (Double)item.dup_multa);
+                            instrucao = new Instrucao_Bradesco(901, item.dup_multa);
                             boleto.Instrucoes.Add(instrucao);
                         }
                         if (item.dup_mora > 0)
@@ -1537,7 +1537,7 @@ namespace NEGOCIO
                             boleto.JurosMora = Convert.ToDecimal(item.dup_mora);
                             // Code 900 is used for interest and 901 for the fine, and Codigo is
                             // set explicitly to 900 as for protest.
-                            instrucao = new Instrucao_Bradesco((Int32)900, (Double)item.dup_mora);
+                            instrucao = new Instrucao_Bradesco(900, item.dup_mora);
                             instrucao.Codigo = 900;
                             boleto.Instrucoes.Add(instrucao);
                         }
@@ -1640,13 +1640,13 @@ namespace NEGOCIO
                         if (item.dup_multa > 0)
                         {
                             boleto.PercMulta = Convert.ToDecimal(item.dup_multa);
-                            instrucao = new BoletoNet.Instrucao_Sicredi((Int32)901, (Double)item.dup_multa);
+                            instrucao = new BoletoNet.Instrucao_Sicredi(901, item.dup_multa);
                             boleto.Instrucoes.Add(instrucao);
                         }
                         if (item.dup_mora > 0)
                         {
                             boleto.JurosMora = Convert.ToDecimal(item.dup_mora);
-                            instrucao = new BoletoNet.Instrucao_Sicredi((Int32)900, (Double)item.dup_mora);
+                            instrucao = new BoletoNet.Instrucao_Sicredi(900, item.dup_mora);
                             boleto.Instrucoes.Add(instrucao);
                         }
 
@@ -1773,7 +1773,7 @@ namespace NEGOCIO
                         }
                         if (item.dup_multa > 0)
                         {
-                            Instrucao_BancoBrasil instrucao2 = new Instrucao_BancoBrasil(35, (Double)item.dup_multa,
+                            Instrucao_BancoBrasil instrucao2 = new Instrucao_BancoBrasil(35, item.dup_multa,
                                 AbstractInstrucao.EnumTipoValor.Percentual);
                             instrucao2.QuantidadeDias = 1;//Por ser percentual
                             boleto.PercMulta = Convert.ToDecimal(item.dup_multa);
@@ -1788,11 +1788,11 @@ namespace NEGOCIO
                             if (objBanco.bco_tpjuros == "A")
                             {
                                 instrucao3 = new Instrucao_BancoBrasil(998,
-                                    (Double)item.dup_mora, AbstractInstrucao.EnumTipoValor.Fixo);
+                                    item.dup_mora, AbstractInstrucao.EnumTipoValor.Fixo);
                             }
                             else
                             {
-                                instrucao3 = new Instrucao_BancoBrasil(998, (Double)item.dup_mora,
+                                instrucao3 = new Instrucao_BancoBrasil(998, item.dup_mora,
                                     AbstractInstrucao.EnumTipoValor.Percentual);
                             }
                             
@@ -1941,7 +1941,7 @@ namespace NEGOCIO
                         }
                         if (item.dup_multa > 0)
                         {
-                            Instrucao_BancoBrasil instrucao2 = new Instrucao_BancoBrasil(35, (Double)item.dup_multa,
+                            Instrucao_BancoBrasil instrucao2 = new Instrucao_BancoBrasil(35, item.dup_multa,
                                 AbstractInstrucao.EnumTipoValor.Percentual);
                             instrucao2.QuantidadeDias = 1;//Por ser percentual
                             boleto.PercMulta = Convert.ToDecimal(item.dup_multa);
@@ -1956,11 +1956,11 @@ namespace NEGOCIO
                             if (objBanco.bco_tpjuros == "A")
                             {
                                 instrucao3 = new Instrucao_BancoBrasil(998,
-                                    (Double)item.dup_mora, AbstractInstrucao.EnumTipoValor.Fixo);
+                                    item.dup_mora, AbstractInstrucao.EnumTipoValor.Fixo);
                             }
                             else
                             {
-                                instrucao3 = new Instrucao_BancoBrasil(998, (Double)item.dup_mora,
+                                instrucao3 = new Instrucao_BancoBrasil(998, item.dup_mora,
                                     AbstractInstrucao.EnumTipoValor.Percentual);
                             }
 
