@@ -20,8 +20,7 @@ namespace NEGOCIO
 
         public CL_ComlAplicacao buscaComlAplicacao(string codigo, int filtro, string con)
         {
-            CL_ComlAplicacao objComlAplicacao = DB_ComlAplicacao.buscaComlAplicacao(codigo, filtro, con);
-            return objComlAplicacao;
+            return DB_ComlAplicacao.buscaComlAplicacao(codigo, filtro, con);
         }
 
         /// <summary>

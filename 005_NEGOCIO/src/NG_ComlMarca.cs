@@ -15,8 +15,7 @@ namespace NEGOCIO
 
         public CL_ComlMarca buscaMarca(string m_codigo, int filtro, string con)
         {
-            CL_ComlMarca objMarca = DB_ComlMarca.buscaMarca(m_codigo, filtro, con);
-            return objMarca;
+            return DB_ComlMarca.buscaMarca(m_codigo, filtro, con);
         }
 
         public List<CL_ComlMarca> listar(string pesquisa, string con)

@@ -14,8 +14,7 @@ namespace NEGOCIO
         }
         public CL_ComlModelo buscaModelo(string m_codigo, int filtro, string con)
         {
-            CL_ComlModelo objModelo = DB_ComlModelo.buscaModelo(m_codigo, filtro, con);
-            return objModelo;
+            return DB_ComlModelo.buscaModelo(m_codigo, filtro, con);
         }
 
 
