@@ -26,36 +26,36 @@ namespace NEGOCIO
                 {
                     xmlNota.WriteStartElement("ide");
 
-                    string OpT = "";
+                    string indpag = "";
                     string carga = "";
                     // If the group lookup fails, the method returns false after "ide" has already
                     // been opened.
                     CL_Grupo gru = (new NG_Grupo()).buscaGrupo(objMovnf.nf_grupo, con);
                     if (gru != null)
                     {
-                        string OpS = "";
+                        string natOp = "";
                         if (objMovnf.condic.c_usacfop == "S")
                         {
-                            OpS = gru.gru_nome;
+                            natOp = gru.gru_nome;
                         }
                         else
                         {
-                            OpS = objMovnf.condic.c_nome;
+                            natOp = objMovnf.condic.c_nome;
                         }
 
                         // indPag mapping: "N" gives 0, "O" gives 2, and any other value, including
                         // empty, gives 1.
                         if (objMovnf.condic.c_dupl == "N")
                         {
-                            OpT = "0";
+                            indpag = "0";
                         }
                         if (objMovnf.condic.c_dupl == "O")
                         {
-                            OpT = "2";
+                            indpag = "2";
                         }
                         if (objMovnf.condic.c_dupl != "N" && objMovnf.condic.c_dupl != "O")
                         {
-                            OpT = "1";
+                            indpag = "1";
                         }
                         if (objMovnf.nf_serie == "DANFE")
                         {
@@ -212,11 +212,11 @@ namespace NEGOCIO
 
                         xmlNota.WriteElementString("cUF", Estado.ToString());
                         xmlNota.WriteElementString("cNF", strChave);
-                        xmlNota.WriteElementString("natOp", OpS);
+                        xmlNota.WriteElementString("natOp", natOp);
                         // indPag is written only for layout version "3.10".
                         if (objEmpresa.emp_verxml == "3.10")
                         {
-                            xmlNota.WriteElementString("indPag", OpT);
+                            xmlNota.WriteElementString("indPag", indpag);
                         }
                         xmlNota.WriteElementString("mod", objMovnf.nf_moddoc);
                         xmlNota.WriteElementString("serie", carga);

@@ -150,9 +150,9 @@ namespace NEGOCIO
                 xmlNota.WriteEndElement();
 
                 // The phone keeps digits only, so "(11) 2345-6789" becomes "1123456789".
-                string mTX = objMovnf.particip.p_fone.Replace("(", "").Replace(")","").Replace("-", "").Replace(" ","").Replace(".","").Trim();
-                if (mTX != "")
-                    xmlNota.WriteElementString("fone", mTX);
+                string fone = objMovnf.particip.p_fone.Replace("(", "").Replace(")","").Replace("-", "").Replace(" ","").Replace(".","").Trim();
+                if (fone != "")
+                    xmlNota.WriteElementString("fone", fone);
 
                 xmlNota.WriteElementString("email", objMovnf.particip.p_email);
 

@@ -158,9 +158,9 @@ namespace NEGOCIO
                     textWriter.WriteElementString("tpAmb", (objEmpresa.emp_tipnfe == "P") ? "1" : "2");
                     // emp_versao must have at least 8 characters or Substring throws. One trailing
                     // dot is dropped: "VER 2.5.10" gives "2.5." and then "2.5".
-                    string aa = objEmpresa.emp_versao.Substring(4, 4);
-                    aa = (aa.Substring(aa.Length - 1, 1) == ".") ? aa.Substring(0, aa.Length - 1) : aa;
-                    textWriter.WriteElementString("verAplic", aa);
+                    string verAplic = objEmpresa.emp_versao.Substring(4, 4);
+                    verAplic = (verAplic.Substring(verAplic.Length - 1, 1) == ".") ? verAplic.Substring(0, verAplic.Length - 1) : verAplic;
+                    textWriter.WriteElementString("verAplic", verAplic);
                     // Round-tripping through the short date string relies on the current culture
                     // parsing its own format back. The result is always year-month-day with zero
                     // padding, so day 5 of month 3 ends in -03-05.
