@@ -1991,8 +1991,7 @@ namespace NEGOCIO
                         // With IRRF the ISS base becomes the summed value of the service items.
                         double valorIssSemIrrf = totalbasei;
                         valorprod = totalbasei.ToString("F2").Replace(",", ".");
-                        double dbbaseiss = totalbasei;
-                        baseissq = dbbaseiss.ToString("F2").Replace(",", ".");
+                        baseissq = totalbasei.ToString("F2").Replace(",", ".");
                         objMovnf.nf_baseiss = valorIssSemIrrf;
                         objMovnf.nf_totissq = totalissq;
                     }
