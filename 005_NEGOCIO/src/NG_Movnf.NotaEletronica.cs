@@ -2209,7 +2209,7 @@ namespace NEGOCIO
                         }
                         if (objMovnf.nf_nrvol != 0)
                         {
-                            xmlNota.WriteElementString("nVol", Convert.ToInt32(objMovnf.nf_nrvol).ToString());
+                            xmlNota.WriteElementString("nVol", objMovnf.nf_nrvol.ToString());
                         }
                         if (objMovnf.nf_liq != 0)
                         {
