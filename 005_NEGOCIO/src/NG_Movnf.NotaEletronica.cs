@@ -43,7 +43,7 @@ namespace NEGOCIO
                 string valor_frete, valor_seguro, valor_acesso, valor_totdesco;
                 string valor_totipi, valoripiDevol, valor_totpis, valor_totcof, valor_totnota, valor_totalii;
                 string valorprod, baseissq, valorissn, totalpiscof, totalcofin;
-                string obsadicional, cometario;
+                string obsadicional, comentario;
 
                 foreach (CL_Movest mov in objMovnf.movest)
                 {
@@ -2549,18 +2549,18 @@ namespace NEGOCIO
                     infcpl = infcpl + ";Em caso de inadimplemento, ao montante atualizado do debito serao acrescidos 20% a titulo de honorarios advocaticios";
                 }
 
-                cometario = "";
+                comentario = "";
                 // The credit text is added only for CRT 1 or 2 with some credit. It quotes the
                 // summed credit and the last item's rate.
                 if (objEmpresa.emp_crt == "1" || objEmpresa.emp_crt == "2")
                 {
                     if (totalcredsn != 0)
                     {
-                        cometario = "";
+                        comentario = "";
                         string valorcredsn = totalcredsn.ToString("F2").Replace(",", ".");
                         string pcredsn = aliqcredsn.ToString("F4").Replace(",", ".");
-                        cometario = cometario + ";PERMITE O APROVEITAMENTO DO CREDITO DE ICMS NO VALOR DE R$ " + valorcredsn + "; CORRESPONDENTE A ALIQUOTA DE " + pcredsn + "%, NOS TERMOS DO ART. 23 DA LC 123/2006";
-                        infcpl = infcpl + cometario.Trim();
+                        comentario = comentario + ";PERMITE O APROVEITAMENTO DO CREDITO DE ICMS NO VALOR DE R$ " + valorcredsn + "; CORRESPONDENTE A ALIQUOTA DE " + pcredsn + "%, NOS TERMOS DO ART. 23 DA LC 123/2006";
+                        infcpl = infcpl + comentario.Trim();
                     }
                 }
 
