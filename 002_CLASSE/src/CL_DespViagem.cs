@@ -60,13 +60,13 @@ namespace CLASSE
             d_adiant = (double)(dr["d_adiant"] is DBNull ? 0 : Convert.ToDouble(dr["d_adiant"]));
             // Text columns never come back null: DBNull.ToString() gives an empty string, and
             // every value is trimmed of padding.
-            d_chassi = (string)dr["d_chassi"].ToString().Trim();
-            d_tipo = (string)dr["d_tipo"].ToString().Trim();
-            d_conf = (string)dr["d_conf"].ToString().Trim();
+            d_chassi = dr["d_chassi"].ToString().Trim();
+            d_tipo = dr["d_tipo"].ToString().Trim();
+            d_conf = dr["d_conf"].ToString().Trim();
             // A NULL date becomes DateTime.MinValue (year 1), which callers must treat as "no
             // date" rather than a real day.
             d_data = (DateTime)(dr["d_data"] is DBNull ? Convert.ToDateTime("01/01/0001") : Convert.ToDateTime(dr["d_data"]));
-            d_finalida = (string)dr["d_finalida"].ToString().Trim();
+            d_finalida = dr["d_finalida"].ToString().Trim();
             d_finaliz = (DateTime)(dr["d_finaliz"] is DBNull ? Convert.ToDateTime("01/01/0001") : Convert.ToDateTime(dr["d_finaliz"]));
             // Final and initial odometer readings both default to 0 on NULL, so a distance worked
             // out as d_kmf - d_kmi, e.g. 1250 - 1000 = 250, can come out negative when only d_kmi
@@ -77,24 +77,24 @@ namespace CLASSE
             // The name is not read from this row's own column but copied from the agreement built
             // above.
             d_nomeven = convenio.con_nome;
-            d_obs = (string)dr["d_obs"].ToString().Trim();
+            d_obs = dr["d_obs"].ToString().Trim();
             d_rembolso = (double)(dr["d_rembolso"] is DBNull ? 0 : Convert.ToDouble(dr["d_rembolso"]));
             d_saldo = (double)(dr["d_saldo"] is DBNull ? 0 : Convert.ToDouble(dr["d_saldo"]));
             d_totdesp = (double)(dr["d_totdesp"] is DBNull ? 0 : Convert.ToDouble(dr["d_totdesp"]));
             d_vend = (int)(dr["d_vend"] is DBNull ? 0 : Convert.ToInt32(dr["d_vend"]));
             d_viagem = (int)(dr["d_viagem"] is DBNull ? 0 : Convert.ToInt32(dr["d_viagem"]));
             d_frete = (double)(dr["d_frete"] is DBNull ? 0 : Convert.ToDouble(dr["d_frete"]));
-            d_urlkmi = (string)dr["d_urlkmi"].ToString().Trim();
-            d_latkmi = (string)dr["d_latkmi"].ToString().Trim();
-            d_longkmi = (string)dr["d_longkmi"].ToString().Trim();
-            d_urlkmf = (string)dr["d_urlkmf"].ToString().Trim();
-            d_longkmf = (string)dr["d_longkmf"].ToString().Trim();
-            d_latkmf = (string)dr["d_latkmf"].ToString().Trim();
-            d_ctaadtodeb = (string)dr["d_ctaadtodeb"].ToString().Trim();
-            d_ctaadtocre = (string)dr["d_ctaadtocre"].ToString().Trim();
+            d_urlkmi = dr["d_urlkmi"].ToString().Trim();
+            d_latkmi = dr["d_latkmi"].ToString().Trim();
+            d_longkmi = dr["d_longkmi"].ToString().Trim();
+            d_urlkmf = dr["d_urlkmf"].ToString().Trim();
+            d_longkmf = dr["d_longkmf"].ToString().Trim();
+            d_latkmf = dr["d_latkmf"].ToString().Trim();
+            d_ctaadtodeb = dr["d_ctaadtodeb"].ToString().Trim();
+            d_ctaadtocre = dr["d_ctaadtocre"].ToString().Trim();
             d_lclvct = (int)(dr["d_lclvct"] is DBNull ? 0 : Convert.ToInt32(dr["d_lclvct"]));
             d_ccusto = (int)(dr["d_ccusto"] is DBNull ? 0 : Convert.ToInt32(dr["d_ccusto"]));
-            d_lctcontab = (string)dr["d_lctcontab"].ToString().Trim();
+            d_lctcontab = dr["d_lctcontab"].ToString().Trim();
             // Oxygen counts, and the nurse, doctor and driver codes below, read 0 when NULL, so 0
             // also means "none recorded".
             d_qtdoxigparede = (int)(dr["d_qtdoxigparede"] is DBNull ? 0 : Convert.ToInt32(dr["d_qtdoxigparede"]));

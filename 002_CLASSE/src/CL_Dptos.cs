@@ -18,7 +18,7 @@ namespace CLASSE
         public CL_Dptos(NpgsqlDataReader dr)
         {
             dp_cod = (int)(dr["dp_cod"] is DBNull ? 0 : Convert.ToInt32(dr["dp_cod"]));
-            dp_nome = (string)dr["dp_nome"].ToString().Trim();
+            dp_nome = dr["dp_nome"].ToString().Trim();
         }
     }
 }

@@ -58,7 +58,7 @@ namespace CLASSE
             {
                 // DHCP is sent as the text "1" or "0", not as a bool. Slots 0 to 2 stay empty
                 // because they belong to the serial settings.
-                hiroDll.SetConfiguracoesNoRegistro(Hiro.Enumeracoes.ETipoComunicacao.TCPIP, new string[] { string.Empty, string.Empty, string.Empty, ip, porta, mascara, dns, gateway, dhcp ? (string)"1" : (string)"0" });
+                hiroDll.SetConfiguracoesNoRegistro(Hiro.Enumeracoes.ETipoComunicacao.TCPIP, new string[] { string.Empty, string.Empty, string.Empty, ip, porta, mascara, dns, gateway, dhcp ? "1" : "0" });
                 hiroDll = new Hiro.Classes.Comunicacao();
                 hiroDll.PAF_ECF_COMM = true;
             }
