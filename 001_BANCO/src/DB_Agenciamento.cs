@@ -266,8 +266,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        CL_Agenciamento objAgenc = new CL_Agenciamento(dr);
-                        return objAgenc;
+                        return new CL_Agenciamento(dr);
                     }
                     else
                         return null;

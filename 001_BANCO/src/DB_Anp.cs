@@ -41,8 +41,7 @@ namespace BANCO
 
                     if (dr.Read())
                     {
-                        var objAnp = new CL_Anp(dr);
-                        return objAnp;
+                        return new CL_Anp(dr);
                     }
                     return null;
                 }

@@ -173,8 +173,7 @@ namespace BANCO
                     {
                         var entrada = dr["entrada"] is System.DBNull ? 0 : Convert.ToDouble(dr["entrada"]);
                         var saida = dr["saida"] is System.DBNull ? 0 : Convert.ToDouble(dr["saida"]);
-                        var saldo = Math.Round(entrada - saida, 2);
-                        return saldo;
+                        return Math.Round(entrada - saida, 2);
                     }
                     else
                     {
@@ -237,8 +236,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        var objCL = new CL_CartaoComanda(dr);                        
-                        return objCL;
+                        return new CL_CartaoComanda(dr);
                     }
                     else
                     {

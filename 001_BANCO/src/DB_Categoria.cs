@@ -31,8 +31,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        int id = Convert.ToInt32(dr["c_id"]) + 1;
-                        return id;
+                        return Convert.ToInt32(dr["c_id"]) + 1;
                     }
                     else
                     {

@@ -38,8 +38,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        CL_Clasite BuscaClasite = new CL_Clasite(dr);
-                        return BuscaClasite;
+                        return new CL_Clasite(dr);
                     }
                     else
                     {

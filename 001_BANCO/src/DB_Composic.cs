@@ -51,8 +51,7 @@ namespace BANCO
                     {
                         // Convert.ToInt32 lets the column's numeric type differ from int. A stored
                         // value that does not fit in an int throws here and the method returns 0.
-                        int codigo = Convert.ToInt32(Rows["com_cod"]) + 1;
-                        return codigo;
+                        return Convert.ToInt32(Rows["com_cod"]) + 1;
                     }
                     else
                         return 0;
@@ -104,8 +103,7 @@ namespace BANCO
                 {
                     if (Rows.Read())
                     {
-                        int codigo = Convert.ToInt32(Rows["com_codf"]) + 1;
-                        return codigo;
+                        return Convert.ToInt32(Rows["com_codf"]) + 1;
                     }
                     else
                         return 0;

@@ -44,8 +44,7 @@ namespace BANCO
                 {
                     if (reader.Read())
                     {
-                        CL_Conctb conInfo = new CL_Conctb(reader);
-                        return conInfo;
+                        return new CL_Conctb(reader);
                     }
 
                     return null;

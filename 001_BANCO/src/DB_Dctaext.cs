@@ -163,8 +163,7 @@ namespace BANCO
                 {
                     if (resu.Read())
                     {
-                        CL_Dctaext objDctaext = new CL_Dctaext(resu);
-                        return objDctaext;
+                        return new CL_Dctaext(resu);
                     }
                     else
                         return null;

@@ -42,8 +42,7 @@ namespace BANCO
                     if (dr.Read())
                     {
                         // Example: if the highest d_lcto is 41, the next entry number is 42.
-                        int ret = dr["d_lcto"] is DBNull ? 0 : Convert.ToInt32(dr["d_lcto"]) + 1;
-                        return ret;
+                        return dr["d_lcto"] is DBNull ? 0 : Convert.ToInt32(dr["d_lcto"]) + 1;
                     }
                     return 0;
                 }
@@ -191,8 +190,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        long retorno = dr["total"] is DBNull ? 0 : Convert.ToInt64(dr["total"]);
-                        return retorno;
+                        return dr["total"] is DBNull ? 0 : Convert.ToInt64(dr["total"]);
                     }
                     return -1;
                 }

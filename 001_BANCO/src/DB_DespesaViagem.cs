@@ -297,8 +297,7 @@ namespace BANCO
                     if (dr.Read())
                     {
                         // The + 1 applies only to a non-null id; a null id yields 0.
-                        int id = dr["de_id"] is DBNull ? 0 : Convert.ToInt32(dr["de_id"]) + 1;
-                        return id;
+                        return dr["de_id"] is DBNull ? 0 : Convert.ToInt32(dr["de_id"]) + 1;
                     }
                     else return 0;
                 }

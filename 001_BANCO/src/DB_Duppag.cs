@@ -1089,8 +1089,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        CL_Duppag obj = new CL_Duppag(dr);                       
-                        return obj;
+                        return new CL_Duppag(dr);
                     }
                     else
                     {

@@ -369,8 +369,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        CL_Fabric objLista = new CL_Fabric(dr);
-                        return objLista;
+                        return new CL_Fabric(dr);
                     }
                 }
                 return null;

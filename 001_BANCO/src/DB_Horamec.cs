@@ -37,8 +37,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        CL_Horamec doc = new CL_Horamec(dr);
-                        return doc;
+                        return new CL_Horamec(dr);
                     }
                     else
                     {

@@ -155,8 +155,7 @@ namespace BANCO
                 {
                     if (vdr.Read())
                     {
-                        int codigo = Convert.ToInt32(vdr["r_id"]) + 1;
-                        return codigo;
+                        return Convert.ToInt32(vdr["r_id"]) + 1;
                     }
                     else return 0;
                 }

@@ -167,8 +167,7 @@ namespace BANCO
                     {
                         // Adding one to the largest id leaves gaps from deletes in place. For
                         // example, ids 1, 2 and 5 give 6.
-                        int x = Convert.ToInt32(dr["r_id"]) + 1;
-                        return x;
+                        return Convert.ToInt32(dr["r_id"]) + 1;
 
                     }
                     else

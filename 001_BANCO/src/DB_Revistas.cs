@@ -34,8 +34,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        int x = Convert.ToInt32(dr["r_id"]) + 1;
-                        return x;
+                        return Convert.ToInt32(dr["r_id"]) + 1;
 
                     }
                     else

@@ -732,8 +732,7 @@ namespace BANCO
                     // produced by the joins, are ignored.
                     if (dr3.Read())
                     {
-                        CL_Servico servico = new CL_Servico(dr3);
-                        return servico;
+                        return new CL_Servico(dr3);
                     }
                     return null;
                 }

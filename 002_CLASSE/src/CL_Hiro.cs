@@ -175,8 +175,7 @@ namespace CLASSE
         {
             try
             {
-                DateTime Dthora = hiroDll.GetRelogioConcentrador();
-                return Dthora;
+                return hiroDll.GetRelogioConcentrador();
             }
             catch (Exception)
             {
