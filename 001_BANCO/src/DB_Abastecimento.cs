@@ -68,10 +68,10 @@ namespace BANCO
                 else
                     return "Não foi possível ler o ID do abastecimento";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -145,9 +145,9 @@ namespace BANCO
                 else
                     return listAbast;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally

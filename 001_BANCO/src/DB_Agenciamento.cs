@@ -38,10 +38,10 @@ namespace BANCO
                 comand.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -80,9 +80,9 @@ namespace BANCO
                 }
                 else return 1;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -186,9 +186,9 @@ namespace BANCO
                 else
                     return listAgenc;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -232,10 +232,10 @@ namespace BANCO
                 comand.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -274,9 +274,9 @@ namespace BANCO
                 else
                     return null;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -306,10 +306,10 @@ namespace BANCO
                 comand.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {

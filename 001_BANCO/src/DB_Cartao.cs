@@ -196,9 +196,9 @@ namespace BANCO
                     return listaretorno;
                 }
             }
-            catch (Exception v)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(v.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 // Null on failure, an empty list when nothing matches.
                 return null;
             }
@@ -303,9 +303,9 @@ namespace BANCO
                     return listaretorno;
                 }
             }
-            catch (Exception v)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(v.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 // Null means the query failed, while an empty list means no rows matched. Callers
                 // need to tell the two apart.
                 return null;
@@ -461,9 +461,9 @@ namespace BANCO
                 }
                 return null;
             }
-            catch (Exception v)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(v.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -504,9 +504,9 @@ namespace BANCO
                 }
                 return 1;
             }
-            catch (Exception v)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(v.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -543,9 +543,9 @@ namespace BANCO
                 }
                 return 1;
             }
-            catch (Exception v)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(v.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally

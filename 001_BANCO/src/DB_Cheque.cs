@@ -190,15 +190,15 @@ namespace BANCO
                 return "OK";
 
             }
-            catch (Exception op)
+            catch (Exception ex)
             {
                 
-                DB_Funcoes.gravaErro(op.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
 
                 // The rollback runs after logging, so the error is recorded even if the rollback
                 // itself throws.
                 transacao.Rollback();
-                return op.ToString();
+                return ex.ToString();
             }
             finally
             {
@@ -438,10 +438,10 @@ namespace BANCO
                 else
                     return objListRecebiveis;
             }
-            catch (Exception file)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(file.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 // On error this returns null, even though the caller's list may already hold some
                 // of the rows added before the failure.
                 return null;
@@ -1106,12 +1106,12 @@ namespace BANCO
                 else
                     return "Não foi possível retornar o código";
             }
-            catch (Exception em)
+            catch (Exception ex)
             {
                 transacao.Rollback();
                 
-                DB_Funcoes.gravaErro(em.ToString());
-                return em.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -1164,12 +1164,12 @@ namespace BANCO
                 return "OK"; 
 
             }
-            catch (Exception el)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(el.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
 
                 transacao.Rollback();
-                return el.ToString();
+                return ex.ToString();
             }
             finally
             {

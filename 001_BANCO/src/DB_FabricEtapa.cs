@@ -34,8 +34,8 @@ namespace BANCO
                     return listaFabricEtapa;
                 }
                 return listaFabricEtapa ;
-            } catch (Exception xx) {
-                var y = xx.ToString();
+            } catch (Exception ex) {
+                var y = ex.ToString();
                 return null;
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }

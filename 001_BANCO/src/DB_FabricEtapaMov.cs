@@ -41,8 +41,8 @@ namespace BANCO
                     return listaFabric;
                 }
                 return listaFabric ;
-            } catch (Exception xx) {
-                var y = xx.ToString();
+            } catch (Exception ex) {
+                var y = ex.ToString();
                 return null;
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }

@@ -73,9 +73,9 @@ namespace BANCO
                 // exist still returns "OK".
                 cmd.ExecuteScalar();
                 return "OK";
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
-                return xx.ToString();
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
             }
@@ -110,9 +110,9 @@ namespace BANCO
                 Conn.Open();
                 cmd.ExecuteScalar();
                 return "OK";
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
-                return xx.ToString();
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
             }
@@ -145,9 +145,9 @@ namespace BANCO
                 Conn.Open();
                 cmd.ExecuteScalar();
                 return "OK";
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
-                return xx.ToString();
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
             }

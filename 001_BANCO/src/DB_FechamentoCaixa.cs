@@ -76,8 +76,8 @@ namespace BANCO
                     return listaFechamento;
                 }
                 return listaFechamento ;
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
@@ -126,9 +126,9 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("f_id", objFechamento.f_id);
                 cmd.ExecuteScalar();
                 return "OK";
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
-                return xx.ToString();
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
             }
@@ -156,9 +156,9 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("f_datafec", objFechamento.f_datafec);
                 cmd.ExecuteScalar();
                 return "OK";
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
-                return xx.ToString();
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
             }
@@ -186,9 +186,9 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("f_dataaber", objFechamento.f_dataaber);
                 cmd.ExecuteScalar();
                 return "OK";
-            } catch (Exception xx) {
-                DB_Funcoes.gravaErro(xx.ToString());
-                return xx.ToString();
+            } catch (Exception ex) {
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }
             }

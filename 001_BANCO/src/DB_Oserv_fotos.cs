@@ -41,12 +41,12 @@ namespace BANCO
                 cmd.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
                 // The error is logged and returned as text rather than thrown, so callers must
                 // compare the result with "OK".
-                DB_Funcoes.gravaErro(i.ToString());
-                return i.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -92,9 +92,9 @@ namespace BANCO
                 else
                     return listOservFotos;
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -124,10 +124,10 @@ namespace BANCO
                 cmd.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
-                return i.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {

@@ -56,13 +56,13 @@ namespace BANCO
                 tran.Commit();
                 return "OK";
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 // Rolls back every row inserted so far in this call, so a failure on the third
                 // installment also discards the first two.
                 tran.Rollback();
-                return i.ToString();
+                return ex.ToString();
             }
             finally
             {
@@ -138,9 +138,9 @@ namespace BANCO
                 else
                     return listPgto;
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -180,9 +180,9 @@ namespace BANCO
                 else
                     return 1;
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -226,10 +226,10 @@ namespace BANCO
                 cmd.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
-                return i.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -268,9 +268,9 @@ namespace BANCO
                 else
                     return null;
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -299,10 +299,10 @@ namespace BANCO
                 cmd.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception i)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(i.ToString());
-                return i.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {

@@ -42,10 +42,10 @@ namespace BANCO
                 }
                 return 1;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -83,10 +83,10 @@ namespace BANCO
                 }
                 return 1;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -131,10 +131,10 @@ namespace BANCO
 
                 return lstObj;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -171,10 +171,10 @@ namespace BANCO
                 }
                 return 0;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -226,10 +226,10 @@ namespace BANCO
                 return lstObj;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -272,10 +272,10 @@ namespace BANCO
                 return null;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -315,9 +315,9 @@ namespace BANCO
                 return 0;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                x.ToString();
+                ex.ToString();
                 return 0;
             }
             finally
@@ -350,9 +350,9 @@ namespace BANCO
                 return false;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                x.ToString();
+                ex.ToString();
                 return true;
             }
             finally
@@ -500,11 +500,11 @@ namespace BANCO
                 tran.Commit();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -548,10 +548,10 @@ namespace BANCO
                 return null;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -898,11 +898,11 @@ namespace BANCO
                 tran.Commit();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -947,10 +947,10 @@ namespace BANCO
                 return null;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -989,10 +989,10 @@ namespace BANCO
                 }
                 return 0;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -1069,11 +1069,11 @@ namespace BANCO
                 tran.Commit();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
                 tran.Rollback();
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -1115,10 +1115,10 @@ namespace BANCO
                 }
                 return 0;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -1184,10 +1184,10 @@ namespace BANCO
                 return lstObj;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -1238,10 +1238,10 @@ namespace BANCO
                 }
                 return 0;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return 0;
             }
             finally
@@ -1308,10 +1308,10 @@ namespace BANCO
                 return lstObj;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -1360,10 +1360,10 @@ namespace BANCO
                 }
                 return retorno;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return -111111;
             }
             finally
@@ -1410,10 +1410,10 @@ namespace BANCO
                 }
                 return retorno;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return -111111;
             }
             finally
@@ -1468,11 +1468,11 @@ namespace BANCO
                 comm.ExecuteScalar();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -1518,11 +1518,11 @@ namespace BANCO
                 tran.Commit();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
                 tran.Rollback();
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -1587,10 +1587,10 @@ namespace BANCO
 
                 return lstObj;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -1660,10 +1660,10 @@ namespace BANCO
                     return 0;
                 }
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return -0.0001;
             }
             finally
@@ -1691,11 +1691,11 @@ namespace BANCO
                 return "OK";
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
-                return x.ToString();
+                DB_Funcoes.gravaErro(ex.ToString());
+                return ex.ToString();
             }
             finally
             {
@@ -1908,10 +1908,10 @@ namespace BANCO
                 }
                 return lstObj;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -1959,10 +1959,10 @@ namespace BANCO
                 return null;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -2421,12 +2421,12 @@ namespace BANCO
                 tran.Commit();
                 return "OK";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 tran.Rollback();
-                return x.ToString();
+                return ex.ToString();
             }
             finally
             {
@@ -2469,10 +2469,10 @@ namespace BANCO
                 return null;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -2508,10 +2508,10 @@ namespace BANCO
                 return false;
 
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
 
-                DB_Funcoes.gravaErro(x.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return true;
             }
             finally

@@ -54,9 +54,9 @@ namespace BANCO
                     return Pedido;
                 }
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(f.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 return null;
             }
             finally
@@ -89,12 +89,12 @@ namespace BANCO
                 // never checked.
                 return "OK";
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(f.ToString());
+                DB_Funcoes.gravaErro(ex.ToString());
                 // On failure the full exception text is returned instead of "OK", and the error is
                 // also logged.
-                return "" + f;
+                return "" + ex;
             }
             finally
             {
@@ -146,10 +146,10 @@ namespace BANCO
                     return "Não foi possível ler o ID do pagamento";
                 }
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
-                DB_Funcoes.gravaErro(f.ToString());
-                return "" + f;
+                DB_Funcoes.gravaErro(ex.ToString());
+                return "" + ex;
             }
             finally
             {
