@@ -23,14 +23,14 @@ namespace BANCO
 			try
 			{
 				Conn.Open();
-				NpgsqlDataReader data = command.ExecuteReader(CommandBehavior.Default);
-				if (data.HasRows)
+				NpgsqlDataReader dr = command.ExecuteReader(CommandBehavior.Default);
+				if (dr.HasRows)
 				{
-					if (data.Read())
+					if (dr.Read())
 					{
 						// Next number is the highest c_id plus one; an empty table gives 1 and a
 						// failure gives 0, so callers can treat 0 as "no number".
-						return (Convert.ToInt32(data["c_id"]) + 1);
+						return (Convert.ToInt32(dr["c_id"]) + 1);
 					}
 					return 0;
 				}
@@ -64,12 +64,12 @@ namespace BANCO
 			try
 			{
 				Conn.Open();
-				NpgsqlDataReader data = command.ExecuteReader(CommandBehavior.Default);
-				if (data.HasRows)
+				NpgsqlDataReader dr = command.ExecuteReader(CommandBehavior.Default);
+				if (dr.HasRows)
 				{
-					if (data.Read())
+					if (dr.Read())
 					{
-						return new CL_Condominio(data);
+						return new CL_Condominio(dr);
 					}
 					return null;
 				}

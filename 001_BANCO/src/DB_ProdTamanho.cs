@@ -115,12 +115,12 @@ namespace BANCO
             try
             {
                 Conn.Open();
-                NpgsqlDataReader dt = cmd.ExecuteReader();
-                if (dt.HasRows)
+                NpgsqlDataReader dr = cmd.ExecuteReader();
+                if (dr.HasRows)
                 {
-                    if (dt.Read())
+                    if (dr.Read())
                     {
-                        return new CL_ProdTamanho(dt);
+                        return new CL_ProdTamanho(dr);
                     }
                     else
                     {
