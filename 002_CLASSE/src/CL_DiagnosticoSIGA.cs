@@ -14,8 +14,8 @@ namespace CLASSE
         /// </summary>
         public CL_DiagnosticoSIGA(NpgsqlDataReader dr)/// SELECT
         {
-            d_id = (int)(dr["d_id"] is DBNull ? 0 : Convert.ToInt32(dr["d_id"]));
-            d_codigo = (int)(dr["d_codigo"] is DBNull ? 0 : Convert.ToInt32(dr["d_codigo"]));
+            d_id = dr["d_id"] is DBNull ? 0 : Convert.ToInt32(dr["d_id"]);
+            d_codigo = dr["d_codigo"] is DBNull ? 0 : Convert.ToInt32(dr["d_codigo"]);
             // Text fields are trimmed and an empty string stands for NULL.
             d_diagnost = dr["d_diagnost"].ToString().Trim();
             d_nome = dr["d_nome"].ToString().Trim();

@@ -17,7 +17,7 @@ namespace CLASSE
         /// </summary>
         public CL_Dptos(NpgsqlDataReader dr)
         {
-            dp_cod = (int)(dr["dp_cod"] is DBNull ? 0 : Convert.ToInt32(dr["dp_cod"]));
+            dp_cod = dr["dp_cod"] is DBNull ? 0 : Convert.ToInt32(dr["dp_cod"]);
             dp_nome = dr["dp_nome"].ToString().Trim();
         }
     }
