@@ -119,18 +119,18 @@ namespace BRISATEC.CADASTROS
             {
                 // Mask characters are removed so the digit count alone decides the type: 11 for
                 // CPF, 14 for CNPJ.
-                string str2 = txtCgc.Text.Trim().Replace(".", "").Replace("-", "").Replace("/", "");
+                string digitos = txtCgc.Text.Trim().Replace(".", "").Replace("-", "").Replace("/", "");
                 // This tests the raw text, not the stripped digits.
                 if ((txtCgc.Text != "") && (txtCgc.Text != "."))
                 {
-                    switch (str2.Length)
+                    switch (digitos.Length)
                     {
                         case 11:
-                            if (NG_Funcoes.validaCPF(str2))
+                            if (NG_Funcoes.validaCPF(digitos))
                             {
                                 // Going through UInt64 drops leading zeros, and the zero-padded
                                 // mask restores them: "01234567890" becomes "012.345.678-90".
-                                txtCgc.Text = (Convert.ToUInt64(str2)).ToString(@"000\.000\.000\-00");
+                                txtCgc.Text = (Convert.ToUInt64(digitos)).ToString(@"000\.000\.000\-00");
                             }
                             else
                             {
@@ -141,10 +141,10 @@ namespace BRISATEC.CADASTROS
                             }
                             break;
                         case 14:
-                            if (NG_Funcoes.validaCNPJ(str2))
+                            if (NG_Funcoes.validaCNPJ(digitos))
                             {
                                 // Example: "12345678000195" becomes "12.345.678/0001-95".
-                                txtCgc.Text = (Convert.ToUInt64(str2)).ToString(@"00\.000\.000\/0000\-00");
+                                txtCgc.Text = (Convert.ToUInt64(digitos)).ToString(@"00\.000\.000\/0000\-00");
                             }
                             else
                             {

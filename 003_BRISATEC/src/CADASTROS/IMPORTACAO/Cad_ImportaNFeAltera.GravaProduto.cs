@@ -546,16 +546,16 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     this.objEmpresa.emp_prxite = this.objEmpresa.emp_prxite + 1;
                                 }
 
-                                string str1 = "";
+                                string retornoProduto = "";
 
                                 // Both the insert and the update return the text "OK" on success.
                                 // Any other text is treated as the error message.
                                 if (this.altera == 0)
-                                    str1 = NEGOCIO.NG_Est.cadEst(produto, empresa, this.con);
+                                    retornoProduto = NEGOCIO.NG_Est.cadEst(produto, empresa, this.con);
                                 else
-                                    str1 = NEGOCIO.NG_Est.alteraEst(produto, this.con);
+                                    retornoProduto = NEGOCIO.NG_Est.alteraEst(produto, this.con);
 
-                                if (str1 == "OK")
+                                if (retornoProduto == "OK")
                                 {
                                     this.objMovest.est = produto;
                                     // The import history row ties the invoice (number, series,
@@ -575,18 +575,18 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     mv.mov_fornec = this.objMovest.mov_fornec;
                                     mv.mov_qtdade = this.objMovest.mov_qtdade;
                                     mv.mov_vcussd = this.objMovest.mov_vcussd;
-                                    string str2 = NEGOCIO.NG_Mv.gravaMv(mv, 0, this.con);
-                                    if (str2 == "OK")
+                                    string retorno = NEGOCIO.NG_Mv.gravaMv(mv, 0, this.con);
+                                    if (retorno == "OK")
                                     {
                                         // PIRAMIDE and MERCATTO skip the link between the
                                         // supplier's product code and the local code. The step is
                                         // treated as successful.
                                         if (this.objEmpresa.emp_emissor != "PIRAMIDE" && this.objEmpresa.emp_emissor != "MERCATTO")
-                                            str2 = NEGOCIO.NG_ProdFornec.gravaProd(this.objMovest.est_codantimp, this.txtEstCod.Text, this.objFornec.p_clicod, produto.est_nome, this.objMovest.est_nomeantimp, this.con);
+                                            retorno = NEGOCIO.NG_ProdFornec.gravaProd(this.objMovest.est_codantimp, this.txtEstCod.Text, this.objFornec.p_clicod, produto.est_nome, this.objMovest.est_nomeantimp, this.con);
                                         else
-                                            str2 = "OK";
+                                            retorno = "OK";
 
-                                        if (str2 == "OK")
+                                        if (retorno == "OK")
                                         {
                                             int posicao = 0;
                                             // Only the grid row at position index receives the
@@ -658,12 +658,12 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                         }
                                         else
                                         {
-                                            MessageBox.Show("Não foi possível cadastrar o prodfornec, erro: " + str2, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                            MessageBox.Show("Não foi possível cadastrar o prodfornec, erro: " + retorno, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                         }
                                     }
                                     else
                                     {
-                                        MessageBox.Show("Não foi possível cadastrar o histórico de importação MV, erro: " + str2, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                        MessageBox.Show("Não foi possível cadastrar o histórico de importação MV, erro: " + retorno, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     }
                                 }
                                 else
@@ -673,7 +673,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     // when the code differed from emp_prxite.
                                     if (this.altera == 0)
                                         this.objEmpresa.emp_prxite = this.objEmpresa.emp_prxite - 1;
-                                    MessageBox.Show("Não foi possível cadastrar o produto, erro: " + str1, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    MessageBox.Show("Não foi possível cadastrar o produto, erro: " + retornoProduto, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 }
                             }
                         }
