@@ -189,25 +189,25 @@ namespace BRISATEC.CADASTROS
             {
                
                 CL_Arma objArma = new CL_Arma();
-                objArma.a_nrarma = txtArma.Text.ToString().Trim();
-                objArma.a_calibre = txtCalibre.Text.ToString().Trim();
+                objArma.a_nrarma = txtArma.Text.Trim();
+                objArma.a_calibre = txtCalibre.Text.Trim();
                 // NumericBox text may carry dot group separators, so dots are removed before
                 // parsing: 1.234 becomes 1234. An empty box counts as 0.
                 objArma.a_capacida = txtCapacTiro.Text == "" ? 0 : Convert.ToInt32(txtCapacTiro.Text.Replace(".", ""));
-                objArma.a_tamcano = txtCompCano.Text.ToString().Trim();
+                objArma.a_tamcano = txtCompCano.Text.Trim();
                 // A blank masked box still holds its slashes and spaces, so both are stripped
                 // before the emptiness test. A blank date goes out as null, a filled one as the
                 // typed masked text.
                 objArma.a_dtnf = txtDataNF.Text.Replace("/", "").Trim() == "" ? null : txtDataNF.Text.Trim();
-                objArma.a_especie = txtEspecie.Text.ToString().Trim();
-                objArma.a_marca = txtMarca.Text.ToString().Trim();
-                objArma.a_modelo = txtModelo.Text.ToString().Trim();
+                objArma.a_especie = txtEspecie.Text.Trim();
+                objArma.a_marca = txtMarca.Text.Trim();
+                objArma.a_modelo = txtModelo.Text.Trim();
                 objArma.a_nf = txtNotaFiscal.Text == "" ? 0 : Convert.ToInt32(txtNotaFiscal.Text.Replace(".", ""));
                 objArma.a_origem = txtPais.Text;
                 objArma.a_qtdcano = txtQtdCano.Text == "" ? 0 : Convert.ToInt32(txtQtdCano.Text.Replace(".", ""));
                 objArma.a_qtdraia = txtQtdRaia.Text == "" ? 0 : Convert.ToInt32(txtQtdRaia.Text.Replace(".", ""));
-                objArma.a_registro = txtRegistro.Text.ToString().Trim();
-                objArma.a_sinarm = txtSinarm.Text.ToString().Trim();
+                objArma.a_registro = txtRegistro.Text.Trim();
+                objArma.a_sinarm = txtSinarm.Text.Trim();
                 objArma.a_validade = txtValidade.Text.Replace("/", "").Trim() == "" ? null : txtValidade.Text.Trim();
                 objArma.a_acabam = ddlAcabamento.SelectedItem.ToString().Trim();
                 objArma.a_tpalma = ddlAlma.SelectedItem.ToString().Trim();
