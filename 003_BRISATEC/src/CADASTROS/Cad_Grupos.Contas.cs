@@ -14,99 +14,99 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                CL_Composic II_Composic = new CL_Composic();
-                II_Composic.com_bsvl11 = txtbsvl11.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl11.Text);
-                II_Composic.com_bsvl12 = txtbsvl12.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl12.Text);
-                II_Composic.com_bsvl13 = txtbsvl13.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl13.Text);
-                II_Composic.com_bsvl14 = txtbsvl14.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl14.Text);
-                II_Composic.com_bsvl21 = txtbsvl21.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl21.Text);
-                II_Composic.com_bsvl22 = txtbsvl22.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl22.Text);
-                II_Composic.com_bsvl23 = txtbsvl23.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl23.Text);
-                II_Composic.com_bsvl24 = txtbsvl24.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl24.Text);
+                CL_Composic composic = new CL_Composic();
+                composic.com_bsvl11 = txtbsvl11.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl11.Text);
+                composic.com_bsvl12 = txtbsvl12.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl12.Text);
+                composic.com_bsvl13 = txtbsvl13.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl13.Text);
+                composic.com_bsvl14 = txtbsvl14.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl14.Text);
+                composic.com_bsvl21 = txtbsvl21.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl21.Text);
+                composic.com_bsvl22 = txtbsvl22.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl22.Text);
+                composic.com_bsvl23 = txtbsvl23.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl23.Text);
+                composic.com_bsvl24 = txtbsvl24.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtbsvl24.Text);
                 // The group code is required and has no empty check. A blank or non-numeric code
                 // makes Convert.ToInt32 throw, and the catch stops the save before any NG_Composic
                 // call. Dots are removed first, so a masked "1.234" becomes 1234.
-                II_Composic.com_cod = Convert.ToInt32(txtcomcod.Text.Replace(".", ""));
+                composic.com_cod = Convert.ToInt32(txtcomcod.Text.Replace(".", ""));
                 // Dots are removed so codes typed with thousands separators parse, for example
                 // "12.345" becomes 12345. An empty field maps to 0.
-                II_Composic.com_codf = txtcomcodf.Text == "" ? 0 : Convert.ToInt32(txtcomcodf.Text.Replace(".", ""));
-                II_Composic.com_cpa = txtcpa.Text;
-                II_Composic.com_despg = txtdespg.Text;
-                II_Composic.com_desrc = txtdesrc.Text;
-                II_Composic.com_devcpa = txtdevcpa.Text;
-                II_Composic.com_devvda = txtdevvda.Text;
-                II_Composic.com_famil = txtcomfamil.Text;
-                II_Composic.com_genuin = txtgenuina.Text;
+                composic.com_codf = txtcomcodf.Text == "" ? 0 : Convert.ToInt32(txtcomcodf.Text.Replace(".", ""));
+                composic.com_cpa = txtcpa.Text;
+                composic.com_despg = txtdespg.Text;
+                composic.com_desrc = txtdesrc.Text;
+                composic.com_devcpa = txtdevcpa.Text;
+                composic.com_devvda = txtdevvda.Text;
+                composic.com_famil = txtcomfamil.Text;
+                composic.com_genuin = txtgenuina.Text;
                 // The history codes follow the same rule as the codes above: an empty field
                 // becomes 0, dots are removed, and anything else must parse as an Int32 or the
                 // whole save is aborted through the catch.
-                II_Composic.com_hdespg = txthdespg.Text == "" ? 0 : Convert.ToInt32(txthdespg.Text.Replace(".", ""));
-                II_Composic.com_hdesrc = txthdesrc.Text == "" ? 0 : Convert.ToInt32(txthdesrc.Text.Replace(".", ""));
-                II_Composic.com_hdvcpa = txthdvcpa.Text == "" ? 0 : Convert.ToInt32(txthdvcpa.Text.Replace(".", ""));
-                II_Composic.com_hdvvda = txthdvvda.Text == "" ? 0 : Convert.ToInt32(txthdvvda.Text.Replace(".", ""));
-                II_Composic.com_hiscpa = txthiscpa.Text == "" ? 0 : Convert.ToInt32(txthiscpa.Text.Replace(".", ""));
-                II_Composic.com_hisvda = txthisvda.Text == "" ? 0 : Convert.ToInt32(txthisvda.Text.Replace(".", ""));
-                II_Composic.com_hjurpg = txthjurpg.Text == "" ? 0 : Convert.ToInt32(txthjurpg.Text.Replace(".", ""));
-                II_Composic.com_hjurrc = txthjurrc.Text == "" ? 0 : Convert.ToInt32(txthjurrc.Text.Replace(".", ""));
-                II_Composic.com_jurpg = txtjurpg.Text;
-                II_Composic.com_jurrc = txtjurrc.Text;
+                composic.com_hdespg = txthdespg.Text == "" ? 0 : Convert.ToInt32(txthdespg.Text.Replace(".", ""));
+                composic.com_hdesrc = txthdesrc.Text == "" ? 0 : Convert.ToInt32(txthdesrc.Text.Replace(".", ""));
+                composic.com_hdvcpa = txthdvcpa.Text == "" ? 0 : Convert.ToInt32(txthdvcpa.Text.Replace(".", ""));
+                composic.com_hdvvda = txthdvvda.Text == "" ? 0 : Convert.ToInt32(txthdvvda.Text.Replace(".", ""));
+                composic.com_hiscpa = txthiscpa.Text == "" ? 0 : Convert.ToInt32(txthiscpa.Text.Replace(".", ""));
+                composic.com_hisvda = txthisvda.Text == "" ? 0 : Convert.ToInt32(txthisvda.Text.Replace(".", ""));
+                composic.com_hjurpg = txthjurpg.Text == "" ? 0 : Convert.ToInt32(txthjurpg.Text.Replace(".", ""));
+                composic.com_hjurrc = txthjurrc.Text == "" ? 0 : Convert.ToInt32(txthjurrc.Text.Replace(".", ""));
+                composic.com_jurpg = txtjurpg.Text;
+                composic.com_jurrc = txtjurrc.Text;
                 // An empty discount-limit flag defaults to "N". Any other text is stored exactly
                 // as typed, with no trim and no check of its value.
-                II_Composic.com_limdes = txtlimdes.Text == "" ? "N" : txtlimdes.Text;
-                II_Composic.com_limvl1 = txtlimvlr1.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtlimvlr1.Text);
-                II_Composic.com_limvl2 = txtlimvlr12.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtlimvlr12.Text);
-                II_Composic.com_linha = txtlinha.Text;
-                II_Composic.com_modelo = txtmodelo.Text;
-                II_Composic.com_nome = txtcomnome.Text;
-                II_Composic.com_perdes = txtperdes.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtperdes.Text);
-                II_Composic.com_vda = txtvda.Text;
+                composic.com_limdes = txtlimdes.Text == "" ? "N" : txtlimdes.Text;
+                composic.com_limvl1 = txtlimvlr1.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtlimvlr1.Text);
+                composic.com_limvl2 = txtlimvlr12.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtlimvlr12.Text);
+                composic.com_linha = txtlinha.Text;
+                composic.com_modelo = txtmodelo.Text;
+                composic.com_nome = txtcomnome.Text;
+                composic.com_perdes = txtperdes.Text == "" ? Convert.ToDouble("0.00") : Convert.ToDouble(txtperdes.Text);
+                composic.com_vda = txtvda.Text;
                 // com_tipo is derived from whether the second code is empty, not from its value.
                 // An empty txtcomcodf gives "S"; any text, including "0", gives "N". The stored
                 // com_codf is 0 in both of those cases, so only com_tipo tells them apart.
-                II_Composic.com_tipo = txtcomcodf.Text == "" ? "S" : "N";
+                composic.com_tipo = txtcomcodf.Text == "" ? "S" : "N";
                 // com_inven is "S" only when txtGeraInv is empty or only whitespace, and any typed
                 // content gives "N". The meaning is the reverse of what the field holds, so
                 // entering a value turns the flag off.
-                II_Composic.com_inven = txtGeraInv.Text.Trim() == "" ? "S" : "N";
-                II_Composic.com_integra = txtIntegracao.Text.Trim();
-                II_Composic.com_eoutct = txteoutct.Text; 
-                II_Composic.com_soutct = txtsoutct.Text;
-                II_Composic.com_shoutc = txtshoutc.Text == "" ? 0 : Convert.ToInt32(txtshoutc.Text.Replace(".", ""));
-                II_Composic.com_etrans = txtetrans.Text;
-                II_Composic.com_frtcpa = txtfrtcpa.Text;
-                II_Composic.c_ccofcpa = txtCrecofcpa.Text;
-                II_Composic.c_ccofvda = txtCrecofvda.Text;
-                II_Composic.c_cicmcpa = txtCreicmcpa.Text;
+                composic.com_inven = txtGeraInv.Text.Trim() == "" ? "S" : "N";
+                composic.com_integra = txtIntegracao.Text.Trim();
+                composic.com_eoutct = txteoutct.Text; 
+                composic.com_soutct = txtsoutct.Text;
+                composic.com_shoutc = txtshoutc.Text == "" ? 0 : Convert.ToInt32(txtshoutc.Text.Replace(".", ""));
+                composic.com_etrans = txtetrans.Text;
+                composic.com_frtcpa = txtfrtcpa.Text;
+                composic.c_ccofcpa = txtCrecofcpa.Text;
+                composic.c_ccofvda = txtCrecofvda.Text;
+                composic.c_cicmcpa = txtCreicmcpa.Text;
                 // c_cicmvda and c_dicmvda both read txtDebicmvda, so they always hold the same
                 // account. c_cipivda and c_dipivda are likewise both filled from txtDebipivda.
-                II_Composic.c_cicmvda = txtDebicmvda.Text;
-                II_Composic.c_cipicpa = txtCreipicpa.Text;
-                II_Composic.c_cipivda = txtDebipivda.Text;
-                II_Composic.c_cissqn = txtCreissqn.Text;
-                II_Composic.c_cpiscpa = txtCrepiscpa.Text;
-                II_Composic.c_cpisvda = txtCrepisvda.Text;
-                II_Composic.c_dcofcpa = txtDebcofcpa.Text;
-                II_Composic.c_dcofvda = txtDebcofvda.Text;
-                II_Composic.c_dicmcpa = txtDebicmcpa.Text;
-                II_Composic.c_dicmvda = txtDebicmvda.Text;
-                II_Composic.c_dipicpa = txtDebipicpa.Text;
-                II_Composic.c_dipivda = txtDebipivda.Text;
-                II_Composic.c_dissqn = txtDebissqn.Text;
-                II_Composic.c_dpiscpa = txtDebpiscpa.Text;
-                II_Composic.c_dpisvda = txtDebpisvda.Text;
+                composic.c_cicmvda = txtDebicmvda.Text;
+                composic.c_cipicpa = txtCreipicpa.Text;
+                composic.c_cipivda = txtDebipivda.Text;
+                composic.c_cissqn = txtCreissqn.Text;
+                composic.c_cpiscpa = txtCrepiscpa.Text;
+                composic.c_cpisvda = txtCrepisvda.Text;
+                composic.c_dcofcpa = txtDebcofcpa.Text;
+                composic.c_dcofvda = txtDebcofvda.Text;
+                composic.c_dicmcpa = txtDebicmcpa.Text;
+                composic.c_dicmvda = txtDebicmvda.Text;
+                composic.c_dipicpa = txtDebipicpa.Text;
+                composic.c_dipivda = txtDebipivda.Text;
+                composic.c_dissqn = txtDebissqn.Text;
+                composic.c_dpiscpa = txtDebpiscpa.Text;
+                composic.c_dpisvda = txtDebpisvda.Text;
                 // Like the group history codes above, these tax history codes are stripped of
                 // dots, so a masked value such as "1.234" becomes 1234. An empty field maps to 0.
-                II_Composic.c_hcofcpa = txtHcofcpa.Text == "" ? 0 : Convert.ToInt32(txtHcofcpa.Text.Replace(".", ""));
-                II_Composic.c_hcofvda = txtHcofvda.Text == "" ? 0 : Convert.ToInt32(txtHcofvda.Text.Replace(".", ""));
-                II_Composic.c_hicmcpa = txtHisicmcpa.Text == "" ? 0 : Convert.ToInt32(txtHisicmcpa.Text.Replace(".", ""));
-                II_Composic.c_hicmvda = txtHicmvda.Text == "" ? 0 : Convert.ToInt32(txtHicmvda.Text.Replace(".", ""));
-                II_Composic.c_hipicpa = txtHipicpa.Text == "" ? 0 : Convert.ToInt32(txtHipicpa.Text.Replace(".", ""));
-                II_Composic.c_hipivda = txtHipivda.Text == "" ? 0 : Convert.ToInt32(txtHipivda.Text.Replace(".", ""));
-                II_Composic.c_hissqn = txtHissqn.Text == "" ? 0 : Convert.ToInt32(txtHissqn.Text.Replace(".", ""));
-                II_Composic.c_hpiscpa = txtHpiscpa.Text == "" ? 0 : Convert.ToInt32(txtHpiscpa.Text.Replace(".", ""));
-                II_Composic.c_hpisvda = txtHpisvda.Text == "" ? 0 : Convert.ToInt32(txtHpisvda.Text.Replace(".", ""));
-                II_Composic.com_mensagem = txtMensagem.Text.Trim();
-                II_Composic.com_vend = txtVend.Text.Trim();
+                composic.c_hcofcpa = txtHcofcpa.Text == "" ? 0 : Convert.ToInt32(txtHcofcpa.Text.Replace(".", ""));
+                composic.c_hcofvda = txtHcofvda.Text == "" ? 0 : Convert.ToInt32(txtHcofvda.Text.Replace(".", ""));
+                composic.c_hicmcpa = txtHisicmcpa.Text == "" ? 0 : Convert.ToInt32(txtHisicmcpa.Text.Replace(".", ""));
+                composic.c_hicmvda = txtHicmvda.Text == "" ? 0 : Convert.ToInt32(txtHicmvda.Text.Replace(".", ""));
+                composic.c_hipicpa = txtHipicpa.Text == "" ? 0 : Convert.ToInt32(txtHipicpa.Text.Replace(".", ""));
+                composic.c_hipivda = txtHipivda.Text == "" ? 0 : Convert.ToInt32(txtHipivda.Text.Replace(".", ""));
+                composic.c_hissqn = txtHissqn.Text == "" ? 0 : Convert.ToInt32(txtHissqn.Text.Replace(".", ""));
+                composic.c_hpiscpa = txtHpiscpa.Text == "" ? 0 : Convert.ToInt32(txtHpiscpa.Text.Replace(".", ""));
+                composic.c_hpisvda = txtHpisvda.Text == "" ? 0 : Convert.ToInt32(txtHpisvda.Text.Replace(".", ""));
+                composic.com_mensagem = txtMensagem.Text.Trim();
+                composic.com_vend = txtVend.Text.Trim();
 
                 string mensagem = "";
 
@@ -118,17 +118,17 @@ namespace BRISATEC.CADASTROS
                 {
                     // On insert the status is forced to "I", and on update it is forced to "A".
                     // The delete branch leaves com_situac unset on the new object.
-                    II_Composic.com_situac = "I";
-                    mensagem = NG_Composic.cadComposic(II_Composic, con);
+                    composic.com_situac = "I";
+                    mensagem = NG_Composic.cadComposic(composic, con);
                 }
                 else if (altera == 2)
                 {
-                    II_Composic.com_situac = "A";
-                    mensagem = NG_Composic.alteraComposic(II_Composic, con);
+                    composic.com_situac = "A";
+                    mensagem = NG_Composic.alteraComposic(composic, con);
                 }
                 else
                 {
-                    mensagem = NG_Composic.excluiComposic(II_Composic, con);
+                    mensagem = NG_Composic.excluiComposic(composic, con);
                 }
 
                 // The business layer returns the string "OK" on success and an error text
@@ -232,16 +232,16 @@ namespace BRISATEC.CADASTROS
             try
             {
                 limpa_txt();
-                CL_Composic II_Composic = new CL_Composic();
-                BRISATEC.PESQUISAS.Frm_PesqGrupo II_Pesq = new PESQUISAS.Frm_PesqGrupo();
-                II_Pesq.ShowDialog(con);
-                II_Composic = II_Pesq.composic;
-                if (II_Composic != null)
+                CL_Composic composic = new CL_Composic();
+                BRISATEC.PESQUISAS.Frm_PesqGrupo pesquisa = new PESQUISAS.Frm_PesqGrupo();
+                pesquisa.ShowDialog(con);
+                composic = pesquisa.composic;
+                if (composic != null)
                 {
-                    txtcomcod.Text = II_Composic.com_cod.ToString();
+                    txtcomcod.Text = composic.com_cod.ToString();
                     // com_codf is an int, so a group stored with no second code shows "0" here
                     // instead of an empty field. On confirm this makes com_tipo "N".
-                    txtcomcodf.Text = II_Composic.com_codf.ToString();
+                    txtcomcodf.Text = composic.com_codf.ToString();
                     txtcomcod.Focus();
                 }
                 else {
@@ -266,10 +266,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtvda.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtvda.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtvda.Text, "", con);
+                    if (conta != null)
                     {
-                        txtdvda.Text = II_Conctb.con_nome.ToString();
+                        txtdvda.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -297,10 +297,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txthisvda.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txthisvda.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txthisvda.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtdhisvda.Text = II_Hist.his_nome1.ToString();
+                        txtdhisvda.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
@@ -324,10 +324,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtcpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtcpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtcpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtdcpa.Text = II_Conctb.con_nome.ToString();
+                        txtdcpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -351,10 +351,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtdevvda.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtdevvda.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtdevvda.Text, "", con);
+                    if (conta != null)
                     {
-                        txtddevvda.Text = II_Conctb.con_nome.ToString();
+                        txtddevvda.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -378,10 +378,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtdevcpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtdevcpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtdevcpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtddevcpa.Text = II_Conctb.con_nome.ToString();
+                        txtddevcpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -410,10 +410,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtDebicmcpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtDebicmcpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtDebicmcpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesdicmcpa.Text = II_Conctb.con_nome.ToString();
+                        txtDesdicmcpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -437,10 +437,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtCreicmcpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtCreicmcpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtCreicmcpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDescicmcpa.Text = II_Conctb.con_nome.ToString();
+                        txtDescicmcpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -467,10 +467,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtDebpiscpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtDebpiscpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtDebpiscpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesdpiscpa.Text = II_Conctb.con_nome.ToString();
+                        txtDesdpiscpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -497,10 +497,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtCrepiscpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtCrepiscpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtCrepiscpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDescpiscpa.Text = II_Conctb.con_nome.ToString();
+                        txtDescpiscpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -527,10 +527,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtDebicmvda.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtDebicmvda.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtDebicmvda.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesdicmvda.Text = II_Conctb.con_nome.ToString();
+                        txtDesdicmvda.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -557,10 +557,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtDebcofcpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtDebcofcpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtDebcofcpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesdcofcpa.Text = II_Conctb.con_nome.ToString();
+                        txtDesdcofcpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -587,10 +587,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtCrecofcpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtCrecofcpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtCrecofcpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesccofcpa.Text = II_Conctb.con_nome.ToString();
+                        txtDesccofcpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -617,10 +617,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtDebipicpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtDebipicpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtDebipicpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesdipicpa.Text = II_Conctb.con_nome.ToString();
+                        txtDesdipicpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -647,10 +647,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtCreipicpa.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtCreipicpa.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtCreipicpa.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDescipicpa.Text = II_Conctb.con_nome.ToString();
+                        txtDescipicpa.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -677,10 +677,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtDebpisvda.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtDebpisvda.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtDebpisvda.Text, "", con);
+                    if (conta != null)
                     {
-                        txtDesdpisvda.Text = II_Conctb.con_nome.ToString();
+                        txtDesdpisvda.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -704,10 +704,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtjurpg.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtjurpg.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtjurpg.Text, "", con);
+                    if (conta != null)
                     {
-                        txtdjurpg.Text = II_Conctb.con_nome.ToString();
+                        txtdjurpg.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -731,10 +731,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtjurrc.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtjurrc.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtjurrc.Text, "", con);
+                    if (conta != null)
                     {
-                        txtdjurrc.Text = II_Conctb.con_nome.ToString();
+                        txtdjurrc.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -758,10 +758,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtdespg.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtdespg.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtdespg.Text, "", con);
+                    if (conta != null)
                     {
-                        txtddespg.Text = II_Conctb.con_nome.ToString();
+                        txtddespg.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -785,10 +785,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtdesrc.Text != "")
                 {
-                    CL_Conctb II_Conctb = new NG_Conctb().buscaConctb(txtdesrc.Text, "", con);
-                    if (II_Conctb != null)
+                    CL_Conctb conta = new NG_Conctb().buscaConctb(txtdesrc.Text, "", con);
+                    if (conta != null)
                     {
-                        txtddesrc.Text = II_Conctb.con_nome.ToString();
+                        txtddesrc.Text = conta.con_nome.ToString();
                     }
                     else
                     {
@@ -812,10 +812,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txthiscpa.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txthiscpa.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txthiscpa.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtdhiscpa.Text = II_Hist.his_nome1.ToString();
+                        txtdhiscpa.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
@@ -839,10 +839,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txthdvvda.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txthdvvda.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txthdvvda.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtdhdvvda.Text = II_Hist.his_nome1.ToString();
+                        txtdhdvvda.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
@@ -866,10 +866,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txthdvcpa.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txthdvcpa.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txthdvcpa.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtdhdvcpa.Text = II_Hist.his_nome1.ToString();
+                        txtdhdvcpa.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
@@ -897,10 +897,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtHisicmcpa.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txtHisicmcpa.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txtHisicmcpa.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtDeshisicmcpa.Text = II_Hist.his_nome1.ToString();
+                        txtDeshisicmcpa.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
@@ -927,10 +927,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtHpiscpa.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txtHpiscpa.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txtHpiscpa.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtDeshispiscpa.Text = II_Hist.his_nome1.ToString();
+                        txtDeshispiscpa.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
@@ -958,10 +958,10 @@ namespace BRISATEC.CADASTROS
             {
                 if (txtHicmvda.Text != "")
                 {
-                    CL_Hist II_Hist = new NG_Hist().buscaHist(Convert.ToInt32(txtHicmvda.Text.Replace(".", "")), con);
-                    if (II_Hist != null)
+                    CL_Hist historico = new NG_Hist().buscaHist(Convert.ToInt32(txtHicmvda.Text.Replace(".", "")), con);
+                    if (historico != null)
                     {
-                        txtDeshisicmvda.Text = II_Hist.his_nome1.ToString();
+                        txtDeshisicmvda.Text = historico.his_nome1.ToString();
                     }
                     else
                     {
