@@ -1825,149 +1825,149 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             //'BUSCA O ITEM PARA preencher movest'
                             CL_Est objEstDespesa = new NG_Est().buscaProd("DESPESA", con);
                             CL_Est objEstDespesaST = new NG_Est().buscaProd("DESPESAST", con);
-                            CL_Movest objMoest = new CL_Movest();
-                            CL_Movest objMoestST = new CL_Movest();
+                            CL_Movest objMovestDespesa = new CL_Movest();
+                            CL_Movest objMovestDespesaST = new CL_Movest();
                             if ((objEstDespesa != null) && (objEstDespesaST != null))
                             {
                                 //'PREENCHE MOVEST COM O EST = DESPESA COM ST'
-                                objMoestST.est_cod = objEstDespesaST.est_cod;
-                                objMoestST.est_ngrupo = objEstDespesaST.est_ngrupo;
-                                objMoestST.est_nsgrup = objEstDespesaST.est_nsgrup;
-                                objMoestST.est_tpprod = objEstDespesaST.est_tpprod;
-                                objMoestST.est_nome = objEstDespesaST.est_nome;
-                                objMoestST.est_unid = objEstDespesaST.est_unid;
-                                objMoestST.mov_cfisc = objEstDespesaST.est_cfisc;
+                                objMovestDespesaST.est_cod = objEstDespesaST.est_cod;
+                                objMovestDespesaST.est_ngrupo = objEstDespesaST.est_ngrupo;
+                                objMovestDespesaST.est_nsgrup = objEstDespesaST.est_nsgrup;
+                                objMovestDespesaST.est_tpprod = objEstDespesaST.est_tpprod;
+                                objMovestDespesaST.est_nome = objEstDespesaST.est_nome;
+                                objMovestDespesaST.est_unid = objEstDespesaST.est_unid;
+                                objMovestDespesaST.mov_cfisc = objEstDespesaST.est_cfisc;
                                 //'PREENCHE MOVEST COM O EST = DESPESA SEM ST'
-                                objMoest.est_cod = objEstDespesa.est_cod;
-                                objMoest.est_ngrupo = objEstDespesa.est_ngrupo;
-                                objMoest.est_nsgrup = objEstDespesa.est_nsgrup;
-                                objMoest.est_tpprod = objEstDespesa.est_tpprod;
-                                objMoest.est_nome = objEstDespesa.est_nome;
-                                objMoest.est_unid = objEstDespesa.est_unid;
-                                objMoest.mov_cfisc = objEstDespesa.est_cfisc;
+                                objMovestDespesa.est_cod = objEstDespesa.est_cod;
+                                objMovestDespesa.est_ngrupo = objEstDespesa.est_ngrupo;
+                                objMovestDespesa.est_nsgrup = objEstDespesa.est_nsgrup;
+                                objMovestDespesa.est_tpprod = objEstDespesa.est_tpprod;
+                                objMovestDespesa.est_nome = objEstDespesa.est_nome;
+                                objMovestDespesa.est_unid = objEstDespesa.est_unid;
+                                objMovestDespesa.mov_cfisc = objEstDespesa.est_cfisc;
 
                                 foreach (CL_Movest item in objListMovest)
                                 {
                                     if (item.grupo != null && item.grupo.gru_tplct == "T")
                                     {
-                                        objMoestST.mov_qtdade = item.mov_qtdade + objMoestST.mov_qtdade;
-                                        objMoestST.mov_alcof = item.mov_alcof;
-                                        objMoestST.mov_alicm = item.mov_alicm;
-                                        objMoestST.mov_aliq = item.mov_aliq;
-                                        objMoestST.mov_alpis = item.mov_alpis;
-                                        objMoestST.mov_base = item.mov_base + objMoestST.mov_base;
-                                        objMoestST.mov_basei = item.mov_basei + objMoestST.mov_basei;
-                                        objMoestST.mov_basest = item.mov_basest + objMoestST.mov_basest;
-                                        objMoestST.mov_bccof = item.mov_bccof + objMoestST.mov_bccof;
-                                        objMoestST.mov_bcpis = item.mov_bcpis + objMoestST.mov_bcpis;
-                                        objMoestST.mov_bcst = item.mov_bcst + objMoestST.mov_bcst;
-                                        objMoestST.mov_cbenef = item.mov_cbenef;
-                                        objMoestST.mov_cstipi = item.mov_cstipi;
-                                        objMoestST.mov_data = item.mov_data;
-                                        objMoestST.mov_desc = item.mov_desc + objMoestST.mov_desc;
-                                        objMoestST.mov_emissao = item.mov_emissao;
-                                        objMoestST.mov_fornec = item.mov_fornec;
-                                        objMoestST.mov_icmsub = item.mov_icmsub + objMoestST.mov_icmsub;
-                                        objMoestST.mov_ipi = item.mov_ipi + objMoestST.mov_ipi;
-                                        objMoestST.mov_isen = item.mov_isen + objMoestST.mov_isen;
-                                        objMoestST.mov_iseni = item.mov_iseni + objMoestST.mov_iseni;
-                                        objMoestST.mov_issqn = item.mov_issqn + objMoestST.mov_issqn;
-                                        objMoestST.mov_modelo = item.mov_modelo;
-                                        objMoestST.mov_mvesto = "N";
-                                        objMoestST.mov_nfisc = item.mov_nfisc;
+                                        objMovestDespesaST.mov_qtdade = item.mov_qtdade + objMovestDespesaST.mov_qtdade;
+                                        objMovestDespesaST.mov_alcof = item.mov_alcof;
+                                        objMovestDespesaST.mov_alicm = item.mov_alicm;
+                                        objMovestDespesaST.mov_aliq = item.mov_aliq;
+                                        objMovestDespesaST.mov_alpis = item.mov_alpis;
+                                        objMovestDespesaST.mov_base = item.mov_base + objMovestDespesaST.mov_base;
+                                        objMovestDespesaST.mov_basei = item.mov_basei + objMovestDespesaST.mov_basei;
+                                        objMovestDespesaST.mov_basest = item.mov_basest + objMovestDespesaST.mov_basest;
+                                        objMovestDespesaST.mov_bccof = item.mov_bccof + objMovestDespesaST.mov_bccof;
+                                        objMovestDespesaST.mov_bcpis = item.mov_bcpis + objMovestDespesaST.mov_bcpis;
+                                        objMovestDespesaST.mov_bcst = item.mov_bcst + objMovestDespesaST.mov_bcst;
+                                        objMovestDespesaST.mov_cbenef = item.mov_cbenef;
+                                        objMovestDespesaST.mov_cstipi = item.mov_cstipi;
+                                        objMovestDespesaST.mov_data = item.mov_data;
+                                        objMovestDespesaST.mov_desc = item.mov_desc + objMovestDespesaST.mov_desc;
+                                        objMovestDespesaST.mov_emissao = item.mov_emissao;
+                                        objMovestDespesaST.mov_fornec = item.mov_fornec;
+                                        objMovestDespesaST.mov_icmsub = item.mov_icmsub + objMovestDespesaST.mov_icmsub;
+                                        objMovestDespesaST.mov_ipi = item.mov_ipi + objMovestDespesaST.mov_ipi;
+                                        objMovestDespesaST.mov_isen = item.mov_isen + objMovestDespesaST.mov_isen;
+                                        objMovestDespesaST.mov_iseni = item.mov_iseni + objMovestDespesaST.mov_iseni;
+                                        objMovestDespesaST.mov_issqn = item.mov_issqn + objMovestDespesaST.mov_issqn;
+                                        objMovestDespesaST.mov_modelo = item.mov_modelo;
+                                        objMovestDespesaST.mov_mvesto = "N";
+                                        objMovestDespesaST.mov_nfisc = item.mov_nfisc;
                                         if (objEmpresa.emp_est == objFornec.p_est)
                                         {
-                                            objMoestST.mov_ntoper = "1407";
+                                            objMovestDespesaST.mov_ntoper = "1407";
                                         }
                                         else
                                         {
-                                            objMoestST.mov_ntoper = "2407";
+                                            objMovestDespesaST.mov_ntoper = "2407";
                                         }
 
-                                        objMoestST.mov_origem = item.mov_origem;
-                                        objMoestST.mov_outra = item.mov_outra + objMoestST.mov_outra;
-                                        objMoestST.mov_outrai = item.mov_outrai + objMoestST.mov_outrai;
-                                        objMoestST.mov_pisret = item.mov_pisret + objMoestST.mov_pisret;
-                                        objMoestST.mov_serie = item.mov_serie;
-                                        objMoestST.mov_stcof = item.mov_stcof;
-                                        objMoestST.mov_stpis = item.mov_stpis;
-                                        objMoestST.mov_strib = "60";
-                                        objMoestST.mov_subtri = item.mov_subtri + objMoestST.mov_subtri;
-                                        objMoestST.mov_tipo = 1;
-                                        objMoestST.mov_dalbetor = item.mov_dalbetor;
-                                        objMoestST.mov_valor1 = item.mov_valor1 + objMoestST.mov_valor1;
-                                        objMoestST.mov_vlcof = item.mov_vlcof + objMoestST.mov_vlcof;
-                                        objMoestST.mov_vldesc = item.mov_vldesc + objMoestST.mov_vldesc;
-                                        objMoestST.mov_vlissq = item.mov_vlissq + objMoestST.mov_vlissq;
-                                        objMoestST.mov_vlpis = item.mov_vlpis + objMoestST.mov_vlpis;
+                                        objMovestDespesaST.mov_origem = item.mov_origem;
+                                        objMovestDespesaST.mov_outra = item.mov_outra + objMovestDespesaST.mov_outra;
+                                        objMovestDespesaST.mov_outrai = item.mov_outrai + objMovestDespesaST.mov_outrai;
+                                        objMovestDespesaST.mov_pisret = item.mov_pisret + objMovestDespesaST.mov_pisret;
+                                        objMovestDespesaST.mov_serie = item.mov_serie;
+                                        objMovestDespesaST.mov_stcof = item.mov_stcof;
+                                        objMovestDespesaST.mov_stpis = item.mov_stpis;
+                                        objMovestDespesaST.mov_strib = "60";
+                                        objMovestDespesaST.mov_subtri = item.mov_subtri + objMovestDespesaST.mov_subtri;
+                                        objMovestDespesaST.mov_tipo = 1;
+                                        objMovestDespesaST.mov_dalbetor = item.mov_dalbetor;
+                                        objMovestDespesaST.mov_valor1 = item.mov_valor1 + objMovestDespesaST.mov_valor1;
+                                        objMovestDespesaST.mov_vlcof = item.mov_vlcof + objMovestDespesaST.mov_vlcof;
+                                        objMovestDespesaST.mov_vldesc = item.mov_vldesc + objMovestDespesaST.mov_vldesc;
+                                        objMovestDespesaST.mov_vlissq = item.mov_vlissq + objMovestDespesaST.mov_vlissq;
+                                        objMovestDespesaST.mov_vlpis = item.mov_vlpis + objMovestDespesaST.mov_vlpis;
                                     }
                                     else
                                     {
-                                        objMoest.mov_qtdade = item.mov_qtdade + objMoest.mov_qtdade;
-                                        objMoest.mov_alcof = item.mov_alcof;
-                                        objMoest.mov_alicm = item.mov_alicm;
-                                        objMoest.mov_aliq = item.mov_aliq;
-                                        objMoest.mov_alpis = item.mov_alpis;
-                                        objMoest.mov_base = item.mov_base + objMoest.mov_base;
-                                        objMoest.mov_basei = item.mov_basei + objMoest.mov_basei;
-                                        objMoest.mov_basest = item.mov_basest + objMoest.mov_basest;
-                                        objMoest.mov_bccof = item.mov_bccof + objMoest.mov_bccof;
-                                        objMoest.mov_bcpis = item.mov_bcpis + objMoest.mov_bcpis;
-                                        objMoest.mov_bcst = item.mov_bcst + objMoest.mov_bcst;
-                                        objMoest.mov_cbenef = item.mov_cbenef;
-                                        objMoest.mov_cstipi = item.mov_cstipi;
-                                        objMoest.mov_data = item.mov_data;
-                                        objMoest.mov_desc = item.mov_desc + objMoest.mov_desc;
-                                        objMoest.mov_emissao = item.mov_emissao;
-                                        objMoest.mov_fornec = item.mov_fornec;
-                                        objMoest.mov_icmsub = item.mov_icmsub + objMoest.mov_icmsub;
-                                        objMoest.mov_ipi = item.mov_ipi + objMoest.mov_ipi;
-                                        objMoest.mov_isen = item.mov_isen + objMoest.mov_isen;
-                                        objMoest.mov_iseni = item.mov_iseni + objMoest.mov_iseni;
-                                        objMoest.mov_issqn = item.mov_issqn + objMoest.mov_issqn;
-                                        objMoest.mov_modelo = item.mov_modelo;
-                                        objMoest.mov_mvesto = "N";
-                                        objMoest.mov_nfisc = item.mov_nfisc;
+                                        objMovestDespesa.mov_qtdade = item.mov_qtdade + objMovestDespesa.mov_qtdade;
+                                        objMovestDespesa.mov_alcof = item.mov_alcof;
+                                        objMovestDespesa.mov_alicm = item.mov_alicm;
+                                        objMovestDespesa.mov_aliq = item.mov_aliq;
+                                        objMovestDespesa.mov_alpis = item.mov_alpis;
+                                        objMovestDespesa.mov_base = item.mov_base + objMovestDespesa.mov_base;
+                                        objMovestDespesa.mov_basei = item.mov_basei + objMovestDespesa.mov_basei;
+                                        objMovestDespesa.mov_basest = item.mov_basest + objMovestDespesa.mov_basest;
+                                        objMovestDespesa.mov_bccof = item.mov_bccof + objMovestDespesa.mov_bccof;
+                                        objMovestDespesa.mov_bcpis = item.mov_bcpis + objMovestDespesa.mov_bcpis;
+                                        objMovestDespesa.mov_bcst = item.mov_bcst + objMovestDespesa.mov_bcst;
+                                        objMovestDespesa.mov_cbenef = item.mov_cbenef;
+                                        objMovestDespesa.mov_cstipi = item.mov_cstipi;
+                                        objMovestDespesa.mov_data = item.mov_data;
+                                        objMovestDespesa.mov_desc = item.mov_desc + objMovestDespesa.mov_desc;
+                                        objMovestDespesa.mov_emissao = item.mov_emissao;
+                                        objMovestDespesa.mov_fornec = item.mov_fornec;
+                                        objMovestDespesa.mov_icmsub = item.mov_icmsub + objMovestDespesa.mov_icmsub;
+                                        objMovestDespesa.mov_ipi = item.mov_ipi + objMovestDespesa.mov_ipi;
+                                        objMovestDespesa.mov_isen = item.mov_isen + objMovestDespesa.mov_isen;
+                                        objMovestDespesa.mov_iseni = item.mov_iseni + objMovestDespesa.mov_iseni;
+                                        objMovestDespesa.mov_issqn = item.mov_issqn + objMovestDespesa.mov_issqn;
+                                        objMovestDespesa.mov_modelo = item.mov_modelo;
+                                        objMovestDespesa.mov_mvesto = "N";
+                                        objMovestDespesa.mov_nfisc = item.mov_nfisc;
                                         //CFOP 
                                         if (objEmpresa.emp_est == objFornec.p_est)
                                         {
-                                            objMoest.mov_ntoper = "1556";
+                                            objMovestDespesa.mov_ntoper = "1556";
                                         }
                                         else
                                         {
-                                            objMoest.mov_ntoper = "2556";
+                                            objMovestDespesa.mov_ntoper = "2556";
                                         }
 
-                                        objMoest.mov_origem = item.mov_origem;
-                                        objMoest.mov_outra = item.mov_outra + objMoest.mov_outra;
-                                        objMoest.mov_outrai = item.mov_outrai + objMoest.mov_outrai;
-                                        objMoest.mov_pisret = item.mov_pisret + objMoest.mov_pisret;
-                                        objMoest.mov_serie = item.mov_serie;
-                                        objMoest.mov_stcof = item.mov_stcof;
-                                        objMoest.mov_stpis = item.mov_stpis;
-                                        objMoest.mov_strib = "90";
-                                        objMoest.mov_subtri = item.mov_subtri + objMoest.mov_subtri;
-                                        objMoest.mov_tipo = 1;
-                                        objMoest.mov_dalbetor = item.mov_dalbetor;
-                                        objMoest.mov_valor1 = item.mov_valor1 + objMoest.mov_valor1;
-                                        objMoest.mov_vlcof = item.mov_vlcof + objMoest.mov_vlcof;
-                                        objMoest.mov_vldesc = item.mov_vldesc + objMoest.mov_vldesc;
-                                        objMoest.mov_vlissq = item.mov_vlissq + objMoest.mov_vlissq;
-                                        objMoest.mov_vlpis = item.mov_vlpis + objMoest.mov_vlpis;
+                                        objMovestDespesa.mov_origem = item.mov_origem;
+                                        objMovestDespesa.mov_outra = item.mov_outra + objMovestDespesa.mov_outra;
+                                        objMovestDespesa.mov_outrai = item.mov_outrai + objMovestDespesa.mov_outrai;
+                                        objMovestDespesa.mov_pisret = item.mov_pisret + objMovestDespesa.mov_pisret;
+                                        objMovestDespesa.mov_serie = item.mov_serie;
+                                        objMovestDespesa.mov_stcof = item.mov_stcof;
+                                        objMovestDespesa.mov_stpis = item.mov_stpis;
+                                        objMovestDespesa.mov_strib = "90";
+                                        objMovestDespesa.mov_subtri = item.mov_subtri + objMovestDespesa.mov_subtri;
+                                        objMovestDespesa.mov_tipo = 1;
+                                        objMovestDespesa.mov_dalbetor = item.mov_dalbetor;
+                                        objMovestDespesa.mov_valor1 = item.mov_valor1 + objMovestDespesa.mov_valor1;
+                                        objMovestDespesa.mov_vlcof = item.mov_vlcof + objMovestDespesa.mov_vlcof;
+                                        objMovestDespesa.mov_vldesc = item.mov_vldesc + objMovestDespesa.mov_vldesc;
+                                        objMovestDespesa.mov_vlissq = item.mov_vlissq + objMovestDespesa.mov_vlissq;
+                                        objMovestDespesa.mov_vlpis = item.mov_vlpis + objMovestDespesa.mov_vlpis;
                                     }
                                 }
                                 //'PREENCHENDO LIST COM OS ITENS DESPESA'
                                 objListMovest = new List<CL_Movest>();
                                 // An aggregate line is kept only when its total is positive, so a
                                 // note without ST items produces only the DESPESA line.
-                                if (objMoestST.mov_valor1 > 0)
+                                if (objMovestDespesaST.mov_valor1 > 0)
                                 {
-                                    objListMovest.Add(objMoestST);
+                                    objListMovest.Add(objMovestDespesaST);
                                 }
 
-                                if (objMoest.mov_valor1 > 0)
+                                if (objMovestDespesa.mov_valor1 > 0)
                                 {
-                                    objListMovest.Add(objMoest);
+                                    objListMovest.Add(objMovestDespesa);
                                 }
                             }
                             else

@@ -188,9 +188,9 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
             // GetTotalMemory(false) returns the current estimate without waiting for a collection.
             string texto = "Total available memory before collection: " + GC.GetTotalMemory(false).ToString("N0");
 
-            DialogResult result0 = MessageBox.Show(texto + "\nLimpar?", "ERRO", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult resposta = MessageBox.Show(texto + "\nLimpar?", "ERRO", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (result0 == DialogResult.Yes)
+            if (resposta == DialogResult.Yes)
             {
                 GC.Collect();
                 // Passing true lets the runtime finish collecting before it reports, so this

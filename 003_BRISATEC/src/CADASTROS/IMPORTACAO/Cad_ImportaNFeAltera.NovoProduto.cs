@@ -278,8 +278,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     // agree.
                                     if (crudEst.est_origem != objEstPesq.est_origem)
                                     {
-                                        DialogResult result3 = MessageBox.Show("Origem do cadastro diferente do XML.\nDeseja alterar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                        if (result3 == DialogResult.No)
+                                        DialogResult resposta = MessageBox.Show("Origem do cadastro diferente do XML.\nDeseja alterar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                        if (resposta == DialogResult.No)
                                         {
                                             crudEst.est_origem = objEstPesq.est_origem;
                                         }
@@ -287,8 +287,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     }
                                     if (crudEst.est_tribut != objEstPesq.est_tribut)
                                     {
-                                        DialogResult result3 = MessageBox.Show("Tributação do cadastro diferente da alteração do produto.\nDeseja alterar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                        if (result3 == DialogResult.No)
+                                        DialogResult resposta = MessageBox.Show("Tributação do cadastro diferente da alteração do produto.\nDeseja alterar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                        if (resposta == DialogResult.No)
                                         {
                                             crudEst.est_tribut = objEstPesq.est_tribut;
                                         }
@@ -296,8 +296,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                                     }
                                     if (crudEst.est_cfisc != objEstPesq.est_cfisc)
                                     {
-                                        DialogResult result3 = MessageBox.Show("NCM do cadastro diferente do XML\nDeseja alterar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                        if (result3 == DialogResult.No)
+                                        DialogResult resposta = MessageBox.Show("NCM do cadastro diferente do XML\nDeseja alterar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                        if (resposta == DialogResult.No)
                                         {
                                             crudEst.est_cfisc = objEstPesq.est_cfisc;
                                         }
@@ -613,8 +613,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                     {
                         // If there is no NCM record, nothing is saved. The user may register the
                         // NCM, then must press the button again.
-                        DialogResult result3 = MessageBox.Show("NCM não cadastrada. Deseja cadastrar", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                        if (result3 == DialogResult.Yes)
+                        DialogResult resposta = MessageBox.Show("NCM não cadastrada. Deseja cadastrar", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        if (resposta == DialogResult.Yes)
                         {
                             Cad_NCM frm_NCM = new Cad_NCM(con, null);
                             frm_NCM.ShowDialog(objMovest.mov_cfisc, con);
