@@ -47,8 +47,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                 // The group is chosen from the first item's CFOP only. The call throws if the note
                 // has no items.
                 string cfop = objNfe.NotaFiscalEletronica.InformacoesNFe.Produtos.ElementAt(0).Produto.CFOP;
-                NG_Grupo obinegoc = new NG_Grupo();
-                CL_Grupo objGrupo = obinegoc.buscaGrupo(cfop, this.con);
+                NG_Grupo ngGrupo = new NG_Grupo();
+                CL_Grupo objGrupo = ngGrupo.buscaGrupo(cfop, this.con);
 
                 if (objGrupo != null)
                 {

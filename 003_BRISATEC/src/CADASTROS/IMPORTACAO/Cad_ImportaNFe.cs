@@ -78,7 +78,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                         cod = x.Produto.cEAN;
                     codEstantimp = cod;
                     string Nom1 = "", Nom2 = "", esttpprod = "";
-                    int P1 = 0, P2 = 0, Padd1 = 0;
+                    int ngrupo = 0, nsgrup = 0, tanque = 0;
 
                     if (Nom1 == "")
                     {
@@ -111,11 +111,11 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             objEstAux = obje;
                             Nom1 = obje.est_nome.ToUpper();
                             esttpprod = obje.est_tpprod;
-                            P1 = obje.est_ngrupo;
-                            P2 = obje.est_nsgrup;
+                            ngrupo = obje.est_ngrupo;
+                            nsgrup = obje.est_nsgrup;
                             qDesc = obje.est_pcven;
 
-                            CL_Composic comp = new NG_Composic().buscaComposicf(P1, P2, con);
+                            CL_Composic comp = new NG_Composic().buscaComposicf(ngrupo, nsgrup, con);
                             if (comp != null)
                             {
                                 Cont = comp.com_cpa;
@@ -136,9 +136,9 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             objEstAux = obj;
                             cod = obj.est_cod;
                             esttpprod = obj.est_tpprod;
-                            Padd1 = obj.est_tanque;
-                            P1 = obj.est_ngrupo;
-                            P2 = obj.est_nsgrup;
+                            tanque = obj.est_tanque;
+                            ngrupo = obj.est_ngrupo;
+                            nsgrup = obj.est_nsgrup;
                             Nom1 = obj.est_nome.ToUpper();
                             unid_nota = obj.est_unid;
                             qDesc = obj.est_pcven;
@@ -1000,7 +1000,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                     // data is refreshed and the values are kept.
                     if (Txt1 != "10" && Txt1 != "30" && Txt1 != "70" && BaseSt > 0.00)
                     {
-                        if (P1 > 0)
+                        if (ngrupo > 0)
                         {
                             string strsql = "UPDATE est SET est_basest=@est_basest, est_ultest=@est_ultest, est_aliqst=@est_aliqst,  est_dtuest=@est_dtuest, est_ticmst=@est_ticmst, est_icmsst=@est_icmsst, est_mva=@est_mva, est_bcst=@est_bcst, est_rdst=@est_rdst WHERE est_cod=@est_cod";
                             // Decimals are written into the SQL by stripping dots and turning the
@@ -1023,7 +1023,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                         }
                         qIcmsSub = 0.00;
                         qBaseST = 0.00;
-                    }else if (BaseSt > 0.00 && P1 > 0)
+                    }else if (BaseSt > 0.00 && ngrupo > 0)
                     {
                         string strsql = "UPDATE est SET est_basest=@est_basest, est_ultest=@est_ultest, est_aliqst=@est_aliqst,  est_dtuest=@est_dtuest, est_ticmst=@est_ticmst, est_icmsst=@est_icmsst, est_mva=@est_mva, est_bcst=@est_bcst, est_rdst=@est_rdst WHERE est_cod=@est_cod";
                         strsql = strsql.Replace("@est_basest", BaseSt.ToString().Replace(".", "").Replace(",", "."));
@@ -1176,8 +1176,8 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             mov_outra = qSubTri,
                             mov_contab = qContabil - desc + valorf,
                             mov_ntoper = cfop.Replace(".", ""),
-                            est_ngrupo = P1,
-                            est_nsgrup = P2,
+                            est_ngrupo = ngrupo,
+                            est_nsgrup = nsgrup,
                             est_tpprod = esttpprod,
                             est_unid = unid_nota,
                             est_nome2 = Nom2,
@@ -1239,7 +1239,7 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                             mov_codanp = x.Produto.comb != null ? x.Produto.comb.cProdANP : "",
                             mov_ean = ean,
                             mov_eantri = dcons,
-                            mov_tanque = Padd1,
+                            mov_tanque = tanque,
                             lote = lstLote,
                             movestxml = movestxml
                         });
