@@ -664,16 +664,16 @@ namespace BRISATEC.CADASTROS.IMPORTACAO
                 }
                 else
                 {
-                    CL_Tribut objTributVend1 = new CL_Tribut();
-                    Frm_PesqTribut frmTribut2 = new Frm_PesqTribut();
-                    frmTribut2.ShowDialog(con);
+                    CL_Tribut objTributVend = new CL_Tribut();
+                    Frm_PesqTribut frmTribut = new Frm_PesqTribut();
+                    frmTribut.ShowDialog(con);
 
-                    objTributVend1 = frmTribut2.tribut;
+                    objTributVend = frmTribut.tribut;
 
-                    if (objTributVend1 != null)
+                    if (objTributVend != null)
                     {
-                        txtNTributVend.Text = objTributVend1.tri_cod.ToString();
-                        txtNomeTributVenda.Text = objTributVend1.tri_nome.ToString();
+                        txtNTributVend.Text = objTributVend.tri_cod.ToString();
+                        txtNomeTributVenda.Text = objTributVend.tri_nome.ToString();
                         txtNTributVend.Focus();
                     }
                     else
