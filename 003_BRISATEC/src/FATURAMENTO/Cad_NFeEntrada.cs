@@ -446,11 +446,11 @@ namespace BRISATEC.FATURAMENTO
                             {
                                 objEst = new CL_Est();
 
-                                PESQUISAS.Frm_SelectPesqProdutos selecinaPesq = new PESQUISAS.Frm_SelectPesqProdutos(lista, txtEstCod.Text, objDalbetor, objEmpresa, con);
+                                PESQUISAS.Frm_SelectPesqProdutos selecionaPesq = new PESQUISAS.Frm_SelectPesqProdutos(lista, txtEstCod.Text, objDalbetor, objEmpresa, con);
 
-                                selecinaPesq.ShowDialog();
+                                selecionaPesq.ShowDialog();
 
-                                objEst = selecinaPesq.est;
+                                objEst = selecionaPesq.est;
 
                                 if (objEst != null)
                                 {

@@ -493,14 +493,14 @@ namespace BRISATEC.FATURAMENTO
                                                 totalFrete = objMovnf.nf_frete / totalFrete;
 
                                                 //OBRIGATORIO ENVIAR FRETE DO TIPO N PARA SIMPLES
-                                                string fff = "S";
+                                                string freteTrib = "S";
                                                 if (objEmpresa.emp_crt != "1")
                                                 {
-                                                    fff = "S";
+                                                    freteTrib = "S";
                                                 }
                                                 else
                                                 {
-                                                    fff = "N";
+                                                    freteTrib = "N";
                                                 }
 
                                                 //INCLUIR OS ITENS DO PEDIDO COMO ITENS DA NOTA
@@ -558,7 +558,7 @@ namespace BRISATEC.FATURAMENTO
                                                                             totalFrete = Math.Round((objMovnf.nf_frete * objMovest.mov_vbruto / subtotalItem), 2);
                                                                             valorAcesss = Math.Round((objMovnf.nf_acesso * objMovest.mov_vbruto / subtotalItem), 2);
                                                                         }
-                                                                        objMovest.convertePedido(objEst, objClasite, objTribut, objStribest, ped, objPedido, objMovnf, objPedido.condic, objPedido.particip, objEmpresa, objDalbetor.u_email, totalFrete, valorAcesss, fff);
+                                                                        objMovest.convertePedido(objEst, objClasite, objTribut, objStribest, ped, objPedido, objMovnf, objPedido.condic, objPedido.particip, objEmpresa, objDalbetor.u_email, totalFrete, valorAcesss, freteTrib);
                                                                         sumValorAcesss = Math.Round(sumValorAcesss + objMovest.mov_frete, 2);
                                                                         if (objStribest.s_histnf != 0)
                                                                         {

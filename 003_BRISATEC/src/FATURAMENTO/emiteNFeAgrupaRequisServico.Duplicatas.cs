@@ -258,54 +258,54 @@ namespace BRISATEC.FATURAMENTO
 
                 // Running sum of the displayed instalment values. These are parsed back from text,
                 // so it uses the rounded figures that are actually shown.
-                double array1 = 0;
+                double parciais = 0;
                 if (parcela >= 1)
                 {
-                    array1 += Convert.ToDouble(txtValor1.Text);
+                    parciais += Convert.ToDouble(txtValor1.Text);
                 }
                 if (parcela >= 2)
                 {
-                    array1 += Convert.ToDouble(txtValor2.Text);
+                    parciais += Convert.ToDouble(txtValor2.Text);
                 }
                 if (parcela >= 3)
                 {
-                    array1 += Convert.ToDouble(txtValor3.Text);
+                    parciais += Convert.ToDouble(txtValor3.Text);
                 }
                 if (parcela >= 4)
                 {
-                    array1 += Convert.ToDouble(txtValor4.Text);
+                    parciais += Convert.ToDouble(txtValor4.Text);
                 }
                 if (parcela >= 5)
                 {
-                    array1 += Convert.ToDouble(txtValor5.Text);
+                    parciais += Convert.ToDouble(txtValor5.Text);
                 }
                 if (parcela >= 6)
                 {
-                    array1 += Convert.ToDouble(txtValor6.Text);
+                    parciais += Convert.ToDouble(txtValor6.Text);
                 }
                 if (parcela >= 7)
                 {
-                    array1 += Convert.ToDouble(txtValor7.Text);
+                    parciais += Convert.ToDouble(txtValor7.Text);
                 }
                 if (parcela >= 8)
                 {
-                    array1 += Convert.ToDouble(txtValor8.Text);
+                    parciais += Convert.ToDouble(txtValor8.Text);
                 }
                 if (parcela >= 9)
                 {
-                    array1 += Convert.ToDouble(txtValor9.Text);
+                    parciais += Convert.ToDouble(txtValor9.Text);
                 }
                 if (parcela >= 10)
                 {
-                    array1 += Convert.ToDouble(txtValor10.Text);
+                    parciais += Convert.ToDouble(txtValor10.Text);
                 }
                 if (parcela >= 11)
                 {
-                    array1 += Convert.ToDouble(txtValor11.Text);
+                    parciais += Convert.ToDouble(txtValor11.Text);
                 }
                 if (parcela >= 12)
                 {
-                    array1 += Convert.ToDouble(txtValor12.Text);
+                    parciais += Convert.ToDouble(txtValor12.Text);
                 }
 
                 // The target is read back from txtTotal, which verificaDuplicata fills before any
@@ -321,10 +321,10 @@ namespace BRISATEC.FATURAMENTO
                 // Residual = target total minus the sum of the rounded instalments; it can be
                 // negative. Example: 100.00 over 3 rounds each to 33.33, sum 99.99, residual 0.01,
                 // so the last instalment becomes 33.34.
-                array1 = (total - array1);
+                parciais = (total - parciais);
                 // The residual is added to the value currently in the box, so this must run right
                 // after the even split has been written.
-                txtParcela.Text = (Convert.ToDouble(txtParcela.Text) + array1).ToString();
+                txtParcela.Text = (Convert.ToDouble(txtParcela.Text) + parciais).ToString();
             }
             catch (Exception ex)
             {

@@ -90,22 +90,22 @@ namespace BRISATEC.FATURAMENTO
                             double totRateioFrete = 0;
                             double totRateioAcess = 0;
 
-                            double tqtdade = 0;
+                            double qtdeLinhas = 0;
 
-                            double taXdesp = 0;
+                            double valorPedidos = 0;
 
                             foreach (CL_Pedidos objPed in objListPed)
                             {
-                                tqtdade += 1;
-                                taXdesp += (objPed.ped_qtdade * objPed.ped_preco);
+                                qtdeLinhas += 1;
+                                valorPedidos += (objPed.ped_qtdade * objPed.ped_preco);
                             }
 
-                            // tqtdade counts order lines, not units. This is the fallback split
-                            // used when the order value taXdesp is zero. If there are no lines at
+                            // qtdeLinhas counts order lines, not units. This is the fallback split
+                            // used when the order value valorPedidos is zero. If there are no lines at
                             // all, the division gives NaN or infinity, but the item loop below
                             // never runs in that case.
-                            double rateioAcess = objMovnf.nf_acesso / tqtdade;
-                            double rateioFrete = objMovnf.nf_frete / tqtdade;
+                            double rateioAcess = objMovnf.nf_acesso / qtdeLinhas;
+                            double rateioFrete = objMovnf.nf_frete / qtdeLinhas;
 
                             string freteTrib = "S";
 
@@ -214,12 +214,12 @@ namespace BRISATEC.FATURAMENTO
                                                     // replaced by a share in proportion to this line's
                                                     // gross value. For example, with freight 30, order
                                                     // value 1000 and a line worth 250, the line gets
-                                                    // 7.50. When taXdesp is zero, every line keeps the
+                                                    // 7.50. When valorPedidos is zero, every line keeps the
                                                     // even split by line count.
-                                                    if (taXdesp > 0)
+                                                    if (valorPedidos > 0)
                                                     {
-                                                        rateioFrete = Math.Round((objMovnf.nf_frete * objMovest.mov_vbruto) / taXdesp, 2);
-                                                        rateioAcess = Math.Round((objMovnf.nf_acesso * objMovest.mov_vbruto) / taXdesp, 2);
+                                                        rateioFrete = Math.Round((objMovnf.nf_frete * objMovest.mov_vbruto) / valorPedidos, 2);
+                                                        rateioAcess = Math.Round((objMovnf.nf_acesso * objMovest.mov_vbruto) / valorPedidos, 2);
                                                     }
 
                                                     CL_Pedido pedido = new NG_Pedido().buscaPedido(objPed.ped_cod, objEmpresa.emp_emissor, con);

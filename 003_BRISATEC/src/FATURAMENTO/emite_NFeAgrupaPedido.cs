@@ -51,11 +51,11 @@ namespace BRISATEC.FATURAMENTO
                     // sums such as 0.1 + 0.2 still match a total of 0.30.
                     if (Math.Round(valorTotal, 2) != Math.Round(Convert.ToDouble(txtTotal.Text), 2))
                     {
-                        DialogResult DialogResult22 = MessageBox.Show("Valor total das duplicatas é diferente do total da nota. Total Pedido: " + Convert.ToDouble(txtTotal.Text) + " - Total das duplicatas: " + Math.Round(valorTotal, 2) + "\nDeseja corrigir os valores?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        DialogResult result = MessageBox.Show("Valor total das duplicatas é diferente do total da nota. Total Pedido: " + Convert.ToDouble(txtTotal.Text) + " - Total das duplicatas: " + Math.Round(valorTotal, 2) + "\nDeseja corrigir os valores?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                         // Choosing Yes sends the user back to fix the values. libera stays "N", so
                         // no number is reserved and no instalments are built.
-                        if (DialogResult22 == DialogResult.Yes)
+                        if (result == DialogResult.Yes)
                         {
                             txtValor1.Focus();
                             liberado = "N";
@@ -103,9 +103,9 @@ namespace BRISATEC.FATURAMENTO
                     if (resultado != "OK")
                     {
                         //Perguntar se deseja criar uma nova numeração
-                        DialogResult DialogResult2 = MessageBox.Show(resultado + ".\nDeseja avançar um número de nota?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        DialogResult result = MessageBox.Show(resultado + ".\nDeseja avançar um número de nota?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-                        if (DialogResult2 == DialogResult.Yes)
+                        if (result == DialogResult.Yes)
                         {
                             // The advanced number stays local to this method, but it is used for
                             // codRec and for every instalment and is passed to faturaPedido. A

@@ -194,10 +194,10 @@ namespace BRISATEC.FATURAMENTO
                             {
                                 if (i != null && i.Count > 1)
                                 {
-                                    var form2 = new PESQUISAS.Frm_SelectPesqParticip();
+                                    var frmSelectPesqParticip = new PESQUISAS.Frm_SelectPesqParticip();
                                     this.objParticipFaturar = new CLASSE.CL_Particip();
-                                    form2.ShowDialog(i, this.con);
-                                    this.objParticipFaturar = form2.particip;
+                                    frmSelectPesqParticip.ShowDialog(i, this.con);
+                                    this.objParticipFaturar = frmSelectPesqParticip.particip;
                                     if (this.objParticipFaturar != null)
                                     {
                                         this.txtClienteFaturar.Text = this.objParticipFaturar.p_codNome;

@@ -122,7 +122,7 @@ namespace BRISATEC.FATURAMENTO
                     }
                     // Stays null when the condition does not generate instalments, and null is
                     // what faturaPedido then receives.
-                    List<CL_Duprec> listaDublicatas = null;
+                    List<CL_Duprec> listaDuplicatas = null;
                     // Instalments are built only for conditions whose c_dupl is "S".
                     if (objCondic.c_dupl == "S")
                     {
@@ -212,7 +212,7 @@ namespace BRISATEC.FATURAMENTO
                             string mensagem = (txtObs1.Text.Trim() + " " + txtObs2.Text.Trim()).PadRight(245, ' ');
                             // A fresh list. criaDuprec receives it and returns the list that is
                             // kept, one call per filled due date.
-                            listaDublicatas = new List<CL_Duprec>();
+                            listaDuplicatas = new List<CL_Duprec>();
                             if (txtDt1.Text.Replace("/", "").Trim() != "")
                             {
                                 // The seller base is the order's commission-to-base ratio applied
@@ -225,7 +225,7 @@ namespace BRISATEC.FATURAMENTO
                                 // of the date and value boxes. A skipped slot leaves a gap in the
                                 // sequence. The issue date is today's date in the short format of
                                 // the current culture.
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt1.Text, Convert.ToDouble(txtValor1.Text), contador, nota, 1, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt1.Text, Convert.ToDouble(txtValor1.Text), contador, nota, 1, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             // Slots 2 to 24 repeat slot 1 with their own date box, value box and
                             // stored order value. Only slots with a filled date produce an
@@ -234,143 +234,143 @@ namespace BRISATEC.FATURAMENTO
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr2;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr2;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt2.Text, Convert.ToDouble(txtValor2.Text), contador, nota, 2, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt2.Text, Convert.ToDouble(txtValor2.Text), contador, nota, 2, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt3.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr3;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr3;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt3.Text, Convert.ToDouble(txtValor3.Text), contador, nota, 3, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt3.Text, Convert.ToDouble(txtValor3.Text), contador, nota, 3, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt4.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr4;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr4;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt4.Text, Convert.ToDouble(txtValor4.Text), contador, nota, 4, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt4.Text, Convert.ToDouble(txtValor4.Text), contador, nota, 4, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt5.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr5;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr5;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt5.Text, Convert.ToDouble(txtValor5.Text), contador, nota, 5, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt5.Text, Convert.ToDouble(txtValor5.Text), contador, nota, 5, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt6.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr6;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr6;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt6.Text, Convert.ToDouble(txtValor6.Text), contador, nota, 6, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt6.Text, Convert.ToDouble(txtValor6.Text), contador, nota, 6, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt7.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr7;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr7;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt7.Text, Convert.ToDouble(txtValor7.Text), contador, nota, 7, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt7.Text, Convert.ToDouble(txtValor7.Text), contador, nota, 7, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt8.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr8;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr8;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt8.Text, Convert.ToDouble(txtValor8.Text), contador, nota, 8, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt8.Text, Convert.ToDouble(txtValor8.Text), contador, nota, 8, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt9.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr9;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr9;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt9.Text, Convert.ToDouble(txtValor9.Text), contador, nota, 9, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt9.Text, Convert.ToDouble(txtValor9.Text), contador, nota, 9, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt10.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr10;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr10;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt10.Text, Convert.ToDouble(txtValor10.Text), contador, nota, 10, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt10.Text, Convert.ToDouble(txtValor10.Text), contador, nota, 10, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt11.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr11;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr11;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt11.Text, Convert.ToDouble(txtValor11.Text), contador, nota, 11, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt11.Text, Convert.ToDouble(txtValor11.Text), contador, nota, 11, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt12.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr12;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr12;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt12.Text, Convert.ToDouble(txtValor12.Text), contador, nota, 12, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt12.Text, Convert.ToDouble(txtValor12.Text), contador, nota, 12, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt13.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr13;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr13;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt13.Text, Convert.ToDouble(txtValor13.Text), contador, nota, 13, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt13.Text, Convert.ToDouble(txtValor13.Text), contador, nota, 13, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt14.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr14;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr14;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt14.Text, Convert.ToDouble(txtValor14.Text), contador, nota, 14, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt14.Text, Convert.ToDouble(txtValor14.Text), contador, nota, 14, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt15.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr15;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr15;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt15.Text, Convert.ToDouble(txtValor15.Text), contador, nota, 15, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt15.Text, Convert.ToDouble(txtValor15.Text), contador, nota, 15, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt16.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr16;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr16;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt16.Text, Convert.ToDouble(txtValor16.Text), contador, nota, 16, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt16.Text, Convert.ToDouble(txtValor16.Text), contador, nota, 16, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt17.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr17;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr17;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt17.Text, Convert.ToDouble(txtValor17.Text), contador, nota, 17, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt17.Text, Convert.ToDouble(txtValor17.Text), contador, nota, 17, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt18.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr18;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr18;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt18.Text, Convert.ToDouble(txtValor18.Text), contador, nota, 18, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt18.Text, Convert.ToDouble(txtValor18.Text), contador, nota, 18, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt19.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr19;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr19;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt19.Text, Convert.ToDouble(txtValor19.Text), contador, nota, 19, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt19.Text, Convert.ToDouble(txtValor19.Text), contador, nota, 19, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt20.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr20;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr20;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt20.Text, Convert.ToDouble(txtValor20.Text), contador, nota, 20, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt20.Text, Convert.ToDouble(txtValor20.Text), contador, nota, 20, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt21.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr21;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr21;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt21.Text, Convert.ToDouble(txtValor21.Text), contador, nota, 21, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt21.Text, Convert.ToDouble(txtValor21.Text), contador, nota, 21, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt22.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr22;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr22;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt22.Text, Convert.ToDouble(txtValor22.Text), contador, nota, 22, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt22.Text, Convert.ToDouble(txtValor22.Text), contador, nota, 22, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt23.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr23;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr23;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt23.Text, Convert.ToDouble(txtValor23.Text), contador, nota, 23, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt23.Text, Convert.ToDouble(txtValor23.Text), contador, nota, 23, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt24.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalCom / totalBase) * objPedido.p_vlr24;
                                 double baseCop = (totalBaseComVend / totalBase) * objPedido.p_vlr24;
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt24.Text, Convert.ToDouble(txtValor24.Text), contador, nota, 24, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt24.Text, Convert.ToDouble(txtValor24.Text), contador, nota, 24, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objPedido.p_codend, objPedido.p_cod, objPedido.p_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             // Every instalment built from a sales order is flagged as receivable.
                             // The service-order branch does not set this flag.
-                            foreach (CL_Duprec itemTemp in listaDublicatas)
+                            foreach (CL_Duprec itemTemp in listaDuplicatas)
                             {
                                 itemTemp.dup_receber = true;
                             }
@@ -426,7 +426,7 @@ namespace BRISATEC.FATURAMENTO
                                 contador = nota;
                             }
                             string mensagem = (txtObs1.Text.Trim() + " " + txtObs2.Text.Trim()).PadRight(245, ' ');
-                            listaDublicatas = new List<CL_Duprec>();
+                            listaDuplicatas = new List<CL_Duprec>();
                             if (txtDt1.Text.Replace("/", "").Trim() != "")
                             {
                                 // Unlike the sales-order branch, the proportion is applied to the
@@ -435,145 +435,145 @@ namespace BRISATEC.FATURAMENTO
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor1.Text);
                                 // Address, code and seller come from the service order, not from a
                                 // sales order.
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt1.Text, Convert.ToDouble(txtValor1.Text), contador, nota, 1, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt1.Text, Convert.ToDouble(txtValor1.Text), contador, nota, 1, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt2.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor2.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor2.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt2.Text, Convert.ToDouble(txtValor2.Text), contador, nota, 2, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt2.Text, Convert.ToDouble(txtValor2.Text), contador, nota, 2, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt3.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor3.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor3.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt3.Text, Convert.ToDouble(txtValor3.Text), contador, nota, 3, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt3.Text, Convert.ToDouble(txtValor3.Text), contador, nota, 3, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt4.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor4.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor4.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt4.Text, Convert.ToDouble(txtValor4.Text), contador, nota, 4, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt4.Text, Convert.ToDouble(txtValor4.Text), contador, nota, 4, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt5.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor5.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor5.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt5.Text, Convert.ToDouble(txtValor5.Text), contador, nota, 5, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt5.Text, Convert.ToDouble(txtValor5.Text), contador, nota, 5, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt6.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor6.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor6.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt6.Text, Convert.ToDouble(txtValor6.Text), contador, nota, 6, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt6.Text, Convert.ToDouble(txtValor6.Text), contador, nota, 6, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt7.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor7.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor7.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt7.Text, Convert.ToDouble(txtValor7.Text), contador, nota, 7, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt7.Text, Convert.ToDouble(txtValor7.Text), contador, nota, 7, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt8.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor8.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor8.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt8.Text, Convert.ToDouble(txtValor8.Text), contador, nota, 8, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt8.Text, Convert.ToDouble(txtValor8.Text), contador, nota, 8, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt9.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor9.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor9.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt9.Text, Convert.ToDouble(txtValor9.Text), contador, nota, 9, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt9.Text, Convert.ToDouble(txtValor9.Text), contador, nota, 9, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt10.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor10.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor10.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt10.Text, Convert.ToDouble(txtValor10.Text), contador, nota, 10, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt10.Text, Convert.ToDouble(txtValor10.Text), contador, nota, 10, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt11.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor11.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor11.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt11.Text, Convert.ToDouble(txtValor11.Text), contador, nota, 11, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt11.Text, Convert.ToDouble(txtValor11.Text), contador, nota, 11, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt12.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor12.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor12.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt12.Text, Convert.ToDouble(txtValor12.Text), contador, nota, 12, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt12.Text, Convert.ToDouble(txtValor12.Text), contador, nota, 12, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt13.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor13.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor13.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt13.Text, Convert.ToDouble(txtValor13.Text), contador, nota, 13, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt13.Text, Convert.ToDouble(txtValor13.Text), contador, nota, 13, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt14.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor14.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor14.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt14.Text, Convert.ToDouble(txtValor14.Text), contador, nota, 14, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt14.Text, Convert.ToDouble(txtValor14.Text), contador, nota, 14, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt15.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor15.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor15.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt15.Text, Convert.ToDouble(txtValor15.Text), contador, nota, 15, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt15.Text, Convert.ToDouble(txtValor15.Text), contador, nota, 15, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt16.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor16.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor16.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt16.Text, Convert.ToDouble(txtValor16.Text), contador, nota, 16, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt16.Text, Convert.ToDouble(txtValor16.Text), contador, nota, 16, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt17.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor17.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor17.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt17.Text, Convert.ToDouble(txtValor17.Text), contador, nota, 17, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt17.Text, Convert.ToDouble(txtValor17.Text), contador, nota, 17, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt18.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor18.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor18.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt18.Text, Convert.ToDouble(txtValor18.Text), contador, nota, 18, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt18.Text, Convert.ToDouble(txtValor18.Text), contador, nota, 18, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt19.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor19.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor19.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt19.Text, Convert.ToDouble(txtValor19.Text), contador, nota, 19, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt19.Text, Convert.ToDouble(txtValor19.Text), contador, nota, 19, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt20.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor20.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor20.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt20.Text, Convert.ToDouble(txtValor20.Text), contador, nota, 20, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt20.Text, Convert.ToDouble(txtValor20.Text), contador, nota, 20, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt21.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor21.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor21.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt21.Text, Convert.ToDouble(txtValor21.Text), contador, nota, 21, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt21.Text, Convert.ToDouble(txtValor21.Text), contador, nota, 21, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt22.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor22.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor22.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt22.Text, Convert.ToDouble(txtValor22.Text), contador, nota, 22, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt22.Text, Convert.ToDouble(txtValor22.Text), contador, nota, 22, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt23.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor23.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor23.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt23.Text, Convert.ToDouble(txtValor23.Text), contador, nota, 23, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt23.Text, Convert.ToDouble(txtValor23.Text), contador, nota, 23, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                             if (txtDt24.Text.Replace("/", "").Trim() != "")
                             {
                                 double baseVend = (totalBaseCom / totalBase) * Convert.ToDouble(txtValor24.Text);
                                 double baseCop = (totalBaseComVend / totalBase) * Convert.ToDouble(txtValor24.Text);
-                                listaDublicatas = CL_Duprec.criaDuprec(listaDublicatas, txtDt24.Text, Convert.ToDouble(txtValor24.Text), contador, nota, 24, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
+                                listaDuplicatas = CL_Duprec.criaDuprec(listaDuplicatas, txtDt24.Text, Convert.ToDouble(txtValor24.Text), contador, nota, 24, DateTime.Now.ToShortDateString(), objParticip.p_clicod, objOserv.o_codend, objOserv.o_cod, objOserv.o_vend, totalPedido, objDalbetor.u_email, comissaoVendedor, baseVend, "", objParticip, 0, objEmpresa.emp_emissor, 0, totalBaseCom, 0, mensagem);
                             }
                         }
                     }
@@ -581,7 +581,7 @@ namespace BRISATEC.FATURAMENTO
                     // number passed here may be the advanced one.
                     if (sit_duplic == "S")
                     {
-                        faturaPedido(listaDublicatas, moddoc, nota, serie, modemissao, consfinal, notaEmpresa, ibgeserv, alterouCondic);
+                        faturaPedido(listaDuplicatas, moddoc, nota, serie, modemissao, consfinal, notaEmpresa, ibgeserv, alterouCondic);
                     }
                 }
             }

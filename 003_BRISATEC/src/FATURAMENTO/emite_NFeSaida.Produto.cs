@@ -721,9 +721,9 @@ namespace BRISATEC.FATURAMENTO
                                             objEst.est_tpprod == "G" ||
                                             objEst.est_tpprod == "L")
                                 {
-                                    Frm_PesqRgArma f4 = new Frm_PesqRgArma();
-                                    f4.ShowDialog(objParticip.p_clicod, objEst.est_tpprod, DateTime.Now, con);
-                                    string rgarma = f4.retorno;
+                                    Frm_PesqRgArma frmRgArma = new Frm_PesqRgArma();
+                                    frmRgArma.ShowDialog(objParticip.p_clicod, objEst.est_tpprod, DateTime.Now, con);
+                                    string rgarma = frmRgArma.retorno;
                                     // A null result, or one starting with "ERRO", blocks the line.
                                     // Substring(0, 4) assumes any non-null result has at least
                                     // four characters.
@@ -749,9 +749,9 @@ namespace BRISATEC.FATURAMENTO
                                 string tipoImposto = objCondic.c_cfisc.Substring(0,1);
                                 if (tipoImposto == "3")
                                 {
-                                    Frm_DigImpostoProduto frm5 = new Frm_DigImpostoProduto(con, objMovest);
-                                    frm5.ShowDialog();
-                                    objMovest = frm5.movest;
+                                    Frm_DigImpostoProduto frmImposto = new Frm_DigImpostoProduto(con, objMovest);
+                                    frmImposto.ShowDialog();
+                                    objMovest = frmImposto.movest;
                                     objMovest.mov_cnpjad = objEmpresa.emp_cgc.Replace("/", "").Replace("-", "").Replace(".", "").Trim();
                                     objMovest.mov_ufadq = objEmpresa.emp_est;
                                 }

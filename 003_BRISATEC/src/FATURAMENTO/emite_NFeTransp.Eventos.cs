@@ -33,8 +33,8 @@ namespace BRISATEC.FATURAMENTO
                 }
                 else
                 {
-                    double num2 = 0.0;
-                    string texto1 = "Ref Dupl: ";
+                    double totalTitulos = 0.0;
+                    string refDupl = "Ref Dupl: ";
                     foreach (CL_Duprec current in this.objListDuprecBaixar)
                     {
                         // Each title is settled in full: the paid amount and the balance both take
@@ -46,15 +46,15 @@ namespace BRISATEC.FATURAMENTO
                         current.dup_saldo = current.dup_vlpgto;
                         current.dup_nota = this.objMovnf.nf_nota;
                         current.dup_vlnota = this.objMovnf.nf_totnota;
-                        texto1 = texto1 + current.dup_cod + "-" + current.dup_parc + ", ";
+                        refDupl = refDupl + current.dup_cod + "-" + current.dup_parc + ", ";
                         // Rounding at every step keeps the running sum at two decimals. Otherwise
                         // the exact comparison with nf_totnota below could fail on binary fraction
                         // residue alone. nf_totnota itself is not rounded here.
-                        num2 = Math.Round(num2 + current.dup_valor, 2);
+                        totalTitulos = Math.Round(totalTitulos + current.dup_valor, 2);
                     }
                     // This drops the trailing ", ". For one title with code 123 and installment 1,
                     // the text is "Ref Dupl: 123-1".
-                    string text = texto1.Substring(0, texto1.Length - 2);
+                    string text = refDupl.Substring(0, refDupl.Length - 2);
                     if (text.Length <= 100)
                     {
                         this.txtLinha11.Text = text;
@@ -64,17 +64,17 @@ namespace BRISATEC.FATURAMENTO
                         this.txtLinha11.Text = text.Substring(0, 100);
                         this.txtLinha12.Text = text.Substring(100, text.Length - 100);
                     }
-                    ((Control)this.txtBaixaDupl).Text = num2.ToString();
+                    ((Control)this.txtBaixaDupl).Text = totalTitulos.ToString();
                     // Any difference, even one cent, needs confirmation, then a password, then a
                     // written justification.
-                    if (num2 != this.objMovnf.nf_totnota)
+                    if (totalTitulos != this.objMovnf.nf_totnota)
                     {
-                        if (MessageBox.Show("Total da Nota é diferente do total dos títulos selecionados.\nTotal da Nota: " + this.objMovnf.nf_totnota.ToString("N2") + "\nTotal dos Títulos: " + num2.ToString("N2") + "\nDeseja Continuar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                        if (MessageBox.Show("Total da Nota é diferente do total dos títulos selecionados.\nTotal da Nota: " + this.objMovnf.nf_totnota.ToString("N2") + "\nTotal dos Títulos: " + totalTitulos.ToString("N2") + "\nDeseja Continuar?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                         {
                             Frm_Senha senha = new Frm_Senha(this.con, "S", "N", "S", "N", "N");
                             senha.ShowDialog();
-                            bool boolean1 = senha.senha;
-                            if (!boolean1)
+                            bool senhaOK = senha.senha;
+                            if (!senhaOK)
                             {
                                 MessageBox.Show("Não foi possível liberar. Senha incorreta", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 // Declining or a wrong password sets the list to null, not to an
