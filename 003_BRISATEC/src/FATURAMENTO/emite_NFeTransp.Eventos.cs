@@ -292,134 +292,134 @@ namespace BRISATEC.FATURAMENTO
         {
             try
             {
-                double num1 = (((this.objMovnf.nf_totnota + Convert.ToDouble(((Control)this.txtVlrFrete).Text)) + Convert.ToDouble(((Control)this.txtVlrSeguro).Text)) + Convert.ToDouble(((Control)this.txtDespAces).Text)) - Convert.ToDouble(((Control)this.txtEntrada).Text);
+                double saldo = (((this.objMovnf.nf_totnota + Convert.ToDouble(((Control)this.txtVlrFrete).Text)) + Convert.ToDouble(((Control)this.txtVlrSeguro).Text)) + Convert.ToDouble(((Control)this.txtDespAces).Text)) - Convert.ToDouble(((Control)this.txtEntrada).Text);
                 // The checks run from field 1 up to field 12, and each one rewrites all fields
                 // from 1 up to its own. The highest-numbered field holding a positive value
                 // therefore sets the installment count. With 900 and txtValor3 as the highest
                 // positive field, fields 1 to 3 each become 300. Fields above it are not touched.
                 if (Convert.ToDouble(((Control)this.txtValor1).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = num1.ToString();
+                    ((Control)this.txtValor1).Text = saldo.ToString();
                 }
                 if (Convert.ToDouble(((Control)this.txtValor2).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 2.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 2.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 2.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 2.0).ToString();
                     this.somaCents(2, this.txtValor2);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor3).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 3.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 3.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 3.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 3.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 3.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 3.0).ToString();
                     this.somaCents(3, this.txtValor3);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor4).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 4.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 4.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 4.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 4.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 4.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 4.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 4.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 4.0).ToString();
                     this.somaCents(4, this.txtValor4);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor5).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 5.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 5.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 5.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 5.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 5.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 5.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 5.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 5.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 5.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 5.0).ToString();
                     this.somaCents(5, this.txtValor5);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor6).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 6.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 6.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 6.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 6.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 6.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 6.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 6.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 6.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 6.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 6.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 6.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 6.0).ToString();
                     this.somaCents(6, this.txtValor6);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor7).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 7.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 7.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 7.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 7.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 7.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 7.0).ToString();
-                    ((Control)this.txtValor7).Text = (num1 / 7.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 7.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 7.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 7.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 7.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 7.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 7.0).ToString();
+                    ((Control)this.txtValor7).Text = (saldo / 7.0).ToString();
                     this.somaCents(7, this.txtValor7);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor8).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor7).Text = (num1 / 8.0).ToString();
-                    ((Control)this.txtValor8).Text = (num1 / 8.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor7).Text = (saldo / 8.0).ToString();
+                    ((Control)this.txtValor8).Text = (saldo / 8.0).ToString();
                     this.somaCents(8, this.txtValor8);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor9).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor7).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor8).Text = (num1 / 9.0).ToString();
-                    ((Control)this.txtValor9).Text = (num1 / 9.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor7).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor8).Text = (saldo / 9.0).ToString();
+                    ((Control)this.txtValor9).Text = (saldo / 9.0).ToString();
                     this.somaCents(9, this.txtValor9);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor10).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor7).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor8).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor9).Text = (num1 / 10.0).ToString();
-                    ((Control)this.txtValor10).Text = (num1 / 10.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor7).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor8).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor9).Text = (saldo / 10.0).ToString();
+                    ((Control)this.txtValor10).Text = (saldo / 10.0).ToString();
                     this.somaCents(10, this.txtValor10);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor11).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor7).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor8).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor9).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor10).Text = (num1 / 11.0).ToString();
-                    ((Control)this.txtValor11).Text = (num1 / 11.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor7).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor8).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor9).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor10).Text = (saldo / 11.0).ToString();
+                    ((Control)this.txtValor11).Text = (saldo / 11.0).ToString();
                     this.somaCents(11, this.txtValor11);
                 }
                 if (Convert.ToDouble(((Control)this.txtValor12).Text) > 0.0)
                 {
-                    ((Control)this.txtValor1).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor2).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor3).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor4).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor5).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor6).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor7).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor8).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor9).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor10).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor11).Text = (num1 / 12.0).ToString();
-                    ((Control)this.txtValor12).Text = (num1 / 12.0).ToString();
+                    ((Control)this.txtValor1).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor2).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor3).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor4).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor5).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor6).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor7).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor8).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor9).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor10).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor11).Text = (saldo / 12.0).ToString();
+                    ((Control)this.txtValor12).Text = (saldo / 12.0).ToString();
                     this.somaCents(12, this.txtValor12);
                 }
             }
@@ -437,13 +437,13 @@ namespace BRISATEC.FATURAMENTO
                 // Same remaining amount as in txtEntrada_Leave. The sum of fields 1 to 11 is taken
                 // from it, and the rounded difference goes into field 12. For example, 1200 − 1100
                 // = 100.00.
-                double num2 = (((this.objMovnf.nf_totnota + Convert.ToDouble(((Control)this.txtVlrFrete).Text)) + Convert.ToDouble(((Control)this.txtVlrSeguro).Text)) + Convert.ToDouble(((Control)this.txtDespAces).Text)) - Convert.ToDouble(((Control)this.txtEntrada).Text);
-                double num1 = ((((Convert.ToDouble(((Control)this.txtValor1).Text) + Convert.ToDouble(((Control)this.txtValor2).Text)) + Convert.ToDouble(((Control)this.txtValor3).Text)) + Convert.ToDouble(((Control)this.txtValor4).Text)) + Convert.ToDouble(((Control)this.txtValor5).Text) + Convert.ToDouble(((Control)this.txtValor6).Text) + Convert.ToDouble(((Control)this.txtValor7).Text) + Convert.ToDouble(((Control)this.txtValor8).Text)) + Convert.ToDouble(((Control)this.txtValor9).Text) + Convert.ToDouble(((Control)this.txtValor10).Text) + Convert.ToDouble(((Control)this.txtValor11).Text);
-                num2 = Math.Round(num2 - num1, 2);
+                double saldo = (((this.objMovnf.nf_totnota + Convert.ToDouble(((Control)this.txtVlrFrete).Text)) + Convert.ToDouble(((Control)this.txtVlrSeguro).Text)) + Convert.ToDouble(((Control)this.txtDespAces).Text)) - Convert.ToDouble(((Control)this.txtEntrada).Text);
+                double somaParcelas = ((((Convert.ToDouble(((Control)this.txtValor1).Text) + Convert.ToDouble(((Control)this.txtValor2).Text)) + Convert.ToDouble(((Control)this.txtValor3).Text)) + Convert.ToDouble(((Control)this.txtValor4).Text)) + Convert.ToDouble(((Control)this.txtValor5).Text) + Convert.ToDouble(((Control)this.txtValor6).Text) + Convert.ToDouble(((Control)this.txtValor7).Text) + Convert.ToDouble(((Control)this.txtValor8).Text)) + Convert.ToDouble(((Control)this.txtValor9).Text) + Convert.ToDouble(((Control)this.txtValor10).Text) + Convert.ToDouble(((Control)this.txtValor11).Text);
+                saldo = Math.Round(saldo - somaParcelas, 2);
                 // A zero or negative difference leaves field 12 as it was.
-                if (num2 > 0.0)
+                if (saldo > 0.0)
                 {
-                    ((Control)this.txtValor12).Text = num2.ToString();
+                    ((Control)this.txtValor12).Text = saldo.ToString();
                 }
             }
             catch (Exception exception)
