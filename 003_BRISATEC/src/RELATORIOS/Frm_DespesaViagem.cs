@@ -30,7 +30,7 @@ namespace BRISATEC.RELATORIOS
             InitializeComponent();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnSair_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -194,7 +194,7 @@ namespace BRISATEC.RELATORIOS
             this.btnSair.TabIndex = 2;
             this.btnSair.Text = "Sair";
             this.btnSair.UseVisualStyleBackColor = true;
-            this.btnSair.Click += new EventHandler(this.button2_Click);
+            this.btnSair.Click += new EventHandler(this.btnSair_Click);
             // 
             // Frm_DespesaViagem
             // 

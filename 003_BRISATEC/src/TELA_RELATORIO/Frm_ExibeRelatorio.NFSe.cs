@@ -190,12 +190,12 @@ namespace BRISATEC.TELA_RELATORIO
                     // report.
                     string listserv = "";
                     string natop = "";
-                    CL_CodServ codserv11 = null;
+                    CL_CodServ codServItem = null;
                     foreach (CL_Movest mov in objMovnf.movest)
                     {
                         if (mov.est != null)
                         {
-                            codserv11 = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
+                            codServItem = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
                         }
                         else
                         {
@@ -205,13 +205,13 @@ namespace BRISATEC.TELA_RELATORIO
                             mov.est = new NG_Est().buscaProd(mov.est_cod, con);
                             if (mov.est != null)
                             {
-                                codserv11 = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
+                                codServItem = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
                             }
                         }
-                        if (codserv11 != null)
+                        if (codServItem != null)
                         {
-                            listserv = codserv11.cs_cod + " - " + codserv11.cs_descri;
-                            natop = codserv11.cs_cnae;
+                            listserv = codServItem.cs_cod + " - " + codServItem.cs_descri;
+                            natop = codServItem.cs_cnae;
                         }
 
                     }
@@ -293,27 +293,27 @@ namespace BRISATEC.TELA_RELATORIO
 
                     string listserv = "";
                     string natop = "";
-                    CL_CodServ codserv11 = null;
+                    CL_CodServ codServItem = null;
                     foreach (CL_Movest mov in objMovnf.movest)
                     {
                         if (mov.est != null)
                         {
-                            codserv11 = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
+                            codServItem = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
                         }
                         else
                         {
                             mov.est = new NG_Est().buscaProd(mov.est_cod, con);
                             if (mov.est != null)
                             {
-                                codserv11 = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
+                                codServItem = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
                             }
                         }
-                        // codserv11 is not reset on each pass, so an item that fails to resolve
+                        // codServItem is not reset on each pass, so an item that fails to resolve
                         // keeps the previous item's code and text.
-                        if (codserv11 != null)
+                        if (codServItem != null)
                         {
-                            listserv = codserv11.cs_cod + " - " + codserv11.cs_descri;
-                            natop = codserv11.cs_cnae;
+                            listserv = codServItem.cs_cod + " - " + codServItem.cs_descri;
+                            natop = codServItem.cs_cnae;
                         }
 
                     }
@@ -443,7 +443,7 @@ namespace BRISATEC.TELA_RELATORIO
 
                     string listserv = "";
                     string emp_cnae = "";
-                    CL_CodServ codserv11 = null;
+                    CL_CodServ codServItem = null;
                     // Here the loop stops at the first item that resolves a service code. In the
                     // Santa Cruz branch the loop runs through every item, so the last item that
                     // resolves a code wins.
@@ -451,20 +451,20 @@ namespace BRISATEC.TELA_RELATORIO
                     {
                         if (mov.est != null)
                         {
-                            codserv11 = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
+                            codServItem = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
                         }
                         else
                         {
                             mov.est = new NG_Est().buscaProd(mov.est_cod, con);
                             if (mov.est != null)
                             {
-                                codserv11 = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
+                                codServItem = new NG_CodServ().buscaCodServ(mov.est.est_codser, con);
                             }
                         }
-                        if (codserv11 != null)
+                        if (codServItem != null)
                         {
-                            listserv = codserv11.cs_cod + " " + codserv11.cs_descri;
-                            emp_cnae = codserv11.cs_codcnae;
+                            listserv = codServItem.cs_cod + " " + codServItem.cs_descri;
+                            emp_cnae = codServItem.cs_codcnae;
                             break;
                         }
 

@@ -62,7 +62,7 @@ namespace BRISATEC.TELA_RELATORIO
                 {
                     List<CL_Pedidos> objListRelPedidos2 = new List<CL_Pedidos>();
                     CL_Pedidos rel = null;
-                    string estCli = "";
+                    string clienteAtual = "";
                     int j = 0;
                     // Sorting by client name makes each client's rows contiguous. The grouping
                     // loop below only closes a group when the name changes, so unsorted input
@@ -74,18 +74,18 @@ namespace BRISATEC.TELA_RELATORIO
                     {
                         // The first row opens the first group. A client whose name is itself ""
                         // would also land here and start a fresh group on every such row.
-                        if (estCli == "")
+                        if (clienteAtual == "")
                         {
                             rel = new CL_Pedidos();
                             rel.ped_clinome = cl.ped_clinome;
-                            estCli = cl.ped_clinome;
+                            clienteAtual = cl.ped_clinome;
                             rel.ped_total = rel.ped_total + cl.ped_total;
                             // Per-row estimate = cost * (vistex/100) * qty + total - qty * cost.
                             // For example, cost 10, vistex 50, qty 2 and total 30 give 10 + 30 -
                             // 20 = 20.
                             rel.ped_totEst = rel.ped_totEst + (cl.ped_vlcust * (cl.ped_vistex / 100) * cl.ped_qtdade) + cl.ped_total - (cl.ped_qtdade * cl.ped_vlcust);
                         }
-                        else if (estCli == cl.ped_clinome)
+                        else if (clienteAtual == cl.ped_clinome)
                         {
                             rel.ped_total = rel.ped_total + cl.ped_total;
                             rel.ped_totEst = rel.ped_totEst + (cl.ped_vlcust * (cl.ped_vistex / 100) * cl.ped_qtdade) + cl.ped_total - (cl.ped_qtdade * cl.ped_vlcust);
@@ -97,7 +97,7 @@ namespace BRISATEC.TELA_RELATORIO
                             objListRelPedidos2.Add(rel);
                             rel = new CL_Pedidos();
                             rel.ped_clinome = cl.ped_clinome;
-                            estCli = cl.ped_clinome;
+                            clienteAtual = cl.ped_clinome;
                             rel.ped_total = rel.ped_total + cl.ped_total;
                             rel.ped_totEst = rel.ped_totEst + (cl.ped_vlcust * (cl.ped_vistex / 100) * cl.ped_qtdade) + cl.ped_total - (cl.ped_qtdade * cl.ped_vlcust);
                         }
@@ -144,11 +144,11 @@ namespace BRISATEC.TELA_RELATORIO
                     rptvRelatorio.LocalReport.SetParameters(paramExib);
                     rptvRelatorio.LocalReport.SetParameters(param1);
                     rptvRelatorio.LocalReport.SetParameters(param2);
-                    string supre = "N";
+                    string exibeObsped = "N";
                     // Only the "EXCLUSIVE" emissor turns on the obsped section of the city report.
                     if (objEmpresa.emp_emissor == "EXCLUSIVE")
-                        supre = "S";
-                    ReportParameter param3 = new ReportParameter("obsped", supre);
+                        exibeObsped = "S";
+                    ReportParameter param3 = new ReportParameter("obsped", exibeObsped);
                     rptvRelatorio.LocalReport.SetParameters(param3);
                 }
                 // Both layouts read their rows from "dsPedido", singular, unlike the other
@@ -434,15 +434,15 @@ namespace BRISATEC.TELA_RELATORIO
                                 email = "S";
                             ReportParameter param5 = new ReportParameter("mostraOp", email);
                             rptvRelatorio.LocalReport.SetParameters(param5);
-                            int jj = 0;
+                            int pedidoAnterior = 0;
                             foreach (CL_Pedidos obj in objListPedidos)
                             {
                                 // Consecutive rows with the same order code keep ped_vlrop only on
                                 // the first, so an order-level value is not summed once per item.
-                                // Rows of one order must therefore arrive together. jj starts at
+                                // Rows of one order must therefore arrive together. pedidoAnterior starts at
                                 // 0, so an order code of 0 is never zeroed.
-                                if (jj == 0 || obj.ped_cod != jj)
-                                    jj = obj.ped_cod;
+                                if (pedidoAnterior == 0 || obj.ped_cod != pedidoAnterior)
+                                    pedidoAnterior = obj.ped_cod;
                                 else
                                     obj.ped_vlrop = 0;
                             }
