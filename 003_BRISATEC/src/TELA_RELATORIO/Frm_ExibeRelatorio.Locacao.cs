@@ -21,8 +21,8 @@ namespace BRISATEC.TELA_RELATORIO
             {
                 // Both amounts are written out in words up front, before the branch. A failure in
                 // toExtenso therefore aborts either report and ends up in the catch.
-                String ext = NG_Funcoes.toExtenso(vlTotal); //verifica o extenso do valor total
-                String ext2 = NG_Funcoes.toExtenso(valorLoc); //verifica o extenso do valor da locacao
+                String extensoTotal = NG_Funcoes.toExtenso(vlTotal); //verifica o extenso do valor total
+                String extensoLocacao = NG_Funcoes.toExtenso(valorLoc); //verifica o extenso do valor da locacao
 
                 // Only an empty string selects the contract. A null encerra also takes the
                 // closing-statement branch and is passed on as the "encerra" parameter.
@@ -65,7 +65,7 @@ namespace BRISATEC.TELA_RELATORIO
 
                     ReportParameter nContrato = new ReportParameter("nContrato", objLoca.l_contr.ToString());
                     ReportParameter locacao = new ReportParameter("locacao", objLoca.l_cod.ToString());
-                    ReportParameter vlrExtenso = new ReportParameter("vlrExtenso", ext);
+                    ReportParameter vlrExtenso = new ReportParameter("vlrExtenso", extensoTotal);
                     // The decimal is formatted with the current culture and no fixed decimals.
                     // This differs from the "F2" format used for the rental value in "prazos".
                     ReportParameter vlrTotal = new ReportParameter("vlrTotal", vlTotal.ToString());
@@ -94,7 +94,7 @@ namespace BRISATEC.TELA_RELATORIO
                     ReportDataSource reportDataSource = new ReportDataSource("dsLocacao", objListLocacao);
 
                     // A zero rental value prints as exempt instead of "R$ 0,00" followed by the
-                    // amount in words, so ext2 is only used in the else branch.
+                    // amount in words, so extensoLocacao is only used in the else branch.
                     if (valorLoc == 0.00M)
                     {
                         ReportParameter prazos = new ReportParameter("prazos", "VALOR DA LOCAÇÃO: ISENTO");
@@ -102,7 +102,7 @@ namespace BRISATEC.TELA_RELATORIO
                     }
                     else
                     {
-                        ReportParameter prazos = new ReportParameter("prazos", "VALOR DA LOCAÇÃO: R$ " + valorLoc.ToString("F2")+ " - "+ext2);
+                        ReportParameter prazos = new ReportParameter("prazos", "VALOR DA LOCAÇÃO: R$ " + valorLoc.ToString("F2")+ " - "+extensoLocacao);
                         this.rptvRelatorio.LocalReport.SetParameters(prazos);
                     }
 
@@ -194,7 +194,7 @@ namespace BRISATEC.TELA_RELATORIO
                     // The encerra text itself is passed to the report as a parameter, in addition
                     // to selecting this branch.
                     ReportParameter encerraa = new ReportParameter("encerra", encerra);
-                    ReportParameter vlrExtenso = new ReportParameter("vlrExtenso", ext);
+                    ReportParameter vlrExtenso = new ReportParameter("vlrExtenso", extensoTotal);
                     ReportParameter vlrTotal = new ReportParameter("vlrTotal", vlTotal.ToString());
 
                     ReportDataSource reportDataSource = new ReportDataSource("dsLocacao", objListLocacao);

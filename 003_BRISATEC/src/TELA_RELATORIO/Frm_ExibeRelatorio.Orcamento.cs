@@ -179,24 +179,24 @@ namespace BRISATEC.TELA_RELATORIO
             {
                 // Company data is needed for the header. Without it, nothing is rendered and the
                 // form is closed.
-                CL_Empresa obj_e = new NG_Empresa().buscaEmpresa(con);
+                CL_Empresa objEmpresa = new NG_Empresa().buscaEmpresa(con);
 
-                if (obj_e != null)
+                if (objEmpresa != null)
                 {
                     // fixa o relatorio na tela para ser exibido.
                     rptvRelatorio.LocalReport.ReportEmbeddedResource = "BRISATEC.RDLC.rptvAutorizacaoAluguelVenda.rdlc";
 
                     // Carrega parametros do cabeçalho
                     ReportParameter tp = new ReportParameter("tipo", objAgenciamento.a_modalidade);
-                    ReportParameter emp_nome = new ReportParameter("emp_nome", obj_e.emp_nome);
-                    ReportParameter emp_cida = new ReportParameter("emp_cida", obj_e.emp_cida + " - " + obj_e.emp_est);
+                    ReportParameter emp_nome = new ReportParameter("emp_nome", objEmpresa.emp_nome);
+                    ReportParameter emp_cida = new ReportParameter("emp_cida", objEmpresa.emp_cida + " - " + objEmpresa.emp_est);
                     // The date is written out as "day de month de year". The month name comes from
                     // the short date string of the current culture.
                     ReportParameter data = new ReportParameter("data", DateTime.Now.Day + " de " + NG_Funcoes.escreve_mes(DateTime.Now.ToShortDateString()) + " de " + DateTime.Now.Year);
-                    ReportParameter emp_ende = new ReportParameter("emp_ende", obj_e.emp_ende + ", " + obj_e.emp_nr + " " + obj_e.emp_comend);
-                    ReportParameter emp_cgc = new ReportParameter("emp_cgc", obj_e.emp_cgc);
-                    ReportParameter emp_creci = new ReportParameter("emp_creci", obj_e.emp_dealer.ToString());
-                    ReportParameter img = new ReportParameter("img", obj_e.emp_foto);
+                    ReportParameter emp_ende = new ReportParameter("emp_ende", objEmpresa.emp_ende + ", " + objEmpresa.emp_nr + " " + objEmpresa.emp_comend);
+                    ReportParameter emp_cgc = new ReportParameter("emp_cgc", objEmpresa.emp_cgc);
+                    ReportParameter emp_creci = new ReportParameter("emp_creci", objEmpresa.emp_dealer.ToString());
+                    ReportParameter img = new ReportParameter("img", objEmpresa.emp_foto);
                     ReportParameter tipo_imovel = new ReportParameter("tpimovel", objAgenciamento.a_imovel);
                     ReportParameter agenciador = new ReportParameter("agenciador", objAgenciamento.a_nomeagenc);
                     ReportParameter codagenc = new ReportParameter("codagenc", objAgenciamento.a_id.ToString());
