@@ -7,7 +7,7 @@ using NEGOCIO;
 namespace BRISATEC
 {
     /// <summary>
-    /// The main menu's constructor, the controls that InitializeComponent (Frm_Menu.5.cs, with its
+    /// The main menu's constructor, the controls that InitializeComponent (Frm_Menu.Componentes.cs, with its
     /// Part2 to Part5 in the designer pieces) builds, and the few handlers of the form itself that
     /// no other part holds. The start follows Frm_MenuReduzido's: version check, permissions, the
     /// user's shortcut buttons, company and user in the status strip, certificate panel, agenda.

@@ -1,5 +1,5 @@
 // Namespaces that screens of FINANCEIRO and PESQUISAS\PEDIDO name in their using directives
-// (Frm_EncerraPedido.3.cs and .4.cs, Frm_DigCtasPagar.3.cs, Frm_SelectPesqPedido.cs) but from
+// (Frm_EncerraPedido.Confirma.cs and .Prazos.cs, Frm_DigCtasPagar.RecalculaPrazos.cs, Frm_SelectPesqPedido.cs) but from
 // which they use no type, and that no file of this commit fills.
 namespace BRISATEC.FINANCEIRO.CLIENTES { }
 namespace BRISATEC.IMOBILIZADO { }
