@@ -216,16 +216,16 @@ namespace BRISATEC.CONSULTAS
                         foreach (CL_Pedido p in objListPedido)
                         {
                             qtdePedido++;
-                            taxaEntrega += (double)p.p_frete;
-                            valorPedidos += (double)p.p_total - (double)p.p_frete;
-                            total += (double)p.p_total;
+                            taxaEntrega += p.p_frete;
+                            valorPedidos += p.p_total - p.p_frete;
+                            total += p.p_total;
                             if (p.p_obs2 == "CARTAO")
                             {
-                                mMovel += (double)p.p_total - (double)p.p_frete;
+                                mMovel += p.p_total - p.p_frete;
                             }
                             else
                             {
-                                vDinheiro += (double)p.p_total - (double)p.p_frete;
+                                vDinheiro += p.p_total - p.p_frete;
                             }
                             if(p.p_status=="NOVO")
                             {
@@ -604,11 +604,11 @@ namespace BRISATEC.CONSULTAS
                         // 1.50 gives 23.00 normally and 20.00 for EXCLUSIVE.
                         if (objEmpresa.emp_emissor != "EXCLUSIVE")
                         {
-                            nf_total += (double)objPedidos.ped_qtpend * ((double)objPedidos.ped_preco + (double)objPedidos.ped_vlrop);
+                            nf_total += objPedidos.ped_qtpend * (objPedidos.ped_preco + objPedidos.ped_vlrop);
                         }
                         else
                         {
-                            nf_total += (double)objPedidos.ped_qtpend * (double)objPedidos.ped_preco;
+                            nf_total += objPedidos.ped_qtpend * objPedidos.ped_preco;
                         }
                     }
                 }
@@ -616,7 +616,7 @@ namespace BRISATEC.CONSULTAS
                 // Here it becomes the order freight divided by that count, for example 6.00 over 3
                 // items gives 2.00. Only its sign is used in the check below. Each item's real
                 // share is recomputed inside the emission loop.
-                mov_frete = (double)objPedido.p_frete/mov_frete;
+                mov_frete = objPedido.p_frete/mov_frete;
                 string ctrenviado = "S";
                 // ctrenviado is always "N" for CRT 1. For other CRTs it stays "S" unless the
                 // emitter is EXCLUSIVE, there is freight, and the user answers No. That answer is
@@ -686,19 +686,19 @@ namespace BRISATEC.CONSULTAS
 
                                         if (objEmpresa.emp_emissor != "EXCLUSIVE")
                                         {
-                                            objMovest.mov_vbruto = Math.Round((double)objPedidos.ped_qtpend * ((double)objPedidos.ped_preco + (double)objPedidos.ped_vlrop), 2);
+                                            objMovest.mov_vbruto = Math.Round(objPedidos.ped_qtpend * (objPedidos.ped_preco + objPedidos.ped_vlrop), 2);
                                         }
                                         else
                                         {
-                                            objMovest.mov_vbruto = (double)objPedidos.ped_qtpend * (double)objPedidos.ped_preco;
+                                            objMovest.mov_vbruto = objPedidos.ped_qtpend * objPedidos.ped_preco;
                                         }
                                         // The freight and the extra charge are split in proportion
                                         // to each item's gross value. Example: freight 10.00, item
                                         // gross 30.00, nf_total 120.00 gives 2.50. nf_total must
                                         // be built with the same price rule as mov_vbruto, or the
                                         // shares will not add up to the order freight.
-                                        mov_frete = Math.Round((double)objPedido.p_frete * objMovest.mov_vbruto / nf_total, 2);
-                                        mov_desace = Math.Round((double)objPedido.p_desace * objMovest.mov_vbruto / nf_total, 2);
+                                        mov_frete = Math.Round(objPedido.p_frete * objMovest.mov_vbruto / nf_total, 2);
+                                        mov_desace = Math.Round(objPedido.p_desace * objMovest.mov_vbruto / nf_total, 2);
                                         objMovest.convertePedido(objProd, objClasite, objTribut, objStb, objPedidos, objPedido, objMovnf, objPedido.condic, objPedido.particip, objEmpresa, objDalbetor.u_email, mov_frete, mov_desace, ctrenviado);
                                         totalFrete += objMovest.mov_frete;
                                         // rgarma collects each registration number once. The first
@@ -761,42 +761,42 @@ namespace BRISATEC.CONSULTAS
                                             // Example: desconto 10 and mov_valor 40.00 give
                                             // mov_desc 4.00 and mov_valor 36.00. mov_vldesc is
                                             // taken from the gross value, not from mov_valor.
-                                            objMovest.mov_desc = (double)objMovest.mov_valor * desconto / 100.0;
-                                            objMovest.mov_valor -= (double)objMovest.mov_valor * desconto / 100.0;
-                                            objMovest.mov_valor1 -= (double)objMovest.mov_valor1 * desconto / 100.0;
-                                            objMovest.mov_vldesc = (double)objMovest.mov_vbruto * desconto / 100.0;
-                                            objMovest.mov_ipi -= (double)objMovest.mov_ipi * desconto / 100.0;
-                                            objMovest.mov_totcus -= (double)objMovest.mov_totcus * desconto / 100.0;
-                                            objMovest.mov_base -= (double)objMovest.mov_base * desconto / 100.0;
-                                            objMovest.mov_imp -= (double)objMovest.mov_imp * desconto / 100.0;
-                                            objMovest.mov_isen -= (double)objMovest.mov_isen * desconto / 100.0;
-                                            objMovest.mov_outra -= (double)objMovest.mov_outra * desconto / 100.0;
-                                            objMovest.mov_subtri -= (double)objMovest.mov_subtri * desconto / 100.0;
-                                            objMovest.mov_icmsub -= (double)objMovest.mov_icmsub * desconto / 100.0;
-                                            objMovest.mov_basei -= (double)objMovest.mov_basei * desconto / 100.0;
-                                            objMovest.mov_contab -= (double)objMovest.mov_contab * desconto / 100.0;
+                                            objMovest.mov_desc = objMovest.mov_valor * desconto / 100.0;
+                                            objMovest.mov_valor -= objMovest.mov_valor * desconto / 100.0;
+                                            objMovest.mov_valor1 -= objMovest.mov_valor1 * desconto / 100.0;
+                                            objMovest.mov_vldesc = objMovest.mov_vbruto * desconto / 100.0;
+                                            objMovest.mov_ipi -= objMovest.mov_ipi * desconto / 100.0;
+                                            objMovest.mov_totcus -= objMovest.mov_totcus * desconto / 100.0;
+                                            objMovest.mov_base -= objMovest.mov_base * desconto / 100.0;
+                                            objMovest.mov_imp -= objMovest.mov_imp * desconto / 100.0;
+                                            objMovest.mov_isen -= objMovest.mov_isen * desconto / 100.0;
+                                            objMovest.mov_outra -= objMovest.mov_outra * desconto / 100.0;
+                                            objMovest.mov_subtri -= objMovest.mov_subtri * desconto / 100.0;
+                                            objMovest.mov_icmsub -= objMovest.mov_icmsub * desconto / 100.0;
+                                            objMovest.mov_basei -= objMovest.mov_basei * desconto / 100.0;
+                                            objMovest.mov_contab -= objMovest.mov_contab * desconto / 100.0;
                                         }
                                         objListMovest.Add(objMovest);
                                         // Each running total is rounded to cents after every item.
                                         // nf_totnota is rebuilt from the current totals on every
                                         // pass, so after the last item it covers all items plus
                                         // nf_frete.
-                                        objMovnf.nf_totiten = Math.Round((double)objMovnf.nf_totiten + (double)objMovest.mov_valor1, 2);
-                                        objMovnf.nf_totserv = (double)objMovest.mov_vlissq != 0.0 ? Math.Round((double)objMovnf.nf_totserv + (double)objMovest.mov_valor1, 2) : (double)objMovnf.nf_totserv;
-                                        objMovnf.nf_baseicm = Math.Round((double)objMovnf.nf_baseicm + (double)objMovest.mov_base, 2);
-                                        objMovnf.nf_baseicmefet = Math.Round((double)objMovnf.nf_baseicmefet + (double)objMovest.mov_baseefet, 2);
-                                        objMovnf.nf_toticm = Math.Round((double)objMovnf.nf_toticm + (double)objMovest.mov_imp, 2);
-                                        objMovnf.nf_totipi = Math.Round((double)objMovnf.nf_totipi + (double)objMovest.mov_ipi, 2);
-                                        objMovnf.nf_totcom = Math.Round((double)objMovnf.nf_totcom + (double)objMovest.mov_comis, 2);
-                                        objMovnf.nf_totdesc = Math.Round((double)objMovnf.nf_totdesc + (double)objMovest.mov_vldesc, 2);
-                                        objMovnf.nf_subtri = Math.Round((double)objMovnf.nf_subtri + (double)objMovest.mov_subtri, 2);
-                                        objMovnf.nf_icmsub = Math.Round((double)objMovnf.nf_icmsub + (double)objMovest.mov_icmsub, 2);
-                                        objMovnf.nf_totpis = Math.Round((double)objMovnf.nf_totpis + (double)objMovest.mov_vlpis, 2);
-                                        objMovnf.nf_totcof = Math.Round((double)objMovnf.nf_totcof + (double)objMovest.mov_vlcof, 2);
-                                        objMovnf.nf_totissq = Math.Round((double)objMovnf.nf_totissq + (double)objMovest.mov_vlissq, 2);
-                                        objMovnf.nf_baseiss = objMovest.mov_vlissq != 0.0 ? Math.Round((double)objMovnf.nf_baseiss + (double)objMovest.mov_valor1, 2) : (double)objMovnf.nf_baseiss;
-                                        objMovnf.nf_aliqiss = (double)objTribut.tri_pcissq != 0.0 ? Math.Round((double)objTribut.tri_pcissq, 2) : (double)objMovnf.nf_aliqiss;
-                                        objMovnf.nf_totnota = Math.Round((double)objMovnf.nf_totiten + (double)objMovnf.nf_totipi + (double)objMovnf.nf_icmsub + (double)objMovnf.nf_frete, 2);
+                                        objMovnf.nf_totiten = Math.Round(objMovnf.nf_totiten + objMovest.mov_valor1, 2);
+                                        objMovnf.nf_totserv = objMovest.mov_vlissq != 0.0 ? Math.Round(objMovnf.nf_totserv + objMovest.mov_valor1, 2) : objMovnf.nf_totserv;
+                                        objMovnf.nf_baseicm = Math.Round(objMovnf.nf_baseicm + objMovest.mov_base, 2);
+                                        objMovnf.nf_baseicmefet = Math.Round(objMovnf.nf_baseicmefet + objMovest.mov_baseefet, 2);
+                                        objMovnf.nf_toticm = Math.Round(objMovnf.nf_toticm + objMovest.mov_imp, 2);
+                                        objMovnf.nf_totipi = Math.Round(objMovnf.nf_totipi + objMovest.mov_ipi, 2);
+                                        objMovnf.nf_totcom = Math.Round(objMovnf.nf_totcom + objMovest.mov_comis, 2);
+                                        objMovnf.nf_totdesc = Math.Round(objMovnf.nf_totdesc + objMovest.mov_vldesc, 2);
+                                        objMovnf.nf_subtri = Math.Round(objMovnf.nf_subtri + objMovest.mov_subtri, 2);
+                                        objMovnf.nf_icmsub = Math.Round(objMovnf.nf_icmsub + objMovest.mov_icmsub, 2);
+                                        objMovnf.nf_totpis = Math.Round(objMovnf.nf_totpis + objMovest.mov_vlpis, 2);
+                                        objMovnf.nf_totcof = Math.Round(objMovnf.nf_totcof + objMovest.mov_vlcof, 2);
+                                        objMovnf.nf_totissq = Math.Round(objMovnf.nf_totissq + objMovest.mov_vlissq, 2);
+                                        objMovnf.nf_baseiss = objMovest.mov_vlissq != 0.0 ? Math.Round(objMovnf.nf_baseiss + objMovest.mov_valor1, 2) : objMovnf.nf_baseiss;
+                                        objMovnf.nf_aliqiss = objTribut.tri_pcissq != 0.0 ? Math.Round(objTribut.tri_pcissq, 2) : objMovnf.nf_aliqiss;
+                                        objMovnf.nf_totnota = Math.Round(objMovnf.nf_totiten + objMovnf.nf_totipi + objMovnf.nf_icmsub + objMovnf.nf_frete, 2);
                                     }
                                     else
                                     {
@@ -832,11 +832,11 @@ namespace BRISATEC.CONSULTAS
                 // new base. The note's ICMS total then has the old tax taken out and the new one
                 // put in. Example: freight 10.00 over three equal items gives 3.33 each, so
                 // totalFrete is 9.99 and the first item gets +0.01.
-                if (totalFrete != (double)objMovnf.nf_frete)
+                if (totalFrete != objMovnf.nf_frete)
                 {
                     foreach (CL_Movest mest2 in objListMovest)
                     {
-                        Double dif = Math.Round((double)objMovnf.nf_frete - totalFrete,2);
+                        Double dif = Math.Round(objMovnf.nf_frete - totalFrete,2);
                         mest2.mov_frete += dif;
                         if (mest2.mov_base > 0)
                         {
@@ -847,7 +847,7 @@ namespace BRISATEC.CONSULTAS
                             objMovnf.nf_toticm -= mest2.mov_imp;
                             // Example: base 100.00, mov_aliq 18 and s_base 100 give 100 × (18 /
                             // 100) = 18.00.
-                            mest2.mov_imp = Math.Round((double)mest2.mov_base * ((double)mest2.mov_aliq / (double)mest2.stribest.s_base), 2);
+                            mest2.mov_imp = Math.Round(mest2.mov_base * (mest2.mov_aliq / mest2.stribest.s_base), 2);
                             objMovnf.nf_toticm += mest2.mov_imp;
                             break;
                         }
@@ -857,12 +857,12 @@ namespace BRISATEC.CONSULTAS
                 }
                 // Commission is split across installments by value. Example: totcom 10.00, totnota
                 // 200.00, installment 50.00 gives 2.50, which is 5.0000 %.
-                if ((double)objMovnf.nf_totcom != 0.0 && objListDuprec != null && objListDuprec.Count > 0)
+                if (objMovnf.nf_totcom != 0.0 && objListDuprec != null && objListDuprec.Count > 0)
                 {
                     foreach (CL_Duprec objDuprec in objListDuprec)
                     {
-                        objDuprec.dup_vcomis = Math.Round((double)objMovnf.nf_totcom * (double)objDuprec.dup_valor / (double)objMovnf.nf_totnota, 2);
-                        objDuprec.dup_comis = Math.Round((double)objDuprec.dup_vcomis / (double)objDuprec.dup_valor * 100.0, 4);
+                        objDuprec.dup_vcomis = Math.Round(objMovnf.nf_totcom * objDuprec.dup_valor / objMovnf.nf_totnota, 2);
+                        objDuprec.dup_comis = Math.Round(objDuprec.dup_vcomis / objDuprec.dup_valor * 100.0, 4);
                     }
                 }
                 string nome = "";

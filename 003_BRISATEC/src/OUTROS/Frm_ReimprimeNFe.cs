@@ -127,7 +127,7 @@ namespace BRISATEC.OUTROS
                     // Relies on grid rows matching objListMovnf's order one to one, because the
                     // list is the grid's DataSource.
                     movnf = objListMovnf.ElementAt(e.RowIndex);
-                    index = (int)e.RowIndex;
+                    index = e.RowIndex;
                     txtChave.Text = movnf.nf_chavenf;
                     txtProt.Text = movnf.nf_nrproto.ToString();
                     if (movnf.nf_totserv == 0)
