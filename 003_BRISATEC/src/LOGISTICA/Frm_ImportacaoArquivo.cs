@@ -88,8 +88,8 @@ namespace BRISATEC.LOGISTICA
         {
             try
             {
-                string caminho = txtCaminho.Text.ToString().Trim();
-                string aba = txtAba.Text.ToString().Trim();
+                string caminho = txtCaminho.Text.Trim();
+                string aba = txtAba.Text.Trim();
 
                 if (caminho != "") // se selecionou o arquivo
                 {

@@ -589,7 +589,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER.SALDO_CREDOR
                                 // The typed payment date text is stored on the title and later
                                 // parsed with Convert.ToDateTime. An invalid date throws and is
                                 // reported by the outer catch.
-                                obj.dup_pgto = txtPgto.Text.ToString();
+                                obj.dup_pgto = txtPgto.Text;
                                 obj.dup_hist1 = hist.Substring(0, 35).Trim();
                                 obj.dup_hist4 = hist.Substring(35, 35).Trim();
                                 obj.dup_hist5 = hist.Substring(70, 35).Trim();
