@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using FontAwesome.Sharp;
 using NEGOCIO;
+using static BRISATEC.NG_Comunicacao;
 using BarcodeLib;
 using System.Drawing.Imaging;
 using AForge.Video;
