@@ -201,7 +201,7 @@ namespace NEGOCIO
                                                         openFileDialog.OpenFile());
                     }
 
-                    // arquivoRetorno240 is null only when the branch at line 182 was skipped, i.e.
+                    // arquivoRetorno240 is null only when the branch above was skipped, i.e.
                     // with CheckFileExists switched off.
                     if (arquivoRetorno240 == null)
                     {
@@ -739,7 +739,7 @@ namespace NEGOCIO
                 // digit: "12345-6" gives account "12345" and digit "6". An empty account makes
                 // Length - 1 negative and throws.
                 string contaTmp = objBanco.bco_conta.Replace("-", "").Replace("/", "").Trim();
-                // The digit must be read before line 686 shortens contaTmp, or it would take the
+                // The digit must be read before the next line shortens contaTmp, or it would take the
                 // last digit of the account body instead.
                 string contaDigitoTmp = contaTmp.Substring(contaTmp.Length - 1, 1);
                 contaTmp = contaTmp.Substring(0, contaTmp.Length - 1);
@@ -796,7 +796,7 @@ namespace NEGOCIO
                         // nrcob, or ende with nr.
                         string enderecoTmp = objParticip.p_endcob != "" ? objParticip.p_endcob + ", " + objParticip.p_nrcob : objParticip.p_ende + ", " + objParticip.p_nr;
                         // The complement falls back from the billing one to the main one. When
-                        // both are empty it is "" and line 728 appends nothing.
+                        // both are empty it is "" and the address below gets nothing appended.
                         string complTmp = objParticip.p_complcob != "" ? objParticip.p_complcob : objParticip.p_comend != ""
                             ? objParticip.p_comend : "";
                         string bairroTmp = objParticip.p_bairocob != "" ? objParticip.p_bairocob : objParticip.p_bairro;
@@ -1303,7 +1303,7 @@ namespace NEGOCIO
                 ContaBancaria contaBancaria = new ContaBancaria();
                 contaBancaria.Agencia = objBanco.bco_agenc.Replace("-", "").Replace("/", "").Trim();
                 contaBancaria.DigitoAgencia = contaBancaria.Agencia.Substring(contaBancaria.Agencia.Length - 1, 1);
-                // The agency digit is read at line 1146 before this truncation; swapping the two
+                // The agency digit is read on the line above, before this truncation; swapping the two
                 // lines would take the wrong character. "12345" gives agency "1234" and digit "5".
                 contaBancaria.Agencia = contaBancaria.Agencia.Substring(0, contaBancaria.Agencia.Length - 1);
                 contaBancaria.DigitoConta = objBanco.bco_conta.Replace("-", "").Replace("/", "").Trim()
@@ -1698,7 +1698,7 @@ namespace NEGOCIO
 
                 ContaBancaria contaBancaria = new ContaBancaria();
                 string agenciaTmp = objBanco.bco_agenc.Replace("-", "").Replace("/", "").Trim();
-                // The digit is taken from the cleaned agency before line 1510 shortens it.
+                // The digit is taken from the cleaned agency before the next line shortens it.
                 // "1234-5" cleans to "12345", giving "1234" and "5".
                 string agenciaDigitoTmp = agenciaTmp.Substring(agenciaTmp.Length - 1, 1);
                 agenciaTmp = agenciaTmp.Substring(0, agenciaTmp.Length - 1);
@@ -1886,7 +1886,7 @@ namespace NEGOCIO
                     if (objParticip != null)
                     {
                         // This runs on every title and puts the raw bco_cedent, hyphen included,
-                        // into cedente.Codigo, replacing the value from line 1656. The split digit
+                        // into cedente.Codigo, replacing the value set before the loop. The split digit
                         // stays in DigitoCedente and DigCedente.
                         cedente.Codigo = objBanco.bco_cedent;
                         // Convenio is the cedent code without its last digit. "123456-7" gives
@@ -1912,7 +1912,7 @@ namespace NEGOCIO
                         string cepTmp = objParticip.p_cepcob.Replace("-", "").Trim() != "" ? objParticip.p_cepcob : objParticip.p_cep;
                         string estTmp = objParticip.p_estcob != "" ? objParticip.p_estcob : objParticip.p_est;
 
-                        // The Sacado built at line 1685 is replaced here. The address fields are
+                        // The Sacado built a few lines above is replaced here. The address fields are
                         // filled only after this line, so they land on the object that is kept.
                         boleto.Sacado = new Sacado(objParticip.p_cgc, objParticip.p_nome);
                         boleto.Sacado.Endereco.End = enderecoTmp;
@@ -1923,7 +1923,7 @@ namespace NEGOCIO
                         boleto.Sacado.Endereco.UF = estTmp;
 
                         boleto.Remessa = new Remessa();
-                        // This value is replaced by "1" at line 1749 before the boleto is added,
+                        // This value is replaced by "1" further down, before the boleto is added,
                         // so only the later assignment takes effect.
                         boleto.Remessa.TipoDocumento = "A";
 
@@ -1977,7 +1977,7 @@ namespace NEGOCIO
                         {
                             boleto.TipoJuros = "B";
                         }
-                        // This assignment wins over the "A" set at line 1702.
+                        // This assignment wins over the "A" set above.
                         boleto.Remessa.TipoDocumento = "1";
                         item.dup_remesa = objBanco.bco_remesa;
                         item.dup_dtrem = DateTime.Now;

@@ -101,7 +101,7 @@ namespace NEGOCIO
                         if (obs.Contains(siglaicms) == false) obs += siglaicms;
                         if (obs.Contains(siglapis) == false) obs += siglapis;
                         if (obs.Contains(siglacof) == false) obs += siglacof;
-                        // The banner at line 66 replaces obs outright. Text that obs held before
+                        // The banner set above with iniciouobs replaces obs outright. Text that obs held before
                         // is appended again after the flags, so the caller's observation ends up
                         // behind the banner and is not lost. Contains on an empty flag is always
                         // true, so empty flags are never appended.

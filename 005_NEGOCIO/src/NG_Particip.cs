@@ -623,7 +623,7 @@ namespace NEGOCIO
                             {
                                 // dup_atraso is stored with its sign flipped. The first overdue
                                 // bill sets atrasodia, and later bills replace it only when the
-                                // comparison on line 575 holds.
+                                // comparison below holds.
                                 if (NG_Particip.atrasodia == 0)
                                 {
                                     NG_Particip.atrasodia = objDup.dup_atraso * (-1);

@@ -64,7 +64,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                 foreach (CL_Pedidos item in objListPedidos)
                 {
                     // tot is the net amount of the order: freight plus quantity times price for
-                    // every item, minus discounts (line 85). Commission is summed separately on
+                    // every item, minus discounts (taken off after this loop). Commission is summed separately on
                     // the gross item value.
                     tot = tot + (item.ped_qtdade * item.ped_preco);
                     totcom = 0;
@@ -819,7 +819,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                             }
                             else
                             {                           
-                            // Emitters skipped by the check at line 551 close the order without
+                            // Emitters skipped by the emitter check above close the order without
                             // these entries.
                             gravaMov = "S";
                         }

@@ -117,8 +117,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                                         objMovnf.nf_totiten += Math.Round(objItem.ped_qtdade * objItem.ped_preco, 2);
                                         // An item counts as a service only when it carries ISSQN.
                                         // In that case its mov_valor1 is added to both the service
-                                        // total and the ISS base, which is the same condition used
-                                        // at line 98.
+                                        // total and, below, the ISS base, on the same condition.
                                         objMovnf.nf_totserv += objMov.mov_vlissq != 0 ? objMov.mov_valor1 : 0;
                                         objMovnf.nf_baseicm += Math.Round(objMov.mov_base, 2);
                                         objMovnf.nf_toticm += Math.Round(objMov.mov_imp, 2);
