@@ -35,7 +35,6 @@ namespace BANCO
                 }
                 return listaFabricEtapa ;
             } catch (Exception ex) {
-                var y = ex.ToString();
                 return null;
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }

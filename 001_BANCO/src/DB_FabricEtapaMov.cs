@@ -42,7 +42,6 @@ namespace BANCO
                 }
                 return listaFabric ;
             } catch (Exception ex) {
-                var y = ex.ToString();
                 return null;
             } finally {
                 if (Conn.State == System.Data.ConnectionState.Open) { Conn.Close(); }

@@ -96,7 +96,7 @@ namespace BRISATEC.FATURAMENTO
 
                                     if (item.pedidos == null)
                                     {
-                                        DialogResult verificaDLG = MessageBox.Show("Não foi possível buscar os itens do pedido: " + item.p_cod, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show("Não foi possível buscar os itens do pedido: " + item.p_cod, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                     else
                                     {

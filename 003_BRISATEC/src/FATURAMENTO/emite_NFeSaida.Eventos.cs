@@ -74,7 +74,7 @@ namespace BRISATEC.FATURAMENTO
 
                                 if (vlAtraso > 0)
                                 {
-                                    var result3 = MessageBox.Show("Cliente com título em atraso", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("Cliente com título em atraso", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                                 int codPedido = 0;
                                 Frm_TrancaLiberaCredito frm = new Frm_TrancaLiberaCredito(objParticip.p_lcred, vlAtraso, vlLimite, vlPedido, vlRequis, codPedido, con);
