@@ -56,7 +56,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
             catch (Exception ex)
             {
                 NEGOCIO.NG_Funcoes.gravaErro(ex.ToString(), this.con);
-                int num = (int)MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
         }
@@ -136,8 +136,8 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                         // Only parentheses and hyphens are removed, and Trim only strips the ends.
                         // For example, "(11) 98765-4321" becomes "11 987654321", keeping the inner
                         // space.
-                        string str = objDuprec.particip.p_celul.Replace("(", "").Replace(")", "").Replace("-", "").Trim();
-                        string msg = NEGOCIO.NG_PlugZap.enviaMsg(this.txtTexto.Text.Trim(), str, this.objEmpresa.parametros.p_tokenwhats, this.objEmpresa.parametros.p_instwhats, this.objEmpresa.parametros.p_clitokwhats);
+                        string celular = objDuprec.particip.p_celul.Replace("(", "").Replace(")", "").Replace("-", "").Trim();
+                        string msg = NEGOCIO.NG_PlugZap.enviaMsg(this.txtTexto.Text.Trim(), celular, this.objEmpresa.parametros.p_tokenwhats, this.objEmpresa.parametros.p_instwhats, this.objEmpresa.parametros.p_clitokwhats);
                         // The slip is uploaded and sent only after the text message returns
                         // exactly "OK". On any other reply the item is skipped but still counted
                         // as done.
@@ -149,31 +149,31 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                             this.pgbCobranca.Refresh();
                             if (this.anexo == "S")
                             {
-                                string str1 = "ftp://files.example/www/cobranca/";
+                                string pastaFtp = "ftp://files.example/www/cobranca/";
                                 string userName = "<FTP_USER>";
                                 string password = "<FTP_PASSWORD>";
                                 // For example, emp_cgc "12.345.678/0001-90" becomes
                                 // "12345678000190", prefixed by emp_emissor and "_".
-                                string str2 = this.objEmpresa.emp_emissor + "_" + this.objEmpresa.emp_cgc.Replace(".", "").Replace("-", "").Replace("/", "").Trim();
+                                string prefixoArquivo = this.objEmpresa.emp_emissor + "_" + this.objEmpresa.emp_cgc.Replace(".", "").Replace("-", "").Replace("/", "").Trim();
                                 // This FTP path and the link below are built from the same
                                 // segments and must stay identical, or the link points to a file
                                 // that was never uploaded. Spaces in the name become underscores;
                                 // other characters pass through unchanged.
-                                string str3 = str1 + str2 + "_dup_" + objDuprec.dup_cod + "_parc_" + objDuprec.dup_parc + "_" + objDuprec.particip.p_nome.Replace(" ", "_") + ".pdf";
-								FtpWebRequest webRequest = (FtpWebRequest)WebRequest.Create(str3);
+                                string arquivoFtp = pastaFtp + prefixoArquivo + "_dup_" + objDuprec.dup_cod + "_parc_" + objDuprec.dup_parc + "_" + objDuprec.particip.p_nome.Replace(" ", "_") + ".pdf";
+								FtpWebRequest webRequest = (FtpWebRequest)WebRequest.Create(arquivoFtp);
                                 webRequest.Method = "STOR";
-                                webRequest.Credentials = (ICredentials)new NetworkCredential(userName, password);
+                                webRequest.Credentials = new NetworkCredential(userName, password);
                                 byte[] buffer = System.IO.File.ReadAllBytes(objDuprec.dup_arquivo);
                                 // ContentLength must be set before GetRequestStream opens the
                                 // upload.
-                                webRequest.ContentLength = (long)buffer.Length;
+                                webRequest.ContentLength = buffer.Length;
                                 using (System.IO.Stream requestStream = webRequest.GetRequestStream())
                                 {
                                     requestStream.Write(buffer, 0, buffer.Length);
                                     requestStream.Close();
                                 }
-                                string link = "https://www.files.example/cobranca/" + str2 + "_dup_" + objDuprec.dup_cod + "_parc_" + objDuprec.dup_parc + "_" + objDuprec.particip.p_nome.Replace(" ", "_") + ".pdf";
-								msg = NEGOCIO.NG_PlugZap.enviaArquivo("Boleto Vcto: " + objDuprec.dup_vcto.ToShortDateString() + " - " + objDuprec.particip.p_nome, str, "pdf", link, this.objEmpresa.parametros.p_tokenwhats, this.objEmpresa.parametros.p_instwhats, this.objEmpresa.parametros.p_clitokwhats);
+                                string link = "https://www.files.example/cobranca/" + prefixoArquivo + "_dup_" + objDuprec.dup_cod + "_parc_" + objDuprec.dup_parc + "_" + objDuprec.particip.p_nome.Replace(" ", "_") + ".pdf";
+								msg = NEGOCIO.NG_PlugZap.enviaArquivo("Boleto Vcto: " + objDuprec.dup_vcto.ToShortDateString() + " - " + objDuprec.particip.p_nome, celular, "pdf", link, this.objEmpresa.parametros.p_tokenwhats, this.objEmpresa.parametros.p_instwhats, this.objEmpresa.parametros.p_clitokwhats);
                             }
                         }
                     }
@@ -184,12 +184,12 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                     this.pgbTotal.Value++;
                     ++num;
                 }
-                int num1 = (int)MessageBox.Show("Fim do envio", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("Fim do envio", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
             {
                 NEGOCIO.NG_Funcoes.gravaErro(ex.ToString(), this.con);
-                int num = (int)MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("ERRO: " + ex.ToString(), "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
