@@ -97,6 +97,35 @@ namespace BRISATEC.Tests
             Assert.Equal(1, vistas);
         }
 
+        // Frm_JuntaPedido in print mode, as the menu opens it: the report lists the items and the
+        // codes of the order in box 1 and of the order in box 2.
+        [Fact]
+        public void JuntaPedido_print_lists_the_orders_of_box_1_and_box_2()
+        {
+            int cli = Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "JUNTA " + marca));
+            var ped = new System.Collections.Generic.List<int>();
+            for (int i = 0; i < 2; i++)
+            {
+                ped.Add(Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_total, p_data) VALUES (@p0, 10, CURRENT_DATE) RETURNING p_cod", cli)));
+                exec("INSERT INTO pedidos (ped_cod, est_cod, ped_qtdade, ped_preco) VALUES (@p0, @p1, 1, 10)", ped[i], marca);
+            }
+            var frm = new BRISATEC.OUTROS.Frm_JuntaPedido(con, "IMPRIMIR", new CL_Dalbetor());
+            digita(frm, "txtPed1", ped[0].ToString());
+            digita(frm, "txtPed2", ped[1].ToString());
+            Microsoft.Reporting.WinForms.ReportViewer rel = null;
+            var itens = new System.Collections.Generic.List<int>();
+            var textos = new System.Collections.Generic.List<string>();
+            var msgs = tela(() => chama(frm, "btnConfirma_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f)
+            {
+                rel = (Microsoft.Reporting.WinForms.ReportViewer)campo(f, "rptvRelatorio");
+                itens.AddRange(((System.Collections.Generic.List<CL_Pedidos>)rel.LocalReport.DataSources[0].Value).Select(p => p.ped_cod));
+                textos.AddRange(rel.Controls[0].Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text));
+            });
+            Assert.Empty(msgs);
+            Assert.Equal(ped, itens);
+            Assert.Contains("pedidos: " + ped[0] + ", " + ped[1] + ", ", textos);
+        }
+
         // Frm_RelProdutos printed without preview (its LocalReportExtensions.Print): the products list
         // that the screen builds goes to the default printer, the PDF printer (cups-pdf, writing to
         // ~/PDF) that .ci/run sets up, as one job whose one page is the report's picture.

@@ -81,8 +81,8 @@ namespace BRISATEC.OUTROS
 
         /// <summary>
         /// Box 1 holds the order that receives the others. In JUNTAR mode the orders in boxes 2 to
-        /// 24 are folded into it in one save. In any other mode their items are gathered and shown
-        /// together in a report.
+        /// 24 are folded into it in one save. In any other mode its items and theirs are gathered
+        /// and shown together in a report.
         /// </summary>
         private void btnConfirma_Click(object sender, EventArgs e)
         {
@@ -101,8 +101,9 @@ namespace BRISATEC.OUTROS
 
                     if (objPedido1.pedidos != null)
                     {
-                        if (tipo == "JUNTAR")
+                        if (tipo != "JUNTAR")
                         {
+                            cod.Add(objPedido1.p_cod);
                             foreach (CL_Pedidos objPedidos in objPedido1.pedidos)
                             {
                                 pedidos.Add(objPedidos);
