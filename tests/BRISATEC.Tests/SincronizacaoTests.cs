@@ -89,6 +89,23 @@ namespace BRISATEC.Tests
             Assert.Contains("<description>PAES &amp; DOCES</description>", app("serviceLocal/" + id + ".xml"));
         }
 
+        // Frm_EnviaDadosWebService: a marketplace product without a sale price is left out while
+        // the product option is N (only products with a sale price) and tried when it is S (all).
+        [Fact]
+        public void EnviaDadosWebService_tries_a_product_without_sale_price_only_when_the_option_is_S()
+        {
+            exec("INSERT INTO est (est_cod, est_nome, est_ativomkt, est_pcven) VALUES (@p0, '', 'S', 0)", "SEMPRECO" + token);
+            var frm = new BRISATEC.SINCRONIZACOES.Frm_EnviaDadosWebService(con);
+            ((CL_Empresa)campo(frm, "objEmpresa")).emp_token = token;
+            Func<string, bool> tenta = delegate (string opcao)
+            {
+                digita(frm, "txtEnvProd", opcao);
+                return tela(() => chama(frm, "enviaProdutos")).Exists(m => m.Contains("produto: SEMPRECO"));
+            };
+            Assert.False(tenta("N"));
+            Assert.True(tenta("S"));
+        }
+
         // Frm_EnviaProdutoMarketplace: a product sent again after its marketplace stock ran out
         // goes to the hub inactive with stock 0.
         [Fact]

@@ -107,6 +107,12 @@ namespace BRISATEC.SINCRONIZACOES
 
                     List<CL_Est> lstEst = new NG_Est().RelProdutos(0, 0, 9999, 9999, "", "G", "MKT", "T", "", 0, "T", con);
 
+                    // Option "N" keeps only the products with a sale price; "S" sends them all.
+                    if (lstEst != null && registros != "S")
+                    {
+                        lstEst = lstEst.Where(x => x.est_pcven > 0).ToList();
+                    }
+
                     // A null list means the listing failed, and an empty list means there were no
                     // matches. Each case gets its own message.
                     if (lstEst != null && lstEst.Count > 0)
