@@ -91,6 +91,8 @@ namespace BRISATEC.Tests
             string remetente = "LOJA " + marca;
             int pago = Convert.ToInt32(exec("INSERT INTO entregas (e_awb, e_remetent, e_dataenco, e_clicod, e_vlrcredito, e_recebido, e_fatura) VALUES (@p0, @p1, @p2, 7, 90, @p2, 'F1') RETURNING e_id", marca + "A", remetente, dia));
             int outra = Convert.ToInt32(exec("INSERT INTO entregas (e_awb, e_remetent, e_dataenco, e_clicod) VALUES (@p0, @p1, @p2, 7) RETURNING e_id", marca + "B", remetente, dia));
+            // The same AWB number on another sender's delivery, outside this split.
+            int alheia = Convert.ToInt32(exec("INSERT INTO entregas (e_awb, e_remetent, e_dataenco, e_clicod, e_vlrcredito) VALUES (@p0, 'OUTRA LOJA', @p1, 8, 50) RETURNING e_id", marca + "A", dia.AddDays(-40)));
 
             var frm = new Frm_AcertaMultiplas(con);
             digita(frm, "txtDataI", dia.ToShortDateString());
@@ -100,6 +102,7 @@ namespace BRISATEC.Tests
             Assert.Equal(45m, exec("SELECT e_vlrcredito FROM entregas WHERE e_id=@p0", outra));
             Assert.Equal(45m, exec("SELECT e_vlrcredito FROM entregas WHERE e_id=@p0", pago));
             Assert.Equal(marca + "A", exec("SELECT e_multipla FROM entregas WHERE e_id=@p0", outra));
+            Assert.Equal(50m, exec("SELECT e_vlrcredito FROM entregas WHERE e_id=@p0", alheia));
         }
 
         [Fact]

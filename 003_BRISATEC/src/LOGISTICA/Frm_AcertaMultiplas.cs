@@ -76,10 +76,10 @@ namespace BRISATEC.LOGISTICA
                             }
 
                             // Double.ToString follows the current culture, so a decimal comma is
-                            // swapped for the dot SQL expects. Doubling single quotes keeps the
-                            // AWB inside one literal. The WHERE clause matches by AWB alone.
+                            // swapped for the dot SQL expects. The WHERE clause matches the paid
+                            // delivery itself, not other deliveries that share its AWB number.
                             string sqlMul = "UPDATE entregas SET e_vlrcredito=" + valMul.ToString().Replace(",", ".") + ", e_vlrmultip=" + objEnt.e_vlrcredito.ToString().Replace(",", ".") +
-                                " WHERE e_awb='" + (objEnt.e_awb ?? "").Replace("'", "''") + "'";
+                                " WHERE e_id=" + objEnt.e_id;
 
                             string retMul = NG_Entrega.atualizaMultiplas(objListMul, sqlMul, con);
 
