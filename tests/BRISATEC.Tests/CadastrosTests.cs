@@ -314,6 +314,23 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void PedidosFinaliza_saving_with_the_overall_discount_cleared_clears_the_stored_item_discounts()
+        {
+            int cliente = novoParticip("CLIENTE DESC " + marca, "");
+            int pedido = Convert.ToInt32(exec("INSERT INTO pedido (p_codcli, p_data, p_total) VALUES (@p0, @p1, 18) RETURNING p_cod", cliente, DateTime.Today));
+            int item = Convert.ToInt32(exec("INSERT INTO pedidos (ped_cod, ped_qtdade, ped_preco, ped_desc, ped_vldesc) VALUES (@p0, 2, 10, 0.1, 2) RETURNING ped_id", pedido));
+            CL_Pedido objPedido = new NG_Pedido().buscaPedido(pedido, "", con);
+            objPedido.particip = new NG_Particip().buscaParticip(cliente.ToString(), con);
+            objPedido.pedidos = new List<CL_Pedidos> { new CL_Pedidos { ped_id = item, ped_qtdade = 2, ped_preco = 10, ped_desc = 0.1, ped_vldesc = 2 } };
+            var frm = new BRISATEC.CADASTROS.Dig_PedidosFinaliza(con, objPedido, new NG_Empresa().buscaEmpresa(con), new CL_Dalbetor(), 1, 18);
+            digita(frm, "txtTotalDesconto", "0");
+            chama(frm, "txtTotalDesconto_Leave", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Pedido gravado com sucesso!\nDeseja Imprimir?" }, tela(() => chama(frm, "btnFinalizarPedido_Click", null, EventArgs.Empty)));
+            Assert.Equal(20m, exec("SELECT p_total FROM pedido WHERE p_cod=@p0", pedido));
+            Assert.Equal(0m, exec("SELECT ped_vldesc FROM pedidos WHERE ped_id=@p0", item));
+        }
+
+        [Fact]
         public void CadNCM_from_the_menu_loads_a_typed_existing_code_and_saves_the_change_on_the_same_row()
         {
             string ncm = numero.ToString() + "66";

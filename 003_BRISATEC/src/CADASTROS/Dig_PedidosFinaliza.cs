@@ -1474,10 +1474,11 @@ namespace BRISATEC.CADASTROS
                 }
 
                 string sqlPedidos = "";
-                // Item updates are built only when there is an overall discount. Each item becomes
-                // one UPDATE, and they are joined with semicolons into a single string for
-                // gravaPedido.
-                if (Convert.ToDouble(txtTotalDesconto.Text) > 0)
+                // Item updates are built when there is an overall discount, or when the items had
+                // discounts as the dialog opened, so that clearing it stores their zeroed
+                // discounts. Each item becomes one UPDATE, and they are joined with semicolons
+                // into a single string for gravaPedido.
+                if (Convert.ToDouble(txtTotalDesconto.Text) > 0 || totalDesconto > 0)
                 {
                     foreach (CLASSE.CL_Pedidos p in objPedido.pedidos)
                     {
