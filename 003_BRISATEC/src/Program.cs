@@ -13,6 +13,13 @@ namespace BRISATEC
     /// </summary>
     static class Program
     {
+        /// <summary>
+        /// The FTP accounts of the picture uploads: conexao.ini's ftp_produtos_usuario and
+        /// ftp_produtos_senha lines for the product photos, ftp_imagens_usuario and ftp_imagens_senha
+        /// for the category and partner pictures.
+        /// </summary>
+        internal static string ftpProdutosUsuario, ftpProdutosSenha, ftpImagensUsuario, ftpImagensSenha;
+
         [STAThread]
         static void Main()
         {
@@ -41,7 +48,8 @@ namespace BRISATEC
         /// <summary>
         /// Builds the connection string that the screens pass around (server*port*user*password*database,
         /// encrypted with MD5Crypt) from the plain settings file: one key=value a line (servidor,
-        /// porta, usuario, senha, banco); an optional umov= line points NG_Umov at the delivery app's API.
+        /// porta, usuario, senha, banco); an optional umov= line points NG_Umov at the delivery app's API,
+        /// and the ftp_ lines give the picture uploads their FTP accounts.
         /// </summary>
         public static string LerConexao(string arquivo)
         {
@@ -56,6 +64,10 @@ namespace BRISATEC
             }
             string umov;
             if (cfg.TryGetValue("umov", out umov)) NG_Umov.URL = umov;
+            cfg.TryGetValue("ftp_produtos_usuario", out ftpProdutosUsuario);
+            cfg.TryGetValue("ftp_produtos_senha", out ftpProdutosSenha);
+            cfg.TryGetValue("ftp_imagens_usuario", out ftpImagensUsuario);
+            cfg.TryGetValue("ftp_imagens_senha", out ftpImagensSenha);
             return MD5Crypt.Criptografar(string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]));
         }
     }

@@ -253,8 +253,8 @@ namespace BRISATEC.CADASTROS
                 if (txtUrl.Text.Trim() != "")
                 {
                     string url = "ftp://imagens.example/www/erp/fotos_categoria/";
-                    string usuario = "FTP_USUARIO";
-                    string senha = "FTP_SENHA";
+                    string usuario = Program.ftpImagensUsuario;
+                    string senha = Program.ftpImagensSenha;
 
                     // Folder name is emissor, "_" and the CGC with dots, dashes and slashes
                     // removed. For example, emissor 1 and "12.345.678/0001-90" give
@@ -308,6 +308,7 @@ namespace BRISATEC.CADASTROS
                 FtpWebRequest ftpRequest = (FtpWebRequest)WebRequest.Create(url);
                 ftpRequest.Method = WebRequestMethods.Ftp.UploadFile;
                 ftpRequest.Credentials = new NetworkCredential(usuario, senha);
+                ftpRequest.EnableSsl = true;
                 byte[] b = System.IO.File.ReadAllBytes(nomeArquivo);
                 ftpRequest.ContentLength = b.Length;
 
@@ -336,6 +337,7 @@ namespace BRISATEC.CADASTROS
                 FtpWebRequest ftpRequest = (FtpWebRequest)FtpWebRequest.Create(new Uri(url));
                 ftpRequest.Method = WebRequestMethods.Ftp.ListDirectory;
                 ftpRequest.Credentials = new NetworkCredential(usuario, senha);
+                ftpRequest.EnableSsl = true;
                 WebResponse response = ftpRequest.GetResponse();
                 StreamReader ftpReader = new StreamReader(response.GetResponseStream());
                 // The whole listing is searched as one string, so any entry whose name contains
@@ -356,6 +358,7 @@ namespace BRISATEC.CADASTROS
                     ftpRequest = (FtpWebRequest)FtpWebRequest.Create(url + empresa);
                     ftpRequest.Method = WebRequestMethods.Ftp.MakeDirectory;
                     ftpRequest.Credentials = new NetworkCredential(usuario, senha);
+                    ftpRequest.EnableSsl = true;
                     using (FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpRequest.GetResponse())
                     // Creation counts as successful only when the server's status text contains
                     // "directory created"; any other wording returns false.

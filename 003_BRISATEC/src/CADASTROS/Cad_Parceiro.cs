@@ -120,8 +120,8 @@ namespace BRISATEC.CADASTROS
                 if (this.txtUrl.Text.Trim() != "")
                 {
                     string url = "ftp://sydaza.com/www/fotos_banner/";
-                    string usuario = "FTP_USUARIO";
-                    string senha = "FTP_SENHA";
+                    string usuario = Program.ftpImagensUsuario;
+                    string senha = Program.ftpImagensSenha;
                     // The company folder is the emissor, an underscore, then the CGC with dots,
                     // dashes and slashes removed. For example, emissor 1 with "12.345.678/0001-90"
                     // gives "1_12345678000190".
@@ -172,6 +172,7 @@ namespace BRISATEC.CADASTROS
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.Credentials = new NetworkCredential(usuario, senha);
+                request.EnableSsl = true;
 
                 // The whole file is read into memory so ContentLength can be set to its exact size
                 // before sending.
@@ -206,6 +207,7 @@ namespace BRISATEC.CADASTROS
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(url));
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
                 request.Credentials = new NetworkCredential(usuario, senha);
+                request.EnableSsl = true;
 
                 bool diretorioExiste;
                 using (WebResponse response = request.GetResponse())
@@ -224,6 +226,7 @@ namespace BRISATEC.CADASTROS
                 request = (FtpWebRequest)WebRequest.Create(url + empresa);
                 request.Method = WebRequestMethods.Ftp.MakeDirectory;
                 request.Credentials = new NetworkCredential(usuario, senha);
+                request.EnableSsl = true;
                 using (FtpWebResponse responseFtp = (FtpWebResponse)request.GetResponse())
                 {
                     if (responseFtp.StatusDescription.Contains("directory created"))

@@ -434,8 +434,8 @@ namespace BRISATEC.CADASTROS
                 if (txtFoto.Text.Trim() != "")
                 {
                     string ftp = "ftp://ftp.fotos-loja.example/www/fotos_produtos/";
-                    string ftpUser = "FTP_USER";
-                    string ftpPass = "FTP_PASSWORD";
+                    string ftpUser = Program.ftpProdutosUsuario;
+                    string ftpPass = Program.ftpProdutosSenha;
                     // Directory name is the issuer code, an underscore, then the company
                     // registration number with dots, dashes and slashes removed. For example,
                     // issuer "ABC" and "12.345.678/0001-90" give "ABC_12345678000190", so each

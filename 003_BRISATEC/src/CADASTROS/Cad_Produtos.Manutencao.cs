@@ -673,6 +673,7 @@ namespace BRISATEC.CADASTROS
                 FtpWebRequest ftpRequest = (FtpWebRequest)WebRequest.Create(new Uri(url));
                 ftpRequest.Method = WebRequestMethods.Ftp.ListDirectory;
                 ftpRequest.Credentials = new NetworkCredential(usuario, senha);
+                ftpRequest.EnableSsl = true;
                 using (WebResponse response = ftpRequest.GetResponse())
                 using (StreamReader ftpReader = new StreamReader(response.GetResponseStream()))
                 {
@@ -682,6 +683,7 @@ namespace BRISATEC.CADASTROS
                 ftpRequest = (FtpWebRequest)WebRequest.Create(url + empresa);
                 ftpRequest.Method = WebRequestMethods.Ftp.MakeDirectory;
                 ftpRequest.Credentials = new NetworkCredential(usuario, senha);
+                ftpRequest.EnableSsl = true;
                 using (FtpWebResponse ftpWebResponse = (FtpWebResponse)ftpRequest.GetResponse())
                     return ftpWebResponse.StatusCode == FtpStatusCode.PathnameCreated;
             }
@@ -703,6 +705,7 @@ namespace BRISATEC.CADASTROS
                 FtpWebRequest ftpRequest = (FtpWebRequest)WebRequest.Create(destino);
                 ftpRequest.Method = WebRequestMethods.Ftp.UploadFile;
                 ftpRequest.Credentials = new NetworkCredential(usuario, senha);
+                ftpRequest.EnableSsl = true;
                 byte[] arquivo = File.ReadAllBytes(txtFoto.Text.Trim());
                 ftpRequest.ContentLength = arquivo.Length;
                 using (Stream s = ftpRequest.GetRequestStream())
