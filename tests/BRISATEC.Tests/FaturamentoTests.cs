@@ -228,6 +228,31 @@ namespace BRISATEC.Tests
             Assert.DoesNotContain(lista, t => t.t_doc == doc + 1);
         }
 
+        // Frm_FinalizaFormaPgto with TEF, two card payments taken from the recorded transactions:
+        // none is chosen for the first (not charged), one for the second. The note is not emitted.
+        [Fact]
+        public void FinalizaFormaPgto_emits_no_note_when_the_first_of_two_card_payments_is_not_charged()
+        {
+            long doc = rnd.Next(600000000, 699999999);
+            int tef = Convert.ToInt32(exec("INSERT INTO movtef (t_data, t_doc, t_autorizado, t_validado, t_vlrpago, t_nsu, t_band) VALUES (CURRENT_DATE, @p0, '0', 'N', 50, '123', 'VISA') RETURNING t_id", doc));
+            CL_Empresa empresa = new NG_Empresa().buscaEmpresa(con);
+            empresa.parametros.p_tef = "S";
+            var nf = new CL_Movnf { nf_nota = doc, nf_serie = "1", nf_moddoc = "55", nf_totnota = 100, nf_data = DateTime.Today };
+            var frm = new BRISATEC.OUTROS.Frm_FinalizaFormaPgto(nf, new List<CL_Movest>(), new List<CL_Duprec>(), null, null, empresa, null, null, "V", "55", "", "N", "", "", null, new CL_Dalbetor(), con);
+            var pgto = (List<CL_FormaPgto>)campo(frm, "objListPgto");
+            pgto.Add(new CL_FormaPgto { f_codigo = 3, f_descri = "CARTAO", f_vlrtot = 50, f_codsefaz = 3, f_tef = "V" });
+            pgto.Add(new CL_FormaPgto { f_codigo = 3, f_descri = "CARTAO", f_vlrtot = 50, f_codsefaz = 3, f_tef = "V" });
+            int escolhas = 0;
+            var textos = tela(() => chama(frm, "btn_emite_Click", null, EventArgs.Empty), delegate (System.Windows.Forms.Form f)
+            {
+                if (escolhas++ == 1)
+                    chama(f, "gvMovtef_CellDoubleClick", null, new System.Windows.Forms.DataGridViewCellEventArgs(0, ((List<CL_Movtef>)campo(f, "objListMovtef")).FindIndex(t => t.t_id == tef)));
+            });
+            Assert.Equal(new[] { "Não foi selecionado nenhum pagamento" }, textos);
+            Assert.Equal(tef, pgto[1].f_idtef);
+            Assert.True(((System.Windows.Forms.Control)campo(frm, "gbDados")).Enabled);
+        }
+
         [Fact]
         public void Frm_InutilizaNF_writes_the_request_to_void_one_number()
         {

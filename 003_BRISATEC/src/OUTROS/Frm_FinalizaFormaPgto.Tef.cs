@@ -42,11 +42,12 @@ namespace BRISATEC.OUTROS
                     }
                     else
                     {
-                        // Each payment overwrites confirmou, so after the loop it holds the
-                        // outcome of the last payment processed. A "V" or "P" payment sets it, and
-                        // so does an "A" payment that reaches a result. Only a final "S" emits the
-                        // note.
+                        // Each payment sets confirmou to its own outcome: a "V" or "P" payment sets
+                        // it, and so does an "A" payment that reaches a result. A payment left at
+                        // "N" sets naoCobrado, which the payments after it do not clear, so the
+                        // note is emitted only when no payment was left uncharged.
                         string confirmou = "S";
+                        bool naoCobrado = false;
 
                         // Each payment is charged in turn, in list order. An exception from any of
                         // them, for example from printing, abandons the remaining payments and the
@@ -1126,6 +1127,9 @@ namespace BRISATEC.OUTROS
                                 // The reader transaction is saved whether it was approved or not.
                                 string retorno = NEGOCIO.NG_Movtef.gravaTef(movtef, con);
                             }
+
+                            if (confirmou == "N")
+                                naoCobrado = true;
                         }
 
                         txtValidar.Visible = false;
@@ -1133,9 +1137,9 @@ namespace BRISATEC.OUTROS
                         txtValidar.Text = "";
                         pgbValidando.Value = 0;
 
-                        // The note is emitted once for all payments, and only if the last payment
-                        // outcome was "S".
-                        if (confirmou == "S")
+                        // The note is emitted once for all payments, and only if none of them
+                        // was left uncharged.
+                        if (confirmou == "S" && !naoCobrado)
                         {
                             emiteNota("");
                         }
