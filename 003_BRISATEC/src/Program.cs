@@ -16,9 +16,10 @@ namespace BRISATEC
         /// <summary>
         /// The FTP accounts of the picture uploads: conexao.ini's ftp_produtos_usuario and
         /// ftp_produtos_senha lines for the product photos, ftp_imagens_usuario and ftp_imagens_senha
-        /// for the category and partner pictures.
+        /// for the category and partner pictures and Frm_FaturaPedidoTerc's note uploads; smtpsenha, the
+        /// password of the mail account that Frm_FaturaPedidoTerc sends from.
         /// </summary>
-        internal static string ftpProdutosUsuario, ftpProdutosSenha, ftpImagensUsuario, ftpImagensSenha;
+        internal static string ftpProdutosUsuario, ftpProdutosSenha, ftpImagensUsuario, ftpImagensSenha, smtpSenha;
 
         [STAThread]
         static void Main()
@@ -49,7 +50,8 @@ namespace BRISATEC
         /// Builds the connection string that the screens pass around (server*port*user*password*database,
         /// encrypted with MD5Crypt) from the plain settings file: one key=value a line (servidor,
         /// porta, usuario, senha, banco); an optional umov= line points NG_Umov at the delivery app's API,
-        /// and the ftp_ lines give the picture uploads their FTP accounts.
+        /// the ftp_ lines give the picture uploads their FTP accounts, and smtpsenha= gives the password
+        /// of the mail account that Frm_FaturaPedidoTerc sends from.
         /// </summary>
         public static string LerConexao(string arquivo)
         {
@@ -68,6 +70,7 @@ namespace BRISATEC
             cfg.TryGetValue("ftp_produtos_senha", out ftpProdutosSenha);
             cfg.TryGetValue("ftp_imagens_usuario", out ftpImagensUsuario);
             cfg.TryGetValue("ftp_imagens_senha", out ftpImagensSenha);
+            cfg.TryGetValue("smtpsenha", out smtpSenha);
             return MD5Crypt.Criptografar(string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]));
         }
     }

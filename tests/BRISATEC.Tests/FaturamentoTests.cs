@@ -380,6 +380,39 @@ namespace BRISATEC.Tests
             Assert.Contains("filename=" + System.IO.Path.GetFileName(anexo), recebido.ToString());
         }
 
+        // Frm_FaturaPedidoTerc mails the authorised note through the host of the connection setting,
+        // port 587: the session is secured (STARTTLS) before the login and the message go out.
+        [Fact]
+        public void Frm_FaturaPedidoTerc_secures_the_mail_session_before_sending_the_note()
+        {
+            var srv = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 587);
+            srv.Start();
+            string comando = null;
+            var smtp = new System.Threading.Thread(delegate ()
+            {
+                using (var c = srv.AcceptTcpClient())
+                {
+                    var r = new System.IO.StreamReader(c.GetStream());
+                    var w = new System.IO.StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                    w.WriteLine("220 local");
+                    r.ReadLine();
+                    w.WriteLine("250-local");
+                    w.WriteLine("250-STARTTLS");
+                    w.WriteLine("250 AUTH LOGIN PLAIN");
+                    comando = r.ReadLine();
+                }
+            });
+            smtp.Start();
+            CL_Empresa empresa = new NG_Empresa().buscaEmpresa(con);
+            var frm = new BRISATEC.FATURAMENTO.Frm_FaturaPedidoTerc(new CL_Dalbetor(), con);
+            campo(frm, "objPedidoTerc", new CL_PedidoTerc { p_nota = 10, p_serie = "1" });
+            chama(frm, "enviaEmail", "CLIENTE", "cliente@localhost", System.IO.Path.GetTempFileName(), "", empresa, new CL_Movnf(), "EMISSAO");
+            frm.Dispose();
+            smtp.Join(5000);
+            srv.Stop();
+            Assert.Equal("STARTTLS", comando);
+        }
+
         // The company as the schema seeds it bills an order from emite_NFePedido: the NF-e button
         // goes on to the note's finalisation.
         [Fact]

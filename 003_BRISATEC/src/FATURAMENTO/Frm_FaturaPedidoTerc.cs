@@ -35,8 +35,8 @@ namespace BRISATEC.FATURAMENTO
         CL_Dalbetor objDalbetorApp;
         CL_Dalbetor objDalbetor;
         private string ftpUrl;
-        private string usuario = "FTP_USUARIO";
-        private string senha = "FTP_SENHA";
+        private string usuario = Program.ftpImagensUsuario;
+        private string senha = Program.ftpImagensSenha;
         #endregion
 
         #region Validações e Tratamentos
@@ -1392,7 +1392,8 @@ namespace BRISATEC.FATURAMENTO
                 mySmtpClient.Host = new Uri(ftpUrl).Host; // the host of the connection setting, as the FTP
                 mySmtpClient.Port = 587;
                 mySmtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
-                mySmtpClient.Credentials = new NetworkCredential("noreply@empresa.example", "SMTP_SENHA");
+                mySmtpClient.EnableSsl = true;
+                mySmtpClient.Credentials = new NetworkCredential("noreply@empresa.example", Program.smtpSenha);
 
                 string[] emails = p_email.Split(';');
 
