@@ -1,13 +1,17 @@
 // Stand-in for the SMTP mail server behind the e-mail screen (Frm_EnvEmail sends with
 // System.Net.Mail.SmtpClient to the host and port of the user's record, dalbetor.u_smtp /
-// u_psmtp). It listens on 127.0.0.1, answers the plain SMTP dialogue (no TLS, no AUTH offered)
-// and writes each message received to <folder>\<yyyyMMddHHmmss>-<n>.eml.
-// Usage: mono SmtpLocal.exe <folder> [port]   (port 2525 unless given; set u_smtp=127.0.0.1 and
-// u_psmtp to the port).
+// u_psmtp, always over STARTTLS). It listens on 127.0.0.1, answers the SMTP dialogue (STARTTLS
+// with the certificate given, no AUTH offered) and writes each message received to
+// <folder>\<yyyyMMddHHmmss>-<n>.eml.
+// Usage: mono SmtpLocal.exe <folder> <port> <certificate.pfx>   (set u_smtp to the name the
+// certificate is for, e.g. localhost, and u_psmtp to the port; the program checks the
+// certificate, so it must be trusted, e.g. with `cert-sync --user <certificate.pem>`).
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
 namespace SmtpLocal
@@ -16,14 +20,15 @@ namespace SmtpLocal
     {
         public static int Main(string[] args)
         {
-            if (args.Length < 1)
+            if (args.Length < 3)
             {
-                Console.Error.WriteLine("uso: SmtpLocal <pasta> [porta]");
+                Console.Error.WriteLine("uso: SmtpLocal <pasta> <porta> <certificado.pfx>");
                 return 1;
             }
             string pasta = Path.GetFullPath(args[0]);
             Directory.CreateDirectory(pasta);
-            int porta = args.Length > 1 ? int.Parse(args[1]) : 2525;
+            int porta = int.Parse(args[1]);
+            var certificado = new X509Certificate2(args[2], "");
             var listener = new TcpListener(IPAddress.Loopback, porta);
             listener.Start();
             Console.WriteLine("SMTP local em 127.0.0.1:" + porta + " -> " + pasta);
@@ -32,14 +37,14 @@ namespace SmtpLocal
             {
                 using (TcpClient cli = listener.AcceptTcpClient())
                 {
-                    try { n = Sessao(cli.GetStream(), pasta, n); }
-                    catch (IOException ex) { Console.Error.WriteLine("conexão encerrada: " + ex.Message); }
+                    try { n = Sessao(cli.GetStream(), pasta, n, certificado); }
+                    catch (Exception ex) when (ex is IOException || ex is System.Security.Authentication.AuthenticationException) { Console.Error.WriteLine("conexão encerrada: " + ex.Message); }
                 }
             }
         }
 
         // One SMTP session; returns the count of messages kept so far.
-        public static int Sessao(Stream s, string pasta, int n)
+        public static int Sessao(Stream s, string pasta, int n, X509Certificate2 certificado)
         {
             var r = new StreamReader(s, Encoding.ASCII);
             var w = new StreamWriter(s, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
@@ -49,7 +54,15 @@ namespace SmtpLocal
             while ((linha = r.ReadLine()) != null)
             {
                 string cmd = linha.Length >= 4 ? linha.Substring(0, 4).ToUpperInvariant() : linha.ToUpperInvariant();
-                if (cmd == "EHLO") { w.WriteLine("250-localhost"); w.WriteLine("250 8BITMIME"); }
+                if (cmd == "EHLO") { w.WriteLine("250-localhost"); w.WriteLine("250-STARTTLS"); w.WriteLine("250 8BITMIME"); }
+                else if (cmd == "STAR")
+                {
+                    w.WriteLine("220 pronto para TLS");
+                    var tls = new SslStream(s);
+                    tls.AuthenticateAsServer(certificado);
+                    r = new StreamReader(tls, Encoding.ASCII);
+                    w = new StreamWriter(tls, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+                }
                 else if (cmd == "HELO") w.WriteLine("250 localhost");
                 else if (cmd == "MAIL") { de = linha.Substring(linha.IndexOf(':') + 1).Trim(); para = ""; w.WriteLine("250 OK"); }
                 else if (cmd == "RCPT") { para += (para == "" ? "" : ", ") + linha.Substring(linha.IndexOf(':') + 1).Trim(); w.WriteLine("250 OK"); }

@@ -331,10 +331,12 @@ namespace BRISATEC.Tests
             Assert.Null(campo(frm, "objListPedidos"));
         }
 
-        // Frm_EnvEmail as Frm_PesqPedidoData opens it, sending to a plain SMTP listener.
+        // Frm_EnvEmail as Frm_PesqPedidoData opens it, sending to an SMTP listener that offers STARTTLS
+        // (with the test's own certificate, which only this test trusts).
         [Fact]
         public void Frm_EnvEmail_sends_the_order_to_both_recipients_with_the_attachment()
         {
+            var certificado = new System.Security.Cryptography.X509Certificates.X509Certificate2(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "smtp_localhost.pfx"), "");
             var srv = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             srv.Start();
             var recebido = new System.Text.StringBuilder();
@@ -354,18 +356,29 @@ namespace BRISATEC.Tests
                         recebido.AppendLine(l);
                         if (dados && l == ".") { dados = false; w.WriteLine("250 ok"); }
                         else if (dados) continue;
+                        else if (l.StartsWith("EHLO")) { w.WriteLine("250-local"); w.WriteLine("250 STARTTLS"); }
+                        else if (l.StartsWith("STARTTLS"))
+                        {
+                            w.WriteLine("220 go");
+                            var tls = new System.Net.Security.SslStream(c.GetStream());
+                            tls.AuthenticateAsServer(certificado);
+                            r = new System.IO.StreamReader(tls);
+                            w = new System.IO.StreamWriter(tls) { AutoFlush = true, NewLine = "\r\n" };
+                        }
                         else if (l.StartsWith("DATA")) { dados = true; w.WriteLine("354 go"); }
                         else if (l.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
                         else w.WriteLine("250 ok");
                     }
                 }
                 }
-                catch (System.Net.Sockets.SocketException)
+                catch (Exception ex) when (ex is System.Net.Sockets.SocketException || ex is System.IO.IOException)
                 {
-                    // no message came (the listener stopped)
+                    // no message came (the listener stopped, or the client sent in the clear)
                 }
             });
             smtp.Start();
+            var validacao = System.Net.ServicePointManager.ServerCertificateValidationCallback;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = (o, cert, cadeia, erros) => cert.GetCertHashString() == certificado.GetCertHashString();
             string anexo = System.IO.Path.GetTempFileName();
             var dalbetor = new CL_Dalbetor { u_email = "admin@localhost", u_pop = "admin@localhost", u_nome = "ADMIN", u_seneml = "x", u_smtp = "127.0.0.1", u_psmtp = ((System.Net.IPEndPoint)srv.LocalEndpoint).Port };
             var pedido = new CL_Pedido { p_cod = 1001, particip = new CL_Particip { p_nome = "CLIENTE", p_email = "cliente@localhost" } };
@@ -374,7 +387,9 @@ namespace BRISATEC.Tests
             var textos = tela(() => chama(frm, "btnEnviar_Click", null, EventArgs.Empty));
             smtp.Join(5000);
             srv.Stop();
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = validacao;
             Assert.Equal("E-mail enviado com sucesso!", textos.First());
+            Assert.StartsWith("STARTTLS", recebido.ToString().Split('\n')[1]);
             Assert.Contains("RCPT TO:<cliente@localhost>", recebido.ToString());
             Assert.Contains("RCPT TO:<admin@localhost>", recebido.ToString());
             Assert.Contains("filename=" + System.IO.Path.GetFileName(anexo), recebido.ToString());

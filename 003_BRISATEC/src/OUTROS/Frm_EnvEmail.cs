@@ -102,7 +102,7 @@ namespace BRISATEC.OUTROS
                                 SmtpClient li_client = new SmtpClient();
                                 li_client.Host = objDalbetor.u_smtp;
                                 li_client.Port = objDalbetor.u_psmtp;
-                                li_client.EnableSsl = false;
+                                li_client.EnableSsl = true;
                                 li_client.DeliveryMethod = SmtpDeliveryMethod.Network;
                                 if (objDalbetor.u_email.Contains("hotmail.com") || objDalbetor.u_email.Contains("outlook.com"))
                                 {
