@@ -1025,12 +1025,12 @@ namespace CLASSE {
                 double x_pcbs = 0;
                 double x_pred_cbs = 0;
 
-                // The IBS/CBS base is the line value plus freight, insurance and other expenses,
-                // minus ICMS, PIS, COFINS and FCP-ST. This method must run after convertePedido or
-                // converteOserv, because it reads their final mov_imp, mov_vlpis, mov_vlcof and
-                // mov_vfcpst. Example: valor1 1000, frete 50, imp 180, pis 10, cofins 40 and no
-                // other amounts give 1000 + 50 - 180 - 10 - 40 = 820.
-                v_basecalc = mov_valor1 + mov_frete + mov_seguro + mov_acesso - mov_imp - mov_vlpis - mov_vlcof - mov_vfcpst;
+                // The IBS/CBS base is the line value plus freight, minus ICMS, PIS, COFINS and
+                // FCP-ST; insurance and other expenses are already in valor1. This method must run
+                // after convertePedido or converteOserv, because it reads their final mov_valor1,
+                // mov_imp, mov_vlpis, mov_vlcof and mov_vfcpst. Example: valor1 1000, frete 50,
+                // imp 180, pis 10, cofins 40 and no other amounts give 1000 + 50 - 180 - 10 - 40 = 820.
+                v_basecalc = mov_valor1 + mov_frete - mov_imp - mov_vlpis - mov_vlcof - mov_vfcpst;
                 // Rates and values are computed only for operation type "O". For any other type,
                 // all IBS/CBS rates and values stay 0, but the base from the line above is still
                 // written into movestxml.

@@ -69,6 +69,17 @@ namespace BRISATEC.Tests
             Assert.Equal("935000000000123", exec("SELECT m_protenc FROM mdfe WHERE m_codigo=@p0 AND m_serie='9'", cod));
         }
 
+        // Reforma tributaria: insurance and other expenses, which convertePedido puts into the
+        // line value, enter the IBS/CBS base once.
+        [Fact]
+        public void CalculaReformaTrib_counts_the_converted_lines_insurance_and_expenses_once()
+        {
+            var mov = new CL_Movest();
+            Assert.Empty(tela(() => mov.convertePedido(new CL_Est(), new CL_Clasite(), new CL_Tribut(), new CL_Stribest(), new CL_Pedidos { ped_qtdade = 1, ped_qtpend = 1, ped_preco = 100, ped_nrlote = "" }, new CL_Pedido(), new CL_Movnf(), new CL_Condic(), new CL_Particip(), new CL_Empresa(), "", 0, 20, 30, "N")));
+            Assert.Empty(tela(() => mov.calculaReformaTrib(new CL_Condic { c_tipoopr = "N" }, new CL_Empresa(), new CL_Particip(), new CL_ClassifTributaria())));
+            Assert.Equal(150, mov.movestxml.rtbasecalc);
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
