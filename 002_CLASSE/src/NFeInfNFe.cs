@@ -22,9 +22,9 @@ namespace CLASSE
         private NFeInfNFeDest destField;
         
         /// <summary>
-        /// Holds one det element only; a single field cannot represent several item lines.
+        /// One det element per item line, in document order.
         /// </summary>
-        private NFeInfNFeDet detField;
+        private NFeInfNFeDet[] detField;
         
         private NFeInfNFeTotal totalField;
         
@@ -70,7 +70,8 @@ namespace CLASSE
             }
         }
         
-        public NFeInfNFeDet det {
+        [System.Xml.Serialization.XmlElementAttribute("det")]
+        public NFeInfNFeDet[] det {
             get {
                 return this.detField;
             }

@@ -80,6 +80,15 @@ namespace BRISATEC.Tests
             Assert.Equal(150, mov.movestxml.rtbasecalc);
         }
 
+        // An NF-e with two item lines keeps both det elements when read.
+        [Fact]
+        public void NFeInfNFe_reads_every_item_line()
+        {
+            var leitor = new System.Xml.Serialization.XmlSerializer(typeof(NFeInfNFe), new System.Xml.Serialization.XmlRootAttribute("infNFe") { Namespace = "http://www.portalfiscal.inf.br/nfe" });
+            var inf = (NFeInfNFe)leitor.Deserialize(new StringReader("<infNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><det nItem=\"1\"/><det nItem=\"2\"/><total/></infNFe>"));
+            Assert.Equal(2, inf.det.Length);
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
