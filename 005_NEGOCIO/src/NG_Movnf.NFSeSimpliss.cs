@@ -262,8 +262,8 @@ namespace NEGOCIO
 
                         
                     }
-                    xmlNota.WriteEndElement(); // fecha Tomador
                 }
+                xmlNota.WriteEndElement(); // fecha Tomador
 
                 xmlNota.WriteEndElement(); // fecha Infnfse //Node do conteúdo da NFSe
                 xmlNota.WriteEndElement();

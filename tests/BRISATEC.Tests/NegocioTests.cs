@@ -89,6 +89,21 @@ namespace BRISATEC.Tests
             Assert.Equal(2, inf.det.Length);
         }
 
+        // Simpliss NFS-e to a customer at his own address: the request closes Tomador, the
+        // service data and itself.
+        [Fact]
+        public void NfseSimpliss_closes_the_request_for_a_customer_at_his_own_address()
+        {
+            var cli = new CL_Particip { p_cgc = "123.456.789-09", p_nome = "CLIENTE", p_comend = "", p_cep = "01310-100", p_fone = "(11) 3456-7890" };
+            var nf = new CL_Movnf { nf_nota = 7, nf_serie = "1", nf_ibgeser = "", particip = cli, movest = new List<CL_Movest> { new CL_Movest { est = new CL_Est(), est_nome = "SERVICO", mov_qtdade = 1, mov_valor = 10 } } };
+            var sw = new StringWriter();
+            var xml = new System.Xml.XmlTextWriter(sw);
+            Assert.Empty(tela(() => xml = NG_Movnf.nfseSimpliss(nf, new CL_Empresa { emp_cgc = "11.222.333/0001-81" }, xml, "R1", "1", con)));
+            xml.Flush();
+            var envio = System.Xml.Linq.XElement.Parse(sw.ToString());
+            Assert.Equal("CLIENTE", (string)envio.Elements().Single(e => e.Name.LocalName == "InformacaoNfse").Elements().Single(e => e.Name.LocalName == "Tomador").Elements().Single(e => e.Name.LocalName == "RazaoSocial"));
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
