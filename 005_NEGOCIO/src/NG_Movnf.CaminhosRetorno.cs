@@ -161,10 +161,15 @@ namespace NEGOCIO
                     ano = (Convert.ToDateTime(objMovnf.nf_data).Year).ToString("0000");
                     mes = (Convert.ToDateTime(objMovnf.nf_data).Month).ToString("00");
                 }
-                else
+                else if (objConhec != null)
                 {
                     ano = (Convert.ToDateTime(objConhec.cn_data).Year).ToString("0000");
                     mes = (Convert.ToDateTime(objConhec.cn_data).Month).ToString("00");
+                }
+                else
+                {
+                    ano = objMdfe.m_data.Year.ToString("0000");
+                    mes = objMdfe.m_data.Month.ToString("00");
                 }
 
                 if (tipo == "E")

@@ -104,6 +104,17 @@ namespace BRISATEC.Tests
             Assert.Equal("CLIENTE", (string)envio.Elements().Single(e => e.Name.LocalName == "InformacaoNfse").Elements().Single(e => e.Name.LocalName == "Tomador").Elements().Single(e => e.Name.LocalName == "RazaoSocial"));
         }
 
+        // MDF-e: waiting for the authorised manifest in the sent folder, with only the manifest
+        // given, times out as for any other document.
+        [Fact]
+        public void BuscaRetornoDFe_waits_for_an_authorised_manifest()
+        {
+            var emp = new CL_Empresa();
+            emp.parametros.p_tempoesp = 1;
+            var mdfe = new CL_Mdfe { m_chave = "35" + new string('3', 42), m_data = DateTime.Today };
+            Assert.Equal("Tempo avalidar", NG_Movnf.buscaRetornoDFe(null, Path.GetTempPath(), 1, "envio", "E", "", emp, null, "N", "N", mdfe, con));
+        }
+
         static int novoParticip()
         {
             return Convert.ToInt32(exec("INSERT INTO particip (p_nome, p_cgc) VALUES (@p0, '') RETURNING p_cod", "CLIENTE " + marca));
