@@ -184,15 +184,17 @@ namespace BANCO
                 cmd = new NpgsqlCommand(wsql, Conn, objTransacao);
                 cmd.ExecuteScalar();
 
-                objTransacao.Commit();
-
+                // The order is committed only once its stock movement is registered, so a failed
+                // movement leaves the order as it was.
                 string wMensagem = DB_Movest.cadastraMovimentacao(objListMovest,"",con);
                 if (wMensagem == "OK")
                 {
+                    objTransacao.Commit();
                     return "OK";
                 }
                 else
                 {
+                    objTransacao.Rollback();
                     return wMensagem;
                 }
             }

@@ -106,6 +106,24 @@ namespace BRISATEC.Tests
             Assert.Equal(70, dias[1].m_atrasreceb - dias[0].m_atrasreceb, 2);
         }
 
+        [Fact]
+        public void Production_order_is_finished_together_with_its_stock_movement_or_not_at_all()
+        {
+            int cod = 900000 + rnd.Next(1, 99999999);
+            exec("INSERT INTO fabric (fb_cod, fb_pronto, est_cod) VALUES (@p0, 'N', @p1)", cod, "P" + marca);
+            var objFabric = new CL_Fabric { fb_cod = cod, fb_pronto = "S", fb_datater = new DateTime(2024, 3, 10), fb_serie = "OP" };
+            string wsql = "UPDATE fabric SET fb_obs='FINALIZADA' WHERE fb_cod=" + cod;
+
+            // No stock movement can be registered: the order stays open.
+            Assert.NotEqual("OK", NG_Fabric.gravaOrdemProducao(objFabric, 3, wsql, null, null, null, null, "", con));
+            Assert.Equal("N", exec("SELECT fb_pronto FROM fabric WHERE fb_cod=@p0", cod));
+
+            var mov = new CL_Movest { mov_data = new DateTime(2024, 3, 10), mov_tipo = 1, mov_qtdade = 2, est_cod = "P" + marca, mov_serie = "OP", mov_nfisc = cod };
+            Assert.Equal("OK", NG_Fabric.gravaOrdemProducao(objFabric, 3, wsql, new List<CL_Movest> { mov }, null, null, null, "", con));
+            Assert.Equal("S", exec("SELECT fb_pronto FROM fabric WHERE fb_cod=@p0", cod));
+            Assert.Equal(2m, exec("SELECT SUM(mov_qtdade) FROM movest WHERE mov_serie='OP' AND mov_nfisc=@p0", (long)cod));
+        }
+
         /// <summary>The folder holding BRISATEC.sln, above the test dll or this source file.</summary>
         static string raiz([CallerFilePath] string fonte = "")
         {
