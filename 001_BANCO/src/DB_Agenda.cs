@@ -225,8 +225,6 @@ namespace BANCO
                                                       + "@a_os, @a_tipo, @a_modelo, @a_leitura, @a_movdig, @a_usucad)", Conn);
                 cmd.Parameters.AddWithValue("a_dtalcto", objAgenda.a_dtalcto);
                 cmd.Parameters.AddWithValue("a_data", objAgenda.a_data);
-                // Passed as a_hora is, while alteraAgenda sends a_hora as a short time string, so
-                // the two writes can store the value in different forms.
                 cmd.Parameters.AddWithValue("a_hora", objAgenda.a_hora);
                 cmd.Parameters.AddWithValue("a_usuario", objAgenda.a_usuario);
                 cmd.Parameters.AddWithValue("a_assunto", objAgenda.a_assunto);
@@ -277,8 +275,7 @@ namespace BANCO
                 cmd.Parameters.AddWithValue("a_id", objAgenda.a_id);
                 cmd.Parameters.AddWithValue("a_dtalcto", objAgenda.a_dtalcto);
                 cmd.Parameters.AddWithValue("a_data", objAgenda.a_data);
-                // Short time format depends on the current culture, for example 14:30 or 2:30 PM.
-                cmd.Parameters.AddWithValue("a_hora", objAgenda.a_hora.ToShortTimeString());
+                cmd.Parameters.AddWithValue("a_hora", objAgenda.a_hora);
                 cmd.Parameters.AddWithValue("a_usuario", objAgenda.a_usuario);
                 cmd.Parameters.AddWithValue("a_assunto", objAgenda.a_assunto);
                 cmd.Parameters.AddWithValue("a_avisar", objAgenda.a_avisar);

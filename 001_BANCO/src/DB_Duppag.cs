@@ -989,7 +989,7 @@ namespace BANCO
 
                         // The reminder is fixed at 09:00 on the due date, and it spans the due
                         // date only (a_data and a_dataf are both set to it).
-                        command.Parameters.AddWithValue("a_hora", "09:00:00");
+                        command.Parameters.AddWithValue("a_hora", Convert.ToDateTime("09:00:00"));
                         command.Parameters.AddWithValue("a_usuario", obj.dup_codigousuario);
                         command.Parameters.AddWithValue("a_assunto", "TITULO VENCENDO NESTA DATA");
                         command.Parameters.AddWithValue("a_avisar", "N");

@@ -107,6 +107,22 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void Agenda_hour_is_kept_when_an_entry_is_changed_and_when_a_payable_title_asks_for_a_due_date_reminder()
+        {
+            var ag = new CL_Agenda { a_dtalcto = new DateTime(2024, 3, 1), a_data = new DateTime(2024, 3, 10), a_hora = new DateTime(2024, 3, 10, 9, 0, 0), a_usuario = 1, a_assunto = "VISITA " + marca };
+            Assert.Equal("OK", NG_Agenda.gravaAgenda(ag, 0, con));
+            ag.a_id = Convert.ToInt32(exec("SELECT MAX(a_id) FROM agenda WHERE a_assunto=@p0", ag.a_assunto));
+            ag.a_hora = new DateTime(2024, 3, 10, 14, 30, 0);
+            Assert.Equal("OK", NG_Agenda.gravaAgenda(ag, 1, con));
+            Assert.Equal(new TimeSpan(14, 30, 0), new NG_Agenda().buscaAgenda(ag.a_id, con).a_hora.TimeOfDay);
+
+            // Frm_DigCtasPagar's "S" in the due-date warning box.
+            long cod = 800000000L + rnd.Next(1, 99999999);
+            Assert.NotNull(NG_Duppag.gravaDuppag(0, new List<CL_Duppag> { new CL_Duppag { dup_cod = cod, dup_parc = 1, dup_codfor = 1, dup_valor = 50, dup_emis = "01/03/2024", dup_vcto = "31/03/2024", dup_nome = "FORNEC " + marca, dup_avisoagenda = "S" } }, "", con));
+            Assert.Equal(new TimeSpan(9, 0, 0), ((DateTime)exec("SELECT a_hora FROM agenda WHERE a_cliente=@p0", "FORNEC " + marca)).TimeOfDay);
+        }
+
+        [Fact]
         public void Production_order_is_finished_together_with_its_stock_movement_or_not_at_all()
         {
             int cod = 900000 + rnd.Next(1, 99999999);
