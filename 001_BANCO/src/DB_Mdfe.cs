@@ -446,8 +446,8 @@ namespace BANCO
 
         /// <summary>
         /// With tipo "E", stores the issue protocol on the manifest found by its access key and
-        /// moves the company's manifest counter past this number. Most of the other arguments are
-        /// not used by the shown statements.
+        /// moves the company's manifest counter past this number. With tipo "I", records the voided
+        /// manifest number as a voided note (model 58) in movnf. The other arguments are not used.
         /// </summary>
         public static String atualizaProtocolo(Int32 cStat, String xMotivo, String dhRecbto, String nProt, String m_chave, Int32 lote, String recibo, Int32 nota, String m_serie, String tipo, String emp_tpemis, CL_Mdfe objMdfe, String mdfeEmpresa, String con)
         {
@@ -479,6 +479,11 @@ namespace BANCO
                 consulta.Parameters.AddWithValue("nProt", nProt);
                 consulta.Parameters.AddWithValue("nf_chavenf", m_chave);
                 consulta.Parameters.AddWithValue("nota", nota);
+                consulta.Parameters.AddWithValue("nf_nota", nota);
+                consulta.Parameters.AddWithValue("nf_serie", m_serie);
+                consulta.Parameters.AddWithValue("nf_moddoc", "58");
+                consulta.Parameters.AddWithValue("cStat", cStat);
+                consulta.Parameters.AddWithValue("dhRecbto", dhRecbto);
                 // ExecuteScalar runs every statement in the text, and its return value is ignored;
                 // success is reported as "OK" whatever the number of rows affected.
                 consulta.ExecuteScalar();

@@ -123,6 +123,14 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void Voided_manifest_number_is_stored_as_a_voided_note_of_model_58()
+        {
+            string chave = "5124" + marca + rnd.Next(100000, 999999);
+            Assert.Equal("OK", BANCO.DB_Mdfe.atualizaProtocolo(102, "Inutilizacao homologada", "2024-03-10T10:00:00-03:00", "151240000000001", chave, 0, "", 41, "1", "I", "1", null, null, con));
+            Assert.Equal("41|1|58|102|2024-03-10T10:00:00-03:00", exec("SELECT nf_nota || '|' || nf_serie || '|' || nf_moddoc || '|' || nf_statimp || '|' || nf_dtcan FROM movnf WHERE nf_chavenf=@p0", chave));
+        }
+
+        [Fact]
         public void Production_order_is_finished_together_with_its_stock_movement_or_not_at_all()
         {
             int cod = 900000 + rnd.Next(1, 99999999);
