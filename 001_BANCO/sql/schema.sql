@@ -5896,6 +5896,13 @@ CREATE TABLE IF NOT EXISTS sinistro (
     si_perda numeric,
     si_situac text
 );
+-- banco: quote codes (DB_Orcament.buscaCod) come from a sequence, so quotes started at the same
+-- time get different codes; it goes on after the highest code already stored.
+CREATE SEQUENCE IF NOT EXISTS orcament_orc_cod_seq;
+DO $$ BEGIN
+    PERFORM setval('orcament_orc_cod_seq', MAX(orc_cod) + 1, false) FROM orcament
+        HAVING MAX(orc_cod) >= (SELECT last_value FROM orcament_orc_cod_seq);
+END $$;
 
 -- ---------------------------------------------------------------- rc-fin (helper "rc-fin")
 -- The company's receivable and payable title counters start at 1 (order closing and the title

@@ -473,7 +473,9 @@ namespace BANCO
             // Passa a nova conexão para o Npgsql
                 Conn = new NpgsqlConnection(Conexao.CONEXAO);
 
-            NpgsqlCommand cmd = new NpgsqlCommand("SELECT orc_cod FROM orcament ORDER BY orc_cod DESC LIMIT 1", Conn);
+            // Each call takes its own number from the sequence, so two quotes started at the same
+            // time never share a code.
+            NpgsqlCommand cmd = new NpgsqlCommand("SELECT nextval('orcament_orc_cod_seq') AS orc_cod", Conn);
             // The query text has no @data placeholder, so this parameter is never referenced.
             cmd.Parameters.AddWithValue("data", DateTime.Now.ToShortDateString());
             try
@@ -485,9 +487,7 @@ namespace BANCO
                 {
                     if (dr.Read())
                     {
-                        // orc_cod is read through Convert.ToInt32, so a NULL as the highest value
-                        // would throw and end in the catch, returning 0.
-                        return Convert.ToInt32(dr["orc_cod"])+1;
+                        return Convert.ToInt32(dr["orc_cod"]);
                     }
                     else
                     {
@@ -496,15 +496,14 @@ namespace BANCO
                 }
                 else
                 {
-                    // An empty table starts numbering at 1.
                     return 1;
                 }
             }
             catch (Exception e)
             {
                 DB_Funcoes.gravaErro(e.ToString());
-                // 0 signals failure to the caller and is never a valid next code, since the empty
-                // case returns 1 and all other cases add 1.
+                // 0 signals failure to the caller and is never a valid next code, since the
+                // sequence starts at 1.
                 return 0;
             }
             finally

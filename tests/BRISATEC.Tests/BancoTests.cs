@@ -131,6 +131,15 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void Two_quotes_started_before_either_is_saved_get_different_codes_above_the_saved_ones()
+        {
+            int primeiro = NG_Orcament.buscaCod(con), segundo = NG_Orcament.buscaCod(con);
+            Assert.NotEqual(primeiro, segundo);
+            Assert.StartsWith("OK", NG_Orcament.gravaOrcamento(new CL_Orcament { orc_cod = segundo, orc_codpro = "P" + marca, orc_qtd = 1, orc_data = DateTime.Today }, 0, con));
+            Assert.True(NG_Orcament.buscaCod(con) > segundo);
+        }
+
+        [Fact]
         public void Production_order_is_finished_together_with_its_stock_movement_or_not_at_all()
         {
             int cod = 900000 + rnd.Next(1, 99999999);
