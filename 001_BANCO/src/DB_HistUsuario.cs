@@ -13,8 +13,8 @@ namespace BANCO
         public static NpgsqlConnection Conn {get; set;}
 
         /// <summary>
-        /// Finds log entries whose description contains the code as text. A LIKE match on %5% also
-        /// finds 15, 50, 105 and so on.
+        /// Finds log entries whose description holds the code as a whole number: 5 finds "Pedido: 5"
+        /// but not 15, 50 or 105.
         /// </summary>
         public static List<CLASSE.CL_HistUsuario> listarHistorico(int codigo, string tabela, string con)
         {
@@ -24,7 +24,7 @@ namespace BANCO
             //Construindo a string de com a conexão com o banco de dados
             Conn = new NpgsqlConnection(Conexao.CONEXAO);
 
-            string Sql = "SELECT * FROM hist_usuario WHERE h_descrica LIKE @codigo";
+            string Sql = "SELECT * FROM hist_usuario WHERE h_descrica ~ @codigo";
 
 
             // Only the three known values of tabela add an h_arquivo filter. Any other value,
@@ -48,9 +48,9 @@ namespace BANCO
             List<CLASSE.CL_HistUsuario> Lista = new List<CLASSE.CL_HistUsuario>();
 
             NpgsqlCommand cmd = new NpgsqlCommand(Sql, Conn);
-            // The wildcards go into the parameter value, not the SQL, so the code is still bound
-            // as a parameter.
-            cmd.Parameters.AddWithValue("codigo", "%" + codigo + "%");
+            // The pattern goes into the parameter value, not the SQL, so the code is still bound
+            // as a parameter; no digit may stand next to it.
+            cmd.Parameters.AddWithValue("codigo", "(^|[^0-9])" + codigo + "([^0-9]|$)");
             // No @tabela placeholder appears in the SQL, so this value has no effect on the query.
             // The filter above is built into the SQL text itself.
             cmd.Parameters.AddWithValue("tabela", tabela);

@@ -123,6 +123,15 @@ namespace BRISATEC.Tests
         }
 
         [Fact]
+        public void History_of_an_order_lists_only_that_order_and_not_those_whose_codes_contain_its_digits()
+        {
+            int cod = rnd.Next(100000, 999999);
+            foreach (long c in new[] { cod, cod * 10L, 10L * 1000000 + cod })
+                exec("INSERT INTO hist_usuario (h_usuario, h_arquivo, h_descrica, h_data) VALUES ('admin@localhost', 'pedidos', @p0, current_date)", "Exclusão do Pedido: " + c);
+            Assert.Equal(new[] { "Exclusão do Pedido: " + cod }, new NG_HistUsuario().listarHistorico(cod, "pedidos", con).Select(h => h.h_descrica).ToArray());
+        }
+
+        [Fact]
         public void Voided_manifest_number_is_stored_as_a_voided_note_of_model_58()
         {
             string chave = "5124" + marca + rnd.Next(100000, 999999);
