@@ -16,10 +16,11 @@ namespace BRISATEC
         /// <summary>
         /// The FTP accounts of the picture uploads: conexao.ini's ftp_produtos_usuario and
         /// ftp_produtos_senha lines for the product photos, ftp_imagens_usuario and ftp_imagens_senha
-        /// for the category and partner pictures and Frm_FaturaPedidoTerc's note uploads; smtpsenha, the
-        /// password of the mail account that Frm_FaturaPedidoTerc sends from.
+        /// for the category and partner pictures and Frm_FaturaPedidoTerc's note uploads, ftp_cobranca_usuario
+        /// and ftp_cobranca_senha for Frm_EnviaCobranca's slips; smtpsenha and smtpcobranca_senha, the
+        /// passwords of the mail accounts that Frm_FaturaPedidoTerc and Frm_EnviaCobranca send from.
         /// </summary>
-        internal static string ftpProdutosUsuario, ftpProdutosSenha, ftpImagensUsuario, ftpImagensSenha, smtpSenha;
+        internal static string ftpProdutosUsuario, ftpProdutosSenha, ftpImagensUsuario, ftpImagensSenha, ftpCobrancaUsuario, ftpCobrancaSenha, smtpSenha, smtpCobrancaSenha;
 
         [STAThread]
         static void Main()
@@ -50,8 +51,8 @@ namespace BRISATEC
         /// Builds the connection string that the screens pass around (server*port*user*password*database,
         /// encrypted with MD5Crypt) from the plain settings file: one key=value a line (servidor,
         /// porta, usuario, senha, banco); an optional umov= line points NG_Umov at the delivery app's API,
-        /// the ftp_ lines give the picture uploads their FTP accounts, and smtpsenha= gives the password
-        /// of the mail account that Frm_FaturaPedidoTerc sends from.
+        /// the ftp_ lines give the uploads their FTP accounts, and the smtp lines the passwords of the
+        /// mail accounts.
         /// </summary>
         public static string LerConexao(string arquivo)
         {
@@ -70,7 +71,10 @@ namespace BRISATEC
             cfg.TryGetValue("ftp_produtos_senha", out ftpProdutosSenha);
             cfg.TryGetValue("ftp_imagens_usuario", out ftpImagensUsuario);
             cfg.TryGetValue("ftp_imagens_senha", out ftpImagensSenha);
+            cfg.TryGetValue("ftp_cobranca_usuario", out ftpCobrancaUsuario);
+            cfg.TryGetValue("ftp_cobranca_senha", out ftpCobrancaSenha);
             cfg.TryGetValue("smtpsenha", out smtpSenha);
+            cfg.TryGetValue("smtpcobranca_senha", out smtpCobrancaSenha);
             return MD5Crypt.Criptografar(string.Join("*", cfg["servidor"], cfg["porta"], cfg["usuario"], cfg["senha"], cfg["banco"]));
         }
     }

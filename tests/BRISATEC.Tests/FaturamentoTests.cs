@@ -428,6 +428,31 @@ namespace BRISATEC.Tests
             Assert.Equal("STARTTLS", comando);
         }
 
+        // Frm_FaturaPedidoTerc uploads the note's PDF: the FTP session is secured (AUTH TLS) before
+        // the login goes out.
+        [Fact]
+        public void Frm_FaturaPedidoTerc_secures_the_ftp_session_before_the_login()
+        {
+            var srv = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            srv.Start();
+            string comando = null;
+            var ftp = new System.Threading.Thread(delegate ()
+            {
+                using (var c = srv.AcceptTcpClient())
+                {
+                    new System.IO.StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" }.WriteLine("220 local");
+                    comando = new System.IO.StreamReader(c.GetStream()).ReadLine();
+                }
+            });
+            ftp.Start();
+            var frm = new BRISATEC.FATURAMENTO.Frm_FaturaPedidoTerc(new CL_Dalbetor(), con);
+            chama(frm, "EnviarArquivoFtp", System.IO.Path.GetTempFileName(), "ftp://127.0.0.1:" + ((System.Net.IPEndPoint)srv.LocalEndpoint).Port + "/nota.pdf");
+            frm.Dispose();
+            ftp.Join(5000);
+            srv.Stop();
+            Assert.Equal("AUTH TLS", comando);
+        }
+
         // The company as the schema seeds it bills an order from emite_NFePedido: the NF-e button
         // goes on to the note's finalisation.
         [Fact]

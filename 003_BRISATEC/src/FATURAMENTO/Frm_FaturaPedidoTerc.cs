@@ -1460,6 +1460,7 @@ namespace BRISATEC.FATURAMENTO
 
                 // Define as credenciais
                 request.Credentials = new NetworkCredential(usuario, senha);
+                request.EnableSsl = true;
 
                 // Lê os bytes do arquivo PDF no caminho especificado e converte para um array de bytes
                 byte[] fileContent = File.ReadAllBytes(caminhoPdf);
@@ -1515,6 +1516,7 @@ namespace BRISATEC.FATURAMENTO
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(caminho);
             request.Method = WebRequestMethods.Ftp.MakeDirectory;
             request.Credentials = new NetworkCredential(usuario, senha);
+            request.EnableSsl = true;
 
             // Envia a solicitação
             using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
@@ -1529,6 +1531,7 @@ namespace BRISATEC.FATURAMENTO
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(caminho);
             request.Method = WebRequestMethods.Ftp.ListDirectory;
             request.Credentials = new NetworkCredential(usuario, senha);
+            request.EnableSsl = true;
 
             // Envia a solicitação
             using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())

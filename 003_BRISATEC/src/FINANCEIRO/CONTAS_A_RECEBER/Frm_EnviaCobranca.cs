@@ -103,7 +103,8 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
 						smtpClient.Port = 587;
 
 						smtpClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
-						smtpClient.Credentials = (System.Net.ICredentialsByHost)(new System.Net.NetworkCredential("noreply@mail.example", "<SMTP_PASSWORD>"));
+						smtpClient.EnableSsl = true;
+						smtpClient.Credentials = (System.Net.ICredentialsByHost)(new System.Net.NetworkCredential("noreply@mail.example", Program.smtpCobrancaSenha));
 
 						System.Net.Mail.MailMessage mensagem = new System.Net.Mail.MailMessage();
 
@@ -150,8 +151,8 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
                             if (this.anexo == "S")
                             {
                                 string pastaFtp = "ftp://files.example/www/cobranca/";
-                                string userName = "<FTP_USER>";
-                                string password = "<FTP_PASSWORD>";
+                                string userName = Program.ftpCobrancaUsuario;
+                                string password = Program.ftpCobrancaSenha;
                                 // For example, emp_cgc "12.345.678/0001-90" becomes
                                 // "12345678000190", prefixed by emp_emissor and "_".
                                 string prefixoArquivo = this.objEmpresa.emp_emissor + "_" + this.objEmpresa.emp_cgc.Replace(".", "").Replace("-", "").Replace("/", "").Trim();
@@ -163,6 +164,7 @@ namespace BRISATEC.FINANCEIRO.CONTAS_A_RECEBER
 								FtpWebRequest webRequest = (FtpWebRequest)WebRequest.Create(arquivoFtp);
                                 webRequest.Method = "STOR";
                                 webRequest.Credentials = new NetworkCredential(userName, password);
+                                webRequest.EnableSsl = true;
                                 byte[] buffer = System.IO.File.ReadAllBytes(objDuprec.dup_arquivo);
                                 // ContentLength must be set before GetRequestStream opens the
                                 // upload.
