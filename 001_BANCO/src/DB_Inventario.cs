@@ -142,7 +142,7 @@ namespace BANCO
             {
                 SQL += " AND e.est_cod=@est_cod ";
             }
-            SQL += "GROUP BY e.est_cod, e.est_ngrupo, com_nome, e.est_nsgrup, com_famil, e.est_tpprod, e.est_nome, est_cfisc, e.est_unid, est_tribut, pcven ORDER BY e.est_cod";
+            SQL += "GROUP BY e.est_cod, e.est_ngrupo, com_nome, e.est_nsgrup, com_famil, e.est_tpprod, e.est_nome, est_cfisc, e.est_unid, est_tribut, pcven, est_inicio, est_medio, est_cusinv ORDER BY e.est_cod";
 
             NpgsqlCommand cmd = new NpgsqlCommand(SQL, Conn);
             cmd.Parameters.AddWithValue("dataF", datafn);
@@ -179,21 +179,20 @@ namespace BANCO
                     double qtdade = Math.Round((rs["inicio"] is DBNull ? 0 : Convert.ToDouble(rs["inicio"])) + entrada - saida, 4);
                     double TOTAL = Math.Round(qtdade * mediaEntrada, 2);
                     double est_cusinv = rs["est_cusinv"] is DBNull ? 0 : Convert.ToDouble(rs["est_cusinv"]);
-                    // Only products with positive stock add to the overall total. Zero or negative
-                    // rows are still inserted, but they do not count toward it.
-                    if (qtdade > 0)
-                    {
-                        totalGeral = Math.Round(totalGeral + TOTAL, 2);
-                    }
-
                     // With tipoCusto "F" and a positive est_cusinv, the row's cost and total are
-                    // recalculated after totalGeral has already been accumulated. In that case the
-                    // returned total keeps the average-cost figure, not this one.
+                    // recalculated at that fixed cost before they add to totalGeral.
                     if ((tipoCusto == "F") && est_cusinv > 0)
                     {
                         mediaEntrada = est_cusinv;
                         TOTAL = Math.Round(qtdade * mediaEntrada, 2);
                         
+                    }
+
+                    // Only products with positive stock add to the overall total. Zero or negative
+                    // rows are still inserted, but they do not count toward it.
+                    if (qtdade > 0)
+                    {
+                        totalGeral = Math.Round(totalGeral + TOTAL, 2);
                     }
 
                     entradasST.Add(new CL_Inventario

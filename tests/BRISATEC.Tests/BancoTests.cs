@@ -231,5 +231,17 @@ namespace BRISATEC.Tests
             Assert.Empty(tabelas.Where(t => !existentes.Contains(t.Key)).Select(t => t.Key + " (" + t.Value + ")"));
             Assert.Empty(colunas.Where(c => !existentes.Contains(c.Key)).Select(c => c.Key + " (" + c.Value + ")"));
         }
+
+        [Fact]
+        public void Inventory_at_fixed_cost_returns_the_total_of_the_rows_it_stores()
+        {
+            string cod = "I" + marca;
+            exec("INSERT INTO est (est_cod, est_nome, est_ngrupo, est_nsgrup, est_inicio, est_medio, est_cusinv, est_pcven) VALUES (@p0, 'PARAFUSO', 0, 0, 10, 0, 3, 5)", cod);
+            exec("INSERT INTO movest (est_cod, mov_data, mov_tipo, mov_mvesto, mov_venda, mov_qtdade, mov_vcussd) VALUES (@p0, '2024-03-01', 1, 'S', 'S', 2, 2.5)", cod);
+
+            // 12 in stock at the fixed cost of 3.
+            Assert.Equal("OK - 36", NG_Inventario.geraInventario(0, 0, 0, 0, cod, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), 1, new System.Windows.Forms.TextBox(), new System.Windows.Forms.ProgressBar(), new System.Windows.Forms.Label(), "F", con));
+            Assert.Equal(36m, exec("SELECT SUM(inv_vlrtot) FROM inventar WHERE inv_cod=@p0", cod));
+        }
     }
 }
