@@ -625,8 +625,6 @@ namespace BANCO
                             }
                         }
 
-                        // The receivable movements below sit inside this block too, so they are
-                        // written only when at least one ledger entry is given.
                         if (objListMovim.Count > 0)
                         {
                             // The next entry number is the highest existing mv_lcto plus 1. An
@@ -759,41 +757,41 @@ namespace BANCO
                                     contador++;
                                 }
                             }
+                        }
 
-                            // Each receivable movement is tied to the receipt through mr_recibo,
-                            // and mr_movdig records the time of settlement.
-                            foreach (CL_Movduprec item in objListMovDuprec)
-                            {
-                                cmd = new NpgsqlCommand(@"INSERT INTO movduprec (mr_duplic, mr_parc, mr_data, mr_tipo, mr_codcli, mr_cliente, mr_bco, mr_stit, mr_vend, mr_nomeven, mr_comis, mr_valor, mr_hist1, mr_hist2, mr_hist3, mr_acumul, mr_dalbetor, mr_recibo, mr_vlrcomis, mr_movdig) 
-                                                                                              VALUES (@mr_duplic, @mr_parc, @mr_data, @mr_tipo, @mr_codcli, @mr_cliente, @mr_bco, @mr_stit, @mr_vend, @mr_nomeven, @mr_comis, @mr_valor, @mr_hist1, @mr_hist2, @mr_hist3, @mr_acumul, @mr_dalbetor, @mr_recibo, @mr_vlrcomis, @mr_movdig)", Conn, transacao);
+                        // Each receivable movement is tied to the receipt through mr_recibo,
+                        // and mr_movdig records the time of settlement.
+                        foreach (CL_Movduprec item in objListMovDuprec)
+                        {
+                            cmd = new NpgsqlCommand(@"INSERT INTO movduprec (mr_duplic, mr_parc, mr_data, mr_tipo, mr_codcli, mr_cliente, mr_bco, mr_stit, mr_vend, mr_nomeven, mr_comis, mr_valor, mr_hist1, mr_hist2, mr_hist3, mr_acumul, mr_dalbetor, mr_recibo, mr_vlrcomis, mr_movdig) 
+                                                                                          VALUES (@mr_duplic, @mr_parc, @mr_data, @mr_tipo, @mr_codcli, @mr_cliente, @mr_bco, @mr_stit, @mr_vend, @mr_nomeven, @mr_comis, @mr_valor, @mr_hist1, @mr_hist2, @mr_hist3, @mr_acumul, @mr_dalbetor, @mr_recibo, @mr_vlrcomis, @mr_movdig)", Conn, transacao);
 
-                                cmd.Parameters.AddWithValue("mr_duplic", item.mr_duplic);
-                                cmd.Parameters.AddWithValue("mr_parc", item.mr_parc);
-                                cmd.Parameters.AddWithValue("mr_data", item.mr_data);
-                                cmd.Parameters.AddWithValue("mr_tipo", item.mr_tipo);
-                                cmd.Parameters.AddWithValue("mr_codcli", item.mr_codcli);
-                                // The customer name is cut to 60 characters. A null name throws in
-                                // the else branch, which rolls back the whole settlement.
-                                cmd.Parameters.AddWithValue("mr_cliente", item.mr_cliente != null && item.mr_cliente.Length >= 60 ? item.mr_cliente.Substring(0,60): item.mr_cliente.Substring(0, item.mr_cliente.Length));
-                                cmd.Parameters.AddWithValue("mr_bco", item.mr_bco);
-                                cmd.Parameters.AddWithValue("mr_stit", item.mr_stit);
-                                cmd.Parameters.AddWithValue("mr_vend", item.mr_vend);
-                                cmd.Parameters.AddWithValue("mr_nomeven", item.mr_nomeven);
-                                cmd.Parameters.AddWithValue("mr_comis", item.mr_comis);
-                                cmd.Parameters.AddWithValue("mr_valor", item.mr_valor);
-                                // The history lines are cut to 35 characters. A null line throws
-                                // here, which also rolls back the whole settlement.
-                                cmd.Parameters.AddWithValue("mr_hist1", item.mr_hist1.Length > 35 ? item.mr_hist1.Substring(0, 35) : item.mr_hist1);
-                                cmd.Parameters.AddWithValue("mr_hist2", item.mr_hist2.Length > 35 ? item.mr_hist2.Substring(0, 35) : item.mr_hist2);
-                                cmd.Parameters.AddWithValue("mr_hist3", item.mr_hist3.Length > 35 ? item.mr_hist3.Substring(0, 35) : item.mr_hist3);
-                                cmd.Parameters.AddWithValue("mr_acumul", item.mr_acumul);
-                                cmd.Parameters.AddWithValue("mr_dalbetor", item.mr_dalbetor);
-                                cmd.Parameters.AddWithValue("mr_recibo", id_recibo);
-                                cmd.Parameters.AddWithValue("mr_vlrcomis", item.mr_vlrcomis);
-                                cmd.Parameters.AddWithValue("mr_movdig", DateTime.Now);
+                            cmd.Parameters.AddWithValue("mr_duplic", item.mr_duplic);
+                            cmd.Parameters.AddWithValue("mr_parc", item.mr_parc);
+                            cmd.Parameters.AddWithValue("mr_data", item.mr_data);
+                            cmd.Parameters.AddWithValue("mr_tipo", item.mr_tipo);
+                            cmd.Parameters.AddWithValue("mr_codcli", item.mr_codcli);
+                            // The customer name is cut to 60 characters. A null name throws in
+                            // the else branch, which rolls back the whole settlement.
+                            cmd.Parameters.AddWithValue("mr_cliente", item.mr_cliente != null && item.mr_cliente.Length >= 60 ? item.mr_cliente.Substring(0,60): item.mr_cliente.Substring(0, item.mr_cliente.Length));
+                            cmd.Parameters.AddWithValue("mr_bco", item.mr_bco);
+                            cmd.Parameters.AddWithValue("mr_stit", item.mr_stit);
+                            cmd.Parameters.AddWithValue("mr_vend", item.mr_vend);
+                            cmd.Parameters.AddWithValue("mr_nomeven", item.mr_nomeven);
+                            cmd.Parameters.AddWithValue("mr_comis", item.mr_comis);
+                            cmd.Parameters.AddWithValue("mr_valor", item.mr_valor);
+                            // The history lines are cut to 35 characters. A null line throws
+                            // here, which also rolls back the whole settlement.
+                            cmd.Parameters.AddWithValue("mr_hist1", item.mr_hist1.Length > 35 ? item.mr_hist1.Substring(0, 35) : item.mr_hist1);
+                            cmd.Parameters.AddWithValue("mr_hist2", item.mr_hist2.Length > 35 ? item.mr_hist2.Substring(0, 35) : item.mr_hist2);
+                            cmd.Parameters.AddWithValue("mr_hist3", item.mr_hist3.Length > 35 ? item.mr_hist3.Substring(0, 35) : item.mr_hist3);
+                            cmd.Parameters.AddWithValue("mr_acumul", item.mr_acumul);
+                            cmd.Parameters.AddWithValue("mr_dalbetor", item.mr_dalbetor);
+                            cmd.Parameters.AddWithValue("mr_recibo", id_recibo);
+                            cmd.Parameters.AddWithValue("mr_vlrcomis", item.mr_vlrcomis);
+                            cmd.Parameters.AddWithValue("mr_movdig", DateTime.Now);
 
-                                cmd.ExecuteScalar();
-                            }
+                            cmd.ExecuteScalar();
                         }
 
                         // A null credit list is allowed and skips this step, unlike the other

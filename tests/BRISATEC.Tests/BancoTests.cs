@@ -243,5 +243,18 @@ namespace BRISATEC.Tests
             Assert.Equal("OK - 36", NG_Inventario.geraInventario(0, 0, 0, 0, cod, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), 1, new System.Windows.Forms.TextBox(), new System.Windows.Forms.ProgressBar(), new System.Windows.Forms.Label(), "F", con));
             Assert.Equal(36m, exec("SELECT SUM(inv_vlrtot) FROM inventar WHERE inv_cod=@p0", cod));
         }
+
+        [Fact]
+        public void Cheque_settlement_without_ledger_entries_stores_its_receivable_movements()
+        {
+            int cheque = rnd.Next(100000, 999999);
+            exec("INSERT INTO cheques (ch_cheque, ch_banco, ch_agencia, ch_conta, ch_parcela, ch_valor) VALUES (@p0, 1, 1, @p1, 1, 80)", cheque, marca);
+            var ch = new CL_Cheque { ch_cheque = cheque, ch_banco = 1, ch_agencia = 1, ch_conta = marca, ch_parcela = 1, ch_baixar = true, ch_pgto = new DateTime(2024, 3, 10), ch_diapgt = new DateTime(2024, 3, 10) };
+            var mr = new CL_Movduprec { mr_duplic = cheque, mr_parc = 1, mr_data = new DateTime(2024, 3, 10), mr_acumul = "C", mr_valor = 80, mr_cliente = "CLIENTE " + marca };
+
+            string ret = NG_Cheque.baixaCheques(new List<CL_Cheque> { ch }, new List<CL_Movim>(), new CL_ReciboDupl { r_data = "10/03/2024", r_vlrtot = 80 }, new List<CL_Movduprec> { mr }, null, con);
+            Assert.StartsWith("OK - ", ret);
+            Assert.Equal("CLIENTE " + marca, exec("SELECT mr_cliente FROM movduprec WHERE mr_recibo=@p0", Convert.ToInt32(ret.Substring(5))));
+        }
     }
 }
