@@ -3181,7 +3181,7 @@ CREATE TABLE IF NOT EXISTS movestxml (
     xvfcpst numeric,
     xqtdxml numeric,
     xcstipi text,
-    xbcipi integer,
+    xbcipi numeric,
     xpipi numeric,
     xvipi numeric,
     xcenqipi text,

@@ -58,7 +58,7 @@ namespace CLASSE
         public double xvfcpst { get; set; }
         public int sqtdxml { get; set; }
         public string xcstipi { get; set; }
-        public int xbcipi { get; set; }
+        public double xbcipi { get; set; }
         public double xpipi { get; set; }
         public double xvipi { get; set; }
         public string xcenqipi { get; set; }
@@ -133,10 +133,7 @@ namespace CLASSE
             this.x_id = dr["x_id"] is DBNull ? 0 : Convert.ToInt32(dr["x_id"]);
             this.x_nfid = dr["x_nfid"] is DBNull ? 0 : Convert.ToInt32(dr["x_nfid"]);
             this.nitemxml = dr["nitemxml"] is DBNull ? 0 : Convert.ToInt32(dr["nitemxml"]);
-            // xbcipi is read as an integer, unlike the other bases, which are doubles, so any
-            // fractional part of the stored IPI base is not kept; Convert.ToInt32 rounds to the
-            // nearest even integer on a tie, e.g. 10.5 becomes 10 and 11.5 becomes 12.
-            this.xbcipi = dr["xbcipi"] is DBNull ? 0 : Convert.ToInt32(dr["xbcipi"]);
+            this.xbcipi = dr["xbcipi"] is DBNull ? 0 : Convert.ToDouble(dr["xbcipi"]);
             this.xbcpis = dr["xbcpis"] is DBNull ? 0 : Convert.ToDouble(dr["xbcpis"]);
             // Text columns are read with ToString().Trim() and have no DBNull check: a null column
             // becomes an empty string rather than null, and surrounding blanks, such as padding

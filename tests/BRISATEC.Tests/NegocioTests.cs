@@ -250,5 +250,25 @@ namespace BRISATEC.Tests
             xml.Flush();
             Assert.Equal("1", (string)System.Xml.Linq.XElement.Parse(sw.ToString()).Element("ide").Element("serie"));
         }
+
+        // An imported invoice's stock line keeps the cents of its IPI base when read back.
+        [Fact]
+        public void Movestxml_reads_the_ipi_base_with_its_cents()
+        {
+            int cli = novoParticip();
+            object id = exec("INSERT INTO movestxml (xbcipi) VALUES (10.75) RETURNING x_id");
+            using (var conn = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Username=postgres;Password=postgres;Database=" + banco))
+            {
+                conn.Open();
+                var cmd = new Npgsql.NpgsqlCommand("SELECT * FROM movestxml, particip WHERE x_id=@p0 AND p_cod=@p1", conn);
+                cmd.Parameters.AddWithValue("p0", id);
+                cmd.Parameters.AddWithValue("p1", cli);
+                using (var dr = cmd.ExecuteReader())
+                {
+                    dr.Read();
+                    Assert.Equal(10.75, new CL_Movestxml(dr).xbcipi);
+                }
+            }
+        }
     }
 }
