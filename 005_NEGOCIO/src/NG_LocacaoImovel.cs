@@ -79,9 +79,8 @@ namespace NEGOCIO
                 // dd/MM/yyyy.
                 SW.Write(dataF.ToShortDateString().Replace("/", ""));
                 SW.Write("00");
-                // Padded to 60; a longer name gives PadRight a negative width, which throws and
-                // ends in the catch with "ERRO".
-                SW.Write(objEmpresa.emp_nome + "".PadRight(60 - objEmpresa.emp_nome.Length, ' '));
+                // Cut or padded to exactly 60 characters, as the addresses are.
+                SW.Write(objEmpresa.emp_nome.PadRight(60, ' ').Substring(0, 60));
                 SW.Write(objEmpresa.emp_cpftec.Replace(".", "").Replace("-", ""));
                 // Street, number and complement are cut or padded to exactly 120 characters.
                 string endereco = objEmpresa.emp_ende + ", " + objEmpresa.emp_nr + " " + objEmpresa.emp_comend;
@@ -114,10 +113,10 @@ namespace NEGOCIO
                         SW.Write(i.ToString("00000"));
                         string cnpj = objLocacao.locador.p_cgc.Replace("/", "").Replace("-", "").Replace(".", "").Trim();
                         SW.Write(cnpj + "".PadRight(14 - cnpj.Length, ' '));
-                        SW.Write(objLocacao.locador.p_nome + "".PadRight(60 - objLocacao.locador.p_nome.Length, ' '));
+                        SW.Write(objLocacao.locador.p_nome.PadRight(60, ' ').Substring(0, 60));
                         cnpj = objLocacao.locatario.p_cgc.Replace("/", "").Replace("-", "").Replace(".", "").Trim();
                         SW.Write(cnpj + "".PadRight(14 - cnpj.Length, ' '));
-                        SW.Write(objLocacao.locatario.p_nome + "".PadRight(60 - objLocacao.locatario.p_nome.Length, ' '));
+                        SW.Write(objLocacao.locatario.p_nome.PadRight(60, ' ').Substring(0, 60));
                         // Contract number in six digits: 42 becomes "000042".
                         SW.Write(objLocacao.l_id.ToString("000000"));
                         SW.Write(objLocacao.l_entrada.ToShortDateString().Replace("/", ""));

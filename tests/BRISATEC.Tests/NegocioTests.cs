@@ -270,5 +270,28 @@ namespace BRISATEC.Tests
                 }
             }
         }
+
+        // DIMOB: a lessor, tenant or company name longer than its 60-character field is cut to
+        // it, as the addresses are, and the file is still written.
+        [Fact]
+        public void GeraDimob_cuts_a_name_longer_than_60_characters_to_its_field()
+        {
+            string cidade = "CIDADE " + marca;
+            exec("INSERT INTO cadmun (munnomex, ufcod, muncoddv, muncoddimob) VALUES (@p0, '35', '3599999', '9999')", cidade);
+            string nome = new string('L', 50) + " LOCADORA " + marca;
+            string pasta = Path.Combine(Path.GetTempPath(), "dimob" + Guid.NewGuid().ToString("N")) + "/";
+            var emp = new CL_Empresa { emp_nome = nome, emp_cgc = "11.222.333/0001-81", emp_cpftec = "", emp_ende = "RUA", emp_nr = 1, emp_comend = "", emp_est = "SP", emp_cida = cidade, emp_ibge = "3599999", emp_pasta = pasta };
+            var loc = new CL_LocacaoImovel { l_id = 42, l_locatario = 999999999, l_entrada = new DateTime(2024, 1, 1), l_tipo = "CASA" };
+            loc.locador = new CL_Particip { p_cgc = "123.456.789-09", p_nome = nome };
+            loc.locatario = new CL_Particip { p_cgc = "987.654.321-00", p_nome = nome.Replace("LOCADORA", "INQUILINO") };
+            loc.imovel = new CL_Imovel { i_tpimovel = "URBANO", i_ende = "RUA", i_nr = "2", i_cep = "01310-100", i_cida = cidade, i_est = "SP" };
+
+            string ret = null;
+            Assert.Empty(tela(() => ret = NG_LocacaoImovel.geraDimob(emp, new List<CL_LocacaoImovel> { loc }, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), con)));
+            Assert.Equal("OK", ret);
+            string r02 = File.ReadAllLines(Directory.GetFiles(pasta, "*.txt", SearchOption.AllDirectories).Single())[2];
+            Assert.Equal(nome.Substring(0, 60) + "98765432100   ", r02.Substring(40, 74));
+            Assert.Equal("000042", r02.Substring(174, 6));
+        }
     }
 }
