@@ -126,9 +126,8 @@ namespace NEGOCIO
                 xmlNota.WriteStartElement("Servico");
                 xmlNota.WriteStartElement("Valores");
                 String ValorServico = "";
-                // Only one withholding is added back. When nf_irrf is zero the sum uses
-                // nf_issqret, otherwise nf_irrf, never both. For example, nf_totnota 950.00 and
-                // nf_irrf 15.00 give "965.00".
+                // The retained ISS and the IRRF are added back to the net total. For example,
+                // nf_totnota 950.00, nf_issqret 20.00 and nf_irrf 15.00 give "985.00".
                 if (objMovnf.nf_irrf == 0)
                 {
                     // ToString("F2") follows the current culture, so under a comma-decimal culture
@@ -138,7 +137,7 @@ namespace NEGOCIO
                 }
                 else
                 {
-                    ValorServico = (objMovnf.nf_totnota + objMovnf.nf_irrf).ToString("F2").Replace(",", ".").Trim();
+                    ValorServico = (objMovnf.nf_totnota + objMovnf.nf_issqret + objMovnf.nf_irrf).ToString("F2").Replace(",", ".").Trim();
                 }
                 String ValorIss = objMovnf.nf_totissq.ToString("F2").Replace(",", ".").Trim();
                 String BaseIss = objMovnf.nf_baseiss.ToString("F2").Replace(",", ".").Trim();

@@ -293,5 +293,21 @@ namespace BRISATEC.Tests
             Assert.Equal(nome.Substring(0, 60) + "98765432100   ", r02.Substring(40, 74));
             Assert.Equal("000042", r02.Substring(174, 6));
         }
+
+        // Frm_FinalizaFormaPgto, Thema NFS-e with both the ISS and the IRRF withheld: the gross
+        // service value is the net total plus both.
+        [Fact]
+        public void NfseThema_adds_both_the_retained_iss_and_the_irrf_to_the_service_value()
+        {
+            var cli = new CL_Particip { p_cgc = "123.456.789-09", p_nome = "CLIENTE", p_ende = "RUA", p_nr = "1", p_comend = "", p_bairro = "CENTRO", p_cep = "01310-100", p_fone = "", p_email = "" };
+            var nf = new CL_Movnf { nf_nota = 7, nf_serie = "1", nf_ibgeser = "", nf_placa1 = "", nf_data = DateTime.Today, nf_totnota = 950, nf_issqret = 20, nf_totissq = 20, nf_irrf = 15, particip = cli, movest = new List<CL_Movest> { new CL_Movest { est = new CL_Est { est_codser = "14.01" }, est_nome = "SERVICO", mov_valor1 = 985 } } };
+            var sw = new StringWriter();
+            var xml = new System.Xml.XmlTextWriter(sw);
+            Assert.Empty(tela(() => xml = NG_Movnf.nfseThema(nf, new CL_Empresa { emp_cgc = "11.222.333/0001-81", emp_tpest = "S" }, xml, "R1", "1", con)));
+            xml.Flush();
+            var valores = System.Xml.Linq.XElement.Parse(sw.ToString()).Descendants().Single(e => e.Name.LocalName == "Valores");
+            Assert.Equal("985.00", (string)valores.Elements().Single(e => e.Name.LocalName == "ValorServicos"));
+            Assert.Equal("950.00", (string)valores.Elements().Single(e => e.Name.LocalName == "ValorLiquidoNfse"));
+        }
     }
 }
