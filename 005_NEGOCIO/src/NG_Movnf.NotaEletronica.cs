@@ -590,9 +590,7 @@ namespace NEGOCIO
                     // Other models write no indTot.
                     if (objMovnf.nf_moddoc == "55")
                     {
-                        // From here on the group is dereferenced without a check, so an item whose
-                        // group was not found raises an exception that ends in the catch.
-                        if (grupo.gru_cod.Substring(0, 1) == "3")
+                        if (grupo != null && grupo.gru_cod.Substring(0, 1) == "3")
                         {
                             if (mov.mov_vldesc != 0)
                             {
@@ -643,7 +641,7 @@ namespace NEGOCIO
                     // DI is written for import groups with a DI number, unless the condition's XML
                     // mode is "DE". Dates are parsed with the current culture and written as
                     // yyyy-MM-dd.
-                    if (grupo.gru_cod.Substring(0, 1) == "3" && objMovnf.condic.c_modxml != "DE" && mov.mov_di != null && mov.mov_di != "")
+                    if (grupo != null && grupo.gru_cod.Substring(0, 1) == "3" && objMovnf.condic.c_modxml != "DE" && mov.mov_di != null && mov.mov_di != "")
                     {
                         xmlNota.WriteStartElement("DI");
                         xmlNota.WriteElementString("nDI", mov.mov_di);
@@ -1215,9 +1213,9 @@ namespace NEGOCIO
                             }
 
                             // IPI is written only for an emp_tipo "S" company on model 55 outside
-                            // type-D groups. The CST is forced by direction: 50 or 00 when taxed,
+                            // nature D. The CST is forced by direction: 50 or 00 when taxed,
                             // 53 or 03 when not, and type 2 keeps 55.
-                            if (grupo.gru_tplct != "D" && objEmpresa.emp_tipo == "S" && objMovnf.nf_moddoc == "55")
+                            if (nat_oper != "D" && objEmpresa.emp_tipo == "S" && objMovnf.nf_moddoc == "55")
                             {
                                 if (cstipi == "50" || cstipi == "00" || cstipi == "49" || cstipi == "99" || mov.mov_ipi != 0)
                                 {
@@ -1666,9 +1664,9 @@ namespace NEGOCIO
                     xmlNota.WriteEndElement();
 
                     // impostoDevol appears only under layout 4.00, for items with IPI whose
-                    // operation group type is D. The full item IPI is declared as returned at
+                    // nature is D. The full item IPI is declared as returned at
                     // 100%.
-                    if (objEmpresa.emp_verxml == "4.00" && mov.mov_ipi != 0 && grupo.gru_tplct == "D")
+                    if (objEmpresa.emp_verxml == "4.00" && mov.mov_ipi != 0 && nat_oper == "D")
                     {
                         xmlNota.WriteStartElement("impostoDevol");
                         xmlNota.WriteElementString("pDevol", "100.00");

@@ -309,5 +309,30 @@ namespace BRISATEC.Tests
             Assert.Equal("985.00", (string)valores.Elements().Single(e => e.Name.LocalName == "ValorServicos"));
             Assert.Equal("950.00", (string)valores.Elements().Single(e => e.Name.LocalName == "ValorLiquidoNfse"));
         }
+
+        // Frm_FinalizaFormaPgto: an item whose operation code has no group row takes the nature
+        // of the sale (mov_venda), and the note is written.
+        [Fact]
+        public void Notaeletronica_writes_an_item_whose_operation_code_has_no_group()
+        {
+            string cod = "P" + marca, ncm = "9999." + rnd.Next(1000, 9999);
+            int trib = Convert.ToInt32(exec("INSERT INTO tribut (tri_cod, tri_nome, tri_issqn) VALUES ((SELECT COALESCE(MAX(tri_cod), 0) + 1 FROM tribut), @p0, 'N') RETURNING tri_cod", "TRIB " + marca));
+            exec("INSERT INTO est (est_cod, est_nome, est_unid, est_qtrib) VALUES (@p0, 'ITEM', 'UN', 1); INSERT INTO clasite (cf_codigo) VALUES (@p1); INSERT INTO stribest (s_tribut, s_ufori, s_ufdes, s_cst) VALUES (@p2, 'SP', 'SP', '00')", cod, ncm, trib);
+            CL_Particip cli = new NG_Particip().buscaParticip(novoParticip().ToString(), con);
+            cli.p_est = "SP";
+            CL_Empresa emp = new NG_Empresa().buscaEmpresa(con);
+            emp.emp_est = "SP";
+            emp.emp_verxml = "4.00";
+            var itens = new List<CL_Movest> { new CL_Movest { est_cod = cod, est_nome = "ITEM", mov_ntoper = "5" + marca, mov_venda = "S", mov_cfisc = ncm, mov_tribut = trib, mov_qtdade = 1, mov_valor1 = 10 } };
+            var nf = new CL_Movnf { nf_tipo = 2, nf_moddoc = "55", nf_grupo = "5" + marca, nf_totnota = 10 };
+            foreach (var texto in typeof(CL_Movnf).GetProperties().Where(p => p.PropertyType == typeof(string) && p.GetValue(nf) == null)) texto.SetValue(nf, "");
+            var sw = new StringWriter();
+            var xml = new System.Xml.XmlTextWriter(sw);
+            xml.WriteStartElement("infNFe");
+            Assert.Empty(tela(() => xml = NG_Movnf.notaeletronica310(nf, itens, cli, emp, new CL_Condic { c_modxml = "N", c_codNome = "A VISTA" }, new List<CL_Duprec>(), new List<CL_FormaPgto>(), xml, "V", "N", "", con)));
+            xml.WriteEndElement();
+            xml.Flush();
+            Assert.Equal("ITEM", (string)System.Xml.Linq.XElement.Parse(sw.ToString()).Element("det").Element("prod").Element("xProd"));
+        }
     }
 }
