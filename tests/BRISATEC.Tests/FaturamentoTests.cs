@@ -574,5 +574,54 @@ namespace BRISATEC.Tests
             Assert.Equal(300m, exec("SELECT p_total FROM pedido WHERE p_cod=@p0", ped));
             Assert.Equal(2L, exec("SELECT COUNT(*) FROM pedidos WHERE ped_cod=@p0", ped));
         }
+
+        // Frm_FinalizaFormaPgto with the external TEF client (mode S, SITEF) for one card payment.
+        static BRISATEC.OUTROS.Frm_FinalizaFormaPgto pagaNoTef(string pasta)
+        {
+            CL_Empresa empresa = new NG_Empresa().buscaEmpresa(con);
+            empresa.parametros.p_tef = "S";
+            empresa.parametros.p_modtef = "S";
+            var nf = new CL_Movnf { nf_nota = rnd.Next(600000000, 699999999), nf_serie = "1", nf_moddoc = "55", nf_totnota = 50, nf_data = DateTime.Today };
+            var frm = new BRISATEC.OUTROS.Frm_FinalizaFormaPgto(nf, new List<CL_Movest>(), new List<CL_Duprec>(), null, null, empresa, null, null, "V", "55", "", "N", "", "", null, new CL_Dalbetor { u_pastatef = pasta, u_imptef = "" }, con);
+            ((List<CL_FormaPgto>)campo(frm, "objListPgto")).Add(new CL_FormaPgto { f_codigo = 3, f_descri = "CARTAO", f_vlrtot = 50, f_codsefaz = 3, f_tef = "A", f_nrparcela = 1 });
+            return frm;
+        }
+
+        // The TEF client as its folder of files: takes each request from req\intpos.001 and hands its
+        // serial to the next answer.
+        static void clienteTef(string pasta, params Action<string>[] respostas)
+        {
+            System.IO.Directory.CreateDirectory(pasta + @"\req");
+            System.IO.Directory.CreateDirectory(pasta + @"\resp");
+            new System.Threading.Thread(() =>
+            {
+                foreach (Action<string> responde in respostas)
+                {
+                    while (!System.IO.File.Exists(pasta + @"\req\intpos.001")) System.Threading.Thread.Sleep(50);
+                    string serial = System.IO.File.ReadAllLines(pasta + @"\req\intpos.001").First(l => l.StartsWith("001-000")).Substring(10);
+                    System.IO.File.Delete(pasta + @"\req\intpos.001");
+                    responde(serial);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        // The approved sale's confirmation status is not read (the client still holds the file, under
+        // the name the program reads it by, intpos.Sts): the payment is not confirmed and no note is emitted.
+        [Fact]
+        public void FinalizaFormaPgto_emits_no_note_when_the_external_TEF_confirmation_is_not_read()
+        {
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tef" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            System.IO.FileStream aberto = null;
+            clienteTef(pasta, s =>
+            {
+                System.IO.File.WriteAllText(pasta + @"\resp\intpos.001", "000-000 = CRT\r\n001-000 = " + s + "\r\n009-000 = 0\r\n012-000 = 123\r\n028-000 = 1\r\n029-001 = VIA\r\n999-999 = 0");
+                System.IO.File.WriteAllText(pasta + @"\resp\intpos.sts", "000-000 = CRT\r\n001-000 = " + s + "\r\n999-999 = 0");
+            }, s => aberto = new System.IO.FileStream(pasta + @"\resp\intpos.Sts", System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None));
+            var frm = pagaNoTef(pasta);
+            var textos = tela(() => chama(frm, "btn_emite_Click", null, EventArgs.Empty));
+            aberto.Dispose();
+            Assert.Equal("Erro ao identiticar a confirmação do TEF", textos.Last());
+            Assert.True(((System.Windows.Forms.Control)campo(frm, "gbDados")).Enabled);
+        }
     }
 }

@@ -815,9 +815,9 @@ namespace BRISATEC.OUTROS
                                                 movtef = NEGOCIO.NG_Movnf.buscaRetornoTef(40, 0, nomeArquivo, "CONFIRMACAO", null, null, movtef, objEmpresa, con);
 
 
-                                                // If the confirmation status is not read, confirmou
-                                                // is left unchanged from its earlier value for this
-                                                // payment.
+                                                // If the confirmation status is not read, the
+                                                // payment is not confirmed, as in the file-exchange
+                                                // branch.
                                                 if (movtef != null)
                                                 {
                                                     txtValidar.Text = "TEF Confirmado...";
@@ -865,6 +865,11 @@ namespace BRISATEC.OUTROS
                                                         forma.bandeira.b_codsef = "99";
 
                                                     confirmou = "S";
+                                                }
+                                                else
+                                                {
+                                                    confirmou = "N";
+                                                    MessageBox.Show("Erro ao identiticar a confirmação do TEF", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
                                             }
                                             else
