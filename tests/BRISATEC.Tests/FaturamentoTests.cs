@@ -623,5 +623,17 @@ namespace BRISATEC.Tests
             Assert.Equal("Erro ao identiticar a confirmação do TEF", textos.Last());
             Assert.True(((System.Windows.Forms.Control)campo(frm, "gbDados")).Enabled);
         }
+
+        // The status carries the sale's serial but its reply never comes and the operator stops
+        // waiting: the payment ends as not charged, with no error.
+        [Fact]
+        public void FinalizaFormaPgto_ends_the_card_payment_uncharged_when_the_external_TEF_reply_never_comes()
+        {
+            string pasta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tef" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            clienteTef(pasta, s => System.IO.File.WriteAllText(pasta + @"\resp\intpos.sts", "000-000 = CRT\r\n001-000 = " + s + "\r\n999-999 = 0"));
+            var frm = pagaNoTef(pasta);
+            Assert.Equal(new[] { "Ainda não obteve retorno do TEF. Deseja aguardar mais tempo?" }, tela(() => chama(frm, "btn_emite_Click", null, EventArgs.Empty)));
+            Assert.True(((System.Windows.Forms.Control)campo(frm, "gbDados")).Enabled);
+        }
     }
 }

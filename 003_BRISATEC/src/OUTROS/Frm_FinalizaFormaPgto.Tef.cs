@@ -687,8 +687,12 @@ namespace BRISATEC.OUTROS
 
                                             // A second read of intpos.001 replaces movtef with the
                                             // full transaction reply, including receipts and
-                                            // authorization.
-                                            if (movtef.t_autorizado == "0")
+                                            // authorization. A null result, with no reply read,
+                                            // ends this payment as not confirmed, as in the
+                                            // file-exchange branch.
+                                            if (movtef == null)
+                                                confirmou = "N";
+                                            else if (movtef.t_autorizado == "0")
                                             {
 
                                                 try
