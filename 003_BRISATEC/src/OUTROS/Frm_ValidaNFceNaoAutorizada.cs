@@ -642,8 +642,8 @@ namespace BRISATEC.OUTROS
         }
 
         /// <summary>
-        /// Voids the invoice number with the authority, always as model 65. It does nothing for
-        /// emission types outside the four listed.
+        /// Voids the invoice number with the authority, under the invoice's own model (55 or 65).
+        /// It does nothing for emission types outside the four listed.
         /// </summary>
         private void btnExcluirInutilizar_Click(object sender, EventArgs e)
         {
@@ -653,7 +653,7 @@ namespace BRISATEC.OUTROS
                 // Non-numeric text throws and is logged by the catch.
                 Int32 numero = Convert.ToInt32(txtNota.Text.Replace(".", ""));
                 String protocolo = "", modelo, serie;
-                modelo = "65";
+                modelo = objMovnf.nf_moddoc;
                 serie = objMovnf.nf_serie;
 
                 if (this.objEmpresa.emp_tpemis == "C" || this.objEmpresa.emp_tpemis == "E" || this.objEmpresa.emp_tpemis == "4.00-N" || this.objEmpresa.emp_tpemis == "4.00NC")
