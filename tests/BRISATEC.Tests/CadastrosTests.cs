@@ -330,6 +330,26 @@ namespace BRISATEC.Tests
             Assert.Equal(0m, exec("SELECT ped_vldesc FROM pedidos WHERE ped_id=@p0", item));
         }
 
+        // The overall discount raised from 2 to 4 makes the order 16: the instalments filled after
+        // it split 16, by due days and by a typed first instalment.
+        [Fact]
+        public void PedidosFinaliza_instalments_filled_after_the_overall_discount_split_the_discounted_total()
+        {
+            var objPedido = new CL_Pedido { p_data = DateTime.Today, pedidos = new List<CL_Pedidos> { new CL_Pedidos { ped_qtdade = 2, ped_preco = 10, ped_desc = 0.1, ped_vldesc = 2 } } };
+            var frm = new BRISATEC.CADASTROS.Dig_PedidosFinaliza(con, objPedido, new NG_Empresa().buscaEmpresa(con), new CL_Dalbetor(), 1, 18);
+            digita(frm, "txtTotalDesconto", "4");
+            chama(frm, "txtTotalDesconto_Leave", null, EventArgs.Empty);
+            digita(frm, "txtPrazo1", "30");
+            chama(frm, "txtPrazo1_Leave", null, EventArgs.Empty);
+            Assert.Equal("16", ((System.Windows.Forms.Control)campo(frm, "txtValor1")).Text);
+            digita(frm, "txtPrazo2", "60");
+            chama(frm, "txtPrazo2_Leave", null, EventArgs.Empty);
+            Assert.Equal("8", ((System.Windows.Forms.Control)campo(frm, "txtValor2")).Text);
+            digita(frm, "txtValor1", "6");
+            chama(frm, "txtValor1_Leave", null, EventArgs.Empty);
+            Assert.Equal("10", ((System.Windows.Forms.Control)campo(frm, "txtValor2")).Text);
+        }
+
         [Fact]
         public void CadNCM_from_the_menu_loads_a_typed_existing_code_and_saves_the_change_on_the_same_row()
         {

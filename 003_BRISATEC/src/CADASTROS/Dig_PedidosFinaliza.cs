@@ -387,7 +387,7 @@ namespace BRISATEC.CADASTROS
                     // the user already typed in this slot is not replaced.
                     if (txtValor1.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round(totalPedido, 2).ToString();
+                        txtValor1.Text = Math.Round(Convert.ToDouble(txtValorTotal.Text), 2).ToString();
                     }
                 }
             }
@@ -405,9 +405,9 @@ namespace BRISATEC.CADASTROS
         }
 
         /// <summary>
-        /// Filling slot 2 splits the whole total into halves over slots 1 and 2, overwriting slot 1
-        /// even if it had been typed. Each txtPrazoN_Leave does the same with N equal shares over
-        /// slots 1..N.
+        /// Filling slot 2 splits the displayed total (the overall discount already taken off) into
+        /// halves over slots 1 and 2, overwriting slot 1 even if it had been typed. Each
+        /// txtPrazoN_Leave does the same with N equal shares over slots 1..N.
         /// </summary>
         private void txtPrazo2_Leave(object sender, EventArgs e)
         {
@@ -418,8 +418,8 @@ namespace BRISATEC.CADASTROS
                     txtDt2.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo2.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor2.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 2), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 2), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 2), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 2), 2).ToString();
                     }
                 }
             }
@@ -441,9 +441,9 @@ namespace BRISATEC.CADASTROS
                     {
                         // Every share is rounded to cents on its own and no remainder is carried.
                         // So 100,00 over 3 gives 33,33 three times, which is 99,99 in all.
-                        txtValor1.Text = Math.Round((totalPedido / 3), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 3), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 3), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 3), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 3), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 3), 2).ToString();
                     }
                 }
             }
@@ -463,10 +463,10 @@ namespace BRISATEC.CADASTROS
                     txtDt4.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo4.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor4.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 4), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 4), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 4), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 4), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 4), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 4), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 4), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 4), 2).ToString();
                     }
                 }
             }
@@ -486,11 +486,11 @@ namespace BRISATEC.CADASTROS
                     txtDt5.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo5.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor5.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 5), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 5), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 5), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 5), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 5), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 5), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 5), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 5), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 5), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 5), 2).ToString();
                     }
                 }
             }
@@ -510,12 +510,12 @@ namespace BRISATEC.CADASTROS
                     txtDt6.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo6.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor6.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 6), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 6), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 6), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 6), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 6), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 6), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 6), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 6), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 6), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 6), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 6), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 6), 2).ToString();
                     }
                 }
             }
@@ -535,13 +535,13 @@ namespace BRISATEC.CADASTROS
                     txtDt7.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo7.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor7.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 7), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 7), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 7), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 7), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 7), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 7), 2).ToString();
-                        txtValor7.Text = Math.Round((totalPedido / 7), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
+                        txtValor7.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 7), 2).ToString();
                     }
                 }
             }
@@ -561,14 +561,14 @@ namespace BRISATEC.CADASTROS
                     txtDt8.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo8.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor8.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor7.Text = Math.Round((totalPedido / 8), 2).ToString();
-                        txtValor8.Text = Math.Round((totalPedido / 8), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor7.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
+                        txtValor8.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 8), 2).ToString();
                     }
                 }
             }
@@ -588,15 +588,15 @@ namespace BRISATEC.CADASTROS
                     txtDt9.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo9.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor9.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor7.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor8.Text = Math.Round((totalPedido / 9), 2).ToString();
-                        txtValor9.Text = Math.Round((totalPedido / 9), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor7.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor8.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
+                        txtValor9.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 9), 2).ToString();
                     }
                 }
             }
@@ -616,16 +616,16 @@ namespace BRISATEC.CADASTROS
                     txtDt10.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo10.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor10.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor7.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor8.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor9.Text = Math.Round((totalPedido / 10), 2).ToString();
-                        txtValor10.Text = Math.Round((totalPedido / 10), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor7.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor8.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor9.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
+                        txtValor10.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 10), 2).ToString();
                     }
                 }
             }
@@ -645,17 +645,17 @@ namespace BRISATEC.CADASTROS
                     txtDt11.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo11.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor11.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor7.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor8.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor9.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor10.Text = Math.Round((totalPedido / 11), 2).ToString();
-                        txtValor11.Text = Math.Round((totalPedido / 11), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor7.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor8.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor9.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor10.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
+                        txtValor11.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 11), 2).ToString();
                     }
                 }
             }
@@ -675,18 +675,18 @@ namespace BRISATEC.CADASTROS
                     txtDt12.Text = objPedido.p_data.AddDays(Convert.ToInt32(txtPrazo12.Text.Replace(".", ""))).ToShortDateString();
                     if (txtValor12.Text == "0,00")
                     {
-                        txtValor1.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor2.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor3.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor4.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor5.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor6.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor7.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor8.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor9.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor10.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor11.Text = Math.Round((totalPedido / 12), 2).ToString();
-                        txtValor12.Text = Math.Round((totalPedido / 12), 2).ToString();
+                        txtValor1.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor2.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor3.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor4.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor5.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor6.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor7.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor8.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor9.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor10.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor11.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
+                        txtValor12.Text = Math.Round((Convert.ToDouble(txtValorTotal.Text) / 12), 2).ToString();
                     }
                 }
             }
@@ -698,7 +698,7 @@ namespace BRISATEC.CADASTROS
         }
 
         /// <summary>
-        /// Spreads what is left of the total after instalment 1 evenly over instalments 2..N. N is
+        /// Spreads what is left of the displayed total after instalment 1 evenly over instalments 2..N. N is
         /// the highest slot that already holds a non-zero value. The tests run in ascending order
         /// and each one overwrites the previous split, so only the last true test counts. With
         /// slots 2 and 4 non-zero and slot 3 zero, the remainder is still split three ways over 2,
@@ -708,7 +708,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text);
                 // Nothing changes when instalment 1 already covers the whole total or more.
                 if (valor > 0)
@@ -832,7 +832,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text);
                 if (valor > 0)
                 {
@@ -932,7 +932,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text);
                 if (valor > 0)
                 {
@@ -1019,7 +1019,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 if (valor > 0)
                 {
@@ -1093,7 +1093,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text);
 
@@ -1158,7 +1158,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text) - Convert.ToDouble(txtValor6.Text);
                 if (valor > 0)
@@ -1212,7 +1212,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text) - Convert.ToDouble(txtValor6.Text) - Convert.ToDouble(txtValor7.Text);
                 if (valor > 0)
@@ -1257,7 +1257,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text) - Convert.ToDouble(txtValor6.Text) - Convert.ToDouble(txtValor7.Text) - Convert.ToDouble(txtValor8.Text);
                 if (valor > 0)
@@ -1294,7 +1294,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text) - Convert.ToDouble(txtValor6.Text) - Convert.ToDouble(txtValor7.Text) - Convert.ToDouble(txtValor8.Text);
                 valor = valor - Convert.ToDouble(txtValor9.Text);
@@ -1325,7 +1325,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text) - Convert.ToDouble(txtValor6.Text) - Convert.ToDouble(txtValor7.Text) - Convert.ToDouble(txtValor8.Text);
                 valor = valor - Convert.ToDouble(txtValor9.Text) - Convert.ToDouble(txtValor10.Text);
@@ -1355,7 +1355,7 @@ namespace BRISATEC.CADASTROS
         {
             try
             {
-                double valor = totalPedido;
+                double valor = Convert.ToDouble(txtValorTotal.Text);
                 valor = valor - Convert.ToDouble(txtValor1.Text) - Convert.ToDouble(txtValor2.Text) - Convert.ToDouble(txtValor3.Text) - Convert.ToDouble(txtValor4.Text);
                 valor = valor - Convert.ToDouble(txtValor5.Text) - Convert.ToDouble(txtValor6.Text) - Convert.ToDouble(txtValor7.Text) - Convert.ToDouble(txtValor8.Text);
                 valor = valor - Convert.ToDouble(txtValor9.Text) - Convert.ToDouble(txtValor10.Text) - Convert.ToDouble(txtValor11.Text);
