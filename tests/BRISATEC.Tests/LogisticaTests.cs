@@ -132,6 +132,17 @@ namespace BRISATEC.Tests
             Assert.Equal(new[] { aberta }, new NG_Entrega().consultaPgtoAwb(dia, dia, "ECOMMERCE", mec.ToString(), "N", "", "e_dataenco", con).Select(x => x.e_id).ToArray());
         }
 
+        // Frm_Pontualidade counts the expected days as business days: Friday 7 June 2024 with six
+        // days is due Monday the 17th, Saturday the 8th with one day Monday the 10th.
+        [Fact]
+        public void Pontualidade_due_date_adds_the_expected_days_as_business_days()
+        {
+            Frm_Pontualidade frm = null;
+            tela(() => frm = new Frm_Pontualidade(con)); // warns while no courier is registered
+            Assert.Equal(new DateTime(2024, 6, 17), chama(frm, "confereDiaUtil", new DateTime(2024, 6, 7), 6, DateTime.Today));
+            Assert.Equal(new DateTime(2024, 6, 10), chama(frm, "confereDiaUtil", new DateTime(2024, 6, 8), 1, DateTime.Today));
+        }
+
         [Fact]
         public void SincronizaEntrega_records_the_app_event_and_moves_the_delivery_to_delivered()
         {

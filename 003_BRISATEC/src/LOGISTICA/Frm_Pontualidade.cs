@@ -219,25 +219,24 @@ namespace BRISATEC.LOGISTICA
         }
 
         /// <summary>
-        /// Walks diasPrev days forward from the order date and, for each Saturday landed on, adds
-        /// two days at the end to skip the weekend. Thursday with 3 days: Fri, Sat (+2), Sun, then
-        /// +2 gives Tuesday. Zero or negative days return the date unchanged. Only a Saturday
-        /// reached inside the loop shifts the result.
+        /// Walks forward from the order date until diasPrev business days have passed: each
+        /// Saturday or Sunday landed on adds one more step. Thursday with 3 days: Fri, Sat, Sun,
+        /// Mon, Tue gives Tuesday; Friday with 6 days gives the Monday a week later. Zero or
+        /// negative days return the date unchanged.
         /// </summary>
         private DateTime confereDiaUtil(DateTime dataEnco, int diasPrev, DateTime data)
         {
             try
             {
                 int somaSab = 0;
-                for (int i = 0; i < diasPrev; i++)
+                for (int i = 0; i < diasPrev + somaSab; i++)
                 {
                     dataEnco = dataEnco.AddDays(1);
-                    if (dataEnco.DayOfWeek == DayOfWeek.Saturday)
+                    if (dataEnco.DayOfWeek == DayOfWeek.Saturday || dataEnco.DayOfWeek == DayOfWeek.Sunday)
                     {
-                        somaSab += 2;
+                        somaSab += 1;
                     }
                 }
-                dataEnco = dataEnco.AddDays(somaSab);
                 return dataEnco;
             }
             catch (Exception ex)
