@@ -151,5 +151,14 @@ namespace BRISATEC.Tests
             Assert.Equal(1, System.Text.RegularExpressions.Regex.Matches(pdf, "/Type ?/Page[^s]").Count);
             Assert.Contains("/Subtype/Image", pdf);
         }
+
+        // Cons_ComprasPeriodo with the group box emptied answers with a message instead of failing.
+        [Fact]
+        public void ComprasPeriodo_with_an_empty_group_box_shows_a_message()
+        {
+            var frm = new BRISATEC.CONSULTAS.COMPRAS.Cons_ComprasPeriodo(con, new CL_Dalbetor());
+            digita(frm, "txtGrupoF", "");
+            Assert.Equal(new[] { "Grupo ou subgrupo inválido" }, tela(() => chama(frm, "btnConsulta_Click", null, EventArgs.Empty)));
+        }
     }
 }

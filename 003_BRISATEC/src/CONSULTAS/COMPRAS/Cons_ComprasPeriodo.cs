@@ -63,10 +63,20 @@ namespace BRISATEC.CONSULTAS.COMPRAS
             }
 
             // Dots are stripped so a value shown with separators, e.g. "1.234", parses as 1234.
-            int grupoI = Convert.ToInt32(txtGrupI.Text.Replace(".", ""));
-            int grupoF = Convert.ToInt32(txtGrupoF.Text.Replace(".", ""));
-            int subGrupoI = Convert.ToInt32(txtSubGrupI.Text.Replace(".", ""));
-            int subGrupoF = Convert.ToInt32(txtSubGRupoF.Text.Replace(".", ""));
+            // An empty or non-numeric box is answered with a message, as a bad date is.
+            int grupoI, grupoF, subGrupoI, subGrupoF;
+            try
+            {
+                grupoI = Convert.ToInt32(txtGrupI.Text.Replace(".", ""));
+                grupoF = Convert.ToInt32(txtGrupoF.Text.Replace(".", ""));
+                subGrupoI = Convert.ToInt32(txtSubGrupI.Text.Replace(".", ""));
+                subGrupoF = Convert.ToInt32(txtSubGRupoF.Text.Replace(".", ""));
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Grupo ou subgrupo inválido", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             string tipCusto = rdbMedio.Checked ? "M" : "U";
             string tipoRelatorio = rdbTotais.Checked ? "T" : "A";
 
