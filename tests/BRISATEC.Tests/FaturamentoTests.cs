@@ -537,6 +537,27 @@ namespace BRISATEC.Tests
             Assert.Equal(new[] { 100m, 100m, 100m, 0m }, vlr);
         }
 
+        // Sending the order of an export client (state EX): the client is picked from the branch's
+        // database (here reached as localhost), where its code is then read.
+        [Fact]
+        public void PesqPedidoData_sending_an_export_clients_order_picks_the_client_in_the_branch()
+        {
+            int fil = rnd.Next(1000, 9999);
+            exec("INSERT INTO filial (f_codigo, f_nome, f_host, f_porta, f_user, f_senhadb, f_bd) VALUES (@p0, 'FILIAL', 'localhost', '5432', 'postgres', 'postgres', @p1)", fil, banco);
+            var frm = new BRISATEC.PESQUISAS.PEDIDO.Frm_PesqPedidoData(con, new CL_Dalbetor { u_email = "admin@localhost" });
+            string lida = null;
+            tela(delegate
+            {
+                frm.Show();
+                campo(frm, "objPedido", new CL_Pedido { particip = new CL_Particip { p_est = "EX" } });
+                var filiais = (List<CL_Filial>)campo(frm, "objListFilial");
+                ((System.Windows.Forms.ComboBox)campo(frm, "cmbFilial")).SelectedIndex = filiais.FindIndex(f => f.f_codigo == fil);
+                chama(frm, "btnAttFilial_Click", null, EventArgs.Empty);
+                frm.Close();
+            }, f => lida = (string)campo(f, "con"));
+            Assert.Equal(MD5Crypt.Criptografar("localhost*5432*postgres*postgres*" + banco), lida);
+        }
+
         // emite_NFeSaida takes an item of 100.00 whose taxation withholds 1 % PIS and nothing
         // else: the item's net value is 99.00.
         [Fact]

@@ -892,13 +892,12 @@ namespace BRISATEC.PESQUISAS.PEDIDO
 
                         int p_conforia = 0;
                         // For clients with state EX the user picks a client by hand instead of
-                        // matching by p_cgc. The search form reads this.con, but the chosen
-                        // p_clicod is then looked up in the branch database, so that code has to
-                        // exist there.
+                        // matching by p_cgc. The search form reads the branch database, where the
+                        // chosen p_clicod is then looked up.
                         if (objPedido.particip.p_est == "EX")
                         {
                             CL_Particip objParticip = new CL_Particip();
-                            Frm_PesqParticip frmPesq = new Frm_PesqParticip(this.con);
+                            Frm_PesqParticip frmPesq = new Frm_PesqParticip(conFilial);
                             frmPesq.ShowDialog();
                             objParticip = frmPesq == null ? null : frmPesq.particip;
                             if (objParticip != null)
